@@ -291,6 +291,31 @@ namespace Selrinia.Comm.Datalink.SFNComm
             this.openFlag = false;
         }
         
+        /// <summary>
+        /// Reads what the port holds into bytes. False when nothing was read or the read failed.
+        /// </summary>
+        unsafe public bool ReadBytes(ref byte[] bytes)
+        {
+            int read = 0;
+            fixed (byte* p = bytes)
+            {
+                if (!ReadFile(this.hComm, p, bytes.Length, &read, 0))
+                {
+                    return false;
+                }
+            }
+            return read > 0;
+        }
+
+        unsafe public bool WriteBytes(byte[] bytes)
+        {
+            int written = 0;
+            fixed (byte* p = bytes)
+            {
+                return WriteFile(this.hComm, p, bytes.Length, &written, 0) && written == bytes.Length;
+            }
+        }
+
         private string strActivePort()
         {
             int ActivePort;

@@ -32,7 +32,9 @@ namespace Selrinia.Comm.Datalink.SFNComm
             this.m_xmode = xmode;
             this.m_rxstatus = status;
             this.m_rxsize = size;
-            this.m_rxmsg = msg;
+            // A copy: SfnComm clears its buffer as soon as the handlers return, before the
+            // waiting caller reads the reply.
+            this.m_rxmsg = new StringBuilder(msg.ToString());
         }
 
         #endregion

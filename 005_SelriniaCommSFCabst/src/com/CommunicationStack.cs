@@ -1374,7 +1374,7 @@ namespace Selrinia.Comm.SFCabst.com
                     db_.ut = (byte)Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_UT, SIZE_UT), 16);
                     db_.ut_readflg = true;
                     // URL is taken from the reply only when getTypeRangeOfURL returns "1F".
-                    // Otherwise it is rebuilt from db_.URL. That depends on type_range, so the
+                    // Otherwise it is rebuilt from db_.get_URL(). That depends on type_range, so the
                     // basic database should be read first.
                     if ("1F".Equals(db_.getTypeRangeOfURL()) == true)
                     {
@@ -1384,7 +1384,7 @@ namespace Selrinia.Comm.SFCabst.com
                     else
                     {
                         FLP flpconv = new FLP();
-                        db_.url = flpconv.Double2FLP(db_.URL);
+                        db_.url = flpconv.Double2FLP(db_.get_URL());
                     }
 
                     db_.aux1.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(RAD_IDX_AUX1, SIZE_FLP_EXP));

@@ -16,7 +16,7 @@ namespace Selrinia.Comm.SFCabst.form
 		{
             // app_ is assigned by the FormBase field initializer before this body runs; the SELRINIA
             // resource manager must already be registered, or GetString is called on null.
-            ResourceManager resman = (ResourceManager)app_.getAttribute(Selrinia.Comm.SFCabst.com.Constant.APPLICATION_SELRINIA_RESMNG);
+            ResourceManager resman = (ResourceManager)app_.getAttribute(Constant.APPLICATION_SELRINIA_RESMNG);
 			title_ = resman.GetString("00271");
 		}
 

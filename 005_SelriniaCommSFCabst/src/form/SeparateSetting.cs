@@ -1,11 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Selrinia.App;
-using Selrinia.Core.Collections;
-using Selrinia.Core.Val;
-using Selrinia.Comm.abst;
-using Selrinia.Comm.SFCabst.app;
-using Selrinia.Comm.SFCabst.cmn;
 
 namespace Selrinia.Comm.SFCabst.form
 {

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
-using Selrinia.Comm.SFCabst.config;
 using Selrinia.Comm.SFCabst.com;
 
 namespace Selrinia.Comm.SFCabst.form

@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Selrinia.Comm.SFCabst;
+
+namespace Selrinia.Tests
+{
+    /// <summary>
+    /// Joins the parts as the program does, with the stand-in card and transmitter (stubs/).
+    /// </summary>
+    public static class TestSupport
+    {
+        /// <summary>The program's folder: every part's DLL, the stand-ins and CommPad.xml.</summary>
+        public static readonly string Bin = Path.GetDirectoryName(typeof(SELRINIAFactory).Assembly.Location);
+        public static readonly string Devices = Path.Combine(Bin, "..", "stubs", "devices");
+
+        private static Form home_;
+
+        /// <summary>
+        /// Points the stand-in at a fresh copy of the model's data file (so writes stay in the test), opens
+        /// the home screen once as the program does (settings, resources, port, card), then reads the
+        /// transmitter and loads its plug-in as Start does.
+        /// </summary>
+        public static SELRINIAFactory Connect(string model)
+        {
+            string copy = Path.Combine(Path.GetTempPath(), "stub-" + model + "-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.Copy(Path.Combine(Devices, model + ".txt"), copy);
+            Environment.SetEnvironmentVariable("STUB_DEVICE", copy);
+            OpenHome();
+            SessionContext session = Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getSession();
+            session.setAttribute(Constant.SESSION_OPE_MODE, Constant.OPE_MONITOR_MODE);
+            SELRINIAFactory factory = null;
+            AnswerDialogs(() => factory = SELRINIAFactory.getFactory(), DialogResult.OK);
+            return factory;
+        }
+
+        /// <summary>The home screen, created and shown once per test run, as the program shows it.</summary>
+        public static Form OpenHome()
+        {
+            OnUiThread(() => { if (home_ == null) CreateHome(); });
+            return home_;
+        }
+
+        private static void CreateHome()
+        {
+            Environment.CurrentDirectory = Bin;
+            Type type = Assembly.LoadFrom(Path.Combine(Bin, "SelriniaCommSELRINIA.exe")).GetType("Selrinia.Comm.SELRINIA.frmHome");
+            AnswerDialogs(() => { home_ = (Form)Activator.CreateInstance(type); home_.Show(); }, DialogResult.OK);
+        }
+
+        /// <summary>Runs action while every modal dialog that opens is answered with answer; returns their texts.</summary>
+        public static List<string> AnswerDialogs(Action action, DialogResult answer)
+        {
+            return AnswerDialogs(action, form => answer);
+        }
+
+        /// <summary>
+        /// Runs action while every modal dialog that opens is handed to answer (which may fill its controls)
+        /// and closed with the result it gives; returns the dialogs' texts (a message box's message).
+        /// </summary>
+        public static List<string> AnswerDialogs(Action action, Func<Form, DialogResult> answer)
+        {
+            List<string> texts = new List<string>();
+            OnUiThread(() => Answer(action, answer, texts));
+            return texts;
+        }
+
+        private static void Answer(Action action, Func<Form, DialogResult> answer, List<string> texts)
+        {
+            HashSet<Form> seen = new HashSet<Form>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form form in new List<Form>(OpenForms()))
+                {
+                    if (!form.Modal || !form.Visible || seen.Contains(form))
+                    {
+                        continue;
+                    }
+                    seen.Add(form);
+                    FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    texts.Add(message != null ? (string)message.GetValue(form) : form.Text);
+                    form.DialogResult = answer(form);
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+        }
+
+        private static Thread ui_;
+        private static readonly Queue<Action> work_ = new Queue<Action>();
+
+        /// <summary>
+        /// Runs action on the one thread that owns every form of the test run, as the program has one UI
+        /// thread; an exception it throws is thrown again here.
+        /// </summary>
+        public static void OnUiThread(Action action)
+        {
+            if (Thread.CurrentThread == ui_)
+            {
+                action();
+                return;
+            }
+            Exception error = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            lock (work_)
+            {
+                if (ui_ == null)
+                {
+                    ui_ = new Thread(UiLoop);
+                    ui_.IsBackground = true;
+                    ui_.SetApartmentState(ApartmentState.STA);
+                    ui_.Start();
+                }
+                work_.Enqueue(() => { try { action(); } catch (Exception e) { error = e; } finally { done.Set(); } });
+                Monitor.Pulse(work_);
+            }
+            done.WaitOne();
+            if (error != null)
+            {
+                throw new TargetInvocationException(error);
+            }
+        }
+
+        private static void UiLoop()
+        {
+            while (true)
+            {
+                Action next;
+                lock (work_)
+                {
+                    while (work_.Count == 0)
+                    {
+                        Monitor.Wait(work_);
+                    }
+                    next = work_.Dequeue();
+                }
+                next();
+            }
+        }
+
+        private static IEnumerable<Form> OpenForms()
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                yield return form;
+            }
+        }
+    }
+}
