@@ -44,11 +44,36 @@ namespace Selrinia.Tests
             return home_;
         }
 
+        /// <summary>
+        /// Opens the home screen as the program does: the consent page (agreed) hands over to the caution
+        /// page, whose OK opens the home screen.
+        /// </summary>
         private static void CreateHome()
         {
             Environment.CurrentDirectory = Bin;
-            Type type = Assembly.LoadFrom(Path.Combine(Bin, "SelriniaCommSELRINIA.exe")).GetType("Selrinia.Comm.SELRINIA.frmHome");
-            AnswerDialogs(() => { home_ = (Form)Activator.CreateInstance(type); home_.Show(); }, DialogResult.OK);
+            Assembly exe = Assembly.LoadFrom(Path.Combine(Bin, "SelriniaCommSELRINIA.exe"));
+            Type caution = exe.GetType("Selrinia.Comm.SELRINIA.frmCaution");
+            Form consentPage = (Form)Activator.CreateInstance(exe.GetType("Selrinia.Comm.SELRINIA.frmConsent"));
+            Form cautionPage = (Form)Activator.CreateInstance(caution);
+            caution.GetField("frmConsent_").SetValue(cautionPage, consentPage);
+            AnswerDialogs(() =>
+            {
+                cautionPage.Show();
+                Click(cautionPage, "btnOK");
+            }, DialogResult.OK);
+            foreach (Form form in OpenForms())
+            {
+                if (form.GetType().Name == "frmHome")
+                {
+                    home_ = form;
+                }
+            }
+        }
+
+        /// <summary>Clicks the named button of a form, as a user does.</summary>
+        public static void Click(Form form, string button)
+        {
+            ((Button)form.GetType().GetField(button, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form)).PerformClick();
         }
 
         /// <summary>Runs action while every modal dialog that opens is answered with answer; returns their texts.</summary>

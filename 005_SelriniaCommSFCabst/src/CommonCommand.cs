@@ -55,6 +55,7 @@ namespace Selrinia.Comm.SFCabst
 		}
 
 		/// <summary>プロセス情報構造体</summary>
+		[StructLayout(LayoutKind.Sequential)]
 		public class ProcessInfo
 		{
 			/// <summary>プロセスハンドル</summary>

@@ -406,6 +406,39 @@ namespace Selrinia.Comm.SFCabst
 		public static readonly string OVER_FLOW = "Over Flow";
 
 		/// <summary>
+		/// 入力値なし（入力パッドに渡す現在値が空または数値でないとき）
+		/// </summary>
+		public static readonly double NVALUE = -9.999999999E+9;
+
+		/// <summary>
+		/// 個別設定画面の行番号（SeparateSetting の rightButton_Click などの引数）
+		/// </summary>
+		public static readonly int ITEM_INDEX_0 = 0;
+		public static readonly int ITEM_INDEX_1 = 1;
+		public static readonly int ITEM_INDEX_2 = 2;
+		public static readonly int ITEM_INDEX_3 = 3;
+		public static readonly int ITEM_INDEX_4 = 4;
+		public static readonly int ITEM_INDEX_5 = 5;
+		public static readonly int ITEM_INDEX_6 = 6;
+
+		/// <summary>
+		/// 画面処理の呼出元：ホームボタン（btnHome_Click などの引数）
+		/// </summary>
+		public static readonly int CALLER_HOME = 0;
+
+		/// <summary>
+		/// 補正画面の指令ボタン番号（CorrectForm.btnCommand_Click の引数）
+		/// </summary>
+		public static readonly int BUTTON_INTER_LOCK = 1;
+		public static readonly int BUTTON_UVR = 2;
+		public static readonly int BUTTON_TRIP_RESETT = 3;
+
+		/// <summary>
+		/// 指令ボタン処理の戻り値：同じ画面のまま再表示する
+		/// </summary>
+		public static readonly int SESSION_KEEP = 0;
+
+		/// <summary>
 		/// 確認画面強制読込状態
 		/// </summary>
 		public enum CONF_MSG { NOT_SEND, READ, }

@@ -36,5 +36,11 @@ namespace Selrinia.Comm.SFCabst
 		nextHistoryStatus,				// ステータス履歴 
 		nextZeroCalibHistory,			// ゼロ校正実施記録 
 		nextZeroCalibGraph,				// ゼロｶﾚﾝﾀﾞ実施記録グラフ 
+		FIXSETTING,						// 固定設定 
+		SEGMENT_FORM,					// 洗浄設定 
+		SeparateSettingLot,				// 一括設定 
+		SUMMARY_GLOBAL_SENSITIVITY,		// 全体感度 
+		EDIT_LIST,						// 運転点情報編集画面 
+		EDIT_TABLE,						// テーブル編集画面 
 	}
 }

@@ -46,6 +46,66 @@ namespace Selrinia.SLX
         public static readonly string MANUAL_RESTORE_DEFAULT = "043";//標準値に戻す
         public static readonly string MANUAL_EX_SWITCH = "044";//外部スイッチ設定
 
+        // 通信の拡張アドレス（pv）
+        public const int COMM_RETRY_COUNT = 1;
+        public const int DEV_SOFTWARE_1 = 1;
+
+        // プログレス・バーの通信数
+        public const int NUMVAL_1 = 1;
+        public const int NUMVAL_2 = 2;
+        public const int TWO_STEP = 2;
+        public const int FOUR_STEP = 4;
+        public const int SIX_STEP = 6;
+
+        // 画面遷移（ボタンイベントの戻り値）
+        public const int FORM_NOMOVE = 0;           // 画面遷移なし
+        public const int FORM_PREVFORM = 1;         // 前画面へ戻る
+        public const int FORM_NEXTFORM_CANCEL = 2;  // 別画面へ切替
+        // コマンドボタン数
+        public const int CMD_BUTTON_COUNT = 4;
+
+        // 補正画面：上段ボタン番号（1～）
+        public const int BTN_ALL = 1;
+        public const int CORR_BTN_INCR = 5;         // ＋ボタン
+        public const int CORR_BTN_DECR = 6;         // －ボタン
+        // 補正画面：ButtonEnabled のサポートボタン位置
+        public const int CORR_BTN_O = 3;
+        // 補正画面：コマンドボタン番号
+        public const int BTN_COMMAND_RETURN = 0;    // 戻る
+        public const int BTN_COMMAND_AUTOSET = 1;   // 読込
+        public const int BTN_COMMAND_SELECT = 2;
+        public const int BTN_COMMAND_DETAIL = 3;
+        // 補正画面：ボタンイベントの戻り値
+        public const int BTN_DEFAULT = 0;
+        public const int BTN_HOME = 2;
+        // ホーム・ボタン押下時のインデックス
+        public const int BTN_HIST = 0;
+
+        // 補正画面：ラベル位置
+        public const int COL_LB1 = 0;               // 現在値
+        public const int COL_NUM = 1;               // 現在値の値
+        public const int COL_LB3 = 2;               // 現在値の単位
+        public const int COL_LB2 = 3;               // 入力値
+        public const int COL_UINPUT1 = 4;           // 入力値の値
+        public const int FIXED_UNIT = 5;            // 入力値の単位
+        public const int COL_LB5 = 16;              // 説明文
+        // 補正画面：単位プルダウン位置
+        public const int INDEX_UNIT = 2;
+
+        // LRV・URV調整の実行回数（平均値を書込む）
+        public const int ADJUST_LRV_EXEC_COUNT = 3;
+        public const int ADJUST_URV_EXEC_COUNT = 3;
+
+        // GS：出力ホールドの確認が必要
+        public const int SLX_GRAVITY_ERROR = 0x01;
+        // ステータスの出力モード・バイト位置とビット
+        public const int SLX_STATUS_OFFSET = 1;
+        public const int PRM_BIT4 = 0x10;
+
+        // DAC補正の出力値（0%・100%）
+        public const double SLX_ZEROADJUST = 0.0;
+        public const double SLX_SPANADJUST = 1.0;
+
 
 
         /// <summary>

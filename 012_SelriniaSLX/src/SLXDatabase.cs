@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Collections;
 using System.Resources;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.logic;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.Datalink.SFNComm;
 

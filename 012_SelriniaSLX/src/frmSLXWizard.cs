@@ -7,7 +7,6 @@ using System.Resources;
 using Selrinia.Comm.SELRINIA;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.db;
 
 
 

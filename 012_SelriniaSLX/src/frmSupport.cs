@@ -46,7 +46,7 @@ namespace Selrinia.SLX
         private Label lblRight8;
         private Label lblRight9;
         private Label lblSubTitle;
-        private ApplicationContext app_ = ApplicationContext.GetInstance();
+        private Selrinia.Comm.SFCabst.ApplicationContext app_ = Selrinia.Comm.SFCabst.ApplicationContext.GetInstance();
         private string msg = "";
         private Panel panel1;
         private ResourceManager rm_;

@@ -21,7 +21,7 @@ namespace Microsoft.WindowsCE.Forms
         public MessageWindow()
         {
             window_ = new Window(this);
-            window_.CreateHandle(new CreateParams());
+            window_.CreateHandle(new CreateParams { Caption = "" });
         }
 
         /// <summary>The window's handle, for calls such as RegisterHotKey.</summary>

@@ -560,6 +560,9 @@ namespace Selrinia.Comm.SFCabst.form
             public float MidLblFontSize { get { return midLblFontSize_; } set { midLblFontSize_ = value; } }
             #endregion
 
+            /// <summary>文字列の寄せ（ColControl.Align の値）</summary>
+            public enum Align { LEFT = 2, CENTER = 3, RIGHT = 4 };
+
             /// <summary>コントロール設定</summary>
             public class ColControl
             {

@@ -43,7 +43,7 @@ namespace Selrinia.SLX.form
 			// 単位設定
 			pullDown[2].Listindex = db.Unit;
 			// Index 2 of pullDown is the unit pull-down, the same one the other methods reach
-			// through Constant.INDEX_UNIT.
+			// through SLXConstant.INDEX_UNIT.
 			pullDown[2].RecycleFlg = true;
 			this.DataSet(Output, Input, db.Unit);
             // Raised after DataSet, so it suppresses the log of the next DataSet call rather than
@@ -90,11 +90,11 @@ namespace Selrinia.SLX.form
 				// Only when the gravity error bit is set is the status read to check whether the
 				// output is held in a fixed mode; without that bit the read values are shown as
 				// they are.
-				if((db.gs & (int)Constant.SLX_GRAVITY_ERROR) == (int)Constant.SLX_GRAVITY_ERROR){
+				if((db.gs & (int)SLXConstant.SLX_GRAVITY_ERROR) == (int)SLXConstant.SLX_GRAVITY_ERROR){
 					if(comStack_.readStatus(true, 1, out errCode)){
 						byte[] Status = db.status;
-						byte OutputMode = Status[(int)Constant.SLX_STATUS_OFFSET];
-						int bit = (int)Constant.PRM_BIT4;
+						byte OutputMode = Status[(int)SLXConstant.SLX_STATUS_OFFSET];
+						int bit = (int)SLXConstant.PRM_BIT4;
 						// Bit 4 of the status byte at SLX_STATUS_OFFSET marks the held output
 						// mode; checkBack uses the same test.
 						if((OutputMode & (int)bit) == (int)bit){
@@ -164,7 +164,7 @@ namespace Selrinia.SLX.form
 					}
 				}
 				else{
-					btnCommand_Click((int)Constant.BTN_COMMAND_RETURN);
+					btnCommand_Click((int)SLXConstant.BTN_COMMAND_RETURN);
 				}
 			
 			return ret;
@@ -216,7 +216,7 @@ namespace Selrinia.SLX.form
 			topButton[0] = new ColControl(
 				rm.GetString("10114"),	// 文言
 				"",							// 仮名入力規制
-				(int)Alignment.Left,				// 文言表示位置
+				(int)SLXConstant.ALIGNMENT.LEFT,				// 文言表示位置
 				true,						// 表示、非表示
 				0,							// プルダウンリストのデフォルト値
 				null									// プルダウンリスト
@@ -224,7 +224,7 @@ namespace Selrinia.SLX.form
 			topButton[1] = new ColControl(
 				rm.GetString("10115"),	// 文言
 				"",							// 仮名入力規制
-				(int)Alignment.Left,				// 文言表示位置
+				(int)SLXConstant.ALIGNMENT.LEFT,				// 文言表示位置
 				true,						// 表示、非表示
 				0,							// プルダウンリストのデフォルト値
 				null									// プルダウンリスト
@@ -232,7 +232,7 @@ namespace Selrinia.SLX.form
 			topButton[2] = new ColControl(
 				rm.GetString("10443"),	// 文言
 				"",							// 仮名入力規制
-				(int)Alignment.Left,				// 文言表示位置
+				(int)SLXConstant.ALIGNMENT.LEFT,				// 文言表示位置
 				true,						// 表示、非表示
 				0,							// プルダウンリストのデフォルト値
 				null									// プルダウンリスト
@@ -240,7 +240,7 @@ namespace Selrinia.SLX.form
 			topButton[3] = new ColControl(
 				rm.GetString("10444"),	// 文言
 				"",							// 仮名入力規制
-				(int)Alignment.Left,				// 文言表示位置
+				(int)SLXConstant.ALIGNMENT.LEFT,				// 文言表示位置
 				true,						// 表示、非表示
 				0,							// プルダウンリストのデフォルト値
 				null									// プルダウンリスト
@@ -257,7 +257,7 @@ namespace Selrinia.SLX.form
 				new ColControl(
 				rm.GetString("10038"),	// 文言
 				"",							// 仮名入力規制
-				(int)Alignment.Left,				// 文言表示位置
+				(int)SLXConstant.ALIGNMENT.LEFT,				// 文言表示位置
 				true,						// 表示、非表示
 				0, 						// プルダウンリストのデフォルト値
 				null							// プルダウンリスト
@@ -267,62 +267,62 @@ namespace Selrinia.SLX.form
 				new ColControl(
 				rm.GetString("10039"), 	// 文言
 				"",                      		// 仮名入力規制
-				(int)Alignment.Left,				// 文言表示位置
+				(int)SLXConstant.ALIGNMENT.LEFT,				// 文言表示位置
 				true,                    	// 表示、非表示
 				0,                       		// プルダウンリストのデフォルト値
 				null                     		// プルダウンリスト
 				);
 			//表の表示フィールドをセット
-			label[(int)Constant.COL_LB1]		=	// 現在値
+			label[(int)SLXConstant.COL_LB1]		=	// 現在値
 				new ColControl(
 				rm.GetString("10008"),	// ラベル文言
 				"",							// データ仮名入力規制
-				(int)Alignment.Right,	// ラベル文言表示位置
+				(int)SLXConstant.ALIGNMENT.RIGHT,	// ラベル文言表示位置
 				true,						// データ表示、非表示
 				0,							// データ文言表示位置 該当しない場合は0
 				null							// 該当しない場合はnull
 				);
-			label[(int)Constant.COL_NUM]		=	// 現在値の値
+			label[(int)SLXConstant.COL_NUM]		=	// 現在値の値
 				new ColControl(
 				"",						// 該当しない場合は""
 				"",						// 該当しない場合は""
-				(int)Alignment.Center,	// 該当しない場合は0
+				(int)SLXConstant.ALIGNMENT.CENTER,	// 該当しない場合は0
 				true,						// 該当しない場合は0
 				0,							// 該当しない場合は0
 				null					// 該当しない場合はnull
 				);
-			label[(int)Constant.COL_LB3]		=	// 入力値
+			label[(int)SLXConstant.COL_LB3]		=	// 入力値
 				new ColControl(
 				rm.GetString("10013"),	// ラベル文言
 				"",							// データ仮名入力規制
-				(int)Alignment.Right,	// ラベル文言表示位置
+				(int)SLXConstant.ALIGNMENT.RIGHT,	// ラベル文言表示位置
 				true,						// データ表示、非表示
 				0,							// データ文言表示位置 該当しない場合は0
 				null							// 該当しない場合はnull
 				);
-			label[(int)Constant.COL_LB2]		=	// 単位
+			label[(int)SLXConstant.COL_LB2]		=	// 単位
 				new ColControl(
 				rm.GetString("10009"),	// ラベル文言
 				"",							// データ仮名入力規制
-				(int)Alignment.Right,	// ラベル文言表示位置
+				(int)SLXConstant.ALIGNMENT.RIGHT,	// ラベル文言表示位置
 				true,						// データ表示、非表示
 				0,							// データ文言表示位置 該当しない場合は0
 				null							// 該当しない場合はnull
 				);
-			label[(int)Constant.COL_UINPUT1]		=	// 入力値の値
+			label[(int)SLXConstant.COL_UINPUT1]		=	// 入力値の値
 				new ColControl(
 				"",						// 該当しない場合は""
 				"",						// 該当しない場合は""
-				(int)Alignment.Center,	// 該当しない場合は0
+				(int)SLXConstant.ALIGNMENT.CENTER,	// 該当しない場合は0
 				true,						// 該当しない場合は0
 				0,							// 該当しない場合は0
 				null					// 該当しない場合はnull
 				);
-			label[(int)Constant.FIXED_UNIT]	=	// 単位
+			label[(int)SLXConstant.FIXED_UNIT]	=	// 単位
 				new ColControl(
 				"",						// 該当しない場合は""
 				"",						// 該当しない場合は""
-				(int)Alignment.Right,	// 該当しない場合は0
+				(int)SLXConstant.ALIGNMENT.RIGHT,	// 該当しない場合は0
 				true,						// 該当しない場合は0
 				0,							// 該当しない場合は0
 				null					// 該当しない場合はnull
@@ -337,11 +337,11 @@ namespace Selrinia.SLX.form
 				dispUnit[i] = ((Unit)units[i]).selriniaName;
 			}
 			// 単位
-			pullDown[(int)Constant.INDEX_UNIT] =
+			pullDown[(int)SLXConstant.INDEX_UNIT] =
 				new ColControl(
 				"",						// 該当しない場合は""
 				"",						// 該当しない場合は""
-				(int)Alignment.Right,	// 該当しない場合は0
+				(int)SLXConstant.ALIGNMENT.RIGHT,	// 該当しない場合は0
 				true,					// 該当しない場合は0
 				db.Unit,				// 該当しない場合は0
 				dispUnit	// 該当しない場合はnull
@@ -352,11 +352,11 @@ namespace Selrinia.SLX.form
 			// shown as plain text. On other systems the pull-down is shown and the fixed label is
 			// hidden.
 			if(Constant.PRM_LANG_JP.Equals(StringUtil.GetOsLanguage())){
-				pullDown[(int)Constant.INDEX_UNIT].Visible = false;
-				label[(int)Constant.FIXED_UNIT].Caption = nowUnit;
+				pullDown[(int)SLXConstant.INDEX_UNIT].Visible = false;
+				label[(int)SLXConstant.FIXED_UNIT].Caption = nowUnit;
 			}
 			else{
-				label[(int)Constant.FIXED_UNIT].Visible = false;
+				label[(int)SLXConstant.FIXED_UNIT].Visible = false;
 			}
 			return true;
 		}
@@ -369,22 +369,22 @@ namespace Selrinia.SLX.form
 			int ret = 0;
 			switch(index){
 				// LRV調整
-				case (int)Constant.BTN_ALL:
+				case (int)SLXConstant.BTN_ALL:
 					btnMenuClick1();
 					break;
 				// URV調整
-				case (int)Constant.BTN_ALL + 1:
+				case (int)SLXConstant.BTN_ALL + 1:
 					btnMenuClick2();
 					break;
 				// 基準調整
-				case (int)Constant.BTN_ALL + 2:
+				case (int)SLXConstant.BTN_ALL + 2:
 					btnMenuClick3();
 					// 2 is returned for the calibration wizard button, unlike the 0 returned for
 					// the other buttons.
 					ret = 2;
 					break;
                 // サポート
-                case (int)Constant.BTN_ALL + 3:
+                case (int)SLXConstant.BTN_ALL + 3:
                     btnMenuClick4();
                     break;
 			}
@@ -399,15 +399,15 @@ namespace Selrinia.SLX.form
 			int		ret = index;
 			switch(ret){
 				// H/W　メニューへ戻る
-				case (int)Constant.BTN_COMMAND_RETURN:
+				case (int)SLXConstant.BTN_COMMAND_RETURN:
 					base.prevMenu();
-					return (int)Constant.BTN_COMMAND_RETURN;
+					return (int)SLXConstant.BTN_COMMAND_RETURN;
 				// 読込
-				case (int)Constant.BTN_COMMAND_AUTOSET:
+				case (int)SLXConstant.BTN_COMMAND_AUTOSET:
 					collectdata5();
 					break;
 			}
-			return (int)Constant.BTN_DEFAULT;
+			return (int)SLXConstant.BTN_DEFAULT;
 		}
 		/// <summary>
 		/// プルダウンリスト選択処理
@@ -416,14 +416,14 @@ namespace Selrinia.SLX.form
 		{
 			// The display is redrawn with the new unit before that unit is stored in the session
 			// and the database.
-			DataSet(Output, Input, pullDown[(int)Constant.INDEX_UNIT].Listindex);
+			DataSet(Output, Input, pullDown[(int)SLXConstant.INDEX_UNIT].Listindex);
 			SLXDatabase db = (SLXDatabase)comStack_.db;
 			SessionContext session = app_.getSession();
 			ArrayList units = (ArrayList)app_.getAttribute(Constant.APPLICATION_UNITS);
-			Unit choice_units = (Unit) units[pullDown[(int)Constant.INDEX_UNIT].Listindex];
+			Unit choice_units = (Unit) units[pullDown[(int)SLXConstant.INDEX_UNIT].Listindex];
 			session.setAttribute(Constant.SESSION_CURRENT_UNIT,choice_units);
-			db.Unit = pullDown[(int)Constant.INDEX_UNIT].Listindex;
-			return (int)Constant.BTN_DEFAULT;
+			db.Unit = pullDown[(int)SLXConstant.INDEX_UNIT].Listindex;
+			return (int)SLXConstant.BTN_DEFAULT;
 		}
 		/// <summary>
 		/// ボタン機能１
@@ -469,7 +469,7 @@ namespace Selrinia.SLX.form
 				bool fatalerror = false;
 				// Zero correction is run ADJUST_LRV_EXEC_COUNT times and the sensor low value read
 				// back after each run. Any failure aborts the adjustment without writing.
-				for(int i=0;i<Constant.ADJUST_LRV_EXEC_COUNT;i++){
+				for(int i=0;i<SLXConstant.ADJUST_LRV_EXEC_COUNT;i++){
 					if(!comStack_.correct_lrv(1, out errorCode)){
 						fatalerror = true;
 						break;
@@ -486,8 +486,8 @@ namespace Selrinia.SLX.form
 					// The average is guarded against infinity; if the sum overflowed to infinity,
 					// 0 is written instead. For example, three readings 1.0, 1.2 and 1.1 give 3.3
 					// / 3, so 1.1 is written.
-					if(!Double.IsInfinity(sumLRV / Constant.ADJUST_LRV_EXEC_COUNT) && !Double.IsNegativeInfinity(sumLRV / Constant.ADJUST_LRV_EXEC_COUNT)){
-						writeData = sumLRV / Constant.ADJUST_LRV_EXEC_COUNT;
+					if(!Double.IsInfinity(sumLRV / SLXConstant.ADJUST_LRV_EXEC_COUNT) && !Double.IsNegativeInfinity(sumLRV / SLXConstant.ADJUST_LRV_EXEC_COUNT)){
+						writeData = sumLRV / SLXConstant.ADJUST_LRV_EXEC_COUNT;
 					}
 					if(commStack.write_sens_lo(1, writeData, out errorCode)){
 						ret = true;
@@ -555,7 +555,7 @@ namespace Selrinia.SLX.form
 				// Despite its name, this sum accumulates span readings (sens_sp).
 				double sumLRV = 0;
 				bool fatalerror = false;
-				for(int i=0;i<Constant.ADJUST_URV_EXEC_COUNT;i++){
+				for(int i=0;i<SLXConstant.ADJUST_URV_EXEC_COUNT;i++){
 					if(!comStack_.correct_span(1, out errorCode)){
 						fatalerror = true;
 						break;
@@ -570,8 +570,8 @@ namespace Selrinia.SLX.form
 				if(!fatalerror){
 					double writeData = 0;
 					// Same overflow guard as the zero adjustment: an infinite average writes 0.
-					if(!Double.IsInfinity(sumLRV / Constant.ADJUST_URV_EXEC_COUNT) && !Double.IsNegativeInfinity(sumLRV / Constant.ADJUST_URV_EXEC_COUNT)){
-						writeData = sumLRV / Constant.ADJUST_URV_EXEC_COUNT;
+					if(!Double.IsInfinity(sumLRV / SLXConstant.ADJUST_URV_EXEC_COUNT) && !Double.IsNegativeInfinity(sumLRV / SLXConstant.ADJUST_URV_EXEC_COUNT)){
+						writeData = sumLRV / SLXConstant.ADJUST_URV_EXEC_COUNT;
 					}
 					if(commStack.write_sens_sp(1, writeData, out errorCode)){
 						ret = true;
@@ -630,7 +630,7 @@ namespace Selrinia.SLX.form
 			if(extCalc == null || "".Equals(extCalc) || "0".Equals(extCalc)){
 				bExtFlg = false;
 			}
-			ButtonEnabled[Constant.CORR_BTN_O]		=	bExtFlg;
+			ButtonEnabled[SLXConstant.CORR_BTN_O]		=	bExtFlg;
 		}
 		/// <summary>
 		/// データ反映処理
@@ -643,12 +643,12 @@ namespace Selrinia.SLX.form
 			// Values beyond ±199.97 are shown as the overflow marker instead of the number; for
 			// example, 200.0 is displayed as OVER_FLOW.
 			if(-199.97 <= dOutput && 199.97 >= dOutput){
-				label[(int)Constant.COL_NUM].Caption = sOutput;
+				label[(int)SLXConstant.COL_NUM].Caption = sOutput;
 			}
 			else{
-				label[(int)Constant.COL_NUM].Caption = Constant.OVER_FLOW;
+				label[(int)SLXConstant.COL_NUM].Caption = Constant.OVER_FLOW;
 			}
-			label[(int)Constant.COL_UINPUT1].Caption = db.getInput(selectIndex, inp);
+			label[(int)SLXConstant.COL_UINPUT1].Caption = db.getInput(selectIndex, inp);
 			// GCOM単位変換前出力ログと比較するために変換前ログ出力(記述場所注意！)
 			if(unitChgFlg == false){
 				this.write_log();
@@ -674,15 +674,15 @@ namespace Selrinia.SLX.form
 				Title,
 				rm.GetString("10008")			// "現在値"
 				+" "
-				+label[(int)Constant.COL_NUM].Caption
+				+label[(int)SLXConstant.COL_NUM].Caption
 				+" "
 				+rm.GetString("10013")		// "入力値"
 				+", "
 				+rm.GetString("10009")			// "単位"
 				+" "
-				+label[(int)Constant.COL_UINPUT1].Caption
+				+label[(int)SLXConstant.COL_UINPUT1].Caption
 				+" "
-				+pullDown[(int)Constant.INDEX_UNIT].ListItem[pullDown[(int)Constant.INDEX_UNIT].Listindex]
+				+pullDown[(int)SLXConstant.INDEX_UNIT].ListItem[pullDown[(int)SLXConstant.INDEX_UNIT].Listindex]
 				
 				);
 		}
@@ -705,8 +705,8 @@ namespace Selrinia.SLX.form
 			SLXDatabase db = (SLXDatabase)comStack_.db;
 			bool ret = true;
 			byte[] Status = db.status;
-			byte OutputMode = Status[(int)Constant.SLX_STATUS_OFFSET];
-			int bit = (int)Constant.PRM_BIT4;
+			byte OutputMode = Status[(int)SLXConstant.SLX_STATUS_OFFSET];
+			int bit = (int)SLXConstant.PRM_BIT4;
 			// The hold is cleared only when bit 4 is set and the operator agrees. A decline still
 			// returns true, so navigation goes ahead either way.
 			if((OutputMode & (int)bit) == (int)bit){
@@ -737,21 +737,21 @@ namespace Selrinia.SLX.form
 		/// プルダウンリストの値を変更
 		/// </summary>
 		/// <param name="index">プルダウンリストID</param>
-		public override int selectChange(int index){return (int)Constant.BTN_DEFAULT;}
+		public override int selectChange(int index){return (int)SLXConstant.BTN_DEFAULT;}
 		/// <summary>
 		/// 白色ボタン処理（画面左上）
 		/// </summary>
 		/// <param name="index">ボタンID</param>
 		public override int btnHome_Click(int index)
 		{
-			int ret = (int)Constant.BTN_DEFAULT;
+			int ret = (int)SLXConstant.BTN_DEFAULT;
 			switch(index){
-				case (int)Constant.BTN_HOME:
-					ret = (int)Constant.BTN_HOME;
+				case (int)SLXConstant.BTN_HOME:
+					ret = (int)SLXConstant.BTN_HOME;
 					break;
-				case (int)Constant.BTN_HIST:
+				case (int)SLXConstant.BTN_HIST:
 					checkBack();	// REV.1.05よりReverse解除をチェックするように変更
-					ret = (int)Constant.BTN_HOME;
+					ret = (int)SLXConstant.BTN_HOME;
 					break;
 			}
 			return ret;
@@ -760,18 +760,18 @@ namespace Selrinia.SLX.form
 		/// 白色ボタン処理（画面上）
 		/// </summary>
 		/// <param name="index">ボタンID</param>
-		public override int btnSetting_Click(int index){return (int)Constant.BTN_DEFAULT;}
+		public override int btnSetting_Click(int index){return (int)SLXConstant.BTN_DEFAULT;}
 		/// <summary>
 		/// 白色ボタン処理（画面上）
 		/// </summary>
 		/// <param name="index">ボタンID</param>
-		public override int btnSummary_Click(int index){return (int)Constant.BTN_DEFAULT;}
+		public override int btnSummary_Click(int index){return (int)SLXConstant.BTN_DEFAULT;}
 	
 		/// <summary>
 		/// 白色ボタン処理（画面上）
 		/// </summary>
 		/// <param name="index">ボタンID</param>
-		public override int btnView_Click(int index){return (int)Constant.BTN_DEFAULT;}
+		public override int btnView_Click(int index){return (int)SLXConstant.BTN_DEFAULT;}
 
 	}
 	#endregion

@@ -68,7 +68,7 @@ namespace Selrinia.SLX.form
 			topButton[0] = new ColControl(
 				rm.GetString("10139"),	// 文言
 				"",							// 仮名入力規制
-				(int)Alignment.Left,				// 文言表示位置
+				(int)SLXConstant.ALIGNMENT.LEFT,				// 文言表示位置
 				true,						// 表示、非表示
 				0,							// プルダウンリストのデフォルト値
 				null									// プルダウンリスト
@@ -76,7 +76,7 @@ namespace Selrinia.SLX.form
 			topButton[1] = new ColControl(
 				rm.GetString("10140"),	// 文言
 				"",							// 仮名入力規制
-				(int)Alignment.Left,				// 文言表示位置
+				(int)SLXConstant.ALIGNMENT.LEFT,				// 文言表示位置
 				true,						// 表示、非表示
 				0,							// プルダウンリストのデフォルト値
 				null									// プルダウンリスト
@@ -85,7 +85,7 @@ namespace Selrinia.SLX.form
 				new ColControl(
 				rm.GetString("10038"), 	// 文言
 				"",                      		// 仮名入力規制
-				(int)Alignment.Left,				// 文言表示位置
+				(int)SLXConstant.ALIGNMENT.LEFT,				// 文言表示位置
 				true,                    	// 表示、非表示
 				0,                       		// プルダウンリストのデフォルト値
 				null                     		// プルダウンリスト
@@ -106,7 +106,7 @@ namespace Selrinia.SLX.form
 			topButton[0] = new ColControl(
 				rm.GetString("10139"),	// 文言
 				"",							// 仮名入力規制
-				(int)Alignment.Left,				// 文言表示位置
+				(int)SLXConstant.ALIGNMENT.LEFT,				// 文言表示位置
 				false,						// 表示、非表示
 				0,							// プルダウンリストのデフォルト値
 				null									// プルダウンリスト
@@ -114,7 +114,7 @@ namespace Selrinia.SLX.form
 			topButton[1] = new ColControl(
 				rm.GetString("10140"),	// 文言
 				"",							// 仮名入力規制
-				(int)Alignment.Left,				// 文言表示位置
+				(int)SLXConstant.ALIGNMENT.LEFT,				// 文言表示位置
 				false,						// 表示、非表示
 				0,							// プルダウンリストのデフォルト値
 				null									// プルダウンリスト
@@ -123,7 +123,7 @@ namespace Selrinia.SLX.form
 			topButton[4] = new ColControl(
 				rm.GetString("10303"),	// 文言
 				"",							// 仮名入力規制
-				(int)Alignment.Center,				// 文言表示位置
+				(int)SLXConstant.ALIGNMENT.CENTER,				// 文言表示位置
 				true,						// 表示、非表示
 				0,							// プルダウンリストのデフォルト値
 				null									// プルダウンリスト
@@ -131,7 +131,7 @@ namespace Selrinia.SLX.form
 			topButton[5] = new ColControl(
 				rm.GetString("10304"),	// 文言
 				"",							// 仮名入力規制
-				(int)Alignment.Center,				// 文言表示位置
+				(int)SLXConstant.ALIGNMENT.CENTER,				// 文言表示位置
 				true,						// 表示、非表示
 				0,							// プルダウンリストのデフォルト値
 				null									// プルダウンリスト
@@ -140,30 +140,30 @@ namespace Selrinia.SLX.form
 				new ColControl(
 				rm.GetString("10038"), 	// 文言
 				"",                      		// 仮名入力規制
-				(int)Alignment.Left,				// 文言表示位置
+				(int)SLXConstant.ALIGNMENT.LEFT,				// 文言表示位置
 				true,                    	// 表示、非表示
 				0,                       		// プルダウンリストのデフォルト値
 				null                     		// プルダウンリスト
 				);
 
 			// 説明文表示
-			if(btnIndex == (int)Constant.BTN_ALL){
-				label[(int)Constant.COL_LB5]		=	// 説明文
+			if(btnIndex == (int)SLXConstant.BTN_ALL){
+				label[(int)SLXConstant.COL_LB5]		=	// 説明文
 					new ColControl(
 					rm.GetString("10139"),	// ラベル文言
 					"",							// データ仮名入力規制
-					(int)Alignment.Left,	// ラベル文言表示位置
+					(int)SLXConstant.ALIGNMENT.LEFT,	// ラベル文言表示位置
 					true,						// データ表示、非表示
 					0,							// データ文言表示位置 該当しない場合は0
 					null							// 該当しない場合はnull
 				);
 			}
-			else if(btnIndex == (int)Constant.BTN_ALL + 1){
-				label[(int)Constant.COL_LB5]		=	// 説明文
+			else if(btnIndex == (int)SLXConstant.BTN_ALL + 1){
+				label[(int)SLXConstant.COL_LB5]		=	// 説明文
 					new ColControl(
 					rm.GetString("10140"),	// ラベル文言
 					"",							// データ仮名入力規制
-					(int)Alignment.Left,	// ラベル文言表示位置
+					(int)SLXConstant.ALIGNMENT.LEFT,	// ラベル文言表示位置
 					true,						// データ表示、非表示
 					0,							// データ文言表示位置 該当しない場合は0
 					null							// 該当しない場合はnull
@@ -179,45 +179,45 @@ namespace Selrinia.SLX.form
 		/// <param name="index">ボタンID</param>
 		public override int btnMenu_Click(int index)
 		{
-			int ret = (int)Constant.BTN_DEFAULT;
+			int ret = (int)SLXConstant.BTN_DEFAULT;
 			switch(index){
-				case (int)Constant.BTN_ALL:
+				case (int)SLXConstant.BTN_ALL:
 					// 本当に設定しますか？
 					if(CommonCommand.QuestionMessage(rm.GetString("10338"), "", MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1) == DialogResult.OK){
 						//設定開始ログ
 						log.write_log(Title, rm.GetString("10338") + ", " + rm.GetString("10232"));
 						// The adjustment view opens only if the device accepted the zero output
 						// mode; if the command fails, the screen stays on the mode selection.
-						if(this.setOutMode(Constant.SLX_ZEROADJUST)){
-							this.designDisplay2((int)Constant.BTN_ALL);
+						if(this.setOutMode(SLXConstant.SLX_ZEROADJUST)){
+							this.designDisplay2((int)SLXConstant.BTN_ALL);
 						}
 					}
 					else{
 						log.write_log(Title, rm.GetString("10338") + ", " + rm.GetString("10175"));
 					}
 					break;
-				case (int)Constant.BTN_ALL + 1:
+				case (int)SLXConstant.BTN_ALL + 1:
 					// 本当に設定しますか？
 					if(CommonCommand.QuestionMessage(rm.GetString("10339"), "", MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1) == DialogResult.OK){
 						//設定開始ログ
 						log.write_log(Title, rm.GetString("10339") + ", " + rm.GetString("10232"));
 						// Same as the zero case, but with the span output mode.
-						if(this.setOutMode(Constant.SLX_SPANADJUST)){
-							this.designDisplay2((int)Constant.BTN_ALL + 1);
+						if(this.setOutMode(SLXConstant.SLX_SPANADJUST)){
+							this.designDisplay2((int)SLXConstant.BTN_ALL + 1);
 						}
 					}
 					else{
 						log.write_log(Title, rm.GetString("10339") + ", " + rm.GetString("10175"));
 					}
 					break;
-				case (int)Constant.CORR_BTN_INCR:
+				case (int)SLXConstant.CORR_BTN_INCR:
 					this.fnc_inc();
 					break;
-				case (int)Constant.CORR_BTN_DECR:
+				case (int)SLXConstant.CORR_BTN_DECR:
 					this.fnc_dec();
 					break;
 			}
-			return (int)Constant.BTN_DEFAULT;
+			return (int)SLXConstant.BTN_DEFAULT;
 		}
 
 		/// <summary>
@@ -226,14 +226,14 @@ namespace Selrinia.SLX.form
 		/// <param name="index">ボタンID</param>
 		public override int btnCommand_Click(int index)
 		{
-			int		ret = (int)Constant.BTN_DEFAULT;
+			int		ret = (int)SLXConstant.BTN_DEFAULT;
 			switch(index){
 				// H/W　メニューへ戻る
-				case (int)Constant.BTN_COMMAND_RETURN:
+				case (int)SLXConstant.BTN_COMMAND_RETURN:
 					// 機能選択中
 					if(base.topButton[0].Visible){
 						base.prevMenu();
-						ret = (int)Constant.BTN_COMMAND_RETURN;
+						ret = (int)SLXConstant.BTN_COMMAND_RETURN;
 					}
 					// 本当に終了しますか？
 					else{
@@ -243,18 +243,18 @@ namespace Selrinia.SLX.form
 							// The output mode is cleared before leaving; the main menu is set as
 							// the next screen even if the clear fails.
 							this.prevMenu2();
-							ret = (int)Constant.BTN_COMMAND_RETURN;
+							ret = (int)SLXConstant.BTN_COMMAND_RETURN;
 						}
 						else{
 							log.write_log(Title, rm.GetString("10340") + ", " + rm.GetString("10175"));
 						}
 					}
 					break;
-				case (int)Constant.BTN_COMMAND_AUTOSET:
+				case (int)SLXConstant.BTN_COMMAND_AUTOSET:
 					break;
-				case (int)Constant.BTN_COMMAND_SELECT:
+				case (int)SLXConstant.BTN_COMMAND_SELECT:
 					break;
-				case (int)Constant.BTN_COMMAND_DETAIL:
+				case (int)SLXConstant.BTN_COMMAND_DETAIL:
 					break;
 			}
 			return ret;
@@ -264,7 +264,7 @@ namespace Selrinia.SLX.form
 		/// </summary>
 		public override int selectChange()
 		{
-			return (int)Constant.BTN_DEFAULT;
+			return (int)SLXConstant.BTN_DEFAULT;
 		}
 		/// <summary>
 		/// 前画面へ戻る
@@ -274,7 +274,7 @@ namespace Selrinia.SLX.form
 			//処理終了時操作量解除設定
 			this.clrOutMode();
 			SessionContext session = app_.getSession();
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.mainmenu);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
 		}
 
 		/// <summary>
@@ -284,7 +284,7 @@ namespace Selrinia.SLX.form
 			bool	ret = false;
 			// The active mode is recognised by comparing the COL_LB5 caption with the resource
 			// text. If neither text matches, nothing is sent and false is returned.
-			if(label[Constant.COL_LB5].Caption.Equals(rm.GetString("10139"))){
+			if(label[SLXConstant.COL_LB5].Caption.Equals(rm.GetString("10139"))){
 				//プログレスバー表示処理
 				comStack_.showProgress(1);
 				ulong errorCode;
@@ -297,7 +297,7 @@ namespace Selrinia.SLX.form
 					log.write_log(Title, rm.GetString("10141"));
 				}
 			}
-			else if(label[Constant.COL_LB5].Caption.Equals(rm.GetString("10140"))){
+			else if(label[SLXConstant.COL_LB5].Caption.Equals(rm.GetString("10140"))){
 				//プログレスバー表示処理
 				comStack_.showProgress(1);
 				ulong errorCode;
@@ -318,7 +318,7 @@ namespace Selrinia.SLX.form
 		private bool fnc_dec(){
 			bool	ret = false;
 			// Same caption-based dispatch as fnc_inc, using the decrement commands.
-			if(label[Constant.COL_LB5].Caption.Equals(rm.GetString("10139"))){
+			if(label[SLXConstant.COL_LB5].Caption.Equals(rm.GetString("10139"))){
 				//プログレスバー表示処理
 				comStack_.showProgress(1);
 				ulong errorCode;
@@ -330,7 +330,7 @@ namespace Selrinia.SLX.form
 					log.write_log(Title, rm.GetString("10142"));
 				}
 			}
-			else if(label[Constant.COL_LB5].Caption.Equals(rm.GetString("10140"))){
+			else if(label[SLXConstant.COL_LB5].Caption.Equals(rm.GetString("10140"))){
 				//プログレスバー表示処理
 				comStack_.showProgress(1);
 				ulong errorCode;
@@ -381,17 +381,17 @@ namespace Selrinia.SLX.form
 		/// プルダウンリストの値を変更
 		/// </summary>
 		/// <param name="index">プルダウンリストID</param>
-		public override int selectChange(int index){return (int)Constant.BTN_DEFAULT;}
+		public override int selectChange(int index){return (int)SLXConstant.BTN_DEFAULT;}
 		/// <summary>
 		/// 白色ボタン処理（画面左上）
 		/// </summary>
 		/// <param name="index">ボタンID</param>
 		public override int btnHome_Click(int index)
 		{
-			int ret = (int)Constant.BTN_DEFAULT;
+			int ret = (int)SLXConstant.BTN_DEFAULT;
 			// Leaving through the history button during an adjustment requires confirmation; on OK
 			// the output mode is cleared and navigation continues.
-			if(index == (int)Constant.BTN_HIST && !base.topButton[0].Visible){
+			if(index == (int)SLXConstant.BTN_HIST && !base.topButton[0].Visible){
 				if(CommonCommand.QuestionMessage(rm.GetString("10340"), "", MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1) == DialogResult.OK){
 					// 	終了動作ログ
 					log.write_log(Title, rm.GetString("10340") + ", " + rm.GetString("10232"));
@@ -411,18 +411,18 @@ namespace Selrinia.SLX.form
 		/// 白色ボタン処理（画面上）
 		/// </summary>
 		/// <param name="index">ボタンID</param>
-		public override int btnSetting_Click(int index){return (int)Constant.BTN_DEFAULT;}
+		public override int btnSetting_Click(int index){return (int)SLXConstant.BTN_DEFAULT;}
 		/// <summary>
 		/// 白色ボタン処理（画面上）
 		/// </summary>
 		/// <param name="index">ボタンID</param>
-		public override int btnSummary_Click(int index){return (int)Constant.BTN_DEFAULT;}
+		public override int btnSummary_Click(int index){return (int)SLXConstant.BTN_DEFAULT;}
 	
 		/// <summary>
 		/// 白色ボタン処理（画面上）
 		/// </summary>
 		/// <param name="index">ボタンID</param>
-		public override int btnView_Click(int index){return (int)Constant.BTN_DEFAULT;}
+		public override int btnView_Click(int index){return (int)SLXConstant.BTN_DEFAULT;}
 	}
 	#endregion
 }

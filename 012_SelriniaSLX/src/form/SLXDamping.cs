@@ -2,9 +2,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Resources;
 
-using Selrinia.Comm.SFCabst.property;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.dev;
 using Selrinia.Comm.SFCabst;
 
 namespace Selrinia.SLX.form
@@ -121,7 +119,7 @@ namespace Selrinia.SLX.form
 				comStack_.showProgress(1);
 				ulong errRet;
 				// 減衰力設定
-				if (comStack_.read_conf_damp(true, Constant.DEV_SOFTWARE_1, out errRet))
+				if (comStack_.read_conf_damp(true, SLXConstant.DEV_SOFTWARE_1, out errRet))
 				{
 					ret = true;
 					// データを設定
@@ -380,7 +378,7 @@ namespace Selrinia.SLX.form
 				//----------------------
 				// 減衰力設定
 				//----------------------
-                comStack_.write_conf_damping(Constant.DEV_SOFTWARE_1, (byte)(data + setData), out retCode);
+                comStack_.write_conf_damping(SLXConstant.DEV_SOFTWARE_1, (byte)(data + setData), out retCode);
 
 				// Set whether or not the write succeeded, because retCode is not checked.
 				this.writeFlg = true;

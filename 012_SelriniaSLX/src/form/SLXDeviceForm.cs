@@ -1,8 +1,6 @@
 using System.Resources;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.dev;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.property;
 
 
 namespace Selrinia.SLX.form

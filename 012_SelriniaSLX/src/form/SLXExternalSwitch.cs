@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.dev;
 
 namespace Selrinia.SLX.form
 {
@@ -328,7 +327,7 @@ namespace Selrinia.SLX.form
 			comStack_.showProgress(1);
 			ulong rtn;
 			// Fetches all mode values; only the switch type is used on this screen.
-			if(com_.read_slx_mode(false, Constant.DEV_SOFTWARE_1, out rtn))
+			if(com_.read_slx_mode(false, SLXConstant.DEV_SOFTWARE_1, out rtn))
 			{
 				ret = true;
 			}
@@ -354,7 +353,7 @@ namespace Selrinia.SLX.form
 			// 情報を取得
 			getData(out type);
 			// 送信
-			if(com_.write_slx_mode(Constant.DEV_SOFTWARE_1, type, out retCode))
+			if(com_.write_slx_mode(SLXConstant.DEV_SOFTWARE_1, type, out retCode))
 			{
 				ret = true;
 			}
@@ -385,7 +384,7 @@ namespace Selrinia.SLX.form
 			// 設定モードフォーム移行
 			SessionContext ctx = app_.getSession();
 			// Going back always leads to the device setting mode screen.
-			ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DevSettingMode);
+			ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
 
 		}
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.dev;
 
 namespace Selrinia.SLX.form
 {
@@ -153,7 +152,7 @@ namespace Selrinia.SLX.form
 				comStack_.showProgress(1);
                 ulong read = 0;
                 // ret starts true so that skipping the read still fills the screen.
-                ret = this.com_.read_fs_dir(true, Constant.DEV_SOFTWARE_1, out read);
+                ret = this.com_.read_fs_dir(true, SLXConstant.DEV_SOFTWARE_1, out read);
 
 				comStack_.closeProgress();
 			}
@@ -186,7 +185,7 @@ namespace Selrinia.SLX.form
 				comStack_.showProgress(1);
                 ulong write = 0;
                 // Sends the list index itself, not the code that getFSDirIndex maps from.
-                ret = this.com_.write_fs_dir(Constant.DEV_SOFTWARE_1, this.screenControl_.PullDownList[0].Listindex, out write);
+                ret = this.com_.write_fs_dir(SLXConstant.DEV_SOFTWARE_1, this.screenControl_.PullDownList[0].Listindex, out write);
 				comStack_.closeProgress();
 				if (ret)
 				{
@@ -445,7 +444,7 @@ namespace Selrinia.SLX.form
 		{
 			// 設定モードフォーム移行
 			SessionContext ctx = app_.getSession();
-			ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DevSettingMode);
+			ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
 		}
 
 

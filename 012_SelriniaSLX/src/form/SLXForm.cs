@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Resources;
 using System.Collections;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.property;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.dev;
 
 namespace Selrinia.SLX.form
 {

@@ -31,13 +31,13 @@ namespace Selrinia.SLX.form
 
 			switch(typeMenu_)
 			{
-				case(int)FuncMenuType.Preparation:
+				case(int)FuncMenuType.typePreparation:
 					manual = Constant.MANUAL_PREPARATION;
 					break;
-				case (int)FuncMenuType.Maintenance:
+				case (int)FuncMenuType.typeMaintenance:
 					manual = Constant.MANUAL_MAINTENANCE;
 					break;
-				case (int)FuncMenuType.ALLFunction:
+				case (int)FuncMenuType.typeAllFunction:
 					manual = Constant.MANUAL_ALL_FUNC;
 					break;
 			}
@@ -72,7 +72,7 @@ namespace Selrinia.SLX.form
 			int nResult = 0;
 			switch(typeMenu_)
 			{
-				case (int)FuncMenuType.Preparation :
+				case (int)FuncMenuType.typePreparation :
 					// The button index is page-relative, so the page offset turns it into a
 					// position in the full caption list. On page 2, button 3 becomes 3 + (2-1)*10
 					// = 13. This assumes ten buttons per page, and the case numbers must stay in
@@ -105,7 +105,7 @@ namespace Selrinia.SLX.form
 							break;
 					}
 					break;
-				case (int)FuncMenuType.Maintenance :
+				case (int)FuncMenuType.typeMaintenance :
 					switch (index+(Page-1)*10)
 					{
 						case 0 :
@@ -134,7 +134,7 @@ namespace Selrinia.SLX.form
 							break;
 					}
 					break;
-				case (int)FuncMenuType.ALLFunction :
+				case (int)FuncMenuType.typeAllFunction :
 					// The ALLFunction list is the only one that can pass ten entries. Cases 10 to
 					// 17 are therefore reached only from page 2 onward. Index 17 comes from page
 					// 2, button 7.
@@ -212,7 +212,7 @@ namespace Selrinia.SLX.form
 			// Only the all-functions menu pages. Commands 0 and 1 move between pages and command 2
 			// saves to memory. The other menus use command 0 to go back to the command set screen
 			// and have no paging.
-			if(typeMenu_ == (int)FuncMenuType.ALLFunction)
+			if(typeMenu_ == (int)FuncMenuType.typeAllFunction)
 			{
 				switch(index)
 				{
@@ -234,7 +234,7 @@ namespace Selrinia.SLX.form
 					case 0 :
 						//メニューへ戻る
 						SessionContext session = app_.getSession();
-						session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.displayCommandSET));
+						session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.nextDeviceForm));
 						break;
 					// Index 1 has no case, so its button does nothing outside the all-functions
 					// menu. Its caption is set to an empty string there.
@@ -294,7 +294,7 @@ namespace Selrinia.SLX.form
 
 			switch(typeMenu_)
 			{
-				case (int)FuncMenuType.Preparation :
+				case (int)FuncMenuType.typePreparation :
 					title_ = res.GetString("10051");
 					ButtonCaption =	new string[]
 									{
@@ -324,7 +324,7 @@ namespace Selrinia.SLX.form
 						ButtonFont = new float[]{9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f};
 					}
 					break;
-				case (int)FuncMenuType.Maintenance :
+				case (int)FuncMenuType.typeMaintenance :
 					title_ = res.GetString("10052");
 					ButtonCaption =	new string[]
 									{
@@ -354,7 +354,7 @@ namespace Selrinia.SLX.form
 						ButtonFont = new float[]{9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f};
 					}
 					break;
-				case (int)FuncMenuType.ALLFunction :
+				case (int)FuncMenuType.typeAllFunction :
 					title_ = res.GetString("10053");
 					ButtonCaption =	new string[]
 									{
@@ -455,7 +455,7 @@ namespace Selrinia.SLX.form
 			session.setAttribute(SLXConstant.SESSION_FIRST_DISP_MONITOR1, (object)true);
 			session.setAttribute(SLXConstant.SESSION_FIRST_DISP_MONITOR2, (object)true);
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, (object)displayForms.dispalyMonitor);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.displayMonitor));
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.nextSeparateSetting));
 			return;
 		}
 
@@ -469,7 +469,7 @@ namespace Selrinia.SLX.form
 			// The indicator, tag, range and software version screens share the monitor
 			// next-display. Which of them appears is chosen by SESSION_DISPLAYFORM.
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, (object)displayForms.displayIndicator);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.displayMonitor));
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.nextSeparateSetting));
 			return;
 		}
 
@@ -480,7 +480,7 @@ namespace Selrinia.SLX.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, (object)displayForms.displayTag);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.displayMonitor));
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.nextSeparateSetting));
 			return;
 		}
 
@@ -491,7 +491,7 @@ namespace Selrinia.SLX.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, (object)displayForms.displayRange);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.displayMonitor));
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.nextSeparateSetting));
 			return;
 		}
 
@@ -504,7 +504,7 @@ namespace Selrinia.SLX.form
 			// Screens routed to displaySetting are told apart only by SESSION_DISPLAYFORM, so it
 			// must be set for every one of them.
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, (object)displayForms.displaySet);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.displaySetting));
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.nextCorrect));
 			return;
 		}
 
@@ -515,7 +515,7 @@ namespace Selrinia.SLX.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, (object)displayForms.displayCorrent);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.displaySetting));
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.nextCorrect));
 			return;
 		}
 
@@ -526,7 +526,7 @@ namespace Selrinia.SLX.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, (object)displayForms.displayCorrDAC);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.displaySetting));
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.nextCorrect));
 			return;
 		}
 
@@ -537,7 +537,7 @@ namespace Selrinia.SLX.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, (object)displayForms.displayOutputMode);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.displayOutputMode));
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.nextTwoColumns));
 			return;
 		}
 
@@ -548,7 +548,7 @@ namespace Selrinia.SLX.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, (object)displayForms.displaySWVersion);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.displayMonitor));
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.nextSeparateSetting));
 			return;
 		}
 
@@ -559,7 +559,7 @@ namespace Selrinia.SLX.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, (object)displayForms.displayDamping);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.displaySetting));
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.nextCorrect));
 			return;
 		}
     
@@ -570,7 +570,7 @@ namespace Selrinia.SLX.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, (object)displayForms.displayMemo);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.displaySetting));
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.nextCorrect));
 			return;
 		}
 
@@ -595,7 +595,7 @@ namespace Selrinia.SLX.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, (object)displayForms.displayPromNo);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.displaySetting));
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.nextCorrect));
 		
 			return;
 		}
@@ -670,12 +670,12 @@ namespace Selrinia.SLX.form
 			SessionContext session = app_.getSession();
 			if(result == 0)
 			{//キャンセルボタン
-				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.displayFunctionMenu));
+				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.nextFunctionMenu));
 				result = 0;
 			}
 			else if(result == 1)
 			{//確認ボタン
-				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.displayFunctionMenu));
+				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.nextFunctionMenu));
 				result = 1;
 			}
 			else if(result == 2)
@@ -686,17 +686,17 @@ namespace Selrinia.SLX.form
 			}
 			else if(result == 3)
 			{//プリントボタン
-				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.displayPRINT));
+				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.nextSummary));
 				result = 0;
 			}
 			else if(result == 4)
 			{
-				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.displayCommandSET));
+				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.nextDeviceForm));
 				result = 0;
 			}
 			else if(result == 5)
 			{
-				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.displayDeviceSelect));
+				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (object)(NextDisplayForm.nextView));
 				result = 0;
 			}
 			return(result);

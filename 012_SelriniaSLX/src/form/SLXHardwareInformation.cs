@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using CPadabst;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
 using Selrinia.Comm.Datalink.SFNComm;
@@ -590,7 +589,7 @@ namespace Selrinia.SLX.form
 			SessionContext session = app_.getSession();
 
 			// Sessionクラスに遷移先画面を指示
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.SETTING);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
 		}
 
 		//==========================================================

@@ -61,7 +61,7 @@ namespace Selrinia.SLX.form
 			this.setTitle(2, this.rm_.GetString("10149"));
 
 			// ColControlの第2引数指定は、setRightValue()の引数をセットしない限りnon access inputになる
-			this.createRows(4, "", RowSetting.ColControl.DataType.CLASS_STR, RowSetting.ColControl.DataType.CLASS_COMBO);
+			this.createRows(4, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button);
 
 			this.setRightValue(4, this.rm_.GetString("10153"));
 

@@ -174,20 +174,20 @@ namespace Selrinia.SLX.form
             title_ = rm.GetString("10062");// "メモ";
 
             //ラベル
-           label[10] = new ColControl(rm.GetString("10011"), "", ColControl.LABEL, true, 0, null);
-            textBox[4] = new ColControl("", "", ColControl.TEXT, true, 0, null);
-            label[12] = new ColControl(rm.GetString("10012"), "", ColControl.LABEL, true, 0, null);
-            textBox[5] = new ColControl("", "", ColControl.TEXT, true, 0, null);
+           label[10] = new ColControl(rm.GetString("10011"), "", (int)SLXConstant.ALIGNMENT.LEFT, true, 0, null);
+            textBox[4] = new ColControl("", "", (int)SLXConstant.ALIGNMENT.LEFT, true, 0, null);
+            label[12] = new ColControl(rm.GetString("10012"), "", (int)SLXConstant.ALIGNMENT.LEFT, true, 0, null);
+            textBox[5] = new ColControl("", "", (int)SLXConstant.ALIGNMENT.LEFT, true, 0, null);
 
-            label[23] = new ColControl(rm.GetString("10294"), "", ColControl.LABEL, true, 0, null);
-            label[24] = new ColControl(rm.GetString("10295"), "", ColControl.LABEL, true, 0, null);
+            label[23] = new ColControl(rm.GetString("10294"), "", (int)SLXConstant.ALIGNMENT.LEFT, true, 0, null);
+            label[24] = new ColControl(rm.GetString("10295"), "", (int)SLXConstant.ALIGNMENT.LEFT, true, 0, null);
 
             // 読込ボタン
-            commandButton[0] = new ColControl(rm.GetString("10038"), "", ColControl.BUTTON, true, 0, null);
+            commandButton[0] = new ColControl(rm.GetString("10038"), "", (int)SLXConstant.ALIGNMENT.CENTER, true, 0, null);
             // 戻るボタン
-            commandButton[1] = new ColControl(rm.GetString("10039"), "", ColControl.BUTTON, true, 0, null);
+            commandButton[1] = new ColControl(rm.GetString("10039"), "", (int)SLXConstant.ALIGNMENT.CENTER, true, 0, null);
             // 書込ボタン
-            commandButton[2] = new ColControl(rm.GetString("10040"), "", ColControl.BUTTON, true, 0, null);
+            commandButton[2] = new ColControl(rm.GetString("10040"), "", (int)SLXConstant.ALIGNMENT.CENTER, true, 0, null);
 
             return false;
         }

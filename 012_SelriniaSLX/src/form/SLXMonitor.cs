@@ -71,7 +71,7 @@ namespace Selrinia.SLX.form
                 case 3:
                     var sess = app_.getSession();
                     sess.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayMonitor2);
-                    sess.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.monitor2);
+                    sess.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
                     ret = 2;//nextmenu;
                     break;
                 default:
@@ -305,8 +305,8 @@ namespace Selrinia.SLX.form
             if (Constant.PRM_LANG_JP.Equals(StringUtil.GetOsLanguage()))
             {
                 base.createRows(1, rm.GetString("10009"),  //"受信";
-                    RowSetting.ColControl.DataType.LABEL,
-                    RowSetting.ColControl.DataType.LABEL
+                    RowSetting.ColControl.DataType.label,
+                    RowSetting.ColControl.DataType.label
                 );
                 base.setRightLabelCaption(1, selectedUnitName);
             }
@@ -314,8 +314,8 @@ namespace Selrinia.SLX.form
             {
                 //中国語対応
                 base.createRows(1, rm.GetString("10009"),  //"受信";
-                    RowSetting.ColControl.DataType.LABEL,
-                    RowSetting.ColControl.DataType.COMBO,
+                    RowSetting.ColControl.DataType.label,
+                    RowSetting.ColControl.DataType.combobox,
                     array
                 );
                 base.setRightValue(1, selectedUnitName);
@@ -331,8 +331,8 @@ namespace Selrinia.SLX.form
 
 
             // Row 6 holds the polling button that rightButton_Click handles.
-            base.createRows(6, "", RowSetting.ColControl.DataType.LABEL,
-                RowSetting.ColControl.DataType.BUTTON
+            base.createRows(6, "", RowSetting.ColControl.DataType.label,
+                RowSetting.ColControl.DataType.button
             );
             base.setRightValue(6, rm.GetString("10014"));
 

@@ -5,9 +5,7 @@ using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.app;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.util;
 using Selrinia.Comm.SFCabst.form;
 using Selrinia.Comm.Datalink.SFNComm;
 
@@ -47,41 +45,41 @@ namespace Selrinia.SLX.form
 
         public override int cmdButton_Click(int index) 
         {
-            int ret = Constant.FORM_NOMOVE;
+            int ret = SLXConstant.FORM_NOMOVE;
             if (index == 0) 
             {
                 session_.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.dispalyMonitor);
-                session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DIS_MONITOR);
-                ret = Constant.FORM_NEXTFORM_CANCEL;
+                session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
+                ret = SLXConstant.FORM_NEXTFORM_CANCEL;
             }
             return ret;
         }
         public override int midButton_Click(int index) 
         {
-            return Constant.FORM_NOMOVE;
+            return SLXConstant.FORM_NOMOVE;
         }
         public override int midCombobox_Change(int index)
         {
-            return Constant.FORM_NOMOVE;
+            return SLXConstant.FORM_NOMOVE;
         }
         public override int btnHome_Click(int index) 
         {
-            return Constant.FORM_NOMOVE;
+            return SLXConstant.FORM_NOMOVE;
         }
 
         public override int btnSetting_Click(int index) 
         {
-            return Constant.FORM_NOMOVE;
+            return SLXConstant.FORM_NOMOVE;
         }
 
         public override int btnSummary_Click(int index) 
         {
-            return Constant.FORM_NOMOVE;
+            return SLXConstant.FORM_NOMOVE;
         }
 
         public override int btnView_Click(int index) 
         {
-            return Constant.FORM_NOMOVE;
+            return SLXConstant.FORM_NOMOVE;
         }
 
         public override bool collectdata()
@@ -109,7 +107,7 @@ namespace Selrinia.SLX.form
                 {
                     // On failure the next form is set back to the monitor menu, not this screen.
                     session_.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.dispalyMonitor);
-                    session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DIS_MONITOR);
+                    session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
                 }
             }
             else
@@ -152,13 +150,13 @@ namespace Selrinia.SLX.form
             // getLocalTempUnit).
             if(Constant.PRM_LANG_JP.Equals(StringUtil.GetOsLanguage()))
             {
-                this.createRows(4, "", RowSetting.ColControl.DataType.STRING, RowSetting.ColControl.DataType.STRING);
+                this.createRows(4, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.label);
                 this.setRightLabelCaption(4, curUnitName );
                 this.setLeftLblFontSize(4, 7.75F);
             }
             else
             {
-                this.createRows(4, "", RowSetting.ColControl.DataType.STRING, RowSetting.ColControl.DataType.NUMERIC, rc);
+                this.createRows(4, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.combobox, rc);
                 this.setRightValue(4, curUnitName);
             }
             this.setTitle(4, rm_.GetString("10437")); 
@@ -166,7 +164,7 @@ namespace Selrinia.SLX.form
             this.setRightLabelCaption(5, curUnitName );
 
             //演算モード
-            this.createRows(6, "", RowSetting.ColControl.DataType.STRING, RowSetting.ColControl.DataType.EXECBUTTON);
+            this.createRows(6, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button);
             this.setRightValue(6, rm_.GetString("10442")); 
 
             //右ナビボタンの名称
@@ -231,7 +229,7 @@ namespace Selrinia.SLX.form
 
                 return 3;
             }
-            return Constant.FORM_NOMOVE;
+            return SLXConstant.FORM_NOMOVE;
         }
 
         /// <summary>
@@ -291,7 +289,7 @@ namespace Selrinia.SLX.form
                 showFlg_ = false ;
             }
 
-            return Constant.FORM_NOMOVE;
+            return SLXConstant.FORM_NOMOVE;
         }
 
         public override void dispManual()
@@ -317,12 +315,12 @@ namespace Selrinia.SLX.form
             com_.showProgress(6);				//進捗画面表示
             ulong command;
 
-            if(com_.read_input_angle(false, Constant.COMM_RETRY_COUNT, out dAngle, out command))					//入力軸角度の読込
+            if(com_.read_input_angle(false, SLXConstant.COMM_RETRY_COUNT, out dAngle, out command))					//入力軸角度の読込
             {
                 bool readOk = true;
                 if(!db_.sens_lo_readflg)
                 {
-                    readOk = com_.read_sens_lo(false, Constant.COMM_RETRY_COUNT, out command);		//センサ実長の読込
+                    readOk = com_.read_sens_lo(false, SLXConstant.COMM_RETRY_COUNT, out command);		//センサ実長の読込
                 }
                 else
                 {
@@ -332,7 +330,7 @@ namespace Selrinia.SLX.form
                 {
                     if(!db_.sens_sp_readflg)
                     {
-                        readOk = com_.read_sens_sp(false, Constant.COMM_RETRY_COUNT, out command);		//センサ標準値の読込
+                        readOk = com_.read_sens_sp(false, SLXConstant.COMM_RETRY_COUNT, out command);		//センサ標準値の読込
                     }
                     else
                     {
@@ -343,7 +341,7 @@ namespace Selrinia.SLX.form
                 {
                     if(!db_.offset_readflg)
                     {
-                        readOk = com_.read_offset(false, Constant.COMM_RETRY_COUNT, out command);		//原点オフセットの読込
+                        readOk = com_.read_offset(false, SLXConstant.COMM_RETRY_COUNT, out command);		//原点オフセットの読込
                     }
                     else
                     {
@@ -354,8 +352,8 @@ namespace Selrinia.SLX.form
                 // Both temperatures must succeed. The && chain stops at the first failure, and no
                 // display data is stored unless all reads pass.
                 if(readOk &&
-                    com_.read_tq_temp(false, Constant.COMM_RETRY_COUNT, out dTq_temp, out command) &&
-                    com_.read_angle_sensor_temp(false, Constant.COMM_RETRY_COUNT, out dAngle_sensor_temp, out command))		//温度の読込
+                    com_.read_tq_temp(false, SLXConstant.COMM_RETRY_COUNT, out dTq_temp, out command) &&
+                    com_.read_angle_sensor_temp(false, SLXConstant.COMM_RETRY_COUNT, out dAngle_sensor_temp, out command))		//温度の読込
                 {
                     ret = true;
                 }
@@ -394,21 +392,21 @@ namespace Selrinia.SLX.form
                 // serial exchange.
                 collectFlg = true;
                 //入力軸角度の読込
-                bool readOk = com_.read_input_angle(false, Constant.COMM_RETRY_COUNT, out dAngle, out command);
+                bool readOk = com_.read_input_angle(false, SLXConstant.COMM_RETRY_COUNT, out dAngle, out command);
                 collectFlg = false;
 
                 if (readOk && !abortFlg && !collectFlg)
                 {
                     collectFlg = true;
                     //温度の読込
-                    readOk = com_.read_tq_temp(false, Constant.COMM_RETRY_COUNT, out dTq_temp, out command);
+                    readOk = com_.read_tq_temp(false, SLXConstant.COMM_RETRY_COUNT, out dTq_temp, out command);
                     collectFlg = false;
                     
                     if (readOk && !abortFlg && !collectFlg)
                     {
                         collectFlg = true;
                         //温度の読込
-                        readOk = com_.read_angle_sensor_temp(false, Constant.COMM_RETRY_COUNT, out dAngle_sensor_temp, out command);
+                        readOk = com_.read_angle_sensor_temp(false, SLXConstant.COMM_RETRY_COUNT, out dAngle_sensor_temp, out command);
                         collectFlg = false;
 
                         if (readOk)
@@ -527,7 +525,7 @@ namespace Selrinia.SLX.form
 
         private void setCmdBtnEnabled(bool flg)
         {
-            for (int i = 0; i < Constant.CMD_BUTTON_COUNT; i++)
+            for (int i = 0; i < SLXConstant.CMD_BUTTON_COUNT; i++)
             {
                 cmdBtnEnabled_[i] = flg;
             }

@@ -4,9 +4,7 @@ using System.Resources ;
 using System.Windows.Forms ;
 using Selrinia.Comm.SFCabst ;
 using Selrinia.Comm.SFCabst.com ;
-using Selrinia.Comm.SFCabst.util ;
 using Selrinia.Comm.SFCabst.form ;
-using Selrinia.Comm.SFCabst.app;
 
 namespace Selrinia.SLX.form
 {
@@ -78,7 +76,7 @@ namespace Selrinia.SLX.form
 
         public override int btnCommand_Click(int index) 
         {
-            int ret = Constant.FORM_NOMOVE;
+            int ret = SLXConstant.FORM_NOMOVE;
 
             //command Button1
             switch (index) 
@@ -86,7 +84,7 @@ namespace Selrinia.SLX.form
                 case 1:
                     this.checkBack();
                     this.prevMenu() ;
-                    ret = Constant.FORM_PREVFORM;
+                    ret = SLXConstant.FORM_PREVFORM;
                     break;
                 case 2:
                     this.collectdata1() ;
@@ -98,7 +96,7 @@ namespace Selrinia.SLX.form
 
         public override int btnHome_Click(int index) 
         {
-            int ret = Constant.FORM_NOMOVE;
+            int ret = SLXConstant.FORM_NOMOVE;
 
             switch (index) 
             {
@@ -113,17 +111,17 @@ namespace Selrinia.SLX.form
 
         public override int btnSetting_Click(int index) 
         {
-            return Constant.FORM_NOMOVE;
+            return SLXConstant.FORM_NOMOVE;
         }
 
         public override int btnSummary_Click(int index) 
         {
-            return Constant.FORM_NOMOVE;
+            return SLXConstant.FORM_NOMOVE;
         }
 
         public override int btnView_Click(int index) 
         {
-            return Constant.FORM_NOMOVE;
+            return SLXConstant.FORM_NOMOVE;
         }
 
         /// <summary>
@@ -150,10 +148,10 @@ namespace Selrinia.SLX.form
 
             // Progress has 2 steps: set, then read back. The output is only shown from the
             // read-back value.
-            comStack_.showProgress(Constant.NUMVAL_2);
+            comStack_.showProgress(SLXConstant.NUMVAL_2);
             ulong command ;
             float ot ;
-            if (comStack_.set_output_mode(Constant.COMM_RETRY_COUNT, mode, out command)  && comStack_.readOutput(Constant.COMM_RETRY_COUNT, out command, out ot))
+            if (comStack_.set_output_mode(SLXConstant.COMM_RETRY_COUNT, mode, out command)  && comStack_.readOutput(SLXConstant.COMM_RETRY_COUNT, out command, out ot))
             {
                 ot_ = ot;
                 DataSet() ;
@@ -181,10 +179,10 @@ namespace Selrinia.SLX.form
             }
             log.write_log(title_,rm_.GetString("10226") + rm_.GetString("10161") + ", " + rm_.GetString("10079"));
 
-            comStack_.showProgress(Constant.NUMVAL_2);
+            comStack_.showProgress(SLXConstant.NUMVAL_2);
             ulong command ;
             float ot ;
-            if (comStack_.clr_output_mode(Constant.COMM_RETRY_COUNT, out command) && comStack_.readOutput(Constant.COMM_RETRY_COUNT, out command, out ot)) 
+            if (comStack_.clr_output_mode(SLXConstant.COMM_RETRY_COUNT, out command) && comStack_.readOutput(SLXConstant.COMM_RETRY_COUNT, out command, out ot)) 
             {
                 ot_ = ot;
                 DataSet();
@@ -202,10 +200,10 @@ namespace Selrinia.SLX.form
         public override bool collectdata() 
         {
             bool ret = false ;
-            comStack_.showProgress(Constant.NUMVAL_1);
+            comStack_.showProgress(SLXConstant.NUMVAL_1);
             ulong command ;
             float ot ;
-            if (comStack_.readOutput(Constant.COMM_RETRY_COUNT, out command, out ot))
+            if (comStack_.readOutput(SLXConstant.COMM_RETRY_COUNT, out command, out ot))
             {
                 ot_ = ot ;
                 DataSet() ;
@@ -227,10 +225,10 @@ namespace Selrinia.SLX.form
         protected bool collectdata1() 
         {
             bool ret = false ;
-            comStack_.showProgress(Constant.NUMVAL_1);
+            comStack_.showProgress(SLXConstant.NUMVAL_1);
             ulong command ;
             float ot ;
-            if (comStack_.readOutput(Constant.COMM_RETRY_COUNT, out command, out ot))
+            if (comStack_.readOutput(SLXConstant.COMM_RETRY_COUNT, out command, out ot))
             {
                 ot_ = ot ;
                 DataSet() ;
@@ -288,7 +286,7 @@ namespace Selrinia.SLX.form
         private void dispAny() 
         {
             SessionContext session_ = app_.getSession();
-            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.DIS_OUTPUTMODE);
+            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextSeparateSetting);
             session_.setAttribute(Constant.SESSION_DISPLAYFORM,displayForms.displayOutputMode);
         }
 
@@ -304,8 +302,8 @@ namespace Selrinia.SLX.form
             bool ret = false;
 
             bool err_chk = true;
-            comStack_.showProgress(Constant.NUMVAL_1);					//進捗画面表示
-            if (!comStack_.readStatus(true,Constant.COMM_RETRY_COUNT,out command)) 
+            comStack_.showProgress(SLXConstant.NUMVAL_1);					//進捗画面表示
+            if (!comStack_.readStatus(true,SLXConstant.COMM_RETRY_COUNT,out command)) 
             {
                 err_chk = false;
             }
@@ -323,8 +321,8 @@ namespace Selrinia.SLX.form
                     if (ans == DialogResult.Yes) 
                     {
                         log.write_log(title_,rm_.GetString("10315") + ", " + rm_.GetString("10079"));
-                        comStack_.showProgress(Constant.NUMVAL_1);
-                        if (!comStack_.clr_output_mode(Constant.COMM_RETRY_COUNT,out command)) 
+                        comStack_.showProgress(SLXConstant.NUMVAL_1);
+                        if (!comStack_.clr_output_mode(SLXConstant.COMM_RETRY_COUNT,out command)) 
                         {
                             err_chk = false;
                         }
@@ -353,8 +351,8 @@ namespace Selrinia.SLX.form
             // The typed value is a percent, e.g. 40 gives mode 0.4. double.Parse throws on empty
             // or non-numeric text.
             double mode = double.Parse(this.label[3].Caption) / 100 ;
-            comStack_.showProgress(Constant.NUMVAL_2);
-            if (comStack_.set_output_mode(Constant.COMM_RETRY_COUNT, mode, out command) && comStack_.readOutput(Constant.COMM_RETRY_COUNT, out command, out ot)) 
+            comStack_.showProgress(SLXConstant.NUMVAL_2);
+            if (comStack_.set_output_mode(SLXConstant.COMM_RETRY_COUNT, mode, out command) && comStack_.readOutput(SLXConstant.COMM_RETRY_COUNT, out command, out ot)) 
             {
                 ot_ = ot;
                 DataSet();

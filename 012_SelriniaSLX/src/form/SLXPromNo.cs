@@ -2,7 +2,6 @@ using System;
 using System.Resources;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.app;
 using Selrinia.Comm.SFCabst.form;
 
 namespace Selrinia.SLX.form
@@ -28,19 +27,19 @@ namespace Selrinia.SLX.form
 
         public override int btnMenu_Click(int index) 
         {
-            return Constant.FORM_NOMOVE;
+            return SLXConstant.FORM_NOMOVE;
         }
 
         public override int btnCommand_Click(int index) 
         {
-            int ret = Constant.FORM_NOMOVE;
+            int ret = SLXConstant.FORM_NOMOVE;
 
             //command Button1
             switch (index) 
             {
                 case 1:
                     this.prevMenu(); 
-                    ret = Constant.FORM_PREVFORM;
+                    ret = SLXConstant.FORM_PREVFORM;
                     break ;
             }
 
@@ -53,7 +52,7 @@ namespace Selrinia.SLX.form
         /// <returns>FORM_NOMOVE</returns>
         public override int selectChange() 
         {
-            return Constant.FORM_NOMOVE; 
+            return SLXConstant.FORM_NOMOVE; 
         }
 
         public override bool collectdata() 
@@ -66,9 +65,9 @@ namespace Selrinia.SLX.form
         public override bool designDisplay() 
         {
             title_ = rm.GetString("10068") ;
-            this.label[10]			=	new ColControl(rm.GetString("10068"),"", ColControl.TYPES.STRING, true);	/*10068	SLX PROMナンバ */
-            this.label[17]			=	new ColControl("","", ColControl.TYPES.STRING, true) ;
-            this.commandButton[0]	=	new ColControl(rm.GetString("10038"),"", ColControl.TYPES.LABEL1, true) ;
+            this.label[10]			=	new ColControl(rm.GetString("10068"),"", (int)SLXConstant.ALIGNMENT.LEFT, true, 0, null);	/*10068	SLX PROMナンバ */
+            this.label[17]			=	new ColControl("","", (int)SLXConstant.ALIGNMENT.LEFT, true, 0, null) ;
+            this.commandButton[0]	=	new ColControl(rm.GetString("10038"),"", (int)SLXConstant.ALIGNMENT.CENTER, true, 0, null) ;
             return false ;
         }
 
@@ -80,22 +79,22 @@ namespace Selrinia.SLX.form
 
         public override int btnHome_Click(int index) 
         {
-            return Constant.FORM_NOMOVE;
+            return SLXConstant.FORM_NOMOVE;
         }
 
         public override int btnSetting_Click(int index) 
         {
-            return Constant.FORM_NOMOVE;
+            return SLXConstant.FORM_NOMOVE;
         }
 
         public override int btnSummary_Click(int index) 
         {
-            return Constant.FORM_NOMOVE;
+            return SLXConstant.FORM_NOMOVE;
         }
 
         public override int btnView_Click(int index) 
         {
-            return Constant.FORM_NOMOVE;
+            return SLXConstant.FORM_NOMOVE;
         }
 
         /// <summary>
@@ -146,7 +145,7 @@ namespace Selrinia.SLX.form
         /// <returns>FORM_NOMOVE</returns>
         public override int selectChange(int index) 
         {
-            return Constant.FORM_NOMOVE ; 
+            return SLXConstant.FORM_NOMOVE ; 
         }
     }
 }

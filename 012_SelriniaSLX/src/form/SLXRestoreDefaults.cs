@@ -3,8 +3,6 @@ using System.Resources;
 using System.Collections;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.util;
-using Selrinia.Comm.SFCabst.device;
 using System.Windows.Forms;
 
 namespace Selrinia.SLX.form
@@ -14,6 +12,11 @@ namespace Selrinia.SLX.form
     /// </summary>
     public class SLXRestoreDefaults : SLXForm 
 	{
+		// 戻り値　0:処理なしで画面遷移なし 1:画面遷移あり 2:ボタン処理ありで画面遷移なし
+		private const int NOCHANGE = 0;
+		private const int DISPNORMAL = 0;
+		private const int DISPCHANGE = 1;
+		private const int SPECIAL = 2;
 		private System.Resources.ResourceManager rm_;
 
         private ScreenControl sc_;
@@ -179,11 +182,11 @@ namespace Selrinia.SLX.form
 		private bool sendData()
 		{
 			bool ret=false;
-            if (CommonCommand.QuestionMessage(rm_.GetString("10406") ,"") == DialogResult.Yes)
+            if (CommonCommand.QuestionMessage(rm_.GetString("10406") ,"", MessageBoxDefaultButton.Button1) == DialogResult.Yes)
 			{
                 log_.write_log(Title, rm_.GetString("10406") + ", " + rm_.GetString("10079"));
 
-                if (CommonCommand.QuestionMessage(rm_.GetString("10407"), "") == DialogResult.Yes)
+                if (CommonCommand.QuestionMessage(rm_.GetString("10407"), "", MessageBoxDefaultButton.Button1) == DialogResult.Yes)
 				{
                     log_.write_log(Title, rm_.GetString("10407") + ", " + rm_.GetString("10079"));
 
@@ -222,7 +225,7 @@ namespace Selrinia.SLX.form
         {
             // Navigation is requested through the session; the form itself does not switch screens
             // here.
-            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.CorrectFormMenu);
+            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
         }
 
         /// <summary>

@@ -4,8 +4,7 @@ using System.Collections;
 using System.Windows.Forms;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.util;
-using Selrinia.Comm.SFCabst.device;
+using ApplicationContext = Selrinia.Comm.SFCabst.ApplicationContext;
 
 namespace Selrinia.SLX.form
 {
@@ -14,6 +13,13 @@ namespace Selrinia.SLX.form
 	/// </summary>
 	public class SLXSensorTemp : SeparateSetting
 	{
+		// 戻り値　0:処理なしで画面遷移なし 1:画面遷移あり
+		private const int DISPNORMAL = 0;
+		private const int DISPCHANGE = 1;
+		// BACKボタンのインデックス
+		private const int BACK_KEY = 0;
+		// プログレス・バーの通信数
+		private const int NORMAL_ST_STEP = 1;
 		/// <summary>
 		/// units is filled in designDisplay and indexed in show, so designDisplay must run first or
 		/// show throws.
@@ -345,12 +351,12 @@ namespace Selrinia.SLX.form
             // input listing every unit.
             if ("jp".Equals(lang))
             {
-                createRows(0, rm.GetString("10073"), RowSetting.ColControl.DataType.DATA_NORMAL, RowSetting.ColControl.DataType.DATA_NORMAL);
+                createRows(0, rm.GetString("10073"), RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.label);
                 setRightLabelCaption(0, slctName);
             }
 			else
             {
-				createRows(0, rm.GetString("10073"), RowSetting.ColControl.DataType.DATA_NORMAL, RowSetting.ColControl.DataType.DATA_INPUT, units);
+				createRows(0, rm.GetString("10073"), RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.combobox, units);
 				setRightValue(0, slctName);
 			}
 			cmdButton_= new String[]{rm.GetString("10038"),rm.GetString("10039"),"",""};

@@ -4,8 +4,6 @@ using System.Collections;
 using System.Windows.Forms;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.util;
-using Selrinia.Comm.SFCabst.device;
 
 
 namespace Selrinia.SLX.form
@@ -15,6 +13,17 @@ namespace Selrinia.SLX.form
 	/// </summary>
 	public class SLXSet:CorrectForm 
     {
+		// 戻り値　0:処理なしで画面遷移なし 1:画面遷移あり
+		private const int DISPNORMAL = 0;
+		private const int DISPCHANGE = 1;
+		// BACKボタンのインデックス
+		private const int BACK_KEY = 0;
+		// プログレス・バーの通信数
+		private const int NORMAL_ST_STEP = 1;
+		private const int NORMAL_ST_STEP_ONEMAP = 2;
+		private const int CORRECT_INIT_DISP_STEP = 2;
+		// プログレス・バーの100%
+		private const int PROGRESS_MAX_VALUE = 100;
 		private LogOut log;
 
 		private bool unitChgFlg = false;
@@ -132,7 +141,7 @@ namespace Selrinia.SLX.form
 						int sts = status_byte2 & mask_mode;
 						if( sts == mask_mode )
 						{
-							if(CommonCommand.QuestionMessage(rm.GetString("10319") ,"") == DialogResult.Yes)
+							if(CommonCommand.QuestionMessage(rm.GetString("10319") ,"", MessageBoxDefaultButton.Button1) == DialogResult.Yes)
 							{
                                 log.write_log(Title, rm.GetString("10319") + ", " + rm.GetString("10079"));
 
@@ -219,7 +228,7 @@ namespace Selrinia.SLX.form
 			// are current; output_ is kept if either read fails.
 			bool ret = false;
 			SLXDatabase db = (SLXDatabase)comStack_.db;
-			byte mode = comStack_.Mode;
+			int mode = comStack_.Mode;
 			// プログレス・バー表示
 			comStack_.showProgress(NORMAL_ST_STEP_ONEMAP);
 			//出力値を通信
@@ -258,7 +267,7 @@ namespace Selrinia.SLX.form
 			// DataSet.
 			bool ret = false;
 			SLXDatabase db = (SLXDatabase)comStack_.db;
-			byte mode = comStack_.Mode;
+			int mode = comStack_.Mode;
 			// プログレス・バー表示
 			comStack_.showProgress(NORMAL_ST_STEP);
 			//出力値を通信
@@ -284,7 +293,7 @@ namespace Selrinia.SLX.form
             LogOut log = LogOut.GetInstance();
             ResourceManager rm = (ResourceManager)app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
             bool result = true;
-            DialogResult dr = CommonCommand.QuestionMessage(rm.GetString("10130"), "");
+            DialogResult dr = CommonCommand.QuestionMessage(rm.GetString("10130"), "", MessageBoxDefaultButton.Button1);
 
 			if (dr == DialogResult.Yes)
 			{
@@ -300,7 +309,7 @@ namespace Selrinia.SLX.form
 				if(result)
 				{
                     log.write_log(Title, rm.GetString("10134"));
-                    DialogResult dr2 = CommonCommand.QuestionMessage(rm.GetString("10439"), "");
+                    DialogResult dr2 = CommonCommand.QuestionMessage(rm.GetString("10439"), "", MessageBoxDefaultButton.Button1);
 					if (dr2 == DialogResult.Yes)
 					{
                         log.write_log(Title, rm.GetString("10439") + ", " + rm.GetString("10079"));
@@ -339,7 +348,7 @@ namespace Selrinia.SLX.form
             LogOut logOut = LogOut.GetInstance();
             bool result = true;
 			//ダイアログを表示
-			DialogResult dr = CommonCommand.QuestionMessage(rm.GetString("10131"), "");
+			DialogResult dr = CommonCommand.QuestionMessage(rm.GetString("10131"), "", MessageBoxDefaultButton.Button1);
 
 			if (dr == DialogResult.Yes)
 			{
@@ -356,7 +365,7 @@ namespace Selrinia.SLX.form
 				{
                     logOut.write_log(Title, rm.GetString("10135"));
 
-                    DialogResult dr2 = CommonCommand.QuestionMessage(rm.GetString("10439"), "");
+                    DialogResult dr2 = CommonCommand.QuestionMessage(rm.GetString("10439"), "", MessageBoxDefaultButton.Button1);
 					if (dr2 == DialogResult.Yes)
 					{
                         logOut.write_log(title_, rm.GetString("10439") + ", " + rm.GetString("10079"));
@@ -446,7 +455,7 @@ namespace Selrinia.SLX.form
 			if (result)
 			{
                 logOut.write_log(Title, rm.GetString("10136"));
-                DialogResult dr2 = CommonCommand.QuestionMessage(rm.GetString("10439"), "");
+                DialogResult dr2 = CommonCommand.QuestionMessage(rm.GetString("10439"), "", MessageBoxDefaultButton.Button1);
 				if (dr2 == DialogResult.Yes)
 				{
                     logOut.write_log(title_, rm.GetString("10439") + ", " + rm.GetString("10079"));
@@ -504,26 +513,26 @@ namespace Selrinia.SLX.form
 			}
 			ResourceManager rm = (ResourceManager)app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
             title_ = rm.GetString("10064");
-            topButton[0] = new ColControl( rm.GetString("10127"), "", ColControl.DATA_NORMAL, true, 0, null);
-			topButton[1] = new ColControl( rm.GetString("10128"), "", ColControl.DATA_NORMAL, true, 0, null);
-			topButton[2] = new ColControl( rm.GetString("10129"), "", ColControl.DATA_NORMAL, true, 0, null);
+            topButton[0] = new ColControl( rm.GetString("10127"), "", (int)SLXConstant.ALIGNMENT.CENTER, true, 0, null);
+			topButton[1] = new ColControl( rm.GetString("10128"), "", (int)SLXConstant.ALIGNMENT.CENTER, true, 0, null);
+			topButton[2] = new ColControl( rm.GetString("10129"), "", (int)SLXConstant.ALIGNMENT.CENTER, true, 0, null);
 			ButtonEnabled = new bool[]{true, true, true, true, true, true, true, true, true, true, true, true, true};
-			commandButton[0] = new ColControl( rm.GetString("10038"), "", ColControl.DATA_NORMAL, true, 0, null);
-			commandButton[1] = new ColControl( rm.GetString("10039"), "", ColControl.DATA_NORMAL, true, 0, null);
-			label[0] = new ColControl( rm.GetString("10008"), "", ColControl.STR_NORMAL, true, 0, null);
-			label[1] = new ColControl( "", "", ColControl.STR_VAL, true, 0, null);
-			label[2] = new ColControl( rm.GetString("10013"), "", ColControl.STR_NORMAL, true, 0, null);
-			label[3] = new ColControl( rm.GetString("10006"), "", ColControl.STR_NORMAL, true, 0, null);
-			label[4] = new ColControl( "", "", ColControl.STR_VAL, true, 0, null);
+			commandButton[0] = new ColControl( rm.GetString("10038"), "", (int)SLXConstant.ALIGNMENT.CENTER, true, 0, null);
+			commandButton[1] = new ColControl( rm.GetString("10039"), "", (int)SLXConstant.ALIGNMENT.CENTER, true, 0, null);
+			label[0] = new ColControl( rm.GetString("10008"), "", (int)SLXConstant.ALIGNMENT.LEFT, true, 0, null);
+			label[1] = new ColControl( "", "", (int)SLXConstant.ALIGNMENT.RIGHT, true, 0, null);
+			label[2] = new ColControl( rm.GetString("10013"), "", (int)SLXConstant.ALIGNMENT.LEFT, true, 0, null);
+			label[3] = new ColControl( rm.GetString("10006"), "", (int)SLXConstant.ALIGNMENT.LEFT, true, 0, null);
+			label[4] = new ColControl( "", "", (int)SLXConstant.ALIGNMENT.RIGHT, true, 0, null);
 			// label[5] exists only under a Japanese OS language, and pullDown[1] only under US;
 			// other code reads them under the same language checks.
 			if (Constant.PRM_LANG_JP.Equals(StringUtil.GetOsLanguage()))
 			{
-				label[5] = new ColControl( rm.GetString("10427"), "", ColControl.STR_NORMAL, true, 0, null);
+				label[5] = new ColControl( rm.GetString("10427"), "", (int)SLXConstant.ALIGNMENT.LEFT, true, 0, null);
 			}
-			label[6] = new ColControl( rm.GetString("10010"), "", ColControl.STR_NORMAL, true, 0, null);
-			label[7] = new ColControl( "", "", ColControl.STR_VAL, true, 0, null);
-			label[8] = new ColControl( rm.GetString("10427"), "", ColControl.STR_NORMAL, true, 0, null);
+			label[6] = new ColControl( rm.GetString("10010"), "", (int)SLXConstant.ALIGNMENT.LEFT, true, 0, null);
+			label[7] = new ColControl( "", "", (int)SLXConstant.ALIGNMENT.RIGHT, true, 0, null);
+			label[8] = new ColControl( rm.GetString("10427"), "", (int)SLXConstant.ALIGNMENT.LEFT, true, 0, null);
 			if (Constant.PRM_LANG_US.Equals(StringUtil.GetOsLanguage()))
 			{
 				pullDown[1] = new ColControl( "", "", 0, true, db.Unit, unit);
@@ -650,7 +659,7 @@ namespace Selrinia.SLX.form
 			int mask_mode = 0x10;//出力ホールド
 			int sts = status_byte2 & mask_mode;
 			if( sts == mask_mode ){
-				if(CommonCommand.QuestionMessage(rm.GetString("10315") ,"") == DialogResult.Yes)
+				if(CommonCommand.QuestionMessage(rm.GetString("10315") ,"", MessageBoxDefaultButton.Button1) == DialogResult.Yes)
 				{
                     log.write_log(title_, rm.GetString("10315") + ", " + rm.GetString("10079"));
                     comStack_.showProgress(NORMAL_ST_STEP);

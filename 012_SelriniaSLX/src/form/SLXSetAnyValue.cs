@@ -137,10 +137,10 @@ namespace Selrinia.SLX.form
 
             // Row 0 takes an integer entry for the percent value. Row 1 only carries the set and
             // clear captions.
-            createRows(0, rm_.GetString("10234"), RowSetting.ColControl.DataType.Integer, RowSetting.ColControl.DataType.NONE);
+            createRows(0, rm_.GetString("10234"), RowSetting.ColControl.DataType.numtext, RowSetting.ColControl.DataType.label);
 
 
-            createRows(1, "", RowSetting.ColControl.DataType.TextBox, RowSetting.ColControl.DataType.TextBox);
+            createRows(1, "", RowSetting.ColControl.DataType.button, RowSetting.ColControl.DataType.button);
 
             setRightLabelCaption(0, "%");
 
@@ -279,7 +279,7 @@ namespace Selrinia.SLX.form
             // The form and the next-display values are stored in the session, so the navigation
             // happens when the caller acts on rtn = 1.
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayOutputMode);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.NEXT_SLX_Set_Other);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextTwoColumns);
 
         }
 

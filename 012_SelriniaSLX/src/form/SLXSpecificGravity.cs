@@ -459,7 +459,7 @@ namespace Selrinia.SLX.form
 		private void prevMenu()
 		{
 			SessionContext session = app_.getSession();
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.NEXT_MENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
 		}
 
 		/// <summary>

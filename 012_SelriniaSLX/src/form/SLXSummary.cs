@@ -3,14 +3,9 @@ using System.Text;
 using Selrinia.Comm.Datalink.SFNComm;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.unit;
-using Selrinia.Comm.SFCabst.comstks;
-using Selrinia.Comm.SFCabst.device;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.Datalink.SFNComm.custom;
 using System.Collections;
 using System.Resources;
-using Selrinia.Comm.SFCabst.Setting;
 namespace Selrinia.SLX.form
 {
 	/// <summary>
@@ -76,7 +71,7 @@ namespace Selrinia.SLX.form
 			{
 				SessionContext session = app_.getSession();
 				session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displaySummary2);
-				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.NEXT_DISPUP);
+				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
 				// Returning 2 makes the caller switch to the form stored in SESSION_DISPLAYFORM.
 				ret = 2;
 			}
@@ -116,7 +111,7 @@ namespace Selrinia.SLX.form
 			// only when both reads succeed.
 			bool ret = false;
 			// 通信
-			comStack_.showProgress(Constant.TWO_STEP);
+			comStack_.showProgress(SLXConstant.TWO_STEP);
 			ulong orgCommandStatus = 0;
 			float output =0.0f;
 			float input = 0.0f;
@@ -256,10 +251,10 @@ namespace Selrinia.SLX.form
 			// On a Japanese OS the unit is a fixed label; on others it is a combobox listing every
 			// unit name.
 			if(Constant.PRM_LANG_JP.Equals(StringUtil.GetOsLanguage())){
-				this.createRows(1, rm.GetString("10009"), RowSetting.ColControl.DataType.Label, RowSetting.ColControl.DataType.Label);
+				this.createRows(1, rm.GetString("10009"), RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.label);
 				this.setRightLabelCaption(1, currentName);
 			}else{
-				this.createRows(1,rm.GetString("10009"),RowSetting.ColControl.DataType.Label,RowSetting.ColControl.DataType.Combobox,compArray);
+				this.createRows(1,rm.GetString("10009"),RowSetting.ColControl.DataType.label,RowSetting.ColControl.DataType.combobox,compArray);
 				//combobox
 				this.setRightValue(1, currentName);
 
@@ -276,7 +271,7 @@ namespace Selrinia.SLX.form
 			this.setTitle(5,rm.GetString("10432"));
 
 			//最後にボタンの作成
-			this.createRows(6, "", RowSetting.ColControl.DataType.Label, RowSetting.ColControl.DataType.Button);
+			this.createRows(6, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button);
 			this.setRightValue(6, rm.GetString("10336"));
 			// Only command button 3 has a caption; cmdButton_Click handles only index 3.
 			this.cmdButton_ = new String[] {"", "", "", rm.GetString("10071")};
@@ -328,7 +323,7 @@ namespace Selrinia.SLX.form
 		private void DataSet()
 		{
 			float dispWk = System.Convert.ToSingle(this.dispData_[0]);
-			DBase db = comStack_.db;
+			SLXDatabase db = (SLXDatabase)comStack_.db;
 			String sWork03=db.getOutput(dispWk);
 			// The text from getOutput is parsed back to a number so the range can be checked. For
 			// example, 200.5 falls outside ±199.97 and is shown as OVER_FLOW.
@@ -385,7 +380,7 @@ namespace Selrinia.SLX.form
 			} else {
 			    // 通信
 			    SLXDatabase db = (SLXDatabase) comStack_.db;
-			    comStack_.showProgress(Constant.FOUR_STEP);
+			    comStack_.showProgress(SLXConstant.FOUR_STEP);
 			    float output = 0.0f;
 			    float input = 0.0f;
 			    ulong sts = 0;
@@ -424,7 +419,7 @@ namespace Selrinia.SLX.form
 		{
 			bool ret = false;
 				//通信
-				comStack_.showProgress(Constant.TWO_STEP);
+				comStack_.showProgress(SLXConstant.TWO_STEP);
 				ulong orgCommandStatus = 0;
 				float output =0.0f;
 				float input = 0.0f;
@@ -441,7 +436,7 @@ namespace Selrinia.SLX.form
 		{
 			bool ret = false;
 			// collectdata2のコピー
-			comStack_.showProgress(Constant.TWO_STEP, false);
+			comStack_.showProgress(SLXConstant.TWO_STEP, false);
 			float dispwk0 = 0.0f;
 			float dispwk1 = 0.0f;
 			ulong orgCommandStatus = 0;

@@ -3,10 +3,7 @@ using System.Text;
 using Selrinia.Comm.Datalink.SFNComm;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.device;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.Datalink.SFNComm.custom;
-using Selrinia.Comm.SFCabst.unit;
 using System.Collections;
 using System.Resources;
 
@@ -53,7 +50,7 @@ namespace Selrinia.SLX.form
 			if (index == 0)
 			{
 				session_.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displaySummary);
-				session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.NEXT_DISPUP2);
+				session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSummary);
 				// Returning 2 makes the caller switch to the first summary screen.
 				ret = 2;
 			}
@@ -122,7 +119,7 @@ namespace Selrinia.SLX.form
 					// If the first read fails, the next form is set to the first summary, and true
 					// is still returned so the switch takes place.
 					session_.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displaySummary);
-					session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.NEXT_DISPUP2);
+					session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSummary);
 					ret = true;
 				}
 			}
@@ -163,14 +160,14 @@ namespace Selrinia.SLX.form
 			this.setRightLabelCaption(5, wk3);
 			if(Constant.PRM_LANG_JP.Equals(StringUtil.GetOsLanguage()))
             {
-				this.createRows(4, rm_.GetString("10437"), RowSetting.ColControl.DataType.Label, RowSetting.ColControl.DataType.Label);
+				this.createRows(4, rm_.GetString("10437"), RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.label);
 				this.setRightLabelCaption(4, wk3);
 				this.setLeftLblFontSize(4, 7.75f);
 			}else{
-				this.createRows(4, rm_.GetString("10437"), RowSetting.ColControl.DataType.Label, RowSetting.ColControl.DataType.Combobox,compArray);
+				this.createRows(4, rm_.GetString("10437"), RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.combobox,compArray);
 				this.setRightValue(4, wk3);
 			}
-			this.createRows(6, "", RowSetting.ColControl.DataType.Label, RowSetting.ColControl.DataType.Button);
+			this.createRows(6, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button);
 			this.setRightValue(6, rm_.GetString("10440"));
 			this.cmdButton_ = new String[] { rm_.GetString("10070"), "", "", "" };
 
@@ -208,7 +205,7 @@ namespace Selrinia.SLX.form
 					session_.setAttribute(Constant.SESSION_FIRST_DISP_SUMMARY2,false);
 				} else {
 					session_.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displaySummary);
-					session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.NEXT_DISPUP2);
+					session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSummary);
 				}
 			return 0;
 		}
@@ -265,7 +262,7 @@ namespace Selrinia.SLX.form
 			double angle_sensor_temp = double.NaN;
 
 			// 通信
-			((CommunicationStack)com_).showProgress(Constant.SIX_STEP);
+			((CommunicationStack)com_).showProgress(SLXConstant.SIX_STEP);
 			ulong sts;
 			if (com_.read_input_angle(false, 1, out angle, out sts)) {
 			    bool readOk = true;

@@ -161,7 +161,7 @@ namespace Selrinia.SLX.form
         {
             bool rtn = true;
             SLXDatabase db = (SLXDatabase)comStack_.db;
-            string Mode = comStack_.Mode;
+            int Mode = comStack_.Mode;
 
             comStack_.showProgress(1);
 
@@ -193,7 +193,7 @@ namespace Selrinia.SLX.form
             title_ = rm.GetString("10054");						// 情報
 
             // 対象情報
-            createRows(1, "", RowSetting.ColControl.DataType.None, RowSetting.ColControl.DataType.String);
+            createRows(1, "", RowSetting.ColControl.DataType.text, RowSetting.ColControl.DataType.label);
 
             // 型式
             base.setTitle(0, rm.GetString("10084"));                 // ユーザタグ

@@ -411,7 +411,7 @@ namespace Selrinia.SLX.form
         protected void prevMenu()
         {
             // 前画面表示状態に遷移する
-            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.PREV_WINDOW);
+            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
         }
 
 		/// <summary>

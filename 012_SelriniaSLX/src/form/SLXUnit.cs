@@ -4,6 +4,7 @@ using System.Resources;
 
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
+using ApplicationContext = Selrinia.Comm.SFCabst.ApplicationContext;
 
 namespace Selrinia.SLX.form
 {
