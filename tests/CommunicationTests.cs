@@ -1,7 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Resources;
+using System.Windows.Forms;
 using Selrinia.Comm.SFCabst;
+using Selrinia.Comm.SFCabst.com;
 using Xunit;
+using AppContext = Selrinia.Comm.SFCabst.ApplicationContext;
 
 namespace Selrinia.Tests
 {
@@ -16,12 +21,64 @@ namespace Selrinia.Tests
             TestSupport.OnUiThread(() =>
             {
                 SELRINIAFactory.openPort();
-                Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+                AppContext.GetInstance().startSession();
                 version = SELRINIAFactory.getCardVersion();
                 SELRINIAFactory.closePort();
             });
             Environment.SetEnvironmentVariable("STUB_CARD_VERSION", null);
             Assert.Equal("2.1", version);
+        }
+
+        [Fact]
+        public void TransmitterReadLoadsThePlugInOfItsModel()
+        {
+            SELRINIAFactory dstj = TestSupport.Connect("DSTJ");
+            Assert.Equal("F", AppContext.GetInstance().getSession().getAttribute(Constant.SESSION_MODEL));
+            Assert.Equal("SelriniaDSTJform", dstj.GetType().Assembly.GetName().Name);
+
+            SELRINIAFactory gtx = TestSupport.Connect("GTX");
+            Assert.Equal("GTX", AppContext.GetInstance().getSession().getAttribute(Constant.SESSION_MODEL));
+            Assert.Equal("SelriniaGTX", gtx.GetType().Assembly.GetName().Name);
+        }
+
+        [Fact]
+        public void UnknownModelGivesNoSuchDeviceAndNoFactory()
+        {
+            TestSupport.OpenHome();
+            // The alternative database's ut byte (payload byte 2) set to 4: no model has key 4.
+            string unknown = Path.Combine(Path.GetTempPath(), "stub-unknown-" + Guid.NewGuid().ToString("N") + ".txt");
+            List<string> lines = new List<string>();
+            foreach (string line in File.ReadAllLines(Path.Combine(TestSupport.Devices, "DSTJ.txt")))
+            {
+                lines.Add(line.StartsWith("R B002 ") ? line.Substring(0, 11) + "04" + line.Substring(13) : line);
+            }
+            File.WriteAllLines(unknown, lines);
+            Environment.SetEnvironmentVariable("STUB_DEVICE", unknown);
+
+            SELRINIAFactory factory = null;
+            List<string> messages = TestSupport.AnswerDialogs(() => factory = SELRINIAFactory.getFactory(), DialogResult.OK);
+
+            ResourceManager rm = (ResourceManager)AppContext.GetInstance().getAttribute(Constant.APPLICATION_SELRINIA_RESMNG);
+            Assert.Null(factory);
+            Assert.Contains(messages, m => m.Contains(rm.GetString("00027")));
+        }
+
+        [Fact]
+        public void WrittenTagReadsBackChanged()
+        {
+            CommunicationStack com = TestSupport.Connect("DSTJ").ComStack;
+            ulong status = 0;
+            bool written = false, read = false;
+            TestSupport.AnswerDialogs(() =>
+            {
+                com.Open();
+                written = com.writeId(1, "PT-7", out status);
+                com.db.id = "";
+                read = com.readBasicDatabase(true, 1, out status);
+                com.Close();
+            }, DialogResult.OK);
+            Assert.True(written && read);
+            Assert.Equal("PT-7", com.db.id);
         }
     }
 }

@@ -7,6 +7,21 @@ namespace Selrinia.Comm.SFCabst
 	/// </summary>
 	public class Constant
 	{
+		/// <summary>文章位置：左寄せ</summary>
+		public const int LEFT_ALIGN = 0;
+		/// <summary>文章位置：中央寄せ</summary>
+		public const int CENTER_ALIGN = 1;
+		/// <summary>文章位置：右寄せ</summary>
+		public const int RIGHT_ALIGN = 2;
+		/// <summary>インプットパッドのモード：変更しない</summary>
+		public const string NOT_CHANGE = "0";
+		/// <summary>事前チェック：画面を離れる時</summary>
+		public const int PRE_INI = 0;
+		/// <summary>事前チェック：呼出し時</summary>
+		public const int PRE_READ = 1;
+		/// <summary>ウィザード画面のボタン</summary>
+		public enum BUTTON { SEND = 4, RECV = 5 }
+
 		/// <summary>
 		/// The private constructor stops instances from being created. The class is only a holder
 		/// for static values.

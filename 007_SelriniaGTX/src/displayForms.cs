@@ -75,7 +75,13 @@ namespace Selrinia.GTX
         /// <summary> 特殊機能 接点出力2</summary>
         displayAlarmContactOutput2,
         /// <summary> 特殊機能 プロテクト</summary>
-        displayProtection
+        displayProtection,
+        /// <summary> 戻り値 処理なし（画面遷移を続ける）</summary>
+        noAction = 0,
+        /// <summary> HOMEボタン 確認前の呼出し</summary>
+        displayGeneralInfo = 0,
+        /// <summary> HOMEボタン 画面を離れる前の呼出し</summary>
+        displayGeneralViewSummary = 9
     }
     #endregion
 

@@ -9,7 +9,8 @@
  * (stubs/devices/<MODEL>.txt). Its lines:
  *   R <cmd> <payload>        the reply payload for a command starting with the bytes <cmd>
  *   W <cmd> <read> <offset>  a write: the bytes after <cmd> go into the payload of R <read> at the
- *                            byte <offset>; the reply is that payload, as it now stands
+ *                            byte <offset> (each W line of the command is applied); the reply is
+ *                            the first one's payload, as it now stands
  * The longest <cmd> that starts the frame wins. Writes last as long as the process.
  * STUB_CARD_VERSION gives the card version bytes (hex, default 0210: version "2.1").
  */
@@ -114,16 +115,25 @@ static void command(const unsigned char *frame, int length)
     for (i = 0; i < length; i++) check ^= frame[i];
     if (length < 2 || check != 0) { reply(0, STATUS_INVREQ, NULL, 0); return; }
     length--;                                        /* the check byte */
+    loadDevice();                                    /* the setting may name another transmitter */
     if (!hasDevice) { reply(0, STATUS_NORESP, NULL, 0); return; }
     w = find('W', frame, length, 0);
     r = find('R', frame, length, 0);
     if (w != NULL && (r == NULL || w->cmdLength >= r->cmdLength)) {
-        struct entry *target = find('R', w->data, w->dataLength, 1);
-        int n = length - w->cmdLength;
-        if (target == NULL) { reply(0, STATUS_INVREQ, NULL, 0); return; }
-        if (w->offset + n > target->dataLength) n = target->dataLength - w->offset;
-        if (n > 0) memcpy(target->data + w->offset, frame + w->cmdLength, n);
-        reply(0, 0, target->data, target->dataLength);
+        /* Every W line of that command is applied: one value can stand in several reads. */
+        struct entry *first = NULL;
+        for (i = 0; i < entryCount; i++) {
+            struct entry *e = &entries[i], *target;
+            int n = length - w->cmdLength;
+            if (e->kind != 'W' || e->cmdLength != w->cmdLength || memcmp(e->cmd, w->cmd, w->cmdLength) != 0) continue;
+            target = find('R', e->data, e->dataLength, 1);
+            if (target == NULL) continue;
+            if (e->offset + n > target->dataLength) n = target->dataLength - e->offset;
+            if (n > 0) memcpy(target->data + e->offset, frame + w->cmdLength, n);
+            if (first == NULL) first = target;
+        }
+        if (first == NULL) { reply(0, STATUS_INVREQ, NULL, 0); return; }
+        reply(0, 0, first->data, first->dataLength);
     } else if (r != NULL) {
         reply(0, 0, r->data, r->dataLength);
     } else {

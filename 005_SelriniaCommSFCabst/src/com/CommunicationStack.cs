@@ -15,6 +15,8 @@ namespace Selrinia.Comm.SFCabst.com
     /// </summary>
     public abstract class CommunicationStack
     {
+        /// <summary>読込み1コマンド分のプログレス表示</summary>
+        public const int PROGRESS_STATE_SHOW_READ = 1;
         private const int SIZE_GS = 2;
         private const int SIZE_TYPE_RANGE = 2;
         private const int SIZE_SERIAL_NO = 6;

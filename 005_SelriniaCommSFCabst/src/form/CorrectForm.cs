@@ -390,6 +390,14 @@ namespace Selrinia.Comm.SFCabst.form
 	        /// <param name="visible">コントロールの表示非表示</param>
 	        /// <param name="listindex">プルダウンの場合はプルダウンの切り替え情報：　通常は0</param>
 	        /// <param name="items">プルダウンのアイテム配列</param>
+			/// <summary>表示位置：ラベル</summary>
+			public const int DSP_LBL = 0;
+			/// <summary>表示位置：ボタン</summary>
+			public const int DSP_BUTTON = 1;
+			/// <summary>表示位置：ボタン（右寄せ）</summary>
+			public const int DSP_BUTTON2 = 2;
+			/// <summary>表示位置：入力欄</summary>
+			public const int TXTBOX = 2;
 			public ColControl(string caption, string val, int align, bool visible, int listindex,string[] items)
 			{
 				this.caption_ = caption;

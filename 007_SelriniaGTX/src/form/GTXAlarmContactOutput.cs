@@ -712,7 +712,7 @@ namespace Selrinia.GTX.form
         private void nextMenu()
         {
             SessionContext context = this.app_.getSession();
-            context.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.Menu);
+            context.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
             context.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayAlarmContactOutput2);
         }
 
@@ -735,7 +735,7 @@ namespace Selrinia.GTX.form
         private void prevMenu()
         {
             SessionContext context = this.app_.getSession();
-            context.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.Menu);
+            context.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
         }
 
         private bool readStatus()

@@ -684,8 +684,8 @@ namespace Selrinia.GTX.form
         private void prevMenu()
         {
             Selrinia.Comm.SFCabst.SessionContext sc = app_.getSession();
-            sc.setAttribute(Selrinia.Comm.SFCabst.Constant.SESSION_DISPLAYFORM, GTXForm.displayForms.displayAlarmContactOutput);
-            sc.setAttribute(Selrinia.Comm.SFCabst.Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.common);
+            sc.setAttribute(Selrinia.Comm.SFCabst.Constant.SESSION_DISPLAYFORM, displayForms.displayAlarmContactOutput);
+            sc.setAttribute(Selrinia.Comm.SFCabst.Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSeparateSetting);
         }
 
         /// <summary>

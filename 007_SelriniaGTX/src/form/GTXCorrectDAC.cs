@@ -261,7 +261,7 @@ namespace Selrinia.GTX.form
 			//自画面(ロジック補正)を表示
 			SessionContext session = app_.getSession();
 			// Points the next display at this same screen, so it opens again in its first layout.
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.CORRECTDAC);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
 		}
 
 		//==========================================================================

@@ -189,10 +189,10 @@ namespace Selrinia.GTX.form{
             /// properties are assigned.
             /// </summary>
             public ColControl(bool visible, bool enabled, int align, string val,
-                              int listindex, string[] items, bool inputVisible,
-                              string inputMode, string inputPadTitle,
-                              string inputPadMin, string inputPadMax,
-                              string fontName, float fontSize)
+                              int listindex = 0, string[] items = null, bool inputVisible = false,
+                              string inputMode = "0", string inputPadTitle = "",
+                              string inputPadMin = "", string inputPadMax = "",
+                              string fontName = "", float fontSize = 0)
             {
                 visible_ = visible;
                 enabled_ = enabled;

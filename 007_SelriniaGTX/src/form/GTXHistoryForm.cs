@@ -87,8 +87,8 @@ namespace Selrinia.GTX.form
 			/// Bold and FontColor are not taken here; every new instance starts non-bold and black.
 			/// </summary>
 			public ColControl(bool visible , bool enabled , int align , string val , int listindex , 
-				string[] items , bool inputVisible , string inputMode, string inputPadTitle, 
-				string inputPadMin ,  string inputPadMax, string fontName , float fontSize )
+				string[] items , bool inputVisible , string inputMode, string inputPadTitle = "", 
+				string inputPadMin = "",  string inputPadMax = "", string fontName = "", float fontSize = 0 )
 			{
 				this.visible_ = visible;
 				this.enabled_ = enabled;

@@ -130,7 +130,7 @@ namespace Selrinia.GTX.form
 			SessionContext sc = app_.getSession();
 			sc.setAttribute( Constant.SESSION_DISPLAYFORM , displayForms.displayZeroCalibHistory);
 			// The root menu marker is set only on this path, not by the other two entries.
-			sc.setAttribute( Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.HISTORY_MENU一つ戻る );
+			sc.setAttribute( Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextZeroCalibHistory );
 
 			sc.setAttribute( Constant.SESSION_ROOT_GMN, Constant.ROOT_MENU);
 
@@ -144,7 +144,7 @@ namespace Selrinia.GTX.form
 		{
 			SessionContext sc = app_.getSession();
 			sc.setAttribute( Constant.SESSION_DISPLAYFORM , displayForms.displayZeroCalibInside);
-			sc.setAttribute( Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.SEPARATE_SETTING二つ戻る );
+			sc.setAttribute( Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextZeroCalibInside );
 
 			return 1;
 		}
@@ -156,7 +156,7 @@ namespace Selrinia.GTX.form
 		{
 			SessionContext sc = app_.getSession();
 			sc.setAttribute( Constant.SESSION_DISPLAYFORM , displayForms.displayHistoryStatus);
-			sc.setAttribute( Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.SEPARATE_SETTING一つ戻る );
+			sc.setAttribute( Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextHistoryStatus );
 
 			return 1;
 		}

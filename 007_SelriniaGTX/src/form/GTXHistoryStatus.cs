@@ -244,7 +244,7 @@ namespace Selrinia.GTX.form
 		{
 			SessionContext sc = app_.getSession();
 			sc.setAttribute( Constant.SESSION_DISPLAYFORM , displayForms.displayHistoryMenu);
-			sc.setAttribute( Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.NONVOL一つ戻る );
+			sc.setAttribute( Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextHistoryMenu );
 
 			return 1;
 		}

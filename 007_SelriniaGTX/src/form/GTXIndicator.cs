@@ -35,7 +35,7 @@ namespace Selrinia.GTX.form
 			setTitle(3 , rm.GetString("10148") );
 			setTitle(4 , rm.GetString("10149") );
 			setTitle(5 , rm.GetString("10407") );
-			createRows( 6 , "" , RowSetting.ColControl.DataType.LABEL ,RowSetting.ColControl.DataType.IMAGE_BUTTON);
+			createRows( 6 , "" , RowSetting.ColControl.DataType.label ,RowSetting.ColControl.DataType.button);
 			setRightValue( 6 , rm.GetString("10153") );
 			// The third command button has an empty caption and cmdButton_Click has no case for
 			// index 2.

@@ -60,7 +60,7 @@ namespace Selrinia.GTX.form
 
             // Only a Yes answer sends anything. Both answers are logged, and a No returns 1, the
             // same as a failed send.
-            if (CommonCommand.QuestionMessage(rm.GetString("10078")) == DialogResult.Yes)
+            if (CommonCommand.QuestionMessage(rm.GetString("10078"), "", MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 log.write_log(Title, rm.GetString("10078") + ", " + rm.GetString("10079"));
 

@@ -248,27 +248,27 @@ namespace Selrinia.GTX.form
             title_ = rm.GetString("10062");
 
             //メモ
-            label[10] = new ColControl(rm.GetString("10011"), "", 0, true);
-            textBox[4] = new ColControl("", "", 2, true);
+            label[10] = new ColControl(rm.GetString("10011"), "", 0, true, 0, null);
+            textBox[4] = new ColControl("", "", 2, true, 0, null);
 
             //L値
-            label[12] = new ColControl(rm.GetString("10012"), "", 0, true);
-            textBox[5] = new ColControl("", "", 2, true);
+            label[12] = new ColControl(rm.GetString("10012"), "", 0, true, 0, null);
+            textBox[5] = new ColControl("", "", 2, true, 0, null);
 
             //仕様    
-            label[23] = new ColControl(rm.GetString("10294"), "", 0, true);
-            label[24] = new ColControl(rm.GetString("10295"), "", 0, true);
+            label[23] = new ColControl(rm.GetString("10294"), "", 0, true, 0, null);
+            label[24] = new ColControl(rm.GetString("10295"), "", 0, true, 0, null);
             //前の画面に戻る
-            commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true);
+            commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true, 0, null);
 
             //再描画
-            commandButton[1] = new ColControl(rm.GetString("10039"), "", 1, true);
+            commandButton[1] = new ColControl(rm.GetString("10039"), "", 1, true, 0, null);
 
             //書込み
-            commandButton[2] = new ColControl(rm.GetString("10040"), "", 1, true);
+            commandButton[2] = new ColControl(rm.GetString("10040"), "", 1, true, 0, null);
 
             //不揮発性メモリ設定
-            commandButton[3] = new ColControl(rm.GetString("10041"), "", 1, true);
+            commandButton[3] = new ColControl(rm.GetString("10041"), "", 1, true, 0, null);
 
             return false;	//OKボタンなし
         }
@@ -382,7 +382,7 @@ namespace Selrinia.GTX.form
             string memoData1 = textBox[4].Value.ToUpper();
             string memoData2 = textBox[5].Value.ToUpper();
 
-            if (CommonCommand.QuestionMessage(rm.GetString("10078")) == DialogResult.Yes)
+            if (CommonCommand.QuestionMessage(rm.GetString("10078"), "", MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 log.write_log(Title, rm.GetString("10078") + ", " + rm.GetString("10079"));
 
@@ -466,7 +466,7 @@ namespace Selrinia.GTX.form
                     break;
             }
             // A msgNo other than 0 or 1 shows an empty question.
-            if (CommonCommand.QuestionMessage(msg) == DialogResult.Yes)
+            if (CommonCommand.QuestionMessage(msg, "", MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 log.write_log(title_, msg + ", " + rm.GetString("10079"));
             }
@@ -545,7 +545,7 @@ namespace Selrinia.GTX.form
             if (!retFlg)
             {
                 //半角英数字判定ログ
-                CommonCommand.ErrorMessage(wordMessage);
+                CommonCommand.ErrorMessage(wordMessage, "");
                 log.write_log(Title, wordMessage + ", " + rm.GetString("10232"));
             }
 

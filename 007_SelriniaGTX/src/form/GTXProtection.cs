@@ -276,7 +276,7 @@ namespace Selrinia.GTX.form
 		private void prevMenu()
 		{
 			SessionContext session = app_.getSession();
-			session.setAttribute(Selrinia.Comm.SFCabst.Constant.SESSION_NEXT_DISPLAY, (object)NextDisplayForm.GTX_MAIN);
+			session.setAttribute(Selrinia.Comm.SFCabst.Constant.SESSION_NEXT_DISPLAY, (object)NextDisplayForm.nextFunctionMenu);
 		}
 
 		//============================================================================= 

@@ -1,10 +1,7 @@
 using System;
 using Selrinia.Comm.SFCabst.form;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.window;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.file;
-using Selrinia.Comm.SFCabst.window.parts;
 using System.Resources;
 using System.Windows.Forms;
 using Selrinia.Comm.Datalink.SFNComm;
@@ -412,9 +409,9 @@ namespace Selrinia.GTX.form
             defunit = db.getComboName(GTXConstant.APPLICATION_ACTUAL_PRESS_UNIT, db.meter_realunit);
 
             title_ = rm.GetString("10032");
-            createRows(0, rm.GetString("10006"), RowSetting.ColControl.DataType.STR, RowSetting.ColControl.DataType.COMBOBOX, unitList);
-            createRows(1, rm.GetString("10010"), RowSetting.ColControl.DataType.STR, RowSetting.ColControl.DataType.UNIT);
-            createRows(4, "", RowSetting.ColControl.DataType.UNIT, RowSetting.ColControl.DataType.LABEL);
+            createRows(0, rm.GetString("10006"), RowSetting.ColControl.DataType.numtext, RowSetting.ColControl.DataType.combobox, unitList);
+            createRows(1, rm.GetString("10010"), RowSetting.ColControl.DataType.numtext, RowSetting.ColControl.DataType.label);
+            createRows(4, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button);
             setRightValue(0, defunit);
             this.BeforeUnit = db.getComboIndex(GTXConstant.APPLICATION_ACTUAL_PRESS_UNIT, defunit);
             setRightLabelCaption(1, defunit);

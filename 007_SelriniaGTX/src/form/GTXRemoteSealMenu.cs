@@ -163,26 +163,26 @@ namespace Selrinia.GTX.form
         {
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayAutoRange);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.SELF_AUTO_RANGE);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextAutoRange);
         }
         private void displaySetOutput()
         {
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displaySetOutput);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.SELF_SET_OUTPUT);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSetOutput);
         }
         private void displayHighPressurePosition()
         {
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayHighPressurePosition);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.RSMOUNTPROCESSORIENTATION);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextHighPress);
             session.setAttribute(Constant.SESSION_PRESSURE_POS, 0);
         }
         private void displayCompensate()
         {
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayCompensate);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.SELF_COMPENSATE);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
         }
 
         /// <summary>

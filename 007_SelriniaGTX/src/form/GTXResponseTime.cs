@@ -417,7 +417,7 @@ namespace Selrinia.GTX.form
         {
             //画面遷移する
             SessionContext session = app_.getSession();
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.AllFormShow);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
         }
 
         private void setData()

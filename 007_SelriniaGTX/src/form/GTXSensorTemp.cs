@@ -314,15 +314,15 @@ namespace Selrinia.GTX.form
             // user can change.
             if ("jp".Equals(language))
             {
-                createRows(0, rm.GetString("10073"), RowSetting.ColControl.DataType.ROW_TYPE_LEFTLABEL,
-                           RowSetting.ColControl.DataType.ROW_TYPE_LEFTLABEL);
+                createRows(0, rm.GetString("10073"), RowSetting.ColControl.DataType.label,
+                           RowSetting.ColControl.DataType.label);
                 //固定値
                 setRightLabelCaption(0, unit);
             }
             else
             {
-                createRows(0, rm.GetString("10073"), RowSetting.ColControl.DataType.ROW_TYPE_LEFTLABEL,
-                           RowSetting.ColControl.DataType.ROW_TYPE_COMBOBOX_EDBOX,
+                createRows(0, rm.GetString("10073"), RowSetting.ColControl.DataType.label,
+                           RowSetting.ColControl.DataType.combobox,
                            units);
                 setRightValue(0, unit);
             }

@@ -446,9 +446,9 @@ namespace Selrinia.GTX.form
             ResourceManager rm = (ResourceManager)app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
 
             title_ = rm.GetString("10064");
-            topButton[0] = new ColControl(rm.GetString("10127"), "", 1);
-            topButton[1] = new ColControl(rm.GetString("10128"), "", 1);
-            topButton[2] = new ColControl(rm.GetString("10129"), "", 1);
+            topButton[0] = new ColControl(rm.GetString("10127"), "", 1, true, 0, null);
+            topButton[1] = new ColControl(rm.GetString("10128"), "", 1, true, 0, null);
+            topButton[2] = new ColControl(rm.GetString("10129"), "", 1, true, 0, null);
 
             #region NonVol button
             ButtonEnabled = new bool[]{ true, true, true, true, true, true, true, true, true, true, true, true, true };
@@ -458,19 +458,19 @@ namespace Selrinia.GTX.form
                 ButtonEnabled[2] = false;
             #endregion
 
-            commandButton[0] = new ColControl(rm.GetString("10038"), "", 1);
-            commandButton[1] = new ColControl(rm.GetString("10039"), "", 1);
-            commandButton[2] = new ColControl(rm.GetString("10040"), "", 1);
-            commandButton[3] = new ColControl(rm.GetString("10041"), "", 1);
+            commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true, 0, null);
+            commandButton[1] = new ColControl(rm.GetString("10039"), "", 1, true, 0, null);
+            commandButton[2] = new ColControl(rm.GetString("10040"), "", 1, true, 0, null);
+            commandButton[3] = new ColControl(rm.GetString("10041"), "", 1, true, 0, null);
 
-            label[0] = new ColControl(rm.GetString("10008"));
-            label[1] = new ColControl("", "", 2);
-            label[2] = new ColControl(rm.GetString("10013"));
-            label[3] = new ColControl(rm.GetString("10006"));
-            label[4] = new ColControl("", "", 2);
-            label[6] = new ColControl(rm.GetString("10010"));
-            label[7] = new ColControl("", "", 2);
-            label[8] = new ColControl("");
+            label[0] = new ColControl(rm.GetString("10008"), "", 0, true, 0, null);
+            label[1] = new ColControl("", "", 2, true, 0, null);
+            label[2] = new ColControl(rm.GetString("10013"), "", 0, true, 0, null);
+            label[3] = new ColControl(rm.GetString("10006"), "", 0, true, 0, null);
+            label[4] = new ColControl("", "", 2, true, 0, null);
+            label[6] = new ColControl(rm.GetString("10010"), "", 0, true, 0, null);
+            label[7] = new ColControl("", "", 2, true, 0, null);
+            label[8] = new ColControl("", "", 0, true, 0, null);
             // The combo starts at the device's real pressure unit. preCheck compares against this
             // to detect an unsent unit change.
             pullDown[1] = new ColControl("", "", 0, true, db.getComboIndex(GTXConstant.APPLICATION_ACTUAL_PRESS_UNIT, (int)db.meter_realunit), unitList);

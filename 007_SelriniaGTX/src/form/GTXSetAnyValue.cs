@@ -110,8 +110,8 @@ namespace Selrinia.GTX.form
             title_ = rm_.GetString("10066");
             // Row 0 takes the output value in percent, and the right label of row 0 shows the "%"
             // unit.
-            createRows(0, rm_.GetString("10234"), RowSetting.ColControl.DataType.Edit, RowSetting.ColControl.DataType.INum);
-            createRows(1, "", RowSetting.ColControl.DataType.Disp, RowSetting.ColControl.DataType.Disp);
+            createRows(0, rm_.GetString("10234"), RowSetting.ColControl.DataType.numtext, RowSetting.ColControl.DataType.label);
+            createRows(1, "", RowSetting.ColControl.DataType.button, RowSetting.ColControl.DataType.button);
             setRightLabelCaption(0, "%");
             setMidValue(1, rm_.GetString("10235"));
             setRightValue(1, rm_.GetString("10236"));
@@ -220,7 +220,7 @@ namespace Selrinia.GTX.form
         {
             SessionContext sessionContext = app_.getSession();
             sessionContext.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayOutputMode);
-            sessionContext.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.SummaryView);
+            sessionContext.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextTwoColumns);
 
         }
         #endregion

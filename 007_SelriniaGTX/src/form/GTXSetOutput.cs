@@ -7,7 +7,6 @@ namespace Selrinia.GTX.form
 	using Selrinia.Comm.SFCabst;
 	using Selrinia.Comm.SFCabst.form;
 	using Selrinia.Comm.SFCabst.com;
-	using Selrinia.Comm.SFCabst.etc;
 
 	/// <summary>
 	/// Summary description for GTXSetOutput.

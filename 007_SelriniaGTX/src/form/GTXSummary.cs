@@ -7,7 +7,6 @@ namespace Selrinia.GTX.form
 	using Selrinia.Comm.SFCabst;
 	using Selrinia.Comm.SFCabst.com;
 	using Selrinia.Comm.SFCabst.form;
-	using Selrinia.Comm.SFCabst.etc;
 
 	/// <summary>
 	///This class is a class of the report in display output and 
@@ -424,8 +423,8 @@ namespace Selrinia.GTX.form
 			setTitle(2,rm.GetString("10006"));
 			setTitle(3,rm.GetString("10010"));
 			setTitle(4,rm.GetString("10145"));
-			createRows(5, "", RowSetting.ColControl.DataType.LEFTRIGHT,
-				RowSetting.ColControl.DataType.CENTERTOP);
+			createRows(5, "", RowSetting.ColControl.DataType.label,
+				RowSetting.ColControl.DataType.button);
 			setRightValue(5, rm.GetString("10336"));
 			this.cmdButton_ = new string[]{ "", "", "", "" };
 

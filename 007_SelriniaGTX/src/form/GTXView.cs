@@ -272,10 +272,10 @@ namespace Selrinia.GTX.form
 
 			// バージョン(OK)
 			viewList.Add(new ViewList(resmng.GetString(GTXConstant.LBL_VIEW_MESSAGE_DEVICE_PROPERTY_REF),
-						 data.loadDb.getVersion(data.loadDb.sw_rev).Trim(),"" , false));
+						 gtxdb.getVersion(data.loadDb.sw_rev).Trim(),"" , false));
 
 			// is the value fast or pre-matic
-			if ( resmng.GetString(GTXConstant.LBL_FAST).Equals(data.loadDb.getDamping()))
+			if ( resmng.GetString(GTXConstant.LBL_FAST).Equals(gtxdb.getDamping()))
 			{
 				viewList.Add(new ViewList(resmng.GetString(GTXConstant.LBL_DMP_SENSITIVITY),
 					resmng.GetString(GTXConstant.LBL_FAST), "" , false));
@@ -284,23 +284,23 @@ namespace Selrinia.GTX.form
 			{
 				// the value is in seconds - need both the time and seconds
 				viewList.Add(new ViewList(resmng.GetString(GTXConstant.LBL_DMP_SENSITIVITY),
-					data.loadDb.getDamping()+ " s", "" , false));
+					gtxdb.getDamping()+ " s", "" , false));
 			}
 
 			// 単位(OK)
-			String userUnitName = data.loadDb.getComboName(GTXConstant.APPLICATION_ACTUAL_PRESS_UNIT, data.loadDb.meter_realunit);
-			viewList.Add(new ViewList(resmng.GetString(GTXConstant.LBL_VIEW_SPANE), data.loadDb.getSPAN().Trim() + " " + userUnitName, ""
+			String userUnitName = gtxdb.getComboName(GTXConstant.APPLICATION_ACTUAL_PRESS_UNIT, data.loadDb.meter_realunit);
+			viewList.Add(new ViewList(resmng.GetString(GTXConstant.LBL_VIEW_SPANE), gtxdb.getSPAN().Trim() + " " + userUnitName, ""
 					, false));
 
 			// 測定下限値(OK)
-			viewList.Add(new ViewList(resmng.GetString(GTXConstant.LBL_VIEW_URV), data.loadDb.getLRV().Trim() + " " + userUnitName,"" , false));
+			viewList.Add(new ViewList(resmng.GetString(GTXConstant.LBL_VIEW_URV), gtxdb.getLRV().Trim() + " " + userUnitName,"" , false));
 
 			// 測定上限値(OK)
-			viewList.Add(new ViewList(resmng.GetString(GTXConstant.LBL_VIEW_LRV), data.loadDb.getURV().Trim() + " " + userUnitName, ""
+			viewList.Add(new ViewList(resmng.GetString(GTXConstant.LBL_VIEW_LRV), gtxdb.getURV().Trim() + " " + userUnitName, ""
 					, false));
 
 			// データ取得範囲下限値(OK)
-			viewList.Add(new ViewList(resmng.GetString(GTXConstant.LBL_VIEW_URL), data.loadDb.getURL().Trim() + " " + userUnitName,"" ,
+			viewList.Add(new ViewList(resmng.GetString(GTXConstant.LBL_VIEW_URL), gtxdb.getURL().Trim() + " " + userUnitName,"" ,
 					 false));
 
 			// 測定レンジ精度(OK)
@@ -358,7 +358,7 @@ namespace Selrinia.GTX.form
 			}
 			else if (gtxdb.meter_mod == GTXConstant.DB29_MOD_SQRT)
 			{
-				String userUnitName2 = data.loadDb.getComboName(GTXConstant.APPLICATION_ACTUAL_PRESS_UNIT, data.loadDb.meter_realunit);
+				String userUnitName2 = gtxdb.getComboName(GTXConstant.APPLICATION_ACTUAL_PRESS_UNIT, data.loadDb.meter_realunit);
 
 				viewList.Add(new ViewList(resmng.GetString(GTXConstant.LBL_MEASUREMENT),
 						resmng.GetString(GTXConstant.LBL_SQROOT) + " " + userUnitName2, "" , false));
@@ -388,12 +388,12 @@ namespace Selrinia.GTX.form
 						gtxdb.meter_sqr == GTXConstant.METER_SQROOT)
 					{
 						// 圧力タイプが応答早の場合、又はメーター特性が平方根の場合、流量単位のプルダウンからユーザ単位を取得する。
-						flowUnitName = data.loadDb.getComboName(GTXConstant.APPLICATION_FLOW_UNIT, data.loadDb.meter_eu);
+						flowUnitName = gtxdb.getComboName(GTXConstant.APPLICATION_FLOW_UNIT, data.loadDb.meter_eu);
 					}
 					else
 					{
 						// 工業単位のプルダウンからユーザ単位を取得する。
-						flowUnitName = data.loadDb.getComboName(GTXConstant.APPLICATION_ENGINEERING_UNIT, data.loadDb.meter_eu);
+						flowUnitName = gtxdb.getComboName(GTXConstant.APPLICATION_ENGINEERING_UNIT, data.loadDb.meter_eu);
 					}
 				}
 				String loLevelText = data.loadDb.meter_eulo.FLP2SFNString().Trim() + " " + flowUnitName;
@@ -403,7 +403,7 @@ namespace Selrinia.GTX.form
 				// The hi-point row is given the low value and the lo-point row the high value.
 				viewList.Add(new ViewList(resmng.GetString(GTXConstant.LBL_VIEW_MESSAGE_HI_POINT_AMOUNT),loLevelText,"" , false));
 				viewList.Add(new ViewList(resmng.GetString(GTXConstant.LBL_VIEW_MESSAGE_LOW_POINT_AMOUNT),hiLevelText, "" , false));
-				viewList.Add(new ViewList(resmng.GetString(GTXConstant.LBL_INDEX), data.loadDb.getComboName(GTXConstant.APPLICATION_EXPONENT, data.loadDb.meter_idx)
+				viewList.Add(new ViewList(resmng.GetString(GTXConstant.LBL_INDEX), gtxdb.getComboName(GTXConstant.APPLICATION_EXPONENT, data.loadDb.meter_idx)
 						, "" , false));
 			}
 

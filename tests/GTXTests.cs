@@ -1,0 +1,237 @@
+using System.Collections.Generic;
+using System.Reflection;
+using System.Resources;
+using System.Windows.Forms;
+using Selrinia.GTX;
+using Selrinia.GTX.form;
+using Selrinia.Comm.SFCabst;
+using Selrinia.Comm.SFCabst.form;
+using Xunit;
+
+namespace Selrinia.Tests
+{
+    /// <summary>The GTX plug-in (model key GTX: ut F, sw_ver DF) over the stand-in transmitter stubs/devices/GTX.txt.</summary>
+    public class GTXTests
+    {
+        private static SessionContext Session
+        {
+            get { return Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getSession(); }
+        }
+
+        /// <summary>Start as the home screen does after loading the plug-in: product, session, first summary.</summary>
+        private static GTXFactory Start()
+        {
+            GTXFactory factory = (GTXFactory)TestSupport.Connect("GTX");
+            TestSupport.OnUiThread(() =>
+            {
+                factory.createProduct();
+                Session.setAttribute(Constant.SESSION_FACTORY, factory);
+                Session.setAttribute(Constant.SESSION_START_COM, true);
+                Session.setAttribute(Constant.SESSION_USERNAME, "worker");
+                Session.setAttribute(Constant.SESSION_CURRENT_UNIT, new Unit());
+                Session.setAttribute(Constant.SESSION_LOG_OBJECT, LogOut.GetInstance());
+                Session.setAttribute(Constant.SESSION_MENU_PAGE, null);
+                SeparateSetting summary = factory.getSummary();
+                summary.designDisplay();
+                Assert.True(summary.collectdata());
+                // Output 0.5, input 0.125, LRV 0.0 and span 0.5 of URL 1000 kPa.
+                Assert.Equal("50.00", summary.getMidLabelCaption(0));
+                Assert.Equal(125.0, double.Parse(summary.getMidLabelCaption(1)), 1);
+                Assert.Equal(500.0, double.Parse(summary.getMidLabelCaption(3)), 1);
+            });
+            return factory;
+        }
+
+        /// <summary>Opens the all-functions menu, presses button index on page (handing any dialog to answer), returns the display chosen.</summary>
+        private static displayForms Menu(GTXFactory factory, int page, int index, System.Func<Form, DialogResult> answer)
+        {
+            Session.setAttribute(Constant.SESSION_TYPE_MENU, (int)FuncMenuType.typeAllFunction);
+            FunctionMenu menu = factory.getFunctionMenu();
+            menu.Page = page;
+            menu.designDisplay();
+            Assert.True(menu.ButtonEnabled[index + (page - 1) * 10]);
+            TestSupport.AnswerDialogs(() => menu.btnMenu_Click(index), answer);
+            return (displayForms)Session.getAttribute(Constant.SESSION_DISPLAYFORM);
+        }
+
+        private static displayForms Menu(GTXFactory factory, int page, int index)
+        {
+            return Menu(factory, page, index, form => DialogResult.Cancel);
+        }
+
+        /// <summary>The page an individual screen (frmGTXIndividual, frmHistoryIndividual) shows.</summary>
+        private static FormBase Action(Form form)
+        {
+            return (FormBase)form.GetType().GetField("action_", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        private static bool ReadAlarmConfiguration(FormBase page)
+        {
+            ulong status;
+            page.ComStack.showProgress(1);
+            bool read = ((GTXCommunication)page.ComStack).read_alarm_configuration(true, 1, out status);
+            page.ComStack.closeProgress();
+            return read;
+        }
+
+        private static string Text(string id)
+        {
+            ResourceManager rm = (ResourceManager)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
+            return rm.GetString(id);
+        }
+
+        [Fact]
+        public void StartReachesTheMonitorWithTheTransmittersValues()
+        {
+            GTXFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Assert.Equal(displayForms.dispalyMonitor, Menu(factory, 1, 4));
+                SeparateSetting page = factory.getSeparateSetting();
+                Assert.IsType<GTXMonitor>(page);
+                page.designDisplay();
+                Assert.True(page.collectdata());
+                Assert.Equal("50.00", page.getMidLabelCaption(0));
+                Assert.Equal(125.0, double.Parse(page.getMidLabelCaption(1)), 1);
+                Assert.Equal(0.0, double.Parse(page.getMidLabelCaption(2)), 1);
+                Assert.Equal(500.0, double.Parse(page.getMidLabelCaption(3)), 1);
+            });
+        }
+
+        [Fact]
+        public void TagRejectsTooLongAndWritesANewOneThatReadsBack()
+        {
+            GTXFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Assert.Equal(displayForms.displayTag, Menu(factory, 1, 0));
+                SeparateSetting page = factory.getSeparateSetting();
+                Assert.IsType<GTXTAG>(page);
+                page.designDisplay();
+                Assert.True(page.collectdata());
+                Assert.Equal("PT-201", page.getMidValue(1));
+
+                page.setMidValue(1, "PT-2010001");
+                List<string> refused = TestSupport.AnswerDialogs(() => page.cmdButton_Click(2), DialogResult.OK);
+                Assert.Equal(new List<string> { Text("10264") }, refused);
+
+                page.setMidValue(1, "PT-777");
+                List<string> asked = TestSupport.AnswerDialogs(() => page.cmdButton_Click(2), DialogResult.Yes);
+                Assert.Contains(Text("10078"), asked);
+                page.ComStack.db.id = "";
+                TestSupport.AnswerDialogs(() => page.cmdButton_Click(1), DialogResult.Yes);
+                Assert.Equal("PT-777", page.getMidValue(1));
+            });
+        }
+
+        [Fact]
+        public void DampingWritesANewValueThatReadsBack()
+        {
+            GTXFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Assert.Equal(displayForms.displayDamping, Menu(factory, 1, 3));
+                CorrectForm page = factory.getCorrectForm();
+                Assert.IsType<GTXDamping>(page);
+                page.designDisplay();
+                Assert.True(page.collectdata());
+                Assert.Equal(4, page.pullDown[8].Listindex);           // 0C: 1 s
+
+                page.pullDown[8].Listindex = 6;                         // 12: 4 s
+                TestSupport.AnswerDialogs(() => page.btnCommand_Click(3), DialogResult.Yes);
+                page.pullDown[8].Listindex = 0;
+                TestSupport.AnswerDialogs(() => page.btnCommand_Click(2), DialogResult.Yes);
+                Assert.Equal(6, page.pullDown[8].Listindex);
+                Assert.Equal(0x12, page.ComStack.db.conf_damp & 0x7F);
+            });
+        }
+
+        [Fact]
+        public void AlarmContactRefusesAHighBelowTheLowAndWritesNewLimits()
+        {
+            GTXFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                // As the function menu does before it opens the individual screen.
+                Session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayAlarmContactOutput);
+                Session.setAttribute(GTXConstant.SESSION_FIRST_DISP_ALARM_CONTACT_OUTPUT1, true);
+                GTXAlarmContactOutput page = factory.getAlarmContactOutput();
+                page.designDisplay();
+                Assert.True(page.collectdata());
+                Assert.Equal(3, page.screenControl.PullDownList[0].Listindex);
+                Assert.Equal(10.0, double.Parse(page.screenControl.TextBoxList[0].Value), 1);
+                Assert.Equal(90.0, double.Parse(page.screenControl.TextBoxList[1].Value), 1);
+
+                page.screenControl.TextBoxList[0].Value = "50";
+                page.screenControl.TextBoxList[1].Value = "40";
+                List<string> refused = TestSupport.AnswerDialogs(() => page.btnCommand_Click(2), DialogResult.OK);
+                Assert.Equal(new List<string> { Text("10437") }, refused);
+                GTXDatabase db = (GTXDatabase)page.ComStack.db;
+                Assert.True(ReadAlarmConfiguration(page));
+                Assert.Equal(0.1, db.alm_pvlo.FLP2Double(), 3);
+
+                page.screenControl.TextBoxList[0].Value = "20";
+                page.screenControl.TextBoxList[1].Value = "80";
+                TestSupport.AnswerDialogs(() => page.btnCommand_Click(2), DialogResult.Yes);
+                Assert.True(ReadAlarmConfiguration(page));
+                Assert.Equal(0.2, db.alm_pvlo.FLP2Double(), 3);
+                Assert.Equal(0.8, db.alm_pvhi.FLP2Double(), 3);
+            });
+        }
+
+        [Fact]
+        public void MenuPagesOpenWithTheTransmittersValues()
+        {
+            GTXFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Assert.Equal(displayForms.displayMemo, Menu(factory, 1, 9));
+                CorrectForm memo = factory.getCorrectForm();
+                memo.designDisplay();
+                Assert.True(memo.collectdata());
+                Assert.Equal("LINE-B02", memo.textBox[4].Value.Trim());
+
+                Assert.Equal(displayForms.displaySWVersion, Menu(factory, 2, 5));
+                SeparateSetting version = factory.getSeparateSetting();
+                version.designDisplay();
+                Assert.True(version.collectdata());
+                Assert.Equal("2.1", version.getMidLabelCaption(0));
+
+                Assert.Equal(displayForms.displaySensorTemp, Menu(factory, 2, 6));
+                SeparateSetting temp = factory.getSeparateSetting();
+                temp.designDisplay();
+                Assert.True(temp.collectdata());
+
+                StatusForm status = factory.getStatusForm();
+                status.designDisplay();
+                Assert.True(status.collectdata());
+
+                ViewForm view = factory.getViewForm();
+                view.designDisplay();
+                Assert.True(view.collectdata());
+            });
+        }
+
+        [Fact]
+        public void IndividualAndHistoryScreensOpenTheirPagesFromTheMenu()
+        {
+            GTXFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                FormBase shown = null;
+                Assert.Equal(displayForms.displayResponseTime, Menu(factory, 3, 0, form => { shown = Action(form); return DialogResult.Cancel; }));
+                Assert.IsType<GTXResponseTime>(shown);
+                Assert.Equal(Text("10398"), shown.Title);
+
+                shown = null;
+                Assert.Equal(displayForms.displayProtection, Menu(factory, 3, 2, form => { shown = Action(form); return DialogResult.Cancel; }));
+                Assert.IsType<GTXProtection>(shown);
+
+                shown = null;
+                Menu(factory, 2, 9, form => { shown = Action(form); return DialogResult.Cancel; });
+                Assert.IsType<GTXHistoryMenu>(shown);
+                Assert.Equal(Text("10346"), shown.Title);
+            });
+        }
+    }
+}
