@@ -454,6 +454,24 @@ namespace Selrinia.Comm.SFCabst
 		public static readonly int SESSION_KEEP = 0;
 
 		/// <summary>
+		/// ウィザード画面のパネル番号（ボタン等の番号・表示位置）
+		/// </summary>
+		public const int PANEL_01 = 1;
+		public const int PANEL_02 = 2;
+		public const int PANEL_03 = 3;
+		public const int PANEL_07 = 7;
+		public const int PANEL_08 = 8;
+		public const int PANEL_24 = 24;
+
+		/// <summary>
+		/// ウィザードのボタン処理の戻り値（何もしない／同じページ／再表示／閉じる）
+		/// </summary>
+		public const int RET_NON = -1;
+		public const int RET_STAY = 0;
+		public const int RET_DISP = 1;
+		public const int RET_CLOSE = 2;
+
+		/// <summary>
 		/// 確認画面強制読込状態
 		/// </summary>
 		public enum CONF_MSG { NOT_SEND, READ, }

@@ -48,10 +48,10 @@ namespace Selrinia.DSTJ.form
                         logMessage = rm.GetString("10327");                        
                     }
                     // 「設定切替を実行しますか？」
-                    if (CommonCommand.QuestionMessage(confirmMessage) == DialogResult.Yes)
+                    if (CommonCommand.QuestionMessage(confirmMessage, "", MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                     {
                         lg.write_log(Title, confirmMessage + ", " + rm.GetString("10079"));
-                        if (CommonCommand.QuestionMessage(rm.GetString("10394")) ==  DialogResult.Yes)
+                        if (CommonCommand.QuestionMessage(rm.GetString("10394"), "", MessageBoxDefaultButton.Button2) ==  DialogResult.Yes)
                         {
                             lg.write_log(Title, rm.GetString("10394") + ", " + rm.GetString("10079"));                        
                             bool flag = false;

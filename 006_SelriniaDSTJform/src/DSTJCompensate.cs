@@ -214,7 +214,7 @@ namespace Selrinia.DSTJ.form
         /// </summary>
         private void btnMenuClick12()
         {
-            if (CommonCommand.QuestionMessage(rm.GetString("10204")) == DialogResult.Yes)
+            if (CommonCommand.QuestionMessage(rm.GetString("10204"), "", MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 write_log(rm.GetString("10204") + ", " + rm.GetString("10079"));
                 // The device input is read only after a Yes answer, but the controls go back to
@@ -292,7 +292,7 @@ namespace Selrinia.DSTJ.form
         /// </summary>
         private void sendData()
         {
-            if (CommonCommand.QuestionMessage(rm.GetString("10205")) == DialogResult.Yes)
+            if (CommonCommand.QuestionMessage(rm.GetString("10205"), "", MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 write_log(rm.GetString("10205") + ", " + rm.GetString("10079"));
                 double iValue = 0;
@@ -461,7 +461,7 @@ namespace Selrinia.DSTJ.form
             if (sv != nv)
             {
                 // 「反映しますか」
-                if (CommonCommand.QuestionMessage(mess) == DialogResult.Yes)
+                if (CommonCommand.QuestionMessage(mess, "", MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     write_log(mess + ", " + rm.GetString("10079"));
                 }
@@ -478,14 +478,14 @@ namespace Selrinia.DSTJ.form
         {
             SessionContext ss = app_.getSession();
             ss.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayHighPressurePosition);
-            ss.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.positionDISPLAY);
+            ss.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextHighPress);
         }
 
         private void displayRemoteSeal()
         {
             SessionContext ss = app_.getSession();
             ss.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayRemoteSeal);
-            ss.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.remoteSealDISPLAY);
+            ss.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
         }
 
         public override void dispManual()

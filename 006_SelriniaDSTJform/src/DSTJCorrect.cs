@@ -244,11 +244,11 @@ namespace Selrinia.DSTJ.form
 
             title_ = rm.GetString("10065");
 
-            topButton[0] = new ColControl(rm.GetString("10113"), "", 1, true, 0);
-            topButton[1] = new ColControl(rm.GetString("10114"), "", 1, true, 0);
-            topButton[2] = new ColControl(rm.GetString("10115"), "", 1, true, 0);
-            topButton[3] = new ColControl(rm.GetString("10369"), "", 1, true, 0);
-            topButton[13] = new ColControl(rm.GetString("10116"), "", 1, true, 0);
+            topButton[0] = new ColControl(rm.GetString("10113"), "", 1, true, 0, null);
+            topButton[1] = new ColControl(rm.GetString("10114"), "", 1, true, 0, null);
+            topButton[2] = new ColControl(rm.GetString("10115"), "", 1, true, 0, null);
+            topButton[3] = new ColControl(rm.GetString("10369"), "", 1, true, 0, null);
+            topButton[13] = new ColControl(rm.GetString("10116"), "", 1, true, 0, null);
 
             // There are fourteen entries, one per top-button slot. Index 3 is the recovery button
             // defined above.
@@ -266,14 +266,14 @@ namespace Selrinia.DSTJ.form
                 ButtonEnabled[3] = false;
             }
 
-            commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true, 0);
-            commandButton[1] = new ColControl(rm.GetString("10039"), "", 1, true, 0);
-            commandButton[3] = new ColControl(rm.GetString("10041"), "", 1, true, 0);
-            label[3] = new ColControl(rm.GetString("10008"), "", 0, true, 0);
-            label[4] = new ColControl("", "", 2, true, 0);
-            label[5] = new ColControl(rm.GetString("10013"), "", 0, true, 0);
-            label[6] = new ColControl(rm.GetString("10009"), "", 0, true, 0);
-            label[7] = new ColControl("", "", 2, true, 0);
+            commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true, 0, null);
+            commandButton[1] = new ColControl(rm.GetString("10039"), "", 1, true, 0, null);
+            commandButton[3] = new ColControl(rm.GetString("10041"), "", 1, true, 0, null);
+            label[3] = new ColControl(rm.GetString("10008"), "", 0, true, 0, null);
+            label[4] = new ColControl("", "", 2, true, 0, null);
+            label[5] = new ColControl(rm.GetString("10013"), "", 0, true, 0, null);
+            label[6] = new ColControl(rm.GetString("10009"), "", 0, true, 0, null);
+            label[7] = new ColControl("", "", 2, true, 0, null);
 
             ArrayList units = (ArrayList)app_.getAttribute(Constant.APPLICATION_UNITS);
             string[] strUnit = new string[units.Count];

@@ -61,11 +61,11 @@ namespace Selrinia.DSTJ.form
 			// the other overrides here.
 			title_ = rm.GetString("10138");
 
-			topButton[0] = new ColControl(rm.GetString("10139"), "", 1, true, 0);
-			topButton[1] = new ColControl(rm.GetString("10140"), "", 1, true, 0);
+			topButton[0] = new ColControl(rm.GetString("10139"), "", 1, true, 0, null);
+			topButton[1] = new ColControl(rm.GetString("10140"), "", 1, true, 0, null);
 			
-			commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true, 0);
-			commandButton[3] = new ColControl(rm.GetString("10041"), "", 1, true, 0);
+			commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true, 0, null);
+			commandButton[3] = new ColControl(rm.GetString("10041"), "", 1, true, 0, null);
 			return false;
 		}
 
@@ -78,21 +78,21 @@ namespace Selrinia.DSTJ.form
 		{
 			title_ = rm.GetString("10138");
 
-			topButton[0] = new ColControl(rm.GetString("10139"), "", 1, false, 0);
-			topButton[1] = new ColControl(rm.GetString("10140"), "", 1, false, 0);
-			topButton[4] = new ColControl(rm.GetString("10303"), "", 2, true, 0);
-			topButton[5] = new ColControl(rm.GetString("10304"), "", 2, true, 0);
+			topButton[0] = new ColControl(rm.GetString("10139"), "", 1, false, 0, null);
+			topButton[1] = new ColControl(rm.GetString("10140"), "", 1, false, 0, null);
+			topButton[4] = new ColControl(rm.GetString("10303"), "", 2, true, 0, null);
+			topButton[5] = new ColControl(rm.GetString("10304"), "", 2, true, 0, null);
 
-			commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true, 0);
-			commandButton[3] = new ColControl(rm.GetString("10041"), "", 1, true, 0);
+			commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true, 0, null);
+			commandButton[3] = new ColControl(rm.GetString("10041"), "", 1, true, 0, null);
 
 			if (btnIndex == 1)
 			{
-				label[9] = new ColControl(rm.GetString("10139"), "", 1, true, 0);
+				label[9] = new ColControl(rm.GetString("10139"), "", 1, true, 0, null);
 			}
 			else if (btnIndex == 2)
 			{
-				label[9] = new ColControl(rm.GetString("10140"), "", 1, true, 0);
+				label[9] = new ColControl(rm.GetString("10140"), "", 1, true, 0, null);
 			}
 
 			return false;
@@ -210,7 +210,7 @@ namespace Selrinia.DSTJ.form
 			clrOutMode();
 
 			SessionContext session = app_.getSession();
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.BTN_D_A_SETTING);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
 		}
 
 		private bool fnc_inc()

@@ -33,13 +33,13 @@ namespace Selrinia.DSTJ.form
 			FuncMenuType eTypeMenu = (FuncMenuType)typeMenu_;
 			switch (eTypeMenu)
 			{
-				case FuncMenuType.SETTING_MODE:
+				case FuncMenuType.typePreparation:
 					Name = Constant.MANUAL_PREPARATION;
 					break;
-				case FuncMenuType.MAINTENANCE_MODE:
+				case FuncMenuType.typeMaintenance:
 					Name = Constant.MANUAL_MAINTENANCE;
 					break;
-				case FuncMenuType.ALL_FUNCTION_MODE:
+				case FuncMenuType.typeAllFunction:
 					Name = Constant.MANUAL_ALL_FUNC;
 					break;
 			}
@@ -88,7 +88,7 @@ namespace Selrinia.DSTJ.form
 			switch (eTypeMenu)
 			{
 					// 設定編集モード
-				case FuncMenuType.SETTING_MODE:
+				case FuncMenuType.typePreparation:
 				{
 					// Button indexes are relative to the page, with ten buttons per page and page_
 					// starting at 1, so this gives the absolute item number. Page 2, button 3
@@ -144,7 +144,7 @@ namespace Selrinia.DSTJ.form
 					break;
 				}
 					// メンテナンスモード
-				case FuncMenuType.MAINTENANCE_MODE:
+				case FuncMenuType.typeMaintenance:
 				{
 					// The maintenance menu has nine items on one page. Item 8 returns early so
 					// that the history dialog's code reaches the caller instead of 0.
@@ -194,7 +194,7 @@ namespace Selrinia.DSTJ.form
 					break;
 				}
 					// オールファンクションメニュー
-				case FuncMenuType.ALL_FUNCTION_MODE:
+				case FuncMenuType.typeAllFunction:
 				{
 					// The all-function menu spans pages: items 0 to 9 are on page 1 and 10 to 19
 					// are on page 2. The order here matches the sBtCap order in designDisplay, not
@@ -317,7 +317,7 @@ namespace Selrinia.DSTJ.form
 
 			// Only the all-function menu pages. Its command buttons are previous page, next page
 			// and undo.
-			if (typeMenu_ == (int)FuncMenuType.ALL_FUNCTION_MODE)
+			if (typeMenu_ == (int)FuncMenuType.typeAllFunction)
 			{
 				switch (index)
 				{
@@ -345,7 +345,7 @@ namespace Selrinia.DSTJ.form
 						// Button 1 has an empty caption on these menus, so it has no case and does
 						// nothing.
 						session = app_.getSession(); 
-						session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.PRO_MENU_FORM);
+						session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextDeviceForm);
 						break;
 						// 元に戻す
 					case 2:
@@ -409,7 +409,7 @@ namespace Selrinia.DSTJ.form
 			switch (eTypeMenu)
 			{
 					// 設定編集モード
-				case FuncMenuType.SETTING_MODE:
+				case FuncMenuType.typePreparation:
 				{
 					// 見出し
 					title_ = rm.GetString("10051");
@@ -482,7 +482,7 @@ namespace Selrinia.DSTJ.form
 					break;
 				}
 					// メンテナンスモード 
-				case FuncMenuType.MAINTENANCE_MODE:
+				case FuncMenuType.typeMaintenance:
 				{
 					// 見出し
 					title_ = rm.GetString("10052");
@@ -545,7 +545,7 @@ namespace Selrinia.DSTJ.form
 					break;
 				}
 					// オールファンクションメニュー
-				case FuncMenuType.ALL_FUNCTION_MODE:
+				case FuncMenuType.typeAllFunction:
 				{
 					// 見出し
 					title_ = rm.GetString("10053");
@@ -678,7 +678,7 @@ namespace Selrinia.DSTJ.form
 			// caller performs the switch to that screen.
 			SessionContext session = app_.getSession(); 
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.dispalyMonitor);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MONITOR_FORM);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
 		}
 
 		/// <summary>
@@ -688,7 +688,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession(); 
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayIndicator);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MONITOR_FORM);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
 		}
 
 		/// <summary>
@@ -698,7 +698,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession(); 
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayOutput);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MONITOR_FORM);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
 		}
 
 		/// <summary>
@@ -708,7 +708,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession(); 
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayTag);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MONITOR_FORM);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
 		}
 
 
@@ -719,7 +719,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession(); 
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayRange);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MONITOR_FORM);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
 		}
 
 		/// <summary>
@@ -729,7 +729,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession(); 
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displaySet);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
 		}
 
 		/// <summary>
@@ -739,7 +739,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayCorrent);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
 		}
 
 		/// <summary>
@@ -749,7 +749,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession(); 
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayCorrDAC);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
 		}
 
 		/// <summary>
@@ -759,7 +759,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayOutputMode);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_CALIB_FORM);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextTwoColumns);
 		}
 
 		/// <summary>
@@ -769,7 +769,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayRemoteSeal);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
 		}
 
 		/// <summary>
@@ -779,7 +779,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displaySWVersion);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MONITOR_FORM);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
 		}
 
 		/// <summary>
@@ -789,7 +789,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displaySensorTemp);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MONITOR_FORM);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
 		}
 
 		/// <summary>
@@ -799,7 +799,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayDeAna);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
 		}
 
 		/// <summary>
@@ -809,7 +809,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayDEConf);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
 		}
 
 		/// <summary>
@@ -819,7 +819,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayOutputLimit);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MONITOR_FORM);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
 		}
 
 		/// <summary>
@@ -829,7 +829,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayDamping);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
 		}
 
 		/// <summary>
@@ -839,7 +839,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayMemo);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
 		}
 
 		/// <summary>
@@ -849,7 +849,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayFailSafeDir);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MONITOR_FORM);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
 		}
 
 		/// <summary>
@@ -859,7 +859,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayPromNo);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
 		}
 
 		/// <summary>
@@ -883,7 +883,7 @@ namespace Selrinia.DSTJ.form
 			//--------------------------------
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayHistoryMenu);
 			//次表示フォーム
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.HISTORY_MENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextHistoryMenu);
 
 			//----------------------
 			// 更新履歴メニュー生成
@@ -919,7 +919,7 @@ namespace Selrinia.DSTJ.form
 			else if(iRetCode == (int)(frmHistoryIndividual.ClickKind.End))
 			{
 				// Closing the dialog with End returns 1; the other handled buttons return 0.
-				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.FUNCMENU);
+				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
 				iRetCode = 1;
 			}
 			//--------------------------
@@ -927,7 +927,7 @@ namespace Selrinia.DSTJ.form
 			//--------------------------
 			else if(iRetCode == (int)(frmHistoryIndividual.ClickKind.Back))
 			{
-				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.FUNCMENU);
+				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
 				iRetCode = 0;
 			}
 			//--------------------------
@@ -935,7 +935,7 @@ namespace Selrinia.DSTJ.form
 			//--------------------------
 			else if(iRetCode == (int)(frmHistoryIndividual.ClickKind.Docu))
 			{
-				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.REPORT_INDIVIDUAL);
+				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextView);
 				iRetCode = 0;
 			}
 			//--------------------------
@@ -943,7 +943,7 @@ namespace Selrinia.DSTJ.form
 			//--------------------------
 			else if(iRetCode == (int)(frmHistoryIndividual.ClickKind.ProMenu))
 			{
-				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.PRO_MENU_FORM);
+				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextDeviceForm);
 				iRetCode = 0;
 			}
 			//--------------------------
@@ -951,7 +951,7 @@ namespace Selrinia.DSTJ.form
 			//--------------------------
 			else if(iRetCode == (int)(frmHistoryIndividual.ClickKind.Cross))
 			{
-				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_CROSSCHECHK);
+				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSummary);
 				iRetCode = 0;
 			}
 

@@ -188,7 +188,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession(); 
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayRemoteSeal);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
 		}
 
 		/// <summary>
@@ -198,7 +198,7 @@ namespace Selrinia.DSTJ.form
 		{
 			SessionContext session = app_.getSession(); 
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayCompensate);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_MENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
 		}
 
 		/// <summary>

@@ -140,8 +140,8 @@ namespace Selrinia.DSTJ.form
                 /// <param name="fontName">使用フォント[入力ボックス，ラベル]</param>
                 /// <param name="fontSize">使用フォントサイズ[入力ボックス，ラベル]</param>
                 public ColControl(bool visible, bool enabled, int align, string val,int listindex,string[] items,
-                                 bool inputVisible, string inputMode, string inputPadTitle, string inputPadMin, string inputPadMax,
-                                 string fontName, float fontSize)
+                                 bool inputVisible, string inputMode, string inputPadTitle = "", string inputPadMin = "", string inputPadMax = "",
+                                 string fontName = "", float fontSize = 0)
                 {
                     // Every setting is stored exactly as passed. A null items array or empty
                     // strings are kept as they are, and no range check is made on align or

@@ -197,8 +197,8 @@ namespace Selrinia.DSTJ.form
                 // Each display method stores the target form and the next-display code in the
                 // session, then returns 1 so the caller switches screens.
                 SessionContext session = app_.getSession();
-                session.setAttribute(Constant.SESSION_DISPLAYFORM,this.displayForms.displayZeroCalibHistory);
-                session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.Return_form);
+                session.setAttribute(Constant.SESSION_DISPLAYFORM,displayForms.displayZeroCalibHistory);
+                session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextZeroCalibHistory);
                 // Only the zero-history path stores ROOT_MENU as the root screen. The zero-data
                 // and status-history paths leave that session attribute as it was.
                 session.setAttribute(Constant.SESSION_ROOT_GMN, Constant.ROOT_MENU);
@@ -213,8 +213,8 @@ namespace Selrinia.DSTJ.form
             private int displayZeroData()
             {
                 SessionContext session = app_.getSession();
-                session.setAttribute(Constant.SESSION_DISPLAYFORM,this.displayForms.displayZeroCalibInside);
-                session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.Calib_Zero_Inside);
+                session.setAttribute(Constant.SESSION_DISPLAYFORM,displayForms.displayZeroCalibInside);
+                session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextZeroCalibInside);
                 return 1;
             }
 
@@ -225,8 +225,8 @@ namespace Selrinia.DSTJ.form
             private int displayStatusHistory()
             {
                 SessionContext session = app_.getSession();
-                session.setAttribute(Constant.SESSION_DISPLAYFORM,this.displayForms.displayHistoryStatus);
-                session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.Status_Forward);
+                session.setAttribute(Constant.SESSION_DISPLAYFORM,displayForms.displayHistoryStatus);
+                session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextHistoryStatus);
 
                 return 1;
             }

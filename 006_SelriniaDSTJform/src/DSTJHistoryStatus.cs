@@ -326,8 +326,8 @@ namespace Selrinia.DSTJ.form
             private int displayHistoryMenu()
             {
                 SessionContext session = app_.getSession();
-                session.setAttribute(Constant.SESSION_DISPLAYFORM,this.displayForms.displayHistoryMenu);
-                session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.History_Forward);
+                session.setAttribute(Constant.SESSION_DISPLAYFORM,displayForms.displayHistoryMenu);
+                session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextHistoryMenu);
 
                 return 1;
             }

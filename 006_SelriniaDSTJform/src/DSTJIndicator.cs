@@ -53,7 +53,7 @@ namespace Selrinia.DSTJ.form
 
             // Row 5 is the only row with a right-side combo. rightButton_Click expects the same
             // index 5.
-            this.createRows( 5," ", RowSetting.ColControl.DataType.String, RowSetting.ColControl.DataType.Combo
+            this.createRows( 5," ", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button
 
             );
             this.setRightValue(5,this.rm.GetString("10153"));
@@ -182,7 +182,7 @@ namespace Selrinia.DSTJ.form
 
             if (index == 5)
             {
-                this.session.setAttribute(Constant.SESSION_DISPLAYFORM,this.displayForms.displayIndicatorWizard);
+                this.session.setAttribute(Constant.SESSION_DISPLAYFORM,displayForms.displayIndicatorWizard);
                 this.setFirstWizard();
                 ret = 2;
             }

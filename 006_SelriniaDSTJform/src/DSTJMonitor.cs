@@ -311,8 +311,8 @@ namespace Selrinia.DSTJ.form
 
 			// unit combobox
 			createRows(1, rm.GetString("10009"),			// unit
-						RowSetting.ColControl.DataType.LABEL,
-						RowSetting.ColControl.DataType.COMBOBOX,
+						RowSetting.ColControl.DataType.label,
+						RowSetting.ColControl.DataType.combobox,
 						itemList);
 			setRightValue(1, slctName);
 						
@@ -325,8 +325,8 @@ namespace Selrinia.DSTJ.form
 
 			// Update switch(autoRenewal)
 			createRows(5, "",								// autoRenewal switch
-						RowSetting.ColControl.DataType.LABEL,
-						RowSetting.ColControl.DataType.TOGGLE_SW);
+						RowSetting.ColControl.DataType.label,
+						RowSetting.ColControl.DataType.button);
 			setRightValue(5, rm.GetString("10014"));
 			
 			// button		

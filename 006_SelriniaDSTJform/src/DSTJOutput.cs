@@ -143,8 +143,8 @@ namespace Selrinia.DSTJ.form
 			setTitle(3, rm.GetString("10152"));
 
 			createRows(4, "",								
-						RowSetting.ColControl.DataType.LABEL,
-						RowSetting.ColControl.DataType.TOGGLE_SW);
+						RowSetting.ColControl.DataType.label,
+						RowSetting.ColControl.DataType.button);
 			setRightValue(4, rm.GetString("10153"));
 			// button		
 			cmdButton_	= new string[]{	rm.GetString("10038"),// collect data

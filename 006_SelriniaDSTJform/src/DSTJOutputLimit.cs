@@ -175,13 +175,13 @@ namespace Selrinia.DSTJ.form
 
 			// 項目＆コントロール＆値
 			createRows(0, rm.GetString("10168"),
-						RowSetting.ColControl.DataType.NUM_TXT,
-						RowSetting.ColControl.DataType.LABEL);
+						RowSetting.ColControl.DataType.numtext,
+						RowSetting.ColControl.DataType.label);
 			setRightLabelCaption(0, rm.GetString("10013"));	// unit
 
 			createRows(1, rm.GetString("10167"),
-						RowSetting.ColControl.DataType.NUM_TXT,
-						RowSetting.ColControl.DataType.LABEL);
+						RowSetting.ColControl.DataType.numtext,
+						RowSetting.ColControl.DataType.label);
 			setRightLabelCaption(1, rm.GetString("10013"));	// unit
 
 			// ボタン		

@@ -332,7 +332,7 @@ namespace Selrinia.DSTJ.form
         private void dispAny()
         {
             SessionContext session = app_.getSession();
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.FORM_DSTJ_OUTPUTMODE);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayOutputMode);
         }
 

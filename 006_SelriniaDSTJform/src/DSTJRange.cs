@@ -5,14 +5,8 @@ using Selrinia.Comm.Datalink;
 using Selrinia.Comm.Datalink.SFNComm;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.color;
-using Selrinia.Comm.SFCabst.database;
-using Selrinia.Comm.SFCabst.dlm;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.form.InputForm;
-using Selrinia.Comm.SFCabst.form.SeparateSetting;
 using System.Resources;
-using Selrinia.Comm.SFCabst.@event;
 
 namespace Selrinia.DSTJ.form
 {
@@ -845,11 +839,11 @@ namespace Selrinia.DSTJ.form
 
             //タイトル行 固定
             createRows(0, rm.GetString("10006"),
-                RowSetting.ColControl.DataType.box, RowSetting.ColControl.DataType.comb, box_select);
+                RowSetting.ColControl.DataType.numtext, RowSetting.ColControl.DataType.combobox, box_select);
 
             //選択行 固定
             createRows(1, rm.GetString("10010"),
-                RowSetting.ColControl.DataType.box, RowSetting.ColControl.DataType.label);
+                RowSetting.ColControl.DataType.numtext, RowSetting.ColControl.DataType.label);
                                  
             //フッター行 固定
             createRows(4, "",

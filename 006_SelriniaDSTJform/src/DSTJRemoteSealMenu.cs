@@ -2,14 +2,9 @@ using System.Text;
 using System.Windows.Forms;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.form.LogMonitor;
 
 using Selrinia.Comm.Datalink;
 using Selrinia.Comm.Datalink.SFNComm;
-using Selrinia.Comm.SFCabst.database;
-using Selrinia.Comm.SFCabst.dlm;
-using Selrinia.Comm.SFCabst.message;
-using Selrinia.Comm.SFCabst.util;
 using System.Resources;
 
 namespace Selrinia.DSTJ.form
@@ -55,13 +50,13 @@ namespace Selrinia.DSTJ.form
             topButton[6] = new ColControl(rm.GetString("10173"),
                                                 "",
                                                 1,
-                                                true);
+                                                true, 0, null);
 
             topButton[7] = new ColControl(
-                                rm.GetString("10193"), "", 1, true);
+                                rm.GetString("10193"), "", 1, true, 0, null);
 
             topButton[8] = new ColControl(
-                                rm.GetString("10194"), "", 1, true);
+                                rm.GetString("10194"), "", 1, true, 0, null);
 
             // One enabled flag for each top button. Indexes 6 and 7 may be switched off below.
             ButtonEnabled = new bool[] {    true,
@@ -96,12 +91,12 @@ namespace Selrinia.DSTJ.form
                                             rm.GetString("10038"),      //入力
                                             "",
                                             1,
-                                            true);
+                                            true, 0, null);
             commandButton[3]= new ColControl(
                                     rm.GetString("10041"),      //保存
                                     "",
                                     1,
-                                    true);
+                                    true, 0, null);
                         
             return true;
         }
@@ -240,7 +235,7 @@ namespace Selrinia.DSTJ.form
             sc.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayAutoRange );
 
             // 開いたフォームから遷移するメニューを設定する
-            sc.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.displayAutoRange );
+            sc.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextAutoRange );
 
             
         }
@@ -254,7 +249,7 @@ namespace Selrinia.DSTJ.form
             // 出力値設定を行うフォームを呼び出します。
             SessionContext sc = app_.getSession();
             sc.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displaySetOutput);
-            sc.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.displaySetOutput );
+            sc.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSetOutput );
 
         }
         
@@ -269,7 +264,7 @@ namespace Selrinia.DSTJ.form
             //       フレームワークにて一元管理
             SessionContext sc = app_.getSession();
             sc.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayHighPressurePosition );
-            sc.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.displayHighPressurePosition );
+            sc.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextHighPress );
 
             // 2009/3/31 フレームワーク変更点
             // <DOOR>変更要求_58  高圧側・低圧側位置設定画面をポジション設定画面の下位階層にする
@@ -284,7 +279,7 @@ namespace Selrinia.DSTJ.form
             // 出力補正を行うフォームを呼び出す。
             SessionContext sc = app_.getSession();
             sc.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayCompensate );
-            sc.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.displayCompensate );
+            sc.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect );
 
         }
 

@@ -64,24 +64,24 @@ public class DSTJSetOutput : Selrinia.Comm.SFCabst.form.WizardController
 		ArrayList arylst = new ArrayList();
 
 		WizardController.ScreenControl screenControl = new WizardController.ScreenControl();
-		screenControl.LabelList[0] = new WizardController.ColControl( true, 0, rm.GetString( "10193"));		// 測定記号
-		screenControl.LabelList[1] = new WizardController.ColControl( true, 0, rm.GetString( "10198"));		// 測定値
-		screenControl.LabelList[11] = new WizardController.ColControl( true, 0, rm.GetString( "10199"));		// 出力値
-		screenControl.LabelList[7] = new WizardController.ColControl( true, 0, rm.GetString( "10200"));		// LRV下限値
-		screenControl.LabelList[9] = new WizardController.ColControl( true, 0, rm.GetString( "10201"));		// LRV単位
-		screenControl.LabelList[10] = new WizardController.ColControl( true, 0, rm.GetString( "10202"));		// URV上限値
-		screenControl.LabelList[12] = new WizardController.ColControl( true, 1, "");						// 測定値
-		screenControl.LabelList[13] = new WizardController.ColControl( true, 0, rm.GetString( "10201"));		// LRV単位
-		screenControl.LabelList[14] = new WizardController.ColControl( true, 0, rm.GetString( "10006"));		// ダンピング定数
-		screenControl.LabelList[15] = new WizardController.ColControl( true, 2, "");						// ダンピング定数
-		screenControl.LabelList[16] = new WizardController.ColControl( true, 0, "");					// LRV単位
-		screenControl.LabelList[17] = new WizardController.ColControl( true, 0, rm.GetString( "10010"));		// 制限流量
-		screenControl.LabelList[18] = new WizardController.ColControl( true, 2, "");						// 制限流量
-		screenControl.LabelList[19] = new WizardController.ColControl( true, 0, "");					// LRV単位
+		screenControl.LabelList[0] = new WizardController.ColControl( true, 0, rm.GetString( "10193"), 0, null, "0", "", "", "");		// 測定記号
+		screenControl.LabelList[1] = new WizardController.ColControl( true, 0, rm.GetString( "10198"), 0, null, "0", "", "", "");		// 測定値
+		screenControl.LabelList[11] = new WizardController.ColControl( true, 0, rm.GetString( "10199"), 0, null, "0", "", "", "");		// 出力値
+		screenControl.LabelList[7] = new WizardController.ColControl( true, 0, rm.GetString( "10200"), 0, null, "0", "", "", "");		// LRV下限値
+		screenControl.LabelList[9] = new WizardController.ColControl( true, 0, rm.GetString( "10201"), 0, null, "0", "", "", "");		// LRV単位
+		screenControl.LabelList[10] = new WizardController.ColControl( true, 0, rm.GetString( "10202"), 0, null, "0", "", "", "");		// URV上限値
+		screenControl.LabelList[12] = new WizardController.ColControl( true, 1, "", 0, null, "0", "", "", "");						// 測定値
+		screenControl.LabelList[13] = new WizardController.ColControl( true, 0, rm.GetString( "10201"), 0, null, "0", "", "", "");		// LRV単位
+		screenControl.LabelList[14] = new WizardController.ColControl( true, 0, rm.GetString( "10006"), 0, null, "0", "", "", "");		// ダンピング定数
+		screenControl.LabelList[15] = new WizardController.ColControl( true, 2, "", 0, null, "0", "", "", "");						// ダンピング定数
+		screenControl.LabelList[16] = new WizardController.ColControl( true, 0, "", 0, null, "0", "", "", "");					// LRV単位
+		screenControl.LabelList[17] = new WizardController.ColControl( true, 0, rm.GetString( "10010"), 0, null, "0", "", "", "");		// 制限流量
+		screenControl.LabelList[18] = new WizardController.ColControl( true, 2, "", 0, null, "0", "", "", "");						// 制限流量
+		screenControl.LabelList[19] = new WizardController.ColControl( true, 0, "", 0, null, "0", "", "", "");					// LRV単位
 		screenControl.TextBoxList[1] = new WizardController.ColControl( true, 2, "",0,(string[])null,"2",rm.GetString( "10207"),"0","100");				// 実測値入力エディット
-		screenControl.ButtonList[5] = new WizardController.ColControl( true, 1, rm.GetString( "10038"));		// メニュー
-		screenControl.ButtonList[3] = new WizardController.ColControl( true, 1, rm.GetString( "10313"));		// 入力
-		screenControl.ButtonList[4] = new WizardController.ColControl( true, 1, rm.GetString( "10039"));		// 送信
+		screenControl.ButtonList[5] = new WizardController.ColControl( true, 1, rm.GetString( "10038"), 0, null, "0", "", "", "");		// メニュー
+		screenControl.ButtonList[3] = new WizardController.ColControl( true, 1, rm.GetString( "10313"), 0, null, "0", "", "", "");		// 入力
+		screenControl.ButtonList[4] = new WizardController.ColControl( true, 1, rm.GetString( "10039"), 0, null, "0", "", "", "");		// 送信
 
 		arylst.Add( screenControl);
 		alScreenObject = arylst;

@@ -315,7 +315,7 @@ public class DSTJSummary : SeparateSetting
 		setTitle( 0, rm.GetString("10008"));				// 測定記号
 		setRightLabelCaption( 0, rm.GetString("10013"));
 
-		createRows( 1, rm.GetString("10009"), RowSetting.ColControl.DataType.com, RowSetting.ColControl.DataType.sel, units);	// 単位
+		createRows( 1, rm.GetString("10009"), RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.combobox, units);	// 単位
 		setRightValue( 1, curUnit);
 
 		setTitle( 2, rm.GetString("10006"));				// ダンピング定数
@@ -326,7 +326,7 @@ public class DSTJSummary : SeparateSetting
 
 		setTitle( 4, rm.GetString( "10145"));				// HART接続状態
 		// This empty row exists only to place the refresh button.
-		createRows( 5, "", RowSetting.ColControl.DataType.com, RowSetting.ColControl.DataType.btn);	// butotnを出すための仕方なしの空きレコード
+		createRows( 5, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button);	// butotnを出すための仕方なしの空きレコード
 		setRightValue( 5, rm.GetString("10336"));			// 更新
 
 		cmdButton_ = new string [] {

@@ -357,7 +357,7 @@ namespace Selrinia.DSTJ.form
             // history list screen.
             session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayZeroCalibHistory);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.displayZeroCalibHistory);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextZeroCalibHistory);
             // This marks the graph as the origin. The history screen shows its "no data" message
             // and returns to the menu only when the origin is ROOT_MENU, so it does neither when
             // opened from here.

@@ -492,13 +492,13 @@ namespace Selrinia.DSTJ.form
             // change.
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayHistoryMenu);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.displayHistoryMenu);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextHistoryMenu);
         }
         private void displayHistoryGraph()
         {
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayZeroCalibGraph);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.displayZeroHistoryGraph);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextZeroCalibGraph);
         }
 
         /// <summary>

@@ -10,6 +10,7 @@ using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
 using Selrinia.Comm.SELRINIA;
 using Selrinia.DSTJ.form;
+using ApplicationContext = Selrinia.Comm.SFCabst.ApplicationContext;
 
 namespace Selrinia.DSTJ
 {
@@ -23,6 +24,31 @@ namespace Selrinia.DSTJ
 			back = 2,			//前画面表示
 			backIni = 3,		//前画面再度生成
 			backHome = 4,		//Homeへ
+		}
+
+		/// <summary>押下ボタン種別（ClickBtnCode の値）</summary>
+		public enum ClickKind
+		{
+			Back = 1,			//履歴メニューの戻る（機能メニューへ）
+			Home = 2,			//ホームボタン
+			End = 3,			//概況ボタン
+			ProMenu = 4,		//設定ボタン
+			Docu = 5,			//見るボタン
+			Cross = 6,			//クロスチェック結果へ
+		}
+
+		/// <summary>通信モード（ComStack.Mode）</summary>
+		private enum ComMode
+		{
+			BASIC = 0,			//通常
+			DIRECT = 1,			//DE
+		}
+
+		/// <summary>文字列の表示位置（ColControl.Align）</summary>
+		private enum TextAlign
+		{
+			CENTER = 1,			//中央寄せ
+			RIGHT = 2,			//右寄せ
 		}
 
 		private const int GRAPH_LEFT  =  60;
@@ -474,7 +500,7 @@ namespace Selrinia.DSTJ
 					Selrinia.Comm.SFCabst.NextDisplayForm gamen = (Selrinia.Comm.SFCabst.NextDisplayForm)session_.getAttribute(Constant.SESSION_NEXT_DISPLAY);
 					switch(gamen)
 					{
-						case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_INSIDE:
+						case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibInside:
 							DSTJZeroCalibrationInsideForm insideForm = (DSTJZeroCalibrationInsideForm)this.action_;
 							if (insideForm.ChgUnitFlg)
 							{
@@ -482,7 +508,7 @@ namespace Selrinia.DSTJ
 							}
 							insideForm.ChgUnitFlg = false;
 							break;
-						case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_HISTORY:
+						case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibHistory:
 							DSTJZeroCalibrationHistoryForm historyForm = (DSTJZeroCalibrationHistoryForm)this.action_;
 							if (historyForm.ChgUnitFlg)
 							{
@@ -590,19 +616,19 @@ namespace Selrinia.DSTJ
 
 			switch(gamen)
 			{
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_HISTORY_MENU:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextHistoryMenu:
 					initializeHistoryMenu();
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_INSIDE:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibInside:
 					initializZeroCalinInside();
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_HISTORY_STATUS:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextHistoryStatus:
 					initializeHistoryStatus();
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_HISTORY:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibHistory:
 					initializeZeroCalibHistory();
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_GRAPH:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibGraph:
 					initializeZeroCalibGraph();
 					break;
 				default:
@@ -629,19 +655,19 @@ namespace Selrinia.DSTJ
 				{
 					switch(gamen)
 					{
-						case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_HISTORY_MENU:
+						case Selrinia.Comm.SFCabst.NextDisplayForm.nextHistoryMenu:
 							initializeHistoryMenu();
 							break;
-						case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_INSIDE:
+						case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibInside:
 							initializZeroCalinInside();
 							break;
-						case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_HISTORY_STATUS:
+						case Selrinia.Comm.SFCabst.NextDisplayForm.nextHistoryStatus:
 							initializeHistoryStatus();
 							break;
-						case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_HISTORY:
+						case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibHistory:
 							initializeZeroCalibHistory();
 							break;
-						case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_GRAPH:
+						case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibGraph:
 							initializeZeroCalibGraph();
 							// The graph is drawn only after the data has been collected, because
 							// it needs HistList.
@@ -713,22 +739,22 @@ namespace Selrinia.DSTJ
 
 			switch(from)
 			{
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_HISTORY_MENU:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextHistoryMenu:
 					visiblePnl = pnlHistoryMenu;
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_INSIDE:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibInside:
 					visiblePnl = pnlZeroCalibInside;
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_HISTORY_STATUS:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextHistoryStatus:
 					visiblePnl = pnlHistoryStatus;
 					// The status history screen hides the diagnosis button and the status icon.
 					this.btnSindan.Visible = false;
 					this.pictureBox1.Visible = false;
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_HISTORY:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibHistory:
 					visiblePnl = pnlZeroCalibHistory;
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_GRAPH:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibGraph:
 					visiblePnl = pnlZeroCalibGraph;
 					break;
 				default:
@@ -751,7 +777,7 @@ namespace Selrinia.DSTJ
 		{
 			switch(from)
 			{
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_HISTORY_MENU:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextHistoryMenu:
 					if (historyMenuButton_ != null && historyComMenuButton_ != null)
 					{
 						break;
@@ -836,7 +862,7 @@ namespace Selrinia.DSTJ
 					this.pnlHistoryMenu.Size = new System.Drawing.Size(240, 196);
 					this.pnlHistoryMenu.Visible = false;
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_INSIDE:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibInside:
 					if (zeroCalibInsideLabel_ != null && zeroCalibInsideCommandButton_ != null && zeroCalibInsideComboBox_ != null)
 					{
 						break;
@@ -1050,7 +1076,7 @@ namespace Selrinia.DSTJ
 					this.pnlZeroCalibInside.Location = new System.Drawing.Point(0, 40);
 					this.pnlZeroCalibInside.Size = new System.Drawing.Size(240, 216);
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_HISTORY_STATUS:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextHistoryStatus:
 					if (historyComStatusButton_ != null)
 					{
 						break;
@@ -1112,7 +1138,7 @@ namespace Selrinia.DSTJ
 					this.pnlHistoryStatus.Visible = false;
 
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_HISTORY:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibHistory:
 					if (zeroCalibHistoryLabel_ != null && zeroCalibHistoryCommandButton_ != null && zeroCalibHistoryComboBox_ != null )
 					{
 						break;
@@ -1201,7 +1227,7 @@ namespace Selrinia.DSTJ
 					this.pnlZeroCalibHistory.Controls.Add(this.btnZeroCalibHistory3);
 					this.pnlZeroCalibHistory.Size = new System.Drawing.Size(240, 200);
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_GRAPH:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibGraph:
 					if (zeroCalibGraphCommandButton_ != null)
 					{
 						break;
@@ -1260,19 +1286,19 @@ namespace Selrinia.DSTJ
 
 			switch(nextDisplay)
 			{
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_HISTORY_MENU:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextHistoryMenu:
 					action = factory.getHistoryForm();
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_INSIDE:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibInside:
 					action = factory.getZeroCalInside();
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_HISTORY_STATUS:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextHistoryStatus:
 					action = factory.getHistoryStatusForm();
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_HISTORY:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibHistory:
 					action = factory.getZeroCalHistory();
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_GRAPH:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibGraph:
 					action = factory.getZeroCalGraph();
 					break;
 				default:
@@ -1312,19 +1338,19 @@ namespace Selrinia.DSTJ
 			{
 				switch(gamen)
 				{
-					case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_HISTORY_MENU:
+					case Selrinia.Comm.SFCabst.NextDisplayForm.nextHistoryMenu:
 						initializeHistoryMenu();
 						break;
-					case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_INSIDE:
+					case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibInside:
 						initializZeroCalinInside();
 						break;
-					case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_HISTORY_STATUS:
+					case Selrinia.Comm.SFCabst.NextDisplayForm.nextHistoryStatus:
 						initializeHistoryStatus();
 						break;
-					case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_HISTORY:
+					case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibHistory:
 						initializeZeroCalibHistory();
 						break;
-					case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_GRAPH:
+					case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibGraph:
 						initializeZeroCalibGraph();
 						showGraph();
 						break;
@@ -1374,23 +1400,23 @@ namespace Selrinia.DSTJ
 			
 			switch(gamen)
 			{
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_HISTORY_MENU:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextHistoryMenu:
 					historyMenuForm = (DSTJHistoryMenuForm)this.action_;
 					historyMenuForm.dispManual();
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_HISTORY:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibHistory:
 					zeroCalibrationHistoryForm = (DSTJZeroCalibrationHistoryForm)this.action_;
 					zeroCalibrationHistoryForm.dispManual();
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_GRAPH:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibGraph:
 					zeroCalibrationGraphForm = (DSTJZeroCalibrationGraphForm)this.action_;
 					zeroCalibrationGraphForm.dispManual();
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_ZERO_CALIBRATION_INSIDE:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextZeroCalibInside:
 					zeroCalibrationInsideForm = (DSTJZeroCalibrationInsideForm)this.action_;
 					zeroCalibrationInsideForm.dispManual();
 					break;
-				case Selrinia.Comm.SFCabst.NextDisplayForm.DSTJ_HISTORY_STATUS:
+				case Selrinia.Comm.SFCabst.NextDisplayForm.nextHistoryStatus:
 					historyStatusForm = (DSTJHistoryStatusForm)this.action_;
 					historyStatusForm.dispManual();
 					break;

@@ -1,0 +1,41 @@
+using System.Resources;
+using System.Windows.Forms;
+using Selrinia.Comm.SFCabst;
+using Selrinia.Comm.SFCabst.form;
+
+namespace Selrinia.DSTJ.form
+{
+    /// <summary>
+    /// Device-level form for this device type. Its only specific behaviour is opening the
+    /// configuration manual.
+    /// </summary>
+    public class DSTJDeviceForm : DeviceForm
+    {
+        public DSTJDeviceForm()
+            : base()
+        {
+        }
+
+        public override bool show()
+        {
+            return true;
+        }
+
+        public override bool collectdata()
+        {
+            return false;
+        }
+
+        public override bool designDisplay()
+        {
+            return false;
+        }
+
+        public override void dispManual()
+        {
+            string cf = getFilePath(Constant.DEVICE_DSTJ);
+
+            manualShow(cf, Constant.MANUAL_CONF);
+        }
+    }
+}
