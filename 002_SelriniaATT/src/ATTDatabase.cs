@@ -6,7 +6,6 @@ using System.Collections;
 using System.Text;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.debug;
 using Selrinia.Comm.Datalink.SFNComm;
 
 namespace Selrinia.ATT

@@ -40,7 +40,7 @@ namespace Selrinia.ATT
 
 
 
-			FormBase fm = new ATTSummary();
+			FormBase fm = new ATT.form.ATTSummary();
 
 			// The summary form is created before com_ is swapped, so the stack is set on it
 			// explicitly just after.

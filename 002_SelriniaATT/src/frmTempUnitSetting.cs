@@ -9,6 +9,7 @@ using Selrinia.Comm;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
 using ApplicationContext = Selrinia.Comm.SFCabst.ApplicationContext;
+using SystemParameter = Selrinia.Comm.SFCabst.SystemParameter;
 
 namespace Selrinia.ATT
 {

@@ -475,5 +475,32 @@ namespace Selrinia.Comm.SFCabst
 		/// 確認画面強制読込状態
 		/// </summary>
 		public enum CONF_MSG { NOT_SEND, READ, }
+
+		/// <summary>
+		/// 個別画面のボタン処理の戻り値：続ける（0）／画面に留まる（1）／メニューへ戻る（2）
+		/// </summary>
+		public const int RET_OK = 0;
+		public const int RET_ERR = 1;
+		public const int RET_CHG_MENU = 2;
+
+		/// <summary>
+		/// 個別画面のコマンドボタン処理の戻り値：画面そのまま（DUMMY）／メニューへ戻る（VIEW_CMD_MENU）
+		/// </summary>
+		public enum ViewName { DUMMY = 0, VIEW_CMD_MENU = 2 }
+
+		/// <summary>
+		/// 個別画面のメニューボタン処理の戻り値：設定メニュー
+		/// </summary>
+		public enum MenuName { SETUP = 0 }
+
+		/// <summary>
+		/// 確認・選択変更処理の戻り値：共通処理へ続ける（CONTINUE）／中止して画面に留まる（CANCELLED）
+		/// </summary>
+		public enum RetProcess { CONTINUE = 0, CANCELLED = 1 }
+
+		/// <summary>
+		/// 表示設定の表示項目コード：流量
+		/// </summary>
+		public enum DisplayIndex { DISPLAY_RATE = 1 }
 	}
 }

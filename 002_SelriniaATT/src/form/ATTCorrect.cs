@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Resources;
 
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.com.stdcom;
 using Selrinia.Comm.SFCabst;
 
 using Selrinia.Comm.SFCabst.com;
@@ -75,19 +74,19 @@ namespace Selrinia.ATT.form
 
 
             title_ = rm.GetString("10065");
-            topButton[0] = new ColControl(rm.GetString("10270"), "", 1, true);
-            topButton[1] = new ColControl(rm.GetString("10271"), "", 1, true);
-            topButton[2] = new ColControl(rm.GetString("10272"), "", 1, true);
+            topButton[0] = new ColControl(rm.GetString("10270"), "", 1, true, 0, null);
+            topButton[1] = new ColControl(rm.GetString("10271"), "", 1, true, 0, null);
+            topButton[2] = new ColControl(rm.GetString("10272"), "", 1, true, 0, null);
 
-            commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true);
-            commandButton[1] = new ColControl(rm.GetString("10039"), "", 1, true);
-            commandButton[3] = new ColControl(rm.GetString("10041"), "", 1, true);
+            commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true, 0, null);
+            commandButton[1] = new ColControl(rm.GetString("10039"), "", 1, true, 0, null);
+            commandButton[3] = new ColControl(rm.GetString("10041"), "", 1, true, 0, null);
 
-            label[3] = new ColControl(rm.GetString("10008"), "", 0, true);
-            label[4] = new ColControl("", "", 2, true);
-            label[5] = new ColControl(rm.GetString("10013"), "", 0, true);
-            label[6] = new ColControl(rm.GetString("10009"), "", 0, true);
-            label[7] = new ColControl("", "", 2, true);
+            label[3] = new ColControl(rm.GetString("10008"), "", 0, true, 0, null);
+            label[4] = new ColControl("", "", 2, true, 0, null);
+            label[5] = new ColControl(rm.GetString("10013"), "", 0, true, 0, null);
+            label[6] = new ColControl(rm.GetString("10009"), "", 0, true, 0, null);
+            label[7] = new ColControl("", "", 2, true, 0, null);
 
             pullDown[2] = new ColControl("", "", 0, true, db.Unit, unitTemp);
 
@@ -133,12 +132,12 @@ namespace Selrinia.ATT.form
         /// </summary>
         private void btnMenuClick1()
         {
-            if (CommonCommand.QuestionMessage(rm.GetString("10273") ,MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+            if (CommonCommand.QuestionMessage(rm.GetString("10273") , "",MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 log.write_log(this.Title, rm.GetString("10273") + ", " + rm.GetString("10079"));
                 if (collectdata2())
                 {
-                    if (CommonCommand.QuestionMessage(rm.GetString("10121"), MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+                    if (CommonCommand.QuestionMessage(rm.GetString("10121"), "", MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                     {
                         log.write_log(this.Title, rm.GetString("10121") + ", " + rm.GetString("10079"));
                         readData();
@@ -160,12 +159,12 @@ namespace Selrinia.ATT.form
         /// </summary>
         private void btnMenuClick2()
         {
-            if (CommonCommand.QuestionMessage(rm.GetString("10274") ,MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+            if (CommonCommand.QuestionMessage(rm.GetString("10274") , "",MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 log.write_log(this.Title, rm.GetString("10274") + ", " + rm.GetString("10079"));
                 if (collectdata3())
                 {
-                    if (CommonCommand.QuestionMessage(rm.GetString("10121"), MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+                    if (CommonCommand.QuestionMessage(rm.GetString("10121"), "", MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                     {
                         log.write_log(this.Title, rm.GetString("10121") + ", " + rm.GetString("10079"));
                         readData();
@@ -186,12 +185,12 @@ namespace Selrinia.ATT.form
         /// </summary>
         private void btnMenuClick3()
         {
-            if (CommonCommand.QuestionMessage(rm.GetString("10120") ,MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+            if (CommonCommand.QuestionMessage(rm.GetString("10120") , "",MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 log.write_log(this.Title, rm.GetString("10120") + ", " + rm.GetString("10079"));
                 if (collectdata4())
                 {
-                    if (CommonCommand.QuestionMessage(rm.GetString("10121"), MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+                    if (CommonCommand.QuestionMessage(rm.GetString("10121"), "", MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                     {
                         log.write_log(this.Title, rm.GetString("10121") + ", " + rm.GetString("10079"));
                         readData();
@@ -305,7 +304,7 @@ namespace Selrinia.ATT.form
                         // asked to clear output mode.
                         if (chk == bit)
                         {
-                            if (CommonCommand.QuestionMessage(rm.GetString("10324"),
+                            if (CommonCommand.QuestionMessage(rm.GetString("10324"), "",
                                 MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                             {
                                 log.write_log(title_, rm.GetString("10324") + "," + rm.GetString("10079"));
@@ -540,7 +539,7 @@ namespace Selrinia.ATT.form
             int chk = head_l & bit;
             if (chk == bit)
             {
-                if (CommonCommand.QuestionMessage(rm.GetString("10323"),
+                if (CommonCommand.QuestionMessage(rm.GetString("10323"), "",
                     MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     log.write_log(title_, rm.GetString("10323") + "," + rm.GetString("10079"));

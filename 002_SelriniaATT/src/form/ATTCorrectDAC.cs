@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Resources;
 
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.com.stdcom;
 using Selrinia.Comm.SFCabst;
 
 using Selrinia.Comm.SFCabst.com;
@@ -71,11 +70,11 @@ namespace Selrinia.ATT.form
         public override bool designDisplay()
         {
             title_ = rm.GetString("10138");
-            topButton[0] = new ColControl(rm.GetString("10139"), "", 1, true);
-            topButton[1] = new ColControl(rm.GetString("10140"), "", 1, true);
+            topButton[0] = new ColControl(rm.GetString("10139"), "", 1, true, 0, null);
+            topButton[1] = new ColControl(rm.GetString("10140"), "", 1, true, 0, null);
 
-            commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true);
-            commandButton[3] = new ColControl(rm.GetString("10041"), "", 1, true);
+            commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true, 0, null);
+            commandButton[3] = new ColControl(rm.GetString("10041"), "", 1, true, 0, null);
 
             return false;
 
@@ -88,24 +87,24 @@ namespace Selrinia.ATT.form
         private bool designDisplay2(int btnIndex)
         {
             title_ = rm.GetString("10138");
-            topButton[0] = new ColControl(rm.GetString("10139"), "", 1, false);
-            topButton[1] = new ColControl(rm.GetString("10140"), "", 1, false);
+            topButton[0] = new ColControl(rm.GetString("10139"), "", 1, false, 0, null);
+            topButton[1] = new ColControl(rm.GetString("10140"), "", 1, false, 0, null);
 
-            topButton[4] = new ColControl(rm.GetString("10303"), "", 2, true);
-            topButton[5] = new ColControl(rm.GetString("10304"), "", 2, true);
+            topButton[4] = new ColControl(rm.GetString("10303"), "", 2, true, 0, null);
+            topButton[5] = new ColControl(rm.GetString("10304"), "", 2, true, 0, null);
 
-            commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true);
-            commandButton[3] = new ColControl(rm.GetString("10041"), "", 1, true);
+            commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true, 0, null);
+            commandButton[3] = new ColControl(rm.GetString("10041"), "", 1, true, 0, null);
 
             // A btnIndex other than 1 or 2 leaves label[9] as it was.
             if (btnIndex == 1)
             {
-                label[9] = new ColControl(rm.GetString("10139"), "", 1, true);
+                label[9] = new ColControl(rm.GetString("10139"), "", 1, true, 0, null);
 
             }
             else if (btnIndex == 2)
             {
-                label[9] = new ColControl(rm.GetString("10140"), "", 1, true);
+                label[9] = new ColControl(rm.GetString("10140"), "", 1, true, 0, null);
 
             }
 
@@ -126,7 +125,7 @@ namespace Selrinia.ATT.form
             switch (index)
             {
                 case 1:
-                    if (CommonCommand.QuestionMessage(rm.GetString("20102"), MessageBoxButtons.OKCancel, MessageBoxIcon.Information,
+                    if (CommonCommand.QuestionMessage(rm.GetString("20102"), "", MessageBoxButtons.OKCancel, MessageBoxIcon.Information,
                         MessageBoxDefaultButton.Button2) == DialogResult.OK)
                     {
                         log.write_log(this.Title, rm.GetString("20102") + ", " + rm.GetString("10232"));
@@ -139,7 +138,7 @@ namespace Selrinia.ATT.form
                         log.write_log(this.Title, rm.GetString("20102") + ", " + rm.GetString("10175"));
                     break;
                 case 2:
-                    if (CommonCommand.QuestionMessage(rm.GetString("20103"), MessageBoxButtons.OKCancel, MessageBoxIcon.Information,
+                    if (CommonCommand.QuestionMessage(rm.GetString("20103"), "", MessageBoxButtons.OKCancel, MessageBoxIcon.Information,
                         MessageBoxDefaultButton.Button2) == DialogResult.OK)
                     {
                         log.write_log(this.Title, rm.GetString("20103") + ", " + rm.GetString("10232"));
@@ -183,7 +182,7 @@ namespace Selrinia.ATT.form
                     }
                     else
                     {
-                        if (CommonCommand.QuestionMessage(rm.GetString("20104"), MessageBoxButtons.OKCancel, MessageBoxIcon.Information,
+                        if (CommonCommand.QuestionMessage(rm.GetString("20104"), "", MessageBoxButtons.OKCancel, MessageBoxIcon.Information,
                                               MessageBoxDefaultButton.Button2) == DialogResult.OK)
                         {
                             log.write_log(this.Title, rm.GetString("20104") + ", " + rm.GetString("10232"));
@@ -224,7 +223,7 @@ namespace Selrinia.ATT.form
         {
             clrOutMode();
             SessionContext session = app_.getSession();
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.CorrectMenu);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
 
         }
 
@@ -389,7 +388,7 @@ namespace Selrinia.ATT.form
             // keeps the screen open.
             if (index == 9 && !topButton[0].Visible)
             {
-                if (CommonCommand.QuestionMessage(rm.GetString("20104"), MessageBoxButtons.OKCancel, MessageBoxIcon.Information,
+                if (CommonCommand.QuestionMessage(rm.GetString("20104"), "", MessageBoxButtons.OKCancel, MessageBoxIcon.Information,
                                                       MessageBoxDefaultButton.Button2) == DialogResult.OK)
                 {
                     log.write_log(this.Title, rm.GetString("20104") + ", " + rm.GetString("10232"));

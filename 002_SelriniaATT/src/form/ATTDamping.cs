@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Resources;
 
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.com.stdcom;
 using Selrinia.Comm.SFCabst;
 
 using Selrinia.Comm.SFCabst.com;
@@ -163,7 +162,7 @@ namespace Selrinia.ATT.form
             this.setdata();
             title_ = rm.GetString("20008");
 
-            this.label[9] = new ColControl(rm.GetString("10237"), "", 0, true);
+            this.label[9] = new ColControl(rm.GetString("10237"), "", 0, true, 0, null);
             string[] pullList3 = {
                                      "0",
                                      "0.3",
@@ -180,12 +179,12 @@ namespace Selrinia.ATT.form
             // and writeDamping.
             this.pullDown[8] = new ColControl("", "", 1,true, 0, pullList3);
             this.pullDown[8].Listindex = this.pullDownIndex;
-            this.label[18] = new ColControl(rm.GetString("10238"), "", 1, true);
+            this.label[18] = new ColControl(rm.GetString("10238"), "", 1, true, 0, null);
 
-            this.commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true);
-            this.commandButton[1] = new ColControl(rm.GetString("10039"), "", 1, true);
-            this.commandButton[2] = new ColControl(rm.GetString("10040"), "", 1, true);
-            this.commandButton[3] = new ColControl(rm.GetString("10041"), "", 1, true);
+            this.commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true, 0, null);
+            this.commandButton[1] = new ColControl(rm.GetString("10039"), "", 1, true, 0, null);
+            this.commandButton[2] = new ColControl(rm.GetString("10040"), "", 1, true, 0, null);
+            this.commandButton[3] = new ColControl(rm.GetString("10041"), "", 1, true, 0, null);
 
             DataSet();
             #endregion
@@ -311,7 +310,7 @@ namespace Selrinia.ATT.form
                     message = this.rm.GetString("10331");
                     break;
             }
-            if (CommonCommand.QuestionMessage(message, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+            if (CommonCommand.QuestionMessage(message, "", MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 log.write_log(title_, message + ", " + rm.GetString("10079"));
             }
@@ -361,7 +360,7 @@ namespace Selrinia.ATT.form
         {
             ulong err;
             bool state = false;
-            if (CommonCommand.QuestionMessage(rm.GetString("10078"), MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+            if (CommonCommand.QuestionMessage(rm.GetString("10078"), "", MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
 
 

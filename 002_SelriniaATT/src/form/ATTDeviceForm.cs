@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using Selrinia.Comm.SFCabst.comm;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
 using SFCabst = Selrinia.Comm.SFCabst;

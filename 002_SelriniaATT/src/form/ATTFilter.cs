@@ -5,8 +5,6 @@ using System.Resources;
 
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.comm;
-using Selrinia.Comm.SFCabst.exceptions;
 using SFCabst = Selrinia.Comm.SFCabst;
 
 

@@ -47,15 +47,15 @@ namespace Selrinia.ATT.form
             switch ((FuncMenuType)typeMenu_)
             {
                 // 準備
-                case FuncMenuType.Prepara:
+                case FuncMenuType.typePreparation:
                     strLang = Constant.MANUAL_PREPARATION;
                     break;
                 // 保守
-                case FuncMenuType.Maintenance:
+                case FuncMenuType.typeMaintenance:
                     strLang = Constant.MANUAL_MAINTENANCE;
                     break;
                 // ALL
-                case FuncMenuType.All:
+                case FuncMenuType.typeAllFunction:
                     strLang = Constant.MANUAL_ALL_FUNC;
                     break;
             }
@@ -80,7 +80,7 @@ namespace Selrinia.ATT.form
             switch ((FuncMenuType)typeMenu_)
             {
                 // 準備
-                case FuncMenuType.Prepara:
+                case FuncMenuType.typePreparation:
                 {
                     // Each page holds 10 buttons, so the slot is the on-screen index plus 10 for
                     // each earlier page. For example, page 2 with index 3 gives slot 13.
@@ -138,7 +138,7 @@ namespace Selrinia.ATT.form
                     break;
                 }
                 // 保守
-                case FuncMenuType.Maintenance:
+                case FuncMenuType.typeMaintenance:
                 {
                     // Maintenance uses slots 0 to 6. Any other slot falls through with no screen
                     // change.
@@ -183,7 +183,7 @@ namespace Selrinia.ATT.form
                     break;
                 }
                 // All
-                case FuncMenuType.All:
+                case FuncMenuType.typeAllFunction:
                 {
                     // The all-functions menu spans several pages. Slots 10 to 18 are on page 2,
                     // for example page 2 with index 8 gives slot 18. Slots with no case here do
@@ -307,8 +307,8 @@ namespace Selrinia.ATT.form
             {
                 // Preparation, maintenance and any unknown menu type share this branch. None of
                 // them page, so button 1 is ignored here.
-                case FuncMenuType.Prepara:
-                case FuncMenuType.Maintenance:
+                case FuncMenuType.typePreparation:
+                case FuncMenuType.typeMaintenance:
                 default:
                 {
                     switch (index)
@@ -319,7 +319,7 @@ namespace Selrinia.ATT.form
 							SessionContext objSession = app_.getSession();
 							// Button 0 returns to the reading menu instead of paging, because
 							// these menus fit on one page.
-							objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.READINGMENU);
+							objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextDeviceForm);
                             break;
                         }
 
@@ -335,7 +335,7 @@ namespace Selrinia.ATT.form
                     break;
                 }
 
-                case FuncMenuType.All:
+                case FuncMenuType.typeAllFunction:
                 {
                     // Only the all-functions menu pages with buttons 0 and 1.
                     switch (index)
@@ -412,7 +412,7 @@ namespace Selrinia.ATT.form
             switch ((FuncMenuType)typeMenu_)
             {
             	// 準備
-                case FuncMenuType.Prepara:
+                case FuncMenuType.typePreparation:
                 {
 					// 計器メニュー設定
 					title_ = res.GetString("20019");		// "準備"
@@ -464,7 +464,7 @@ namespace Selrinia.ATT.form
 					break;
                 }
                 // 保守
-                case FuncMenuType.Maintenance:
+                case FuncMenuType.typeMaintenance:
                 {
 					// 計器メニュー設定
 					title_ = res.GetString("20020");		// "保守"
@@ -515,7 +515,7 @@ namespace Selrinia.ATT.form
 					break;
                 }
                 // All
-                case FuncMenuType.All:
+                case FuncMenuType.typeAllFunction:
                 {
 					// 計器メニュー設定
 					title_ = res.GetString("20021");		// "ALL"
@@ -588,13 +588,14 @@ namespace Selrinia.ATT.form
 												  9.75f,9.75f,9.75f,9.75f,
 												  9.75f,9.75f,9.75f,9.75f,
 												  9.75f,9.75f,9.75f,9.75f,
+												  9.75f,9.75f,9.75f,9.75f,
 												  9.75f,9.75f,9.75f,9.75f
 												};
 
                     }
                     else if (strLang.Equals(Constant.PRM_LANG_US))
                     {
-						ButtonFont = new float[]{9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f};
+						ButtonFont = new float[]{9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f};
                     }
 
 					// Unlike the other menus, both paging texts are filled, because this menu has
@@ -654,7 +655,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.dispalyMonitor);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.COMMAND);			// 遷移先画面種別
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextSeparateSetting);			// 遷移先画面種別
 		}
 
 		// 計器比較表示
@@ -663,7 +664,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displayIndicator);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.COMMAND);			// 遷移先画面種別
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextSeparateSetting);			// 遷移先画面種別
 		}
 
 		// 計器リモート表示
@@ -672,7 +673,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displayOutput);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.COMMAND);			// 遷移先画面種別
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextSeparateSetting);			// 遷移先画面種別
 		}
 
 		// タグ表示
@@ -681,7 +682,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displayTag);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.COMMAND);			// 遷移先画面種別
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextSeparateSetting);			// 遷移先画面種別
 		}
 
 		// レンジ/ユニット表示
@@ -690,7 +691,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displayRange);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.COMMAND);			// 遷移先画面種別
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextSeparateSetting);			// 遷移先画面種別
 		}
 
 		// センサータイプ表示
@@ -701,7 +702,7 @@ namespace Selrinia.ATT.form
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displaySensorType);
 			// This one routes through FUNCTIONMENU rather than COMMAND, unlike monitor, tag and
 			// range.
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.FUNCTIONMENU);			// 遷移先画面種別
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextCorrect);			// 遷移先画面種別
 		}
 
 		// 設定情報表示
@@ -710,7 +711,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displaySet);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.FUNCTIONMENU);			// 遷移先画面種別
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextCorrect);			// 遷移先画面種別
 		}
 
 		// 電流値表示
@@ -719,7 +720,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displayCorrent);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.FUNCTIONMENU);			// 遷移先画面種別
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextCorrect);			// 遷移先画面種別
 		}
 
 		// DAC補正表示
@@ -728,7 +729,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displayCorrDAC);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.FUNCTIONMENU);			// 遷移先画面種別
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextCorrect);			// 遷移先画面種別
 		}
 
 		// アナログ出力モード表示
@@ -738,7 +739,7 @@ namespace Selrinia.ATT.form
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displayOutputMode);
 			// Output mode is the only screen routed through OUTPUTMODE.
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.OUTPUTMODE);
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextTwoColumns);
 		}
 
 		// リモートシール表示
@@ -747,7 +748,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displayRemoteSeal);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.FUNCTIONMENU);
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextCorrect);
 		}
 
 		// SWバージョン情報表示
@@ -756,7 +757,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displaySWVersion);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.COMMAND);			// 遷移先画面種別
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextSeparateSetting);			// 遷移先画面種別
 		}
 
 		// センサ温度表示
@@ -765,7 +766,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displaySensorTemp);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.COMMAND);			// 遷移先画面種別
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextSeparateSetting);			// 遷移先画面種別
 		}
 
 		// DE解析データ表示
@@ -774,7 +775,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displayDeAna);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.FUNCTIONMENU);
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextCorrect);
 		}
 
 		// DE接続編集表示
@@ -783,7 +784,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displayDEConf);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.FUNCTIONMENU);
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextCorrect);
 		}
 
 		// Hi/Lo出力表示
@@ -792,7 +793,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displayOutputLimit);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.COMMAND);			// 遷移先画面種別
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextSeparateSetting);			// 遷移先画面種別
 		}
 
         // ダンピングタイム表示
@@ -801,7 +802,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displayDamping);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.FUNCTIONMENU);			// 遷移先画面種別
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextCorrect);			// 遷移先画面種別
         }
 		// メモ表示
 		private void displayMemo()
@@ -809,7 +810,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displayMemo);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.FUNCTIONMENU);
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextCorrect);
 		}
 
 		// Fail Safe表示
@@ -818,7 +819,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displayFailSafeDir);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.COMMAND);			// 遷移先画面種別
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextSeparateSetting);			// 遷移先画面種別
 		}
 		// プロムNo表示
 		private void displayPromNo()
@@ -826,7 +827,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displayPromNo);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.FUNCTIONMENU);			// 遷移先画面種別
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextCorrect);			// 遷移先画面種別
 		}
         // CJ表示 
         private void displayCjt()
@@ -834,7 +835,7 @@ namespace Selrinia.ATT.form
             SessionContext objSession = app_.getSession();
 
             objSession.setAttribute(Constant.SESSION_DISPLAYFORM, (Object)displayForms.displayCjt);
-            objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.FUNCTIONMENU);			// 遷移先画面種別
+            objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);			// 遷移先画面種別
         }
 		// 比較係数表示 
 		private void displayPVHighLow()
@@ -842,7 +843,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displayPVHighLow);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.COMMAND);			// 遷移先画面種別
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextSeparateSetting);			// 遷移先画面種別
 		}
 
 		// フィルタ表示
@@ -851,7 +852,7 @@ namespace Selrinia.ATT.form
 			SessionContext objSession = app_.getSession();
 
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.displayFilter);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.FUNCTIONMENU);			// 遷移先画面種別
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextCorrect);			// 遷移先画面種別
 		}
 
 		// バーンアウト
@@ -862,7 +863,7 @@ namespace Selrinia.ATT.form
 			// The form identifier here is dispBurnOutDetect, while most other screens use a
 			// display prefix. It must match the displayForms member exactly.
 			objSession.setAttribute(Constant.SESSION_DISPLAYFORM,(Object)displayForms.dispBurnOutDetect);
-			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.FUNCTIONMENU);			// 遷移先画面種別
+			objSession.setAttribute(Constant.SESSION_NEXT_DISPLAY,NextDisplayForm.nextCorrect);			// 遷移先画面種別
 		}
 
 	}

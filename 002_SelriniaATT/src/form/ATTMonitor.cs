@@ -298,8 +298,8 @@ namespace Selrinia.ATT.form
 			createRows(
 				1,
 				rm.GetString("10009"),
-				RowSetting.ColControl.DataType.Label,
-				RowSetting.ColControl.DataType.ComboBox,
+				RowSetting.ColControl.DataType.label,
+				RowSetting.ColControl.DataType.combobox,
 				this.unitTemp
 				);
 			// 単位をセットする
@@ -313,8 +313,8 @@ namespace Selrinia.ATT.form
 			createRows(
 				4,
 				rm.GetString("10269"),
-				RowSetting.ColControl.DataType.Label,
-				RowSetting.ColControl.DataType.ComboBox,
+				RowSetting.ColControl.DataType.label,
+				RowSetting.ColControl.DataType.combobox,
 				this.unitSV
 				);
 			// 単位をセットする
@@ -325,8 +325,8 @@ namespace Selrinia.ATT.form
 			createRows(
 				6,
 				"",
-				RowSetting.ColControl.DataType.Label,
-				RowSetting.ColControl.DataType.Button
+				RowSetting.ColControl.DataType.label,
+				RowSetting.ColControl.DataType.button
 				);
 			setRightValue(6, rm.GetString("10014"));	// 通信開始
 

@@ -364,7 +364,7 @@ namespace Selrinia.ATT.form
 			SessionContext session = app_.getSession();
 
 			//次表示
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.ANY_OUTPUT_MODE);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
 			//現在表示
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayOutputMode);
 		}

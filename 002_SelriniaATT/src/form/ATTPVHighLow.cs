@@ -238,8 +238,8 @@ namespace Selrinia.ATT.form
 
 			//テキストボックスを定義
 			createRows(0, _rm.GetString("10284"),
-				RowSetting.ColControl.DataType.DATATYPE_STRING,
-				RowSetting.ColControl.DataType.DATATYPE_ITEM,
+				RowSetting.ColControl.DataType.label,
+				RowSetting.ColControl.DataType.combobox,
 				unitTemp);
 
 			//選択肢の初期値を指定

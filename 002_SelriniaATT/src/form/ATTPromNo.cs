@@ -148,13 +148,13 @@ namespace Selrinia.ATT.form
 			title_ = rm.GetString("10068");
 
 			// ラベル設定
-			label[10] = new CorrectForm.ColControl(rm.GetString("10068"), "", 0, true, 0);
+			label[10] = new CorrectForm.ColControl(rm.GetString("10068"), "", 0, true, 0, null);
 
 			// スペーサ
-			label[17] = new CorrectForm.ColControl("", "", 0, true, 0);
+			label[17] = new CorrectForm.ColControl("", "", 0, true, 0, null);
 
 			// 画面下コマンドボタン設定
-			commandButton[0] = new CorrectForm.ColControl(rm.GetString("10038"), "", 1, true, 0);
+			commandButton[0] = new CorrectForm.ColControl(rm.GetString("10038"), "", 1, true, 0, null);
 
 			// オーバーライド false：通常
 			return false;

@@ -10,7 +10,6 @@ using FLP = Selrinia.Comm.Datalink.SFNComm.FLP;
 
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.CommStack;
 
 
 
@@ -228,9 +227,9 @@ namespace Selrinia.ATT.form
 
             title_ = rm.GetString("10032"); //"計器範囲"
 
-            createRows(0, rm.GetString("10006"), RowSetting.ColControl.DataType.MAXLEN, RowSetting.ColControl.DataType.READ_ONLY, this.unitTemp);
-            createRows(1, rm.GetString("10010"), RowSetting.ColControl.DataType.MAXLEN, RowSetting.ColControl.DataType.TEXT_BOX);
-            createRows(4, "", RowSetting.ColControl.DataType.TEXT_BOX, RowSetting.ColControl.DataType.BUTTON);
+            createRows(0, rm.GetString("10006"), RowSetting.ColControl.DataType.numtext, RowSetting.ColControl.DataType.combobox, this.unitTemp);
+            createRows(1, rm.GetString("10010"), RowSetting.ColControl.DataType.numtext, RowSetting.ColControl.DataType.label);
+            createRows(4, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button);
             setRightValue(0, unitTemp_.selriniaName);
 
             setRightLabelCaption(1, unitTemp_.selriniaName);

@@ -137,7 +137,7 @@ namespace Selrinia.ATT.form
 			ATTDatabase db = (ATTDatabase)comStack_.db;
 			// 本体バージョン
 			this.setMidLabelCaption(0, db.getVersion(comStack_.db.sw_ver));
-			this.setMidAlign(0, Selrinia.Core.Control.HorizontalAlign.Right);
+			this.setMidAlign(0, (int)RowSetting.Align.RIGHT);
 		}
 
 		/// <summary>
@@ -154,7 +154,7 @@ namespace Selrinia.ATT.form
 			// comStack FWバージョン
 			this.setTitle(1, rm.GetString("20054"));
 			this.setMidLabelCaption( 1, rmf.GetString("00158") );
-			this.setMidAlign(1, Selrinia.Core.Control.HorizontalAlign.Right);
+			this.setMidAlign(1, (int)RowSetting.Align.RIGHT);
 			// log出力
 			writeLog();
 			this.cmdButton_ = new string[4] {rm.GetString("10038"), "", "", ""};

@@ -216,7 +216,7 @@ namespace Selrinia.ATT.form
 			title_ = rm.GetString("10001");
 			this.setTitle(0, rm.GetString("10008"));
 			this.setRightLabelCaption(0, rm.GetString("10013"));
-			this.createRows(1, rm.GetString("10009"), RowSetting.ColControl.DataType.SEPARATE_TYPE_LEFT, RowSetting.ColControl.DataType.SEPARATE_TYPE_LIST, unitTemp);
+			this.createRows(1, rm.GetString("10009"), RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.combobox, unitTemp);
 			this.setRightValue(1, currentTemp.selriniaName);
 
 			this.setTitle(2, rm.GetString("10006"));
@@ -224,11 +224,11 @@ namespace Selrinia.ATT.form
 			this.setTitle(3, rm.GetString("10010"));
 			this.setRightLabelCaption(3, currentTemp.selriniaName);
 
-			this.createRows(4, rm.GetString("10269"), RowSetting.ColControl.DataType.SEPARATE_TYPE_LEFT, RowSetting.ColControl.DataType.SEPARATE_TYPE_LIST, unitSV);
+			this.createRows(4, rm.GetString("10269"), RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.combobox, unitSV);
 			this.setRightValue(4, currentTempSV.selriniaName);
 
 			this.setTitle(5, rm.GetString("10268"));
-			this.createRows(6, "", RowSetting.ColControl.DataType.SEPARATE_TYPE_LEFT, RowSetting.ColControl.DataType.SEPARATE_TYPE_MEMORY);
+			this.createRows(6, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button);
 			this.setRightValue(6, rm.GetString("10330"));
 
 			this.cmdButton_ = new string[4] {"", "", "", ""};

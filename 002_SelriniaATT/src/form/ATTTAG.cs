@@ -178,7 +178,7 @@ namespace Selrinia.ATT.form
 		{
 			title_ = rm.GetString("10054");	// TAGİ’è
 
-			this.createRows(1, "", RowSetting.ColControl.DataType.SEPARATE_TYPE_TEXT, RowSetting.ColControl.DataType.SEPARATE_TYPE_LEFT);	// TAG 1
+			this.createRows(1, "", RowSetting.ColControl.DataType.text, RowSetting.ColControl.DataType.label);	// TAG 1
 
 			this.setTitle(0, rm.GetString("10084"));	// TAG 1
 			this.setTitle(2, rm.GetString("10294"));

@@ -851,6 +851,10 @@ namespace Selrinia.Comm.SFCabst.form
 			{
 			}
 
+			public ViewList(string title, string data, string data2) : this(title, data, data2, false)
+			{
+			}
+
 			public ViewList(string title, string data, string data2, bool chg)
 			{
 				title_ = title ;
