@@ -4,6 +4,7 @@ using System.Collections;
 using System.Windows.Forms;
 
 using Selrinia.Comm.SFCabst;
+using SystemParameter = Selrinia.Comm.SFCabst.SystemParameter;
 
 
 namespace Selrinia.Comm.SELRINIA {

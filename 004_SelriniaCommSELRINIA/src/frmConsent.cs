@@ -10,6 +10,7 @@ using System.Resources;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
 using ApplicationContext = Selrinia.Comm.SFCabst.ApplicationContext;
+using SystemParameter = Selrinia.Comm.SFCabst.SystemParameter;
 
 namespace Selrinia.Comm.SELRINIA
 {
@@ -218,6 +219,9 @@ namespace Selrinia.Comm.SELRINIA
                 // than being closed.
                 frmCaution_.frmConsent_ = this;
                 frmCaution_.Show();
+                // Show makes this form visible again once Load returns, so the hide is queued
+                // behind it.
+                this.BeginInvoke(new MethodInvoker(this.Hide));
             }
         }
 

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Resources;
 using Selrinia.Comm.SFCabst;
+using SystemParameter = Selrinia.Comm.SFCabst.SystemParameter;
 using Selrinia.Comm.SFCabst.form;
 using Selrinia.Comm.Datalink.SFNComm;
 
@@ -289,6 +290,7 @@ namespace Selrinia.Comm.SELRINIA
 			// menuItem13
 			//
 			this.menuItem13.Text = "";
+			this.menuItem13.Click += new System.EventHandler(this.btnChangeUSer_Click);
 			//
 			// frmHome
 			//
@@ -782,7 +784,7 @@ namespace Selrinia.Comm.SELRINIA
 					    FormBase selriniaProduct = selriniaFactory.createProduct();	//ユニーク
 					    session_.setAttribute(Constant.SESSION_FACTORY, selriniaFactory);
 					    //ホーム画面からのモニター開始である画面遷移先
-					    session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.MonitorScreen);
+					    session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSummary);
 					    //ログアウトで使うのでセッションに保持
 					    session_.setAttribute(Constant.SESSION_USERNAME, userName_);				
 					    //COM動いているか判定
@@ -897,6 +899,7 @@ namespace Selrinia.Comm.SELRINIA
 			menuItem6.Text			= rm.GetString("00021");
 			menuItem7.Text			= rm.GetString("00022");
 			menuItem14.Text			= rm.GetString("00258");
+			menuItem13.Text			= rm.GetString("00277");
 		}
 		#endregion
 

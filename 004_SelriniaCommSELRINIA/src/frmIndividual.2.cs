@@ -61,7 +61,7 @@ namespace Selrinia.Comm.SELRINIA
 			// all panels as they were.
 			switch (from)
 			{
-				case NextDisplayForm.DEVICE_SETTING:
+				case NextDisplayForm.nextDeviceForm:
 					this.pnlDeviceForm.Top    = 68;
 					this.pnlDeviceForm.Left   = 0;
 					this.pnlDeviceForm.Width  = 240;
@@ -77,7 +77,7 @@ namespace Selrinia.Comm.SELRINIA
 
                     this.pnlHighPressurePosition.Visible = false;
 					break;
-				case NextDisplayForm.FUNCMENU:
+				case NextDisplayForm.nextFunctionMenu:
 					this.pnlFuncMenu.Top    = 68;
 					this.pnlFuncMenu.Left   = 0;
 					this.pnlFuncMenu.Width  = 240;
@@ -93,8 +93,8 @@ namespace Selrinia.Comm.SELRINIA
 
                     this.pnlHighPressurePosition.Visible = false;
 					break;
-				case NextDisplayForm.SUMMARY:
-				case NextDisplayForm.SEPARATESETTING:
+				case NextDisplayForm.nextSummary:
+				case NextDisplayForm.nextSeparateSetting:
                 case NextDisplayForm.FIXSETTING:
 					this.pnlSetting.Top    = 68;
 					this.pnlSetting.Left   = 0;
@@ -111,7 +111,7 @@ namespace Selrinia.Comm.SELRINIA
 
                     this.pnlHighPressurePosition.Visible = false;
 					break;
-				case NextDisplayForm.VIEWER:
+				case NextDisplayForm.nextView:
 					// 左上のリレークローズの図が見えるようにTop座標を設定
                     this.pnlView.Top = 24;
 					this.pnlView.Left   = 0;
@@ -127,7 +127,7 @@ namespace Selrinia.Comm.SELRINIA
 
                     this.pnlHighPressurePosition.Visible = false;
 					break;
-				case NextDisplayForm.CORRECT:
+				case NextDisplayForm.nextCorrect:
 					this.panelCorrectForm.Top    = 68;
 					this.panelCorrectForm.Left   = 0;
 					this.panelCorrectForm.Width  = 240;
@@ -143,7 +143,7 @@ namespace Selrinia.Comm.SELRINIA
 
                     this.pnlHighPressurePosition.Visible = false;
 					break;
-				case NextDisplayForm.TWOCOLUMNS:
+				case NextDisplayForm.nextTwoColumns:
 					this.panelTwoColumnesForm.Top    = 68;
 					this.panelTwoColumnesForm.Left   = 0;
 					this.panelTwoColumnesForm.Width  = 240;
@@ -158,7 +158,7 @@ namespace Selrinia.Comm.SELRINIA
 
                     this.pnlHighPressurePosition.Visible = false;
 					break;
-                case NextDisplayForm.HIGHPRESS_POSITION:
+                case NextDisplayForm.nextHighPress:
 					// This case sizes panelTwoColumnesForm, not pnlHighPressurePosition, and then
 					// hides it.
 					this.panelTwoColumnesForm.Top    = 68;
@@ -221,7 +221,7 @@ namespace Selrinia.Comm.SELRINIA
 				// ボタンの値
 				rightButton_[i].Text = setting.Rows(i).Right.Value;//ボタン
 				// コンボボックスの初期化
-				if(setting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.COMBO){
+				if(setting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.combobox){
 					rightCombo_[i].Enabled = setting.Rows(i).Right.Enabled;
 					
 					// コンボボックスの値が取得できてるか
@@ -234,7 +234,7 @@ namespace Selrinia.Comm.SELRINIA
 					}
 				}
 
-				if(setting.Rows(i).Mid.Type == SeparateSetting.RowSetting.ColControl.DataType.LABEL) {
+				if(setting.Rows(i).Mid.Type == SeparateSetting.RowSetting.ColControl.DataType.label) {
 					midLabel_[i].Text = setting.Rows(i).Mid.Caption;
 					// Align 2 is right, 1 is centre, anything else is left.
 					if(setting.Rows(i).Mid.Align == 2) {
@@ -546,13 +546,13 @@ namespace Selrinia.Comm.SELRINIA
 
 			switch(next)
 			{
-				case NextDisplayForm.GAIN_CONFIRM:
+				case NextDisplayForm.nextAutoRange:
 					showAutoRange();
 					break;
-				case NextDisplayForm.OUTPUT_CALL:
+				case NextDisplayForm.nextSetOutput:
 					showSetOutput();
 					break;
-				case NextDisplayForm.CORRECT:
+				case NextDisplayForm.nextCorrect:
 					initialize();
 					break;
 				default:
@@ -746,17 +746,17 @@ namespace Selrinia.Comm.SELRINIA
 			
 			switch (nextDisplay)
 			{
-				case NextDisplayForm.SUMMARY :
+				case NextDisplayForm.nextSummary :
 					actionForm = factory.getSummary();
 					break;
-				case NextDisplayForm.SEPARATESETTING :
+				case NextDisplayForm.nextSeparateSetting :
                 case NextDisplayForm.FIXSETTING:
 					actionForm = factory.getSeparateSetting();
 					break;
-				case NextDisplayForm.DEVICE_SETTING :
+				case NextDisplayForm.nextDeviceForm :
 					actionForm = factory.getDeviceForm();
 					break;
-				case NextDisplayForm.FUNCMENU :
+				case NextDisplayForm.nextFunctionMenu :
 					// The function menu object is reused when the current action already derives
 					// from FunctionMenu, so its state is kept.
 					if (!action_.GetType().BaseType.Equals(typeof(FunctionMenu))) {
@@ -765,16 +765,16 @@ namespace Selrinia.Comm.SELRINIA
 						actionForm = action_;
 					}
 					break;
-				case NextDisplayForm.VIEWER :
+				case NextDisplayForm.nextView :
 					actionForm = factory.getViewForm();
 					break;
-				case NextDisplayForm.CORRECT :
+				case NextDisplayForm.nextCorrect :
 					actionForm = factory.getCorrectForm();
                     break;
-                case NextDisplayForm.TWOCOLUMNS:
+                case NextDisplayForm.nextTwoColumns:
 					actionForm = factory.getTwoColumnsForm();
 					break;
-                case NextDisplayForm.HIGHPRESS_POSITION:
+                case NextDisplayForm.nextHighPress:
                     actionForm = factory.getHighPressForm();
                     break;
 			}

@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using System.Resources;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.utilLib.xmlLib;
-using Selrinia.Comm.SFNComm;
-using SCTctrl =Microsoft.WindowsCE.Forms;
 using StringUtil =Selrinia.Comm.SFCabst.StringUtil;
 
 namespace Selrinia.Comm.SELRINIA
@@ -68,28 +65,28 @@ namespace Selrinia.Comm.SELRINIA
 			// leaves the previous layout untouched.
 			switch (nextDisplay)
 			{
-				case NextDisplayForm.SEPARATE_SETTING_FORM :
-				case NextDisplayForm.COMBINATION :
+				case NextDisplayForm.nextSeparateSetting :
+				case NextDisplayForm.nextSummary :
 				case NextDisplayForm.SEGMENT_FORM:						//0005949: SWA00006983 
 					initializeSetting(nextDisplay);
 					break;
-				case NextDisplayForm.DEVICE_FORM :
+				case NextDisplayForm.nextDeviceForm :
 					initializeDeviceForm();
 					break;
-				case NextDisplayForm.FUNCTION_MENU :
+				case NextDisplayForm.nextFunctionMenu :
 					initializeFuncmenu();
 					break;
-				case NextDisplayForm.VIEW_AREA :
+				case NextDisplayForm.nextView :
 					initializeViewForm();
 					break;
-				case NextDisplayForm.CORRECT_ITEM :
+				case NextDisplayForm.nextCorrect :
 					initializeCorrectForm();
 					break;
 					// ノズル設定用に追加
-				case NextDisplayForm.TWO_COLUMNS_FORM :
+				case NextDisplayForm.nextTwoColumns :
 					initializeTwoColumnsForm();
 					break;
-				case NextDisplayForm.HIGH_PRESS_PUMP_FORM :
+				case NextDisplayForm.nextHighPress :
 					initializeHighPressForm();
 					break;
 			}
@@ -115,21 +112,21 @@ namespace Selrinia.Comm.SELRINIA
 				{
 					switch (nextDisplay)
 					{
-						case NextDisplayForm.SEPARATE_SETTING_FORM :
-						case NextDisplayForm.COMBINATION :
+						case NextDisplayForm.nextSeparateSetting :
+						case NextDisplayForm.nextSummary :
 						case NextDisplayForm.SEGMENT_FORM:				//0005949: SWA00006983 
 							dispData();
 							break;
-						case NextDisplayForm.VIEW_AREA :
+						case NextDisplayForm.nextView :
 							dispView();
 							break;
-						case NextDisplayForm.CORRECT_ITEM :
+						case NextDisplayForm.nextCorrect :
 							dispCorrect();
 							break;
-						case NextDisplayForm.TWO_COLUMNS_FORM :
+						case NextDisplayForm.nextTwoColumns :
 							dispTwoColumns();
 							break;
-						case NextDisplayForm.HIGH_PRESS_PUMP_FORM:
+						case NextDisplayForm.nextHighPress:
 							dispHighPress();
 							break;
 					}
@@ -560,8 +557,8 @@ namespace Selrinia.Comm.SELRINIA
 			{
 				// Only text rows (CHAR or INT) and pull-down rows are read back; rows flagged for
 				// recycling keep their stored values.
-				if (temp.Rows(i).Mid.Type == SeparateSetting.RowSetting.ColControl.DataType.CHAR 
-					|| temp.Rows(i).Mid.Type == SeparateSetting.RowSetting.ColControl.DataType.INT) 
+				if (temp.Rows(i).Mid.Type == SeparateSetting.RowSetting.ColControl.DataType.text 
+					|| temp.Rows(i).Mid.Type == SeparateSetting.RowSetting.ColControl.DataType.numtext) 
 				{
 					// テキスト
 					if(!temp.Rows(i).Mid.RecycleFlg)
@@ -570,7 +567,7 @@ namespace Selrinia.Comm.SELRINIA
 					}
 				}
 
-				if (temp.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.PULL_DOWN) 
+				if (temp.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.combobox) 
 				{
 					// コンボ
 					if(!temp.Rows(i).Right.RecycleFlg)
@@ -669,7 +666,7 @@ namespace Selrinia.Comm.SELRINIA
 					leftLabel_[i].Width = 90;
 				}
 
-				if(sepSetting.Rows(i).Mid.Type == SeparateSetting.RowSetting.ColControl.DataType.NON)
+				if(sepSetting.Rows(i).Mid.Type == SeparateSetting.RowSetting.ColControl.DataType.label)
 				{
 					//中のCaption
 					midLabel_[i].Text = sepSetting.Rows(i).Mid.Caption;
@@ -687,7 +684,7 @@ namespace Selrinia.Comm.SELRINIA
 						midLabel_[i].TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 					}
 				}
-				else if(sepSetting.Rows(i).Mid.Type == SeparateSetting.RowSetting.ColControl.DataType.BUTTON)
+				else if(sepSetting.Rows(i).Mid.Type == SeparateSetting.RowSetting.ColControl.DataType.button)
 				{
 					//中のButton
 					midLabel_[i].Text = sepSetting.Rows(i).Mid.Caption;
@@ -715,22 +712,22 @@ namespace Selrinia.Comm.SELRINIA
 						midButton_[i].Visible = true;
 					}
 				}
-				if(sepSetting.Rows(i).Mid.Type == SeparateSetting.RowSetting.ColControl.DataType.CHAR || 
-					sepSetting.Rows(i).Mid.Type == SeparateSetting.RowSetting.ColControl.DataType.INT)
+				if(sepSetting.Rows(i).Mid.Type == SeparateSetting.RowSetting.ColControl.DataType.text || 
+					sepSetting.Rows(i).Mid.Type == SeparateSetting.RowSetting.ColControl.DataType.numtext)
 				{
 					midText_[i].Visible = true;
 				}
-				if(sepSetting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.NON || 
-					sepSetting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.PRINT)
+				if(sepSetting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.label || 
+					sepSetting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.multi)
 				{
 					//右のCaption
 					rightLabel_[i].Text = sepSetting.Rows(i).Right.Caption;
 				}
 
-				if(sepSetting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.BUTTON || 
-					sepSetting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.TWO_ITEMS || 
-					sepSetting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.FIVE_ITEM || 
-					sepSetting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.PRINT)
+				if(sepSetting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.button || 
+					sepSetting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.longButton || 
+					sepSetting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.bigButton || 
+					sepSetting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.multi)
 				{
 					//右のCaption
 					rightLabel_[i].Text = sepSetting.Rows(i).Right.Caption;
@@ -743,7 +740,7 @@ namespace Selrinia.Comm.SELRINIA
 
 						rightButton_[i].Height = 20;
 
-						if(sepSetting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.TWO_ITEMS)
+						if(sepSetting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.longButton)
 						{
 							if(devMgr.GetString("10001").Equals(action_.Title) || 
 								devMgr.GetString("10063").Equals(action_.Title))
@@ -759,7 +756,7 @@ namespace Selrinia.Comm.SELRINIA
 								rightButton_[i].Width = 150;
 							}
 						}
-						else if(sepSetting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.FIVE_ITEM)
+						else if(sepSetting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.bigButton)
 						{
 							//高圧ポンプ
 							rightButton_[i].Left = 190;
@@ -779,7 +776,7 @@ namespace Selrinia.Comm.SELRINIA
 					}
 				}
 			
-				if(sepSetting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.PULL_DOWN)
+				if(sepSetting.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.combobox)
 				{
 					System.Drawing.Font font2 = new System.Drawing.Font("ＭＳ ゴシック",sepSetting.Rows(i).Right.fontsize,FontStyle.Regular);
 					rightCombo_[i].Font = font2;

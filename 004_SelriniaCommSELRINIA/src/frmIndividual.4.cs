@@ -12,6 +12,7 @@ namespace Selrinia.Comm.SELRINIA
     using Selrinia.ALTJ.form;
     using Selrinia.STEAMcube;
     using Selrinia.SCT;
+    using ComboInfo = Selrinia.GTX.ComboInfo;
 
 
 	public partial class frmIndividual : System.Windows.Forms.Form
@@ -58,7 +59,7 @@ namespace Selrinia.Comm.SELRINIA
             //---------------------------
             // 値、範囲設定
             //---------------------------
-            if (Constant.NUM_INPUT == ss.Rows(0).Mid.Type)
+            if (SeparateSetting.RowSetting.ColControl.DataType.numtext == ss.Rows(0).Mid.Type)
             {
                 frmInputPad inputPad = new frmInputPad();
 
@@ -362,7 +363,7 @@ namespace Selrinia.Comm.SELRINIA
 			//---------------------------
 			// 値、範囲設定
 			//---------------------------
-			if(Constant.NUM_INPUT == ss.Rows(1).Mid.Type)
+			if(SeparateSetting.RowSetting.ColControl.DataType.numtext == ss.Rows(1).Mid.Type)
 			{
 
 				frmInputPad inputPad = new frmInputPad();
@@ -562,7 +563,7 @@ namespace Selrinia.Comm.SELRINIA
 				// for free-text entry.
 				if(resMng.GetString("10054").Equals(ss.Title))
 				{
-					SIPControl.setIMEMode(IME_MODE.IME_MODE_ALPHANUMERIC);
+					SIPControl.setIMEMode(IME_MODE.IME_HANEIZU);
 				}
 				this.sipOn((int)DEVICE.SIP);
 			}
@@ -592,7 +593,7 @@ namespace Selrinia.Comm.SELRINIA
 			//---------------------------
 			// 値、範囲設定
 			//---------------------------
-			if(Constant.NUM_INPUT == ss.Rows(2).Mid.Type)
+			if(SeparateSetting.RowSetting.ColControl.DataType.numtext == ss.Rows(2).Mid.Type)
 			{
 				frmInputPad inputPad = new frmInputPad();
 
@@ -630,7 +631,7 @@ namespace Selrinia.Comm.SELRINIA
 			//---------------------------
 			// 値、範囲設定
 			//---------------------------
-			if(Constant.NUM_INPUT == ss.Rows(3).Mid.Type)
+			if(SeparateSetting.RowSetting.ColControl.DataType.numtext == ss.Rows(3).Mid.Type)
 			{
 
 				frmInputPad inputPad = new frmInputPad();
@@ -678,7 +679,7 @@ namespace Selrinia.Comm.SELRINIA
 			//---------------------------
 			// 値、範囲設定
 			//---------------------------
-			if(Constant.NUM_INPUT == ss.Rows(4).Mid.Type)
+			if(SeparateSetting.RowSetting.ColControl.DataType.numtext == ss.Rows(4).Mid.Type)
 			{
 
 				frmInputPad inputPad = new frmInputPad();
@@ -723,7 +724,7 @@ namespace Selrinia.Comm.SELRINIA
 			//---------------------------
 			// 値、範囲設定
 			//---------------------------
-			if(Constant.NUM_INPUT == ss.Rows(5).Mid.Type)
+			if(SeparateSetting.RowSetting.ColControl.DataType.numtext == ss.Rows(5).Mid.Type)
 			{
 				frmInputPad inputPad = new frmInputPad();
 
@@ -765,7 +766,7 @@ namespace Selrinia.Comm.SELRINIA
 			//---------------------------
 			// 値、範囲設定
 			//---------------------------
-			if(Constant.NUM_INPUT == ss.Rows(6).Mid.Type)
+			if(SeparateSetting.RowSetting.ColControl.DataType.numtext == ss.Rows(6).Mid.Type)
 			{
 				frmInputPad inputPad = new frmInputPad();
 
@@ -942,7 +943,7 @@ namespace Selrinia.Comm.SELRINIA
 			// data on OK and reloads it on Cancel.
 			if (2 == ss.rightButton_Click(Constant.ITEM_INDEX_4))
 			{
-				if (Util.getModel() == Constant.MODEL_ALTJ)
+				if (Util.getModel() == (int)Util.DEVICE_KIND.ALTJ)
 				{
 					// Altjは、独自のWizardを起動する->
 					frmALTJWizard frmALTJWizard = new frmALTJWizard(ss);
@@ -963,7 +964,7 @@ namespace Selrinia.Comm.SELRINIA
 					frmALTJWizard.Dispose();
 					//<-Altjは、独自のWizardを起動する
 				}
-                else if (Util.getModel() == Constant.MODEL_STEAMCUBE)
+                else if (Util.getModel() == (int)Util.DEVICE_KIND.STEAMcube)
                 {
                     showSteamCubeWizard();
                 }
@@ -1041,7 +1042,7 @@ namespace Selrinia.Comm.SELRINIA
 			// interval.
 			if(2 == result)
 			{
-				if (Util.getModel() == Constant.MODEL_SCT)
+				if (Util.getModel() == (int)Util.DEVICE_KIND.SCT)
 				{
 					frmSCTWizard frmWizard = new frmSCTWizard(ss);
 					if(frmWizard.ShowDialog() == DialogResult.OK)
@@ -1105,10 +1106,10 @@ namespace Selrinia.Comm.SELRINIA
 
 			int result = ss.rightButton_Click(Constant.ITEM_INDEX_6);
 
-			if( (2 == result) && (Constant.MODEL_GFX == Util.getModel()))
+			if( (2 == result) && ((int)Util.DEVICE_KIND.GTX == Util.getModel()))
 			{
 				// GFXは、独自のWizardを起動する->
-				frmGTXWizard frmWizard = new frmGTXWizard(ss);
+				frmWizard frmWizard = new frmWizard(ss);
 
 				// Any result other than Cancel counts as a change, so the data is collected again.
 				if(DialogResult.Cancel != frmWizard.ShowDialog())

@@ -6,6 +6,7 @@ using System.Resources;
 
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
+using ApplicationContext = Selrinia.Comm.SFCabst.ApplicationContext;
 
 namespace Selrinia.Comm.SELRINIA
 {
@@ -1161,26 +1162,26 @@ namespace Selrinia.Comm.SELRINIA
 		    // to the confirmation.
 		    switch (backDispKind)
 		    {
-			    case NextDisplayForm.CorrectForm:
+			    case NextDisplayForm.nextCorrect:
                     // Correct screens read their fields with getCorData, not getData, so the
                     // action sees what the operator typed before it decides.
                     getCorData();
                     CorrectForm cAction = (CorrectForm)action_;
                     ret = cAction.btnHome_Click(0);
                     break;
-                case NextDisplayForm.SeparateSettingA:
+                case NextDisplayForm.nextSeparateSetting:
                     getData();
                     SeparateSetting sAction = (SeparateSetting)action_;
                     ret = sAction.btnHome_Click(0);
                     break;
-                case NextDisplayForm.SeparateSettingN:
+                case NextDisplayForm.nextSummary:
                     getData();
                     SeparateSetting nAction = (SeparateSetting)action_;
                     ret = nAction.btnHome_Click(0);
                     break;
                 // Two-column screens have no input to read back, so the action is called without a
                 // getData step.
-                case NextDisplayForm.TwoColumnsForm:
+                case NextDisplayForm.nextTwoColumns:
                     TwoColumnsForm tAction = (TwoColumnsForm)action_;
                     ret = tAction.btnHome_Click(0);
                     break;
@@ -1192,19 +1193,19 @@ namespace Selrinia.Comm.SELRINIA
             {
                 switch (backDispKind)
                 {
-                    case NextDisplayForm.CorrectForm:
+                    case NextDisplayForm.nextCorrect:
                         dispCorrect();
                         break;
 
-                    case NextDisplayForm.SeparateSettingA:
+                    case NextDisplayForm.nextSeparateSetting:
                         dispData();
                         break;
 
-                    case NextDisplayForm.SeparateSettingN:
+                    case NextDisplayForm.nextSummary:
                         dispData();
                         break;
 
-                    case NextDisplayForm.TwoColumnsForm:
+                    case NextDisplayForm.nextTwoColumns:
                         dispTwoColumns();
                         break;
                 }
@@ -1234,16 +1235,16 @@ namespace Selrinia.Comm.SELRINIA
                     {
                         switch (backDispKind)
                         {
-                            case NextDisplayForm.TwoColumnsForm:
+                            case NextDisplayForm.nextTwoColumns:
                                 TwoColumnsForm tAction = (TwoColumnsForm)action_;
                                 ret = tAction.btnHome_Click(9);
                                 break;
-                            case NextDisplayForm.SeparateSettingA:
+                            case NextDisplayForm.nextSeparateSetting:
                             case NextDisplayForm.SeparateSettingLot:
                                 SeparateSetting sAction = (SeparateSetting)action_;
                                 ret = sAction.btnHome_Click(9);
                                 break;
-                            case NextDisplayForm.CorrectForm:
+                            case NextDisplayForm.nextCorrect:
                                 CorrectForm cAction = (CorrectForm)action_;
                                 ret = cAction.btnHome_Click(9);
                                 break;
@@ -1255,7 +1256,7 @@ namespace Selrinia.Comm.SELRINIA
                         {
                             switch (backDispKind)
                             {
-                                case NextDisplayForm.TwoColumnsForm:
+                                case NextDisplayForm.nextTwoColumns:
                                     TwoColumnsForm tAction = (TwoColumnsForm)action_;
                                     ret = tAction.btnHome_Click(9);
                                     break;

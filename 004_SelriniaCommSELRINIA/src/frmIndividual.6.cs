@@ -4,10 +4,7 @@ using System.Windows.Forms;
 using System.Data;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
-using WindowsCeCommonControls;
 
-using Selrinia.Comm.SFCabst.S62;
-using Selrinia.ICS.Top;
 using System.Resources;
 
 namespace Selrinia.Comm.SELRINIA
@@ -56,24 +53,24 @@ namespace Selrinia.Comm.SELRINIA
             // answers RET_HOME, the rest of the method is skipped and this form is not rebuilt.
             switch (next)
             {
-                case NextDisplayForm.SUMMARY_CORRECTION:
+                case NextDisplayForm.nextCorrect:
                     // Values on the screen are read back into the action first, so btnHome_Click
                     // sees what the operator entered.
                     getCorData();
                     CorrectForm correct = (CorrectForm)action_;
                     retVal = correct.btnHome_Click(Constant.CALLER_HOME);
                     break;
-                case NextDisplayForm.SUMMARY_PRESET:
+                case NextDisplayForm.nextSeparateSetting:
                     getData();
                     SeparateSetting separate = (SeparateSetting)action_;
                     retVal = separate.btnHome_Click(Constant.CALLER_HOME);
                     break;
-                case NextDisplayForm.SUMMARY_DIAGNOSIS:
+                case NextDisplayForm.nextSummary:
                     getData();
                     SeparateSetting separate2 = (SeparateSetting)action_;
                     retVal = separate2.btnHome_Click(Constant.CALLER_HOME);
                     break;
-                case NextDisplayForm.SUMMARY_TWOCOLUMNS:
+                case NextDisplayForm.nextTwoColumns:
                     TwoColumnsForm two = (TwoColumnsForm)action_;
                     retVal = two.btnHome_Click(Constant.CALLER_HOME);
                     break;
@@ -96,7 +93,7 @@ namespace Selrinia.Comm.SELRINIA
                 {
                     switch (next)
                     {
-                        case NextDisplayForm.SUMMARY_TWOCOLUMNS:
+                        case NextDisplayForm.nextTwoColumns:
                             TwoColumnsForm IndivFormS62 = (TwoColumnsForm)action_;
                             // THIN and THICK units can go straight to the summary from the
                             // two-column screen. Other models only go home.
@@ -109,12 +106,12 @@ namespace Selrinia.Comm.SELRINIA
                                 retVal = IndivFormS62.btnHome_Click(9);
                             }
                             break;
-                        case NextDisplayForm.SUMMARY_PRESET:
+                        case NextDisplayForm.nextSeparateSetting:
                         case NextDisplayForm.SUMMARY_GLOBAL_SENSITIVITY:
                             SeparateSetting separate = (SeparateSetting)action_;
                             retVal = separate.btnHome_Click(9);
                             break;
-                        case NextDisplayForm.SUMMARY_CORRECTION:
+                        case NextDisplayForm.nextCorrect:
                             CorrectForm correct = (CorrectForm)action_;
                             if (model == WindowsCeConstant.THIN)
                             {
@@ -133,7 +130,7 @@ namespace Selrinia.Comm.SELRINIA
                 {
                     switch (next)
                     {
-                        case NextDisplayForm.SUMMARY_TWOCOLUMNS:
+                        case NextDisplayForm.nextTwoColumns:
                             TwoColumnsForm two = (TwoColumnsForm)action_;
                             retVal = two.btnSummary_Click(9);
                             break;
@@ -160,7 +157,7 @@ namespace Selrinia.Comm.SELRINIA
                     // which lays the form out for the screen stored in the session.
                     SELRINIAFactory factory = (SELRINIAFactory)session_.getAttribute(Constant.SESSION_FACTORY);
                     factory.getSummary();
-                    session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.SUMMARY_DIAGNOSIS);
+                    session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSummary);
                     initialize();
                 }
             }
@@ -201,22 +198,22 @@ namespace Selrinia.Comm.SELRINIA
 
             switch (next)
             {
-                case NextDisplayForm.SUMMARY_CORRECTION:
+                case NextDisplayForm.nextCorrect:
                     getCorData();
                     CorrectForm correct = (CorrectForm)action_;
                     retVal = correct.btnHome_Click(Constant.CALLER_HOME);
                     break;
-                case NextDisplayForm.SUMMARY_PRESET:
+                case NextDisplayForm.nextSeparateSetting:
                     getData();
                     SeparateSetting separate = (SeparateSetting)action_;
                     retVal = separate.btnHome_Click(Constant.CALLER_HOME);
                     break;
-                case NextDisplayForm.SUMMARY_DIAGNOSIS:
+                case NextDisplayForm.nextSummary:
                     getData();
                     SeparateSetting separate2 = (SeparateSetting)action_;
                     retVal = separate2.btnHome_Click(Constant.CALLER_HOME);
                     break;
-                case NextDisplayForm.SUMMARY_TWOCOLUMNS:
+                case NextDisplayForm.nextTwoColumns:
                     TwoColumnsForm two = (TwoColumnsForm)action_;
                     retVal = two.btnHome_Click(Constant.CALLER_HOME);
                     break;
@@ -234,7 +231,7 @@ namespace Selrinia.Comm.SELRINIA
                 {
                     switch (next)
                     {
-                        case NextDisplayForm.SUMMARY_TWOCOLUMNS:
+                        case NextDisplayForm.nextTwoColumns:
                             TwoColumnsForm IndivFormS62 = (TwoColumnsForm)action_;
                             // The model is read here, only inside the branch that needs it.
                             int model = Util.getModel();
@@ -247,12 +244,12 @@ namespace Selrinia.Comm.SELRINIA
                                 retVal = IndivFormS62.btnHome_Click(9);
                             }
                             break;
-                        case NextDisplayForm.SUMMARY_PRESET:
+                        case NextDisplayForm.nextSeparateSetting:
                         case NextDisplayForm.SUMMARY_GLOBAL_SENSITIVITY:
                             SeparateSetting separate = (SeparateSetting)action_;
                             retVal = separate.btnHome_Click(9);
                             break;
-                        case NextDisplayForm.SUMMARY_CORRECTION:
+                        case NextDisplayForm.nextCorrect:
                             CorrectForm correct = (CorrectForm)action_;
                             if (Util.getModel() == WindowsCeConstant.THIN)
                             {
@@ -271,7 +268,7 @@ namespace Selrinia.Comm.SELRINIA
                 {
                     switch (next)
                     {
-                        case NextDisplayForm.SUMMARY_TWOCOLUMNS:
+                        case NextDisplayForm.nextTwoColumns:
                             TwoColumnsForm two = (TwoColumnsForm)action_;
                             retVal = two.btnSetting_Click(9);
                             break;
@@ -296,7 +293,7 @@ namespace Selrinia.Comm.SELRINIA
                     // initialize(), which reads the session.
                     SELRINIAFactory factory = (SELRINIAFactory)session_.getAttribute(Constant.SESSION_FACTORY);
                     factory.getDeviceForm();
-                    session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DEVICE);
+                    session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextDeviceForm);
                     initialize();
                 }
             }
@@ -336,22 +333,22 @@ namespace Selrinia.Comm.SELRINIA
 
             switch (next)
             {
-                case NextDisplayForm.SUMMARY_CORRECTION:
+                case NextDisplayForm.nextCorrect:
                     getCorData();
                     CorrectForm correct = (CorrectForm)action_;
                     retVal = correct.btnHome_Click(Constant.CALLER_HOME);
                     break;
-                case NextDisplayForm.SUMMARY_PRESET:
+                case NextDisplayForm.nextSeparateSetting:
                     getData();
                     SeparateSetting separate = (SeparateSetting)action_;
                     retVal = separate.btnHome_Click(Constant.CALLER_HOME);
                     break;
-                case NextDisplayForm.SUMMARY_DIAGNOSIS:
+                case NextDisplayForm.nextSummary:
                     getData();
                     SeparateSetting separate2 = (SeparateSetting)action_;
                     retVal = separate2.btnHome_Click(Constant.CALLER_HOME);
                     break;
-                case NextDisplayForm.SUMMARY_TWOCOLUMNS:
+                case NextDisplayForm.nextTwoColumns:
                     TwoColumnsForm two = (TwoColumnsForm)action_;
                     retVal = two.btnHome_Click(Constant.CALLER_HOME);
                     break;
@@ -384,7 +381,7 @@ namespace Selrinia.Comm.SELRINIA
                     {
                         switch (next)
                         {
-                            case NextDisplayForm.SUMMARY_TWOCOLUMNS:
+                            case NextDisplayForm.nextTwoColumns:
                                 TwoColumnsForm IndivFormS62 = (TwoColumnsForm)action_;
                                 int model = Util.getModel();
                                 if (model == WindowsCeConstant.THIN || model == WindowsCeConstant.THICK)
@@ -396,12 +393,12 @@ namespace Selrinia.Comm.SELRINIA
                                     retVal = IndivFormS62.btnHome_Click(9);
                                 }
                                 break;
-                            case NextDisplayForm.SUMMARY_PRESET:
+                            case NextDisplayForm.nextSeparateSetting:
                             case NextDisplayForm.SUMMARY_GLOBAL_SENSITIVITY:
                                 SeparateSetting separate = (SeparateSetting)action_;
                                 retVal = separate.btnHome_Click(9);
                                 break;
-                            case NextDisplayForm.SUMMARY_CORRECTION:
+                            case NextDisplayForm.nextCorrect:
                                 CorrectForm correct = (CorrectForm)action_;
                                 if (Util.getModel() == WindowsCeConstant.THIN)
                                 {
@@ -420,7 +417,7 @@ namespace Selrinia.Comm.SELRINIA
                     {
                         switch (next)
                         {
-                            case NextDisplayForm.SUMMARY_TWOCOLUMNS:
+                            case NextDisplayForm.nextTwoColumns:
                                 TwoColumnsForm two = (TwoColumnsForm)action_;
                                 retVal = two.btnView_Click(9);
                                 break;
@@ -445,7 +442,7 @@ namespace Selrinia.Comm.SELRINIA
                         // initialize() runs.
                         SELRINIAFactory factory = (SELRINIAFactory)session_.getAttribute(Constant.SESSION_FACTORY);
                         factory.getViewForm();
-                        session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.VIEW_LIST);
+                        session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextView);
                         initialize();
                     }
                 }
@@ -702,34 +699,34 @@ namespace Selrinia.Comm.SELRINIA
 
             switch (next)
             {
-                case NextDisplayForm.DEVICE:
+                case NextDisplayForm.nextDeviceForm:
                     device = (DeviceForm)action_;
                     device.dispManual();
                     break;
 
-                case NextDisplayForm.SUMMARY_FUNCTION:
+                case NextDisplayForm.nextFunctionMenu:
                     func = (FunctionMenu)action_;
                     func.dispManual();
                     break;
 
-                case NextDisplayForm.SUMMARY_DIAGNOSIS:
-                case NextDisplayForm.SUMMARY_PRESET:
+                case NextDisplayForm.nextSummary:
+                case NextDisplayForm.nextSeparateSetting:
                 case NextDisplayForm.SUMMARY_GLOBAL_SENSITIVITY:
                     separate = (SeparateSetting)action_;
                     separate.dispManual();
                     break;
 
-                case NextDisplayForm.VIEW_LIST:
+                case NextDisplayForm.nextView:
                     view = (ViewForm)action_;
                     view.dispManual();
                     break;
 
-                case NextDisplayForm.SUMMARY_CORRECTION:
+                case NextDisplayForm.nextCorrect:
                     correct = (CorrectForm)action_;
                     correct.dispManual();
                     break;
 
-                case NextDisplayForm.SUMMARY_TWOCOLUMNS:
+                case NextDisplayForm.nextTwoColumns:
                     two = (TwoColumnsForm)action_;
                     two.dispManual();
                     break;
@@ -741,7 +738,7 @@ namespace Selrinia.Comm.SELRINIA
                     correct.dispManual();
                     break;
 
-                case NextDisplayForm.INDIVIDUAL_HIGH_PRESS:             // 高圧配管管理一覧画面
+                case NextDisplayForm.nextHighPress:             // 高圧配管管理一覧画面
                     high = (HighPressForm)action_;
                     high.dispManual();
                     break;
@@ -825,14 +822,14 @@ namespace Selrinia.Comm.SELRINIA
                     NextDisplayForm next = (NextDisplayForm)session_.getAttribute(Constant.SESSION_NEXT_DISPLAY);
                     switch (next)
                     {
-                        case NextDisplayForm.SUMMARY_PRESET:
-                        case NextDisplayForm.SUMMARY_DIAGNOSIS:
+                        case NextDisplayForm.nextSeparateSetting:
+                        case NextDisplayForm.nextSummary:
                             recycleComboSeparate();
                             break;
-                        case NextDisplayForm.SUMMARY_CORRECTION:
+                        case NextDisplayForm.nextCorrect:
                             recycleComboCorrect();
                             break;
-                        case NextDisplayForm.VIEW_LIST:
+                        case NextDisplayForm.nextView:
                             dispView();
                             break;
 					default:
@@ -845,7 +842,7 @@ namespace Selrinia.Comm.SELRINIA
                     NextDisplayForm next = (NextDisplayForm)session_.getAttribute(Constant.SESSION_NEXT_DISPLAY);
                     switch (next)
                     {
-                        case NextDisplayForm.VIEW_LIST:
+                        case NextDisplayForm.nextView:
                             dispView();
                             break;
 					default:
@@ -859,10 +856,10 @@ namespace Selrinia.Comm.SELRINIA
                     NextDisplayForm next = (NextDisplayForm)session_.getAttribute(Constant.SESSION_NEXT_DISPLAY);
                     switch (next)
                     {
-                        case NextDisplayForm.SUMMARY_PRESET:
+                        case NextDisplayForm.nextSeparateSetting:
                             recycleComboSeparate();
                             break;
-                        case NextDisplayForm.VIEW_LIST:
+                        case NextDisplayForm.nextView:
                             dispView();
                             break;
 					default:

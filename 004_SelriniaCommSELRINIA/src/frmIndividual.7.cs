@@ -634,7 +634,7 @@ namespace Selrinia.Comm.SELRINIA
 			//コンボボックスを活性化の変更
 			for (int i = 0; i < 8; i++)
 			{
-				if (ss.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.COMBOBOX)
+				if (ss.Rows(i).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.combobox)
 				{
 					rightCombo_[i].Enabled = false;
 				}
@@ -733,7 +733,7 @@ namespace Selrinia.Comm.SELRINIA
 			// written back after the dialog closes.
 			FormBase bef = action_;
 
-			frmWizardSetting dispFrm = new frmWizardSetting();
+			SLX.frmSLXWizard dispFrm = new SLX.frmSLXWizard();
 
 			dispFrm.ShowDialog();
 
@@ -749,7 +749,7 @@ namespace Selrinia.Comm.SELRINIA
 		{
 			FormBase bef = action_;
 
-			frmWizardSetting dispFrm = new frmWizardSetting();
+			SLX.frmSLXWizard dispFrm = new SLX.frmSLXWizard();
 
 			dispFrm.ShowDialog();
 
@@ -1262,7 +1262,7 @@ namespace Selrinia.Comm.SELRINIA
 			// before the keyboard is shown.
 			if (app_rm.GetString("10062").Equals(action_.Title))
 			{
-				SIPControl.setIMEMode(IME_MODE.IME_MODE_KATAKANA);
+				SIPControl.setIMEMode(IME_MODE.IME_HANKANA);
 			}
 		
 			sipOn(1);
@@ -1294,7 +1294,7 @@ namespace Selrinia.Comm.SELRINIA
 
 			if (app_rm.GetString("10062").Equals(action_.Title))
 			{
-				SIPControl.setIMEMode(IME_MODE.IME_MODE_KATAKANA);
+				SIPControl.setIMEMode(IME_MODE.IME_HANKANA);
 			}
 		
 			sipOn(1);

@@ -4,22 +4,17 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using System.IO;
-using MainForm = Selrinia.Comm.SFCabst.FormUtil.CommadForm.MainForm;
 
-using Selrinia.Comm.SELRINIA.Device;
 
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.SFNComm;
 using Selrinia.STEAMcube;
 using Selrinia.SCT;
 using Selrinia.GTX;
 
-using Selrinia.Comm.SELRINIA.Comm;
-using Selrinia.Comm.SFCabst.FormUtil.CommadForm;
 
-using SFNCommPAD = Selrinia.SFNComm.SFNCommPAD;
 using ApplicationContext = Selrinia.Comm.SFCabst.ApplicationContext;
+using NextDisplayForm = Selrinia.Comm.SFCabst.NextDisplayForm;
 
 namespace Selrinia.Comm.SELRINIA
 {
@@ -40,25 +35,25 @@ namespace Selrinia.Comm.SELRINIA
                 // Each form's screen values are pulled into the action object before its home
                 // handler runs, so that handler sees what the operator entered; the two-column
                 // form has no such step.
-                case NextDisplayForm.Selrinia_Comm_SFCabst_form_CorrectForm: // 設定画面 の場合
+                case NextDisplayForm.nextCorrect: // 設定画面 の場合
                     getCorData();
 
                     CorrectForm corForm = (CorrectForm)action_;
                     bRet = corForm.btnHome_Click(0);
                     break;
-                case NextDisplayForm.Selrinia_Comm_SFCabst_form_SeparateSetting: // 片系表示画面の場合
+                case NextDisplayForm.nextSeparateSetting: // 片系表示画面の場合
                     getData();
                     SeparateSetting separateForm = (SeparateSetting)action_;
                     bRet = separateForm.btnHome_Click(0);
                     break;
                 // The preference screen is driven by the same SeparateSetting action type as the
                 // single-side screen, so the same cast and handlers apply.
-                case NextDisplayForm.Selrinia_Comm_SFCabst_form_PreferenceSetting: // 優先系表示画面の場合
+                case NextDisplayForm.nextSummary: // 優先系表示画面の場合
                     getData();
                     SeparateSetting separatePrefForm = (SeparateSetting)action_;
                     bRet = separatePrefForm.btnHome_Click(0);
                     break;
-                case NextDisplayForm.Selrinia_Comm_SFCabst_form_TwoColumnsForm: // ２列表示画面の場合
+                case NextDisplayForm.nextTwoColumns: // ２列表示画面の場合
                     TwoColumnsForm twoColumnsForm = (TwoColumnsForm)action_;
                     bRet = twoColumnsForm.btnHome_Click(0);
                     break;
@@ -71,16 +66,16 @@ namespace Selrinia.Comm.SELRINIA
             {// 戻る処理
                 switch (next)
                 {
-                    case NextDisplayForm.Selrinia_Comm_SFCabst_form_CorrectForm: // 設定画面 の場合
+                    case NextDisplayForm.nextCorrect: // 設定画面 の場合
                         dispCorrect();
                         break;
-                    case NextDisplayForm.Selrinia_Comm_SFCabst_form_SeparateSetting: // 片系表示画面の場合
+                    case NextDisplayForm.nextSeparateSetting: // 片系表示画面の場合
                         dispData();
                         break;
-                    case NextDisplayForm.Selrinia_Comm_SFCabst_form_PreferenceSetting: // 優先系表示画面の場合
+                    case NextDisplayForm.nextSummary: // 優先系表示画面の場合
                         dispData();
                         break;
-                    case NextDisplayForm.Selrinia_Comm_SFCabst_form_TwoColumnsForm: // ２列表示画面の場合
+                    case NextDisplayForm.nextTwoColumns: // ２列表示画面の場合
                         dispTwoColumns();
                         break;
                 }
@@ -125,7 +120,7 @@ namespace Selrinia.Comm.SELRINIA
                     // Only right-column rows that are combo boxes and flagged for recycling are
                     // rebuilt; the fixed count of 8 assumes the form always exposes at least 8
                     // rows and 8 right combos.
-                    if (setForm.Rows(recCnt).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.Combo)
+                    if (setForm.Rows(recCnt).Right.Type == SeparateSetting.RowSetting.ColControl.DataType.combobox)
                     {// コンボボックスの場合
                         if (setForm.Rows(recCnt).Right.RecycleFlg)
                         {// リサイクルフラグがtrueの場合
@@ -167,7 +162,7 @@ namespace Selrinia.Comm.SELRINIA
                 {
                     // Mid-column labels have nothing to rebuild, so their recycle flags are simply
                     // reset.
-                    if (setForm.Rows(notRecCnt).Mid.Type == SeparateSetting.RowSetting.ColControl.DataType.Label)
+                    if (setForm.Rows(notRecCnt).Mid.Type == SeparateSetting.RowSetting.ColControl.DataType.label)
                     {
                         setForm.Rows(notRecCnt).Mid.RecycleFlg = false;
                     }
@@ -788,7 +783,7 @@ namespace Selrinia.Comm.SELRINIA
             // cancelled, and it is disposed in both cases.
             if (rtn_code == (int)ButtonRtnCode.showWizard && Util.getModel() == 7)
             {
-                frmGTXWizard wizard = new frmGTXWizard(act);
+                frmWizard wizard = new frmWizard(act);
                 if (wizard.ShowDialog() != DialogResult.Cancel)
                 {
                     action_.collectdata();

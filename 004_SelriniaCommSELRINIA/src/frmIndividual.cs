@@ -1,11 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using SFNComm.Comm;
 using System.Threading;
-using SFNComm.Conf;
 using System.Resources;
-using CP.Property.Abst;
 
 
 namespace Selrinia.Comm.SELRINIA

@@ -472,6 +472,22 @@ namespace Selrinia.Comm.SFCabst
 		public const int RET_CLOSE = 2;
 
 		/// <summary>
+		/// 画面の確認処理の戻り値：処理なし（遷移してよい）
+		/// </summary>
+		public const int END_STATUS = 0;
+		public const int PROC_NONE = 0;
+
+		/// <summary>
+		/// 確認メッセージの種類：設定確認／読込確認
+		/// </summary>
+		public enum CHECK_MESSAGE_ID { SETTINGCHECKMESSAGE, READCHECKMESSAGE }
+
+		/// <summary>
+		/// プログレス表示の通信回数：４コマンド
+		/// </summary>
+		public const int PROGRESS_INIT_VALUE_FOUR = 4;
+
+		/// <summary>
 		/// 確認画面強制読込状態
 		/// </summary>
 		public enum CONF_MSG { NOT_SEND, READ, }
