@@ -1,9 +1,7 @@
 namespace Selrinia.ALTJ
 {
     using Selrinia.ALTJ.form;
-    using Selrinia.Comm.pad;
     using Selrinia.Comm.SELRINIA;
-    using Selrinia.Comm.SELRINIA.form;
     using Selrinia.Comm.SFCabst;
     using Selrinia.Comm.SFCabst.form;
     using System;

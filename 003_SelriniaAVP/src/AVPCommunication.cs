@@ -1,7 +1,6 @@
 using System;
 using Selrinia.Comm.Datalink;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.SfnProject.AVPcl;
 using Selrinia.Comm.Datalink.SFNComm;
 
 namespace Selrinia.AVP
@@ -276,7 +275,7 @@ namespace Selrinia.AVP
 					}
 					else {
 						FLP flpurl = new FLP();
-						db_.url = flpurl.Double2FLP(db_.URL);
+						db_.url = flpurl.Double2FLP(db_.get_URL());
 					}
 					db_.input_zero.exp = sfncomm.ConvertStrToBytesNum(this.rxmsg.RxMsg.ToString(RAD_IDX_AUX1, SIZE_FLPEXP));
 					db_.input_zero.mant = sfncomm.ConvertStrToBytesNums(this.rxmsg.RxMsg.ToString(RAD_IDX_AUX1 + 2, SIZE_FLPMANT));

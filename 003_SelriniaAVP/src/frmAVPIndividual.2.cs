@@ -4,56 +4,11 @@ using System.Windows.Forms;
 
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.util.resource;
-using Selrinia.CPadabst;
 
 namespace Selrinia.AVP
 {
 	public partial class frmAVPIndividual : System.Windows.Forms.Form
 	{
-		private FormBase action_;
-
-		private SessionContext session_;
-			
-		/// <summary>
-		/// application context
-		/// </summary>
-		private ApplicationContext app_;
-
-		/// <summary>
-		/// menu base class
-		/// </summary>
-		private menuBase menuBase_;
-
-		/// <summary>
-		/// the flag of transition
-		/// </summary>
-		private bool InTransitionFlg_ = false;
-
-		#region windows form designer
-		
-		private System.Windows.Forms.Label lblTag;
-		private System.Windows.Forms.PictureBox pictureBox1;
-		private System.Windows.Forms.Label lblDE;
-		private System.Windows.Forms.Panel pnlFlow;
-		private System.Windows.Forms.ImageList imageList1;
-		private System.Windows.Forms.Label lblText;
-		private System.Windows.Forms.Panel pnlTravelCutoff;
-		private System.Windows.Forms.Panel pnlSaveReset;
-		private System.Windows.Forms.Panel pnlZeroSpanAngle;
-		private System.Windows.Forms.Panel pnlControlConf;
-		private System.Windows.Forms.Panel pnlDE;
-		private System.Windows.Forms.Panel pnlDummyInput;
-		private System.Windows.Forms.Panel pnlAutoSetup;
-		private System.Windows.Forms.Panel pnlAutoSetupDisaplay;
-		private System.Windows.Forms.Panel pnlSummary;
-		private System.Windows.Forms.Panel pnlSummaryGraph;
-		private System.Windows.Forms.Panel pnlDeviceInfo;
-		private System.Windows.Forms.Panel pnlTravelTransmissior;
-		private System.Windows.Forms.Panel pnlCorrectDAC;
-		private System.Windows.Forms.Panel pnlMonitor;
-		#endregion
-		
 		/// <summary>
 		/// initialize
 		/// </summary>

@@ -2,18 +2,9 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
-using Selrinia.AVP.db;
 using Selrinia.AVP.form;
-using Selrinia.AVP.screenControl;
-using Selrinia.AVP.sequence;
-using Selrinia.Comm.Proxy;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SipPad;
-using Selrinia.Comm.trace;
 using Selrinia.Comm;
-using Selrinia.AVP.process;
-using Selrinia.AVP.Consts.AVPProcessString;
-using Selrinia.AVP.action.com;
 
 namespace Selrinia.AVP
 {

@@ -10,8 +10,6 @@ namespace Selrinia.AVP
 	using Selrinia.Comm.SFCabst;
 	using Selrinia.Comm.SELRINIA;
 	using System.Resources;
-	using Selrinia.Comm.SFCabst.menu;
-	using Selrinia.Comm.SFCabst.menu.framework;
 	
 	public partial class frmAVPIndividual:System.Windows.Forms.Form
 	{

@@ -3,9 +3,6 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.message;
-using Selrinia.Comm.SFCabst.db;
-using Selrinia.Comm.SFCabst.db.item;
 using Selrinia.Comm.SFCabst.form;
 
 namespace Selrinia.AVP

@@ -8,6 +8,7 @@ using System.Xml;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
 using ApplicationContext = Selrinia.Comm.SFCabst.ApplicationContext;
+using SystemParameter = Selrinia.Comm.SFCabst.SystemParameter;
 
 namespace Selrinia.AVP
 {

@@ -488,6 +488,30 @@ namespace Selrinia.Comm.SFCabst
 		public const int PROGRESS_INIT_VALUE_FOUR = 4;
 
 		/// <summary>
+		/// プログレス表示の通信回数：１コマンド／４コマンド
+		/// </summary>
+		public const int COUNT_ONE = 1;
+		public const int COUNT_FOUR = 4;
+
+		/// <summary>
+		/// 通信コマンドのPV番号：PV1
+		/// </summary>
+		public const int PROGRESS_VALUE_1 = 1;
+
+		/// <summary>
+		/// ステータスのビット（番号は16進）：BIT00 = 0x0001、BIT10 = 0x10000（応答なし）
+		/// </summary>
+		public const long BIT00 = 0x00000001L;
+		public const long BIT10 = 0x00010000L;
+
+		/// <summary>
+		/// メモ画面のラベル・テキストボックス・コマンドボタンの番号
+		/// </summary>
+		public enum MemoColLabel { MEMO, MEMO2, MEMO3, MEMO4 }
+		public enum MemoColTxt { MEMO1, MEMO2 }
+		public enum MemoColCommandButton { UPDATE, STATICDISP, DYNAMICDISP, WRITE }
+
+		/// <summary>
 		/// 確認画面強制読込状態
 		/// </summary>
 		public enum CONF_MSG { NOT_SEND, READ, }

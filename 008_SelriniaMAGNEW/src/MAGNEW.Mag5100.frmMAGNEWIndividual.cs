@@ -1,16 +1,5 @@
 #region 共通クラス使用宣言
 using Selrinia;
-using Selrinia.Date;
-using Selrinia.IO;
-using Selrinia.IO.File;
-using Selrinia.IO.Directory;
-using Selrinia.Numeric;
-using Selrinia.Data;
-using Selrinia.Data.Csv;
-using Selrinia.Data.Sql;
-using Selrinia.Control;
-using Selrinia.Comm.Sfn;
-using Selrinia.Windows.Forms;
 #endregion
 using System;
 using System.Drawing;

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.data;
-using Selrinia.Comm.SFCabst.app;
 
 using Selrinia.Comm.Datalink.SFNComm;
 using SFNTXCMD = Selrinia.Comm.Datalink.SFNComm.SfnComm.SFNTXCMD;
@@ -47,6 +45,14 @@ namespace Selrinia.MAGNEW {
         const int DATA_INDEX_34 = 34;
         const int DATA_INDEX_36 = 36;
         const int DATA_INDEX_40 = 40;
+
+        /// <summary>
+        /// 通信の対象（計器番号）
+        /// </summary>
+        public enum FC_SCAN {
+            /// <summary>通常の計器</summary>
+            NORMAL = 1
+        }
 
         public MAGNEWCommunication() : base() { }
 

@@ -536,5 +536,26 @@ namespace Selrinia.MAGNEW
     /// </summary>
     public static readonly int DE_MODE = 1;
 
+    /// <summary>通信の対象（計器番号）</summary>
+    public static readonly int INSTRUMENTAL_COMM = 1;
+
+    /// <summary>出力値読込：通信の対象（計器番号）、プログレスバーのコマンド数</summary>
+    public static readonly int COMMAND_OUTPUT = 1;
+
+    /// <summary>アナログ出力設定のコマンド数（出力設定・出力読込）</summary>
+    public static readonly int COMMAND_ANALOG_OUTPUT_SETTING = 2;
+
+    /// <summary>アナログ出力解除のコマンド数（出力解除・出力読込・ステータス読込）</summary>
+    public static readonly int COMMAND_ANALOG_OUTPUT_CLEAR = 3;
+
+    /// <summary>ステータス読込：通信の対象（計器番号）、プログレスバーのコマンド数</summary>
+    public static readonly int READ_ALL = 1;
+
+    /// <summary>不揮発メモリ書込み待機応答時の待ち時間(ms)</summary>
+    public static readonly int NVM_INTERVAL = 3000;
+
+    /// <summary>使わない通信ステータスの受け取り先</summary>
+    public static ulong dummy;
+
   }
 }

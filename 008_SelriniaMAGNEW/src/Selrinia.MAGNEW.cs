@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Diagnostics;			//to use Process class
 using System.Windows.Forms;			//to use MessageBox class etc.
 using System.Collections;	//to use Stack class
-using Selrinia.Crane.Special;			//for SelriniaSerialTransferWithCommonLan class etc.
-using Selrinia.Crane.Crane2;
 
 
 namespace Selrinia.MAGNEW

@@ -7,14 +7,7 @@ namespace Selrinia.MAGNEW
 	using System.Windows.Forms;
 	using System.Xml.Xsl;
 	using Selrinia.Comm.SFCabst;
-	using Selrinia.Comm.SFCabst.db;
 	using Selrinia.Comm.SFCabst.form;
-	using Selrinia.Comm.SFCabst.resources;
-	using Selrinia.Comm.SFCabst.util;
-	using Selrinia.Comm.sql;
-	using Selrinia.Comm.sql.xml;
-	using Selrinia.Comm.sql.xsl;
-	using Selrinia.Comm.fi;
 	#endregion
 
 	/// <summary>

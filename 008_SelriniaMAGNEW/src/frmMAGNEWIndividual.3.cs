@@ -2,22 +2,12 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using SFNComm;
 using Selrinia.MAGNEW;
 
 namespace Selrinia.MAGNEW
 {
     public partial class frmMAGNEWIndividual : Form
     {
-
-        /// <summary>
-        /// Null until operateControlTwoColsForm has built the panel; that method treats any of
-        /// these four being null as not built yet.
-        /// </summary>
-        private Label[] twoColsLabel_ = null;
-        private TextBox[] twoColsTextBox_ = null;
-        private ComboBox[] twoColsComboBox_ = null;
-        private Button[] twoColsCommandButton_ = null;
 
         /// <summary>
         /// Builds the two-column panel's controls on the first call and does nothing on later
@@ -381,43 +371,5 @@ namespace Selrinia.MAGNEW
                     btnComTwoCols1, btnComTwoCols2, btnComTwoCols3, btnComTwoCols4 };
             }
         }
-        /// <summary>
-        /// Only filled by operateControlTwoColsForm, never created there, so it must be set before
-        /// that method runs.
-        /// </summary>
-        private Panel pnlTwoCols;
-        private Label lblTwoCols1;
-        private Label lblTwoCols2;
-        private Label lblTwoCols3;
-        private Label lblTwoCols4;
-        private Label lblTwoCols5;
-        private Label lblTwoCols6;
-        private Label lblTwoCols7;
-        private Label lblTwoCols8;
-        private Label lblTwoCols9;
-        private Label lblTwoCols10;
-        private Label lblTwoCols11;
-        private Label lblTwoCols12;
-        private Label lblTwoCols13;
-        private Label lblTwoCols14;
-        private Label lblTwoCols15;
-        private TextBox txtTwoCols1;
-        private TextBox txtTwoCols2;
-        private TextBox txtTwoCols3;
-        private TextBox txtTwoCols4;
-        private TextBox txtTwoCols5;
-        private TextBox txtTwoCols6;
-        private TextBox txtTwoCols7;
-        private ComboBox cmbTwoCols1;
-        private ComboBox cmbTwoCols2;
-        private ComboBox cmbTwoCols3;
-        private ComboBox cmbTwoCols4;
-        private ComboBox cmbTwoCols5;
-        private ComboBox cmbTwoCols6;
-        private ComboBox cmbTwoCols7;
-        private Button btnComTwoCols1;
-        private Button btnComTwoCols2;
-        private Button btnComTwoCols3;
-        private Button btnComTwoCols4;
     }
 }

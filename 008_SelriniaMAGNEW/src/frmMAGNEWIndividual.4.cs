@@ -1,22 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Turbine = Selrinia.MAG.Turbine;
-using CSVUtil = SystemFramework.CSVUtilities;
-using IODevice = Selrinia.IO.IODevice;
-using IOManagement = Selrinia.IO.IOManagement;
-using IODeviceManagement = Selrinia.IO.IODeviceManagement;
-using OperateManagement = Selrinia.OperateMaintenance.OperateManagement;
-using AlarmManagement = Selrinia.OperateMaintenance.AlarmManagement;
-using AlarmDetail = Selrinia.OperateMaintenance.AlarmDetail;
-using UniversalComment = SystemFramework.UniversalComment;
-using SELRINIAConsts = SystemFramework.Consts;
-using ExclusiveData = SystemFramework.ExclusiveData;
-using Utility = SystemFramework.Utility;
-using Selrinia.Plant;
-using Permission = Selrinia.Permission;
-using CommonExceptions = SystemFramework.CommonExceptions;
-using Selrinia.Energy;
 
 namespace Selrinia.MAGNEW
 {

@@ -6,8 +6,6 @@ using System.Resources;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SELRINIA;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.util;
-using Selrinia.Comm.SFCabst.comdata;
 using Selrinia.MAGNEW.form;
 namespace Selrinia.MAGNEW
 {

@@ -2,11 +2,8 @@ using System;
 using System.Windows.Forms;
 using Selrinia.Comm.SFCabst.form;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.windows.forms;
 using Selrinia.MAGNEW.form;
 
-using SelriniaAccess = Selrinia.Comm.Access.SelriniaAccess;
-using Selrinia.Comm.Access;
 
 
 namespace Selrinia.MAGNEW

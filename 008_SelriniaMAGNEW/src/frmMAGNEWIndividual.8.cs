@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using Selrinia.Comm.SELRINIA;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.file;
 using Selrinia.Comm.SFCabst.form;
 using Selrinia.MAGNEW.form;
 

@@ -3,19 +3,6 @@ using Selrinia.Comm.SFCabst.form;
 using Selrinia.Comm.SFCabst;
 using System.Drawing;
 using System.Windows.Forms;
-using Selrinia.Comm.SFCabst.ui;
-using Selrinia.Comm.SFCabst.exception;
-using Selrinia.Comm.SFCabst.log;
-using Selrinia.Comm.SFCabst.dataport;
-using Selrinia.Comm.SFCabst.function;
-using Selrinia.Comm.SFCabst.action;
-using Selrinia.Comm.SFCabst.draw.shape;
-using Selrinia.Comm.SFCabst.draw;
-using Selrinia.Comm.SFCabst.converter;
-using Selrinia.Comm.SFCabst.chain;
-using Selrinia.Comm.SFCabst.main;
-using Selrinia.Comm.SFCabst.data;
-using Selrinia.Comm.SFCabst.resource;
 
 namespace Selrinia.MAGNEW
 {

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using System.Net.NetworkInformation;
 
-using Selrinia.Indicator;
-using Selrinia.SFNComm;
 
 namespace Selrinia.MAGNEW
 {

@@ -6,8 +6,6 @@ namespace Selrinia.PTG
 	using Selrinia.Comm.Datalink.SFNComm;
 	using Selrinia.Comm.SFCabst;
 	using Selrinia.Comm.SFCabst.com;
-	using Selrinia.Comm.SFCabst.db;
-	using Selrinia.Comm.Datalink.SFNComm.Cmd;
 	using SFNComm = Selrinia.Comm.Datalink.SFNComm;
 
 	/// <summary>

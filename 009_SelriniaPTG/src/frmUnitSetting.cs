@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Selrinia.Comm.SFCabst.form;
 using Selrinia.Comm.SFCabst;
+using SystemParameter = Selrinia.Comm.SFCabst.SystemParameter;
 using System.Xml;
 
 namespace Selrinia.PTG

@@ -1,8 +1,6 @@
 using System;
 using System.Resources;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.db.orm;
-using Selrinia.Comm.SFCabst.db.orm.sqlite;
 using Selrinia.Comm.SFCabst.form;
 using System.Collections;
 using System.Windows.Forms;

@@ -257,6 +257,10 @@ namespace Selrinia.SCT
 		private const int RUNIT_IDX_UNIT = 18;
 		private const int RUNIT_IDX_CS = 20;
 
+		/// <summary>
+		/// 通信モード（Mode）の値: 0 はアナログ
+		/// </summary>
+		private enum DP_MODE { DP_MODE_ANALOG = 0 }
 
 
         #endregion

@@ -186,6 +186,146 @@ namespace Selrinia.SCT
 
         #endregion
 
+        #region 画面共通定数
+        /// <summary>リソースID</summary>
+        public const String CAPTION_10013 = "10013";
+        public const String CAPTION_10038 = "10038";
+        public const String CAPTION_10039 = "10039";
+        public const String CAPTION_10040 = "10040";
+        public const String CAPTION_10041 = "10041";
+        public const String CAPTION_10058 = "10058";
+        public const String CAPTION_10059 = "10059";
+        public const String CAPTION_10078 = "10078";
+        public const String CAPTION_10079 = "10079";
+        public const String CAPTION_10080 = "10080";
+        public const String CAPTION_10145 = "10145";
+        public const String CAPTION_10150 = "10150";
+        public const String CAPTION_10151 = "10151";
+        public const String CAPTION_10152 = "10152";
+        public const String CAPTION_10153 = "10153";
+        public const String CAPTION_10165 = "10165";
+        public const String CAPTION_10201 = "10201";
+        public const String CAPTION_10208 = "10208";
+        public const String CAPTION_10212 = "10212";
+        public const String CAPTION_10213 = "10213";
+        public const String CAPTION_10214 = "10214";
+        public const String CAPTION_10215 = "10215";
+        public const String CAPTION_10216 = "10216";
+        public const String CAPTION_10237 = "10237";
+        public const String CAPTION_10238 = "10238";
+        public const String CAPTION_10245 = "10245";
+        public const String CAPTION_10246 = "10246";
+        public const String CAPTION_10247 = "10247";
+        public const String CAPTION_10248 = "10248";
+        public const String CAPTION_10249 = "10249";
+        public const String CAPTION_10250 = "10250";
+        public const String CAPTION_10251 = "10251";
+        public const String CAPTION_10252 = "10252";
+        public const String CAPTION_10253 = "10253";
+        public const String CAPTION_10254 = "10254";
+        public const String CAPTION_10258 = "10258";
+        public const String CAPTION_10341 = "10341";
+
+        /// <summary>空文字・区切り文字</summary>
+        public const String NONE = "";
+        public const String NONE2 = "";
+        public const String STRING_SPACE = " ";
+        public const String STRING_WRITELOG_COMMA = ", ";
+
+        /// <summary>画面処理結果 0:処理依頼なし 1:画面表示 2:ウィザード起動</summary>
+        public const int RESULT_NONE = 0;
+        public const int RESULT_SHOW = 1;
+        public const int RESULT_WIZARD_FORM = 2;
+
+        /// <summary>Comm処理結果 0:そのまま描画 1:再描画 2:終了</summary>
+        public const int COMM_RETURN_0 = 0;
+        public const int COMM_RETURN_1 = 1;
+        public const int COMM_CLOSE = 2;
+
+        /// <summary>コマンドボタンのindex(補償)</summary>
+        public const int BUTTON_BACK = 0;
+        public const int BUTTON_COMPENSATION_REREAD = 1;
+        public const int BUTTON_COMPENSATION_WRITE = 2;
+        public const int BUTTON_COMPENSATION_FACTORY = 3;
+
+        /// <summary>ColControlの表示位置(ラベル・コンボボックス・テキストボックス)</summary>
+        public const int COMBOBOX = 0;
+        public const int LABEL = 1;
+        public const int TEXTBOX = 2;
+
+        /// <summary>通信モード 0:ファンクションブロック 1:パラメータ</summary>
+        public const int MODE_FUNCBLOCK = 0;
+        public const int MODE_PARAMETER = 1;
+        /// <summary>通信アドレス・リトライ回数</summary>
+        public const int ADDRESS = 1;
+        public const int RETRY_COUNT_1 = 1;
+
+        /// <summary>プログレスバー最大値</summary>
+        public const int _COL_PROGMAX1 = 1;
+        public const int PROGRESS_COUNT_8 = 8;
+        /// <summary>補償再読込の読込回数(アナログ・DE)</summary>
+        public const int COMP_READ_DATABASE_COUNT = 6;
+        public const int COMP_READ_DATABASE_DE_COUNT = 8;
+        /// <summary>体積/質量ステータスの新コマンド対応ソフトウェアバージョン</summary>
+        public const int VER_SET_5 = 0x78;
+
+        /// <summary>コンフォーミティ画面の行</summary>
+        public const int _COL_MAX = 4;
+        public const int ROW_4 = 4;
+
+        /// <summary>ウィザードのページ</summary>
+        public const int WIZARD_FORM_1 = 1;
+        public const int WIZARD_FORM_2 = 2;
+        public const int WIZARD_FORM_3 = 3;
+        public const int WIZARD_FORM_4 = 4;
+        public const int WIZARD_FORM_5 = 5;
+        public const String WIZARD_PAD_VAL_MIN = "0";
+        /// <summary>ウィザードの図</summary>
+        public const String DAMPING_MODE_1 = "0";
+        public const String LFCM_REVISE_DISP = "1";
+        public const String LFCM_REVISE_VIEW = "2";
+        #endregion
+
+        #region 振動フィルタ定数(conf_damp)
+        /// <summary>上位ビット(コンフォーミティ)・下位7ビット(フィルタ定数)</summary>
+        public const byte BIT_MSB = 0x80;
+        public const byte CONF_DAMP_MASK = 0x7f;
+        public const byte CONF_DAMP_VALUE_MASK = 0x7f;
+        /// <summary>低流量カットオフ「オフ」選択時は上位ビット0、それ以外は1</summary>
+        public const byte CONF_DAMP_CONF_ON = 0x00;
+        public const byte CONF_DAMP_CONF_OFF = 0x80;
+        /// <summary>フィルタ定数コード(0, 0.16, 0.32, 0.48, 1, 2, 4, 8, 16, 32秒)</summary>
+        public const byte CONF_DAMP_NONE = 0x00;
+        public const byte CONF_DAMP_3 = 0x03;
+        public const byte CONF_DAMP_6 = 0x06;
+        public const byte CONF_DAMP_9 = 0x09;
+        public const byte CONF_DAMP_12 = 0x0c;
+        public const byte CONF_DAMP_15 = 0x0f;
+        public const byte CONF_DAMP_18 = 0x12;
+        public const byte CONF_DAMP_21 = 0x15;
+        public const byte CONF_DAMP_24 = 0x18;
+        public const byte CONF_DAMP_27 = 0x1b;
+        /// <summary>フィルタ定数プルダウンのindex</summary>
+        public const int CONF_DAMP_ARRAY_0 = 0;
+        public const int CONF_DAMP_ARRAY_1 = 1;
+        public const int CONF_DAMP_ARRAY_2 = 2;
+        public const int CONF_DAMP_ARRAY_3 = 3;
+        public const int CONF_DAMP_ARRAY_4 = 4;
+        public const int CONF_DAMP_ARRAY_5 = 5;
+        public const int CONF_DAMP_ARRAY_6 = 6;
+        public const int CONF_DAMP_ARRAY_7 = 7;
+        public const int CONF_DAMP_ARRAY_8 = 8;
+        public const int CONF_DAMP_ARRAY_9 = 9;
+
+        /// <summary>低流量カットオフ機能(lfcm)</summary>
+        public const byte LFCM_VIEW_H = 0x00;
+        public const byte LFCM_VIEW_M = 0x01;
+        public const byte LFCM_VIEW_L = 0x02;
+        public const byte LFCM_VIEW_F = 0x03;
+        public const byte LFCM_DISP_Z = 0xFF;
+        public const byte HEXDATA_255 = 0xFF;
+        #endregion
+
         #region 構造体
         /// <summary>センサー種別</summary>
         public enum SENSOR_TYPE { PT100, JPT100 };

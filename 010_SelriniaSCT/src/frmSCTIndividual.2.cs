@@ -1,10 +1,8 @@
 using System;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.com.stack.db;
 using System.Drawing;
 using System.Windows.Forms;
-using Selrinia.Comm.SFCabst.Win;
 using Selrinia.Comm.SFCabst.form;
 
 namespace Selrinia.SCT

@@ -3,16 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.Attribute;
-using Selrinia.Comm.SFCabst.Exceptions;
-using Selrinia.Comm.SFCabst.Mapping;
-using Selrinia.Comm.SFNSPREAD;					
-using Selrinia.Comm.SELRINIA2try;
-using Selrinia.Comm.SFNComm;
 
-using Selrinia.CPAbstractions.Abstraction;
-using Selrinia.CPAbstractions.Abstraction.Attribute;
-using Selrinia.CPAbstractions.Abstraction.Exceptions;
 
 namespace Selrinia.SCT
 {

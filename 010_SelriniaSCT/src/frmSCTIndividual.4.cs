@@ -1,7 +1,6 @@
 using Selrinia.Comm.SELRINIA;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.service;
 using Selrinia.SCT.form;
 using System;
 using System.Drawing;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Resources;
 using Selrinia.Comm.SFCabst.form;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.util;
 
 namespace Selrinia.SCT
 {

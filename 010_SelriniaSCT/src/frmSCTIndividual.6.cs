@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Timers;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCtpl.form;
 
 namespace Selrinia.SCT
 {

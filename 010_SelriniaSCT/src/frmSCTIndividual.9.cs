@@ -3,10 +3,7 @@ using System.Windows.Forms;
 using System.Resources;
 
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.db;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.Dummy;
-using Selrinia.Comm.Datalink.xml;
 using Selrinia.Comm.Datalink.SFNComm;
 using Selrinia.Comm.SELRINIA;
 using Selrinia.SCT.form;

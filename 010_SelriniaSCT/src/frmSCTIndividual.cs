@@ -2,17 +2,10 @@ using System;
 using System.Windows.Forms;
 using System.Resources;
 
-using SELRINIA.Framework;
 
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.db;
-using Selrinia.Comm.SFCabst.file;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.command;
-using Selrinia.Comm.SFCabst.util;
-using CoreControl;
-using Selrinia.NCP.NCsvMsg;
-using NCP;
+using ApplicationContext = Selrinia.Comm.SFCabst.ApplicationContext;
 
 namespace Selrinia.SCT
 {
@@ -101,120 +94,73 @@ namespace Selrinia.SCT
         private String userName_;
 
         /// <summary>
-        /// The control arrays from here down are created empty at construction, with every element
-        /// null. Each array's length fixes how many controls of its panel can be held, and an index
-        /// at or past that length throws IndexOutOfRangeException.
+        /// The control arrays from here down stay null until operateControl builds the controls of
+        /// their panel and assigns them; a non-null array means that panel is already built.
         /// </summary>
-        private System.Windows.Forms.Button[] adjustmentButton_ = new System.Windows.Forms.Button[3];
-        private System.Windows.Forms.Button[] adjustmentCommandButton_ = new System.Windows.Forms.Button[3];
+        private System.Windows.Forms.Button[] adjustmentButton_;
+        private System.Windows.Forms.Button[] adjustmentCommandButton_;
 
-        private System.Windows.Forms.Button[] dpadjustmentButton_ = new System.Windows.Forms.Button[3];
-        /// <summary>
-        /// Holds up to 9 labels, matching the nine designer labels lblDPAdjustment1 to
-        /// lblDPAdjustment9.
-        /// </summary>
-        private System.Windows.Forms.Label[] dpadjustmentLabel_ = new System.Windows.Forms.Label[9];
-        private System.Windows.Forms.Button[] dpadjustmentCommandButton_ = new System.Windows.Forms.Button[3];
+        private System.Windows.Forms.Button[] dpadjustmentButton_;
+        private System.Windows.Forms.Label[] dpadjustmentLabel_;
+        private System.Windows.Forms.Button[] dpadjustmentCommandButton_;
 
-        /// <summary>
-        /// The PP and PT adjustment arrays each have room for 2 command buttons. The designer
-        /// declares four command buttons for each of those panels, so no more than two of them fit
-        /// in either array.
-        /// </summary>
-        private System.Windows.Forms.Button[] ppadjustmentButton_ = new System.Windows.Forms.Button[2];
-        private System.Windows.Forms.Label[] ppadjustmentLabel_ = new System.Windows.Forms.Label[6];
-        private System.Windows.Forms.TextBox[] ppadjustmentTextBox_ = new System.Windows.Forms.TextBox[2];
-        private System.Windows.Forms.Button[] ppadjustmentCommandButton_ = new System.Windows.Forms.Button[2];
-        /// <summary>
-        /// Holds up to 2 combo boxes, while the designer declares only cmbPPAdjustment for this
-        /// panel.
-        /// </summary>
-        private System.Windows.Forms.ComboBox[] ppadjustmentComboBox_ = new System.Windows.Forms.ComboBox[2];
+        private System.Windows.Forms.Button[] ppadjustmentButton_;
+        private System.Windows.Forms.Label[] ppadjustmentLabel_;
+        private System.Windows.Forms.TextBox[] ppadjustmentTextBox_;
+        private System.Windows.Forms.Button[] ppadjustmentCommandButton_;
+        private System.Windows.Forms.ComboBox[] ppadjustmentComboBox_;
 
-        private System.Windows.Forms.Button[] ptadjustmentButton_ = new System.Windows.Forms.Button[2];
-        private System.Windows.Forms.Label[] ptadjustmentLabel_ = new System.Windows.Forms.Label[8];
-        private System.Windows.Forms.TextBox[] ptadjustmentTextBox_ = new System.Windows.Forms.TextBox[2];
-        private System.Windows.Forms.Button[] ptadjustmentCommandButton_ = new System.Windows.Forms.Button[2];
-        private System.Windows.Forms.ComboBox[] ptadjustmentComboBox_ = new System.Windows.Forms.ComboBox[2];
+        private System.Windows.Forms.Button[] ptadjustmentButton_;
+        private System.Windows.Forms.Label[] ptadjustmentLabel_;
+        private System.Windows.Forms.TextBox[] ptadjustmentTextBox_;
+        private System.Windows.Forms.Button[] ptadjustmentCommandButton_;
+        private System.Windows.Forms.ComboBox[] ptadjustmentComboBox_;
 
 
-        private System.Windows.Forms.Button[] calibrationButton_ = new System.Windows.Forms.Button[3];
-        private System.Windows.Forms.Button[] calibrationCommandButton_ = new System.Windows.Forms.Button[3];
+        private System.Windows.Forms.Button[] calibrationButton_;
+        private System.Windows.Forms.Button[] calibrationCommandButton_;
 
-        /// <summary>
-        /// The DP and PP calibration button arrays each hold 4 elements, one more than the general
-        /// and PT calibration arrays. That matches their four designer buttons each.
-        /// </summary>
-        private System.Windows.Forms.Button[] dpcalibrationButton_ = new System.Windows.Forms.Button[4];
-        private System.Windows.Forms.Label[] dpcalibrationLabel_ = new System.Windows.Forms.Label[9];
-        private System.Windows.Forms.Button[] dpcalibrationCommandButton_ = new System.Windows.Forms.Button[3];
+        private System.Windows.Forms.Button[] dpcalibrationButton_;
+        private System.Windows.Forms.Label[] dpcalibrationLabel_;
+        private System.Windows.Forms.Button[] dpcalibrationCommandButton_;
 
-        private System.Windows.Forms.Button[] ppcalibrationButton_ = new System.Windows.Forms.Button[4];
-        private System.Windows.Forms.Label[] ppcalibrationLabel_ = new System.Windows.Forms.Label[9];
-        private System.Windows.Forms.Button[] ppcalibrationCommandButton_ = new System.Windows.Forms.Button[3];
+        private System.Windows.Forms.Button[] ppcalibrationButton_;
+        private System.Windows.Forms.Label[] ppcalibrationLabel_;
+        private System.Windows.Forms.Button[] ppcalibrationCommandButton_;
 
-        private System.Windows.Forms.Button[] ptcalibrationButton_ = new System.Windows.Forms.Button[3];
-        /// <summary>
-        /// 11 slots, matching lblPTCalibration1 to lblPTCalibration11. This is the largest label
-        /// group among the calibration panels.
-        /// </summary>
-        private System.Windows.Forms.Label[] ptcalibrationLabel_ = new System.Windows.Forms.Label[11];
-        private System.Windows.Forms.Button[] ptcalibrationCommandButton_ = new System.Windows.Forms.Button[3];
+        private System.Windows.Forms.Button[] ptcalibrationButton_;
+        private System.Windows.Forms.Label[] ptcalibrationLabel_;
+        private System.Windows.Forms.Button[] ptcalibrationCommandButton_;
 
-        private System.Windows.Forms.Label[] compensateLabel_ = new System.Windows.Forms.Label[8];
-        /// <summary>
-        /// 6 combo boxes and 3 text boxes, matching cmbCompensate1 to 6 and textBoxCompensate1 to
-        /// 3.
-        /// </summary>
-        private System.Windows.Forms.ComboBox[] compensateComboBox_ = new System.Windows.Forms.ComboBox[6];
-        private System.Windows.Forms.TextBox[] compensateTextBox_ = new System.Windows.Forms.TextBox[3];
-        private System.Windows.Forms.Button[] compensateCommandButton_ = new System.Windows.Forms.Button[4];
+        private System.Windows.Forms.Label[] compensateLabel_;
+        private System.Windows.Forms.ComboBox[] compensateComboBox_;
+        private System.Windows.Forms.TextBox[] compensateTextBox_;
+        private System.Windows.Forms.Button[] compensateCommandButton_;
 
-        private System.Windows.Forms.Label[] unitConfLabel_ = new System.Windows.Forms.Label[3];
-        /// <summary>
-        /// 3 combo boxes, matching the three per-type unit boxes: DP, PP and PT.
-        /// </summary>
-        private System.Windows.Forms.ComboBox[] unitConfComboBox_ = new System.Windows.Forms.ComboBox[3];
-        private System.Windows.Forms.Button[] unitConfCommandButton_ = new System.Windows.Forms.Button[4];
+        private System.Windows.Forms.Label[] unitConfLabel_;
+        private System.Windows.Forms.ComboBox[] unitConfComboBox_;
+        private System.Windows.Forms.Button[] unitConfCommandButton_;
 
-        private System.Windows.Forms.Button[] dummyInputButton_ = new System.Windows.Forms.Button[2];
-        /// <summary>
-        /// 11 labels and 3 text boxes, matching lblDummyInput1 to 11 and txtDummyInput1 to 3 on
-        /// pnlDummyInput.
-        /// </summary>
-        private System.Windows.Forms.Label[] dummyInputLabel_ = new System.Windows.Forms.Label[11];
-        private System.Windows.Forms.TextBox[] dummyInputTextBox_ = new System.Windows.Forms.TextBox[3];
-        private System.Windows.Forms.Button[] dummyInputCommandButton_ = new System.Windows.Forms.Button[4];
-        /// <summary>
-        /// Only 3 slots, while the designer declares nine labels, lblDummyInput2_1 to
-        /// lblDummyInput2_9, on pnlDummyInput2. At most three of them fit here.
-        /// </summary>
-        private System.Windows.Forms.Label[] dummyInput2Label_ = new System.Windows.Forms.Label[3];
-        private System.Windows.Forms.Button[] dummyInput2CommandButton_ = new System.Windows.Forms.Button[1];
+        private System.Windows.Forms.Button[] dummyInputButton_;
+        private System.Windows.Forms.Label[] dummyInputLabel_;
+        private System.Windows.Forms.TextBox[] dummyInputTextBox_;
+        private System.Windows.Forms.Button[] dummyInputCommandButton_;
+        private System.Windows.Forms.Label[] dummyInput2Label_;
+        private System.Windows.Forms.Button[] dummyInput2CommandButton_;
 
-        private System.Windows.Forms.Button[] deOutputModeButton_ = new System.Windows.Forms.Button[3];
-        private System.Windows.Forms.Label[] deOutputModeLabel_ = new System.Windows.Forms.Label[6];
-        private System.Windows.Forms.TextBox[] deOutputModeTextBox_ = new System.Windows.Forms.TextBox[3];
-        private System.Windows.Forms.Button[] deOutputModeCommandButton_ = new System.Windows.Forms.Button[3];
+        private System.Windows.Forms.Button[] deOutputModeButton_;
+        private System.Windows.Forms.Label[] deOutputModeLabel_;
+        private System.Windows.Forms.TextBox[] deOutputModeTextBox_;
+        private System.Windows.Forms.Button[] deOutputModeCommandButton_;
 
-        /// <summary>
-        /// 8 labels. The designer declares 13 labels across the range panel's left, middle and
-        /// right columns, so not all of them fit.
-        /// </summary>
-        private System.Windows.Forms.Label[] rangeLabel_ = new System.Windows.Forms.Label[8];
-        private System.Windows.Forms.TextBox[] rangeTextBox_ = new System.Windows.Forms.TextBox[2];
-        /// <summary>
-        /// A one-element array, matching the single cmbRightRange.
-        /// </summary>
-        private System.Windows.Forms.ComboBox[] rangeComboBox_ = new System.Windows.Forms.ComboBox[1];
-        private System.Windows.Forms.Button[] rangeCommandButton_ = new System.Windows.Forms.Button[4];
+        private System.Windows.Forms.Label[] rangeLabel_;
+        private System.Windows.Forms.TextBox[] rangeTextBox_;
+        private System.Windows.Forms.ComboBox[] rangeComboBox_;
+        private System.Windows.Forms.Button[] rangeCommandButton_;
 
-        private System.Windows.Forms.Label[] deConfLabel_ = new System.Windows.Forms.Label[11];
-        /// <summary>
-        /// 8 combo boxes and 11 labels, matching cmbDEConf1 to 8 and lblDEConf1 to 11.
-        /// </summary>
-        private System.Windows.Forms.ComboBox[] deConfComboBox_ = new System.Windows.Forms.ComboBox[8];
-        private System.Windows.Forms.Button[] deConfCommandButton_ = new System.Windows.Forms.Button[4];
+        private System.Windows.Forms.Label[] deConfLabel_;
+        private System.Windows.Forms.ComboBox[] deConfComboBox_;
+        private System.Windows.Forms.Button[] deConfCommandButton_;
 
         /// <summary>
         /// Stays null until assigned, because nothing in the constructor sets it.

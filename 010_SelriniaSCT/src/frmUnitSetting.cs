@@ -6,10 +6,9 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Xml;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.db.orm;
-using Selrinia.Comm.SFCabst.db.orm.sqlite;
 using Selrinia.Comm.SFCabst.form;
 using ApplicationContext = Selrinia.Comm.SFCabst.ApplicationContext;
+using SystemParameter = Selrinia.Comm.SFCabst.SystemParameter;
 
 namespace Selrinia.SCT
 {

@@ -93,4 +93,18 @@ namespace Selrinia.STEAMcube
 		/// <summary>詳細情報（表示）</summary>
 		displayView = 36
     }
+	/// <summary>
+	/// 画面処理の結果を設定します
+	/// </summary>
+	public enum ProcStatus
+	{
+		/// <summary>正常(画面を再表示)</summary>
+		Normal = 0,
+		/// <summary>画面遷移(画面を再構築)</summary>
+		ScreenChange = 1,
+		/// <summary>ウィザード終了</summary>
+		WizardEnd = 2,
+		/// <summary>表示更新なし(入力チェック異常)</summary>
+		DisplayOff = 3
+	}
 }

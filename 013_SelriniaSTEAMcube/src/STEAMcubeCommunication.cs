@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Selrinia.Comm.Datalink.SFNComm;
-using Selrinia.Comm.Datalink.SFNComm.FAP;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
 using Selrinia.Comm.SFCabst.util;

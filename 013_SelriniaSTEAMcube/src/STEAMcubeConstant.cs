@@ -425,5 +425,63 @@ namespace Selrinia.STEAMcube
         /// </summary>
         public static readonly string HYPHEN = "-";
 
+        #region 画面処理の戻り値
+        /// <summary>
+        /// ボタン処理の戻り値：何もしない(画面の値を再表示)
+        /// </summary>
+        public static readonly int APP_BTN_RESULT_DO_NONE = 0;
+
+        /// <summary>
+        /// ボタン処理の戻り値：前のメニューへ戻る
+        /// </summary>
+        public static readonly int APP_NEXTDO_PREVMENU = 1;
+
+        /// <summary>
+        /// ボタン処理の戻り値：画面を再描画する
+        /// </summary>
+        public static readonly int APP_NEXTDO_REWRITE = 2;
+
+        /// <summary>
+        /// ボタン処理の戻り値：タイマを(再)開始する
+        /// </summary>
+        public static readonly int APP_NEXTDO_TIMER = 3;
+
+        /// <summary>
+        /// 戻る前チェック：正常(出力モードなし、または解除済み)
+        /// </summary>
+        public static readonly int CHECK_BACK_NOERR = 0;
+
+        /// <summary>
+        /// 戻る前チェック：画面に留まる
+        /// </summary>
+        public static readonly int CHECK_BACK_ERR_RETRY = 1;
+
+        /// <summary>
+        /// 戻る前チェック：異常(状態読込または解除に失敗)
+        /// </summary>
+        public static readonly int CHECK_BACK_ERR_BACK = 2;
+
+        /// <summary>
+        /// 入力チェックの判定結果
+        /// </summary>
+        public enum JUDGE
+        {
+            OK = 0,
+            NG = 1
+        }
+        #endregion
+
+        #region ステータス2
+        /// <summary>
+        /// ステータス2(2バイト目)：DP模擬入力モード(bit4)
+        /// </summary>
+        public static readonly int STATUS_DP_INPUT_MODE = 0x10;
+
+        /// <summary>
+        /// ステータス2(2バイト目)：PP模擬入力モード(bit5)
+        /// </summary>
+        public static readonly int STATUS_PP_INPUT_MODE = 0x20;
+        #endregion
+
     }
 }

@@ -8,7 +8,7 @@ using Selrinia.Comm;
 using Selrinia.Comm.Datalink.SFNComm;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.Exception;
+using Selrinia.Comm.SFCabst.util;
 
 namespace Selrinia.STEAMcube
 {

@@ -8,6 +8,7 @@ using Selrinia.Comm.SFCabst.form;
 using Selrinia.Comm.SELRINIA;
 using Selrinia.Comm.Datalink.SFNComm;
 using Selrinia.STEAMcube.form;
+using ApplicationContext = Selrinia.Comm.SFCabst.ApplicationContext;
 
 namespace Selrinia.STEAMcube
 {

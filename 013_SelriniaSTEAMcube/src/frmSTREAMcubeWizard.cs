@@ -5,10 +5,9 @@ using System.Windows.Forms;
 using System.Resources;
 using Selrinia.Comm.SELRINIA;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.serect;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.devicectl;
 using Selrinia.STEAMcube.form;
+using ApplicationContext = Selrinia.Comm.SFCabst.ApplicationContext;
 
 
 namespace Selrinia.STEAMcube

@@ -33,13 +33,13 @@ namespace Selrinia.ALTJ.form
 			// having run first.
 			switch((FuncMenuType)typeMenu_)
 			{
-				case FuncMenuType.FM_PREPARATION:
+				case FuncMenuType.typePreparation:
 					manualName = Selrinia.Comm.SFCabst.Constant.MANUAL_PREPARATION;
 					break;
-				case FuncMenuType.FM_MAINTENANCE:
+				case FuncMenuType.typeMaintenance:
 					manualName = Selrinia.Comm.SFCabst.Constant.MANUAL_MAINTENANCE;
 					break;
-				case FuncMenuType.FM_Custom:
+				case FuncMenuType.typeAllFunction:
 					manualName = Selrinia.Comm.SFCabst.Constant.MANUAL_ALL_FUNC;
 					break;
 			}
@@ -75,7 +75,7 @@ namespace Selrinia.ALTJ.form
 			{
 				// Ten buttons per page: index 3 on page 1 maps to 3, index 2 on page 2 maps to 12.
 				// Indexes past the list fall through with no screen chosen.
-				case FuncMenuType.FM_PREPARATION:
+				case FuncMenuType.typePreparation:
 					//g(4)
 					switch(index+(base.Page-1)*10)
 					{
@@ -99,7 +99,7 @@ namespace Selrinia.ALTJ.form
 							break;
 					}
 					break;
-				case FuncMenuType.FM_MAINTENANCE:
+				case FuncMenuType.typeMaintenance:
 					//Ҳ(8)
 					switch(index+(base.Page-1)*10)
 					{
@@ -131,7 +131,7 @@ namespace Selrinia.ALTJ.form
 					break;
 				// The only menu long enough to page; its 13 entries span two pages, so the page
 				// offset matters here (page 2, index 2 gives 12, sensor temperature).
-				case FuncMenuType.FM_Custom:
+				case FuncMenuType.typeAllFunction:
 					//ő(13)
 					switch(index+(base.Page-1)*10)
 					{
@@ -188,11 +188,11 @@ namespace Selrinia.ALTJ.form
 		// ******************************************************************************
 		private void displayMonitor()
 		{
-			// Each display method only records the target form and where to go after it in the
+			// Each display method only records the target form and the kind of screen it is in the
 			// session; the caller performs the actual screen switch.
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.dispalyMonitor);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.DISPLAY_MENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.nextSeparateSetting);
 		}
 
 		// ******************************************************************************
@@ -204,7 +204,7 @@ namespace Selrinia.ALTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayTag);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.DISPLAY_MENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.nextSeparateSetting);
 		}
 
 		// ******************************************************************************
@@ -216,7 +216,7 @@ namespace Selrinia.ALTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayRange);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.DISPLAY_MENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.nextSeparateSetting);
 		}
 
 		// ******************************************************************************
@@ -226,10 +226,10 @@ namespace Selrinia.ALTJ.form
 		private void displayAdjustment()
 		{
 			// Adjustment, calibration, current calibration, damping, memo and number screens
-			// return to the sub-menu; the others return to this menu.
+			// are correction screens; the others are setting screens.
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayAdjustment);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.DISPLAY_SUBMENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.nextCorrect);
 		}
 
 		// ******************************************************************************
@@ -241,7 +241,7 @@ namespace Selrinia.ALTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayCalibration);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.DISPLAY_SUBMENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.nextCorrect);
 		}
 
 		// ******************************************************************************
@@ -253,7 +253,7 @@ namespace Selrinia.ALTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.display4_20mACalib);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.DISPLAY_SUBMENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.nextCorrect);
 		}
 
 		// ******************************************************************************
@@ -265,8 +265,8 @@ namespace Selrinia.ALTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayOutputMode);
-			// Output mode alone returns to the device monitor screen instead of a menu.
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.DISPLAY_DEVICEMONI);
+			// Output mode alone is a two-column screen.
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.nextTwoColumns);
 		}
 
 		// ******************************************************************************
@@ -278,7 +278,7 @@ namespace Selrinia.ALTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displaySWVersion);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.DISPLAY_MENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.nextSeparateSetting);
 		}
 
 		// ******************************************************************************
@@ -290,7 +290,7 @@ namespace Selrinia.ALTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displaySensorTemp);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.DISPLAY_MENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.nextSeparateSetting);
 		}
 
 		// ******************************************************************************
@@ -302,7 +302,7 @@ namespace Selrinia.ALTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayDamping);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.DISPLAY_SUBMENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.nextCorrect);
 		}
 
 		// ******************************************************************************
@@ -314,7 +314,7 @@ namespace Selrinia.ALTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayMemo);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.DISPLAY_SUBMENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.nextCorrect);
 		}
 
 		// ******************************************************************************
@@ -326,7 +326,7 @@ namespace Selrinia.ALTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayFailSafeDir);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.DISPLAY_MENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.nextSeparateSetting);
 		}
 
 		// ******************************************************************************
@@ -338,7 +338,7 @@ namespace Selrinia.ALTJ.form
 		{
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayPromNo);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.DISPLAY_SUBMENU);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.nextCorrect);
 		}
 
 		/// <summary>
@@ -348,7 +348,7 @@ namespace Selrinia.ALTJ.form
 		{
 			// Only the custom menu uses the first two command buttons for paging; the other menus
 			// have a single page and use button 0 to go back.
-			if(typeMenu_ == (int)FuncMenuType.FM_Custom)
+			if(typeMenu_ == (int)FuncMenuType.typeAllFunction)
 			{
 				switch(index)
 				{
@@ -369,9 +369,9 @@ namespace Selrinia.ALTJ.form
 				{
 					case 0: //O
 						// Going back from a non-paged menu is only recorded as the next display;
-						// no form is set, so the plant screen is shown.
+						// no form is set, so the device screen is shown.
 						SessionContext session = app_.getSession();
-						session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.DISPLAY_PLANT);
+						session.setAttribute(Constant.SESSION_NEXT_DISPLAY, (int)NextDisplayForm.nextDeviceForm);
 						break;
 					case 2: //NonVolatilè
 						base.nonVol();
@@ -425,7 +425,7 @@ namespace Selrinia.ALTJ.form
 			}
 			switch((FuncMenuType)typeMenu_)
 			{
-				case FuncMenuType.FM_PREPARATION:
+				case FuncMenuType.typePreparation:
 					//g(4)
 					title_ = rm.GetString("10051");
 					//{^
@@ -464,7 +464,7 @@ namespace Selrinia.ALTJ.form
 						base.ButtonFont = new Single[]{9.75f, 9.75f, 9.75f, 9.75f, 9.75f, 9.75f};
 					}
 					break;
-				case FuncMenuType.FM_MAINTENANCE:
+				case FuncMenuType.typeMaintenance:
 					//Ҳ(8)
 					title_ = rm.GetString("10052");
 					//{^
@@ -504,7 +504,7 @@ namespace Selrinia.ALTJ.form
 						base.ButtonFont = new Single[]{9.75f, 9.75f, 9.75f, 9.75f, 9.75f, 9.75f, 9.75f, 9.75f};
 					}
 					break;
-				case FuncMenuType.FM_Custom:
+				case FuncMenuType.typeAllFunction:
 					//ő(13)
 					title_ = rm.GetString("10053");
 					// Thirteen captions in the order used by the FM_Custom dispatch in

@@ -606,14 +606,14 @@ namespace Selrinia.ALTJ.form {
 			title_ = rm.GetString( "10032" );
 
 			// LRV 設定行
-			base.createRows( 0, rm.GetString( "10006" ), RowSetting.ColControl.DataType.USERSETTING_VALUE, RowSetting.ColControl.DataType.USERSETTING_COMBOBOX ,units);
+			base.createRows( 0, rm.GetString( "10006" ), RowSetting.ColControl.DataType.numtext, RowSetting.ColControl.DataType.combobox ,units);
 			// URV 設定行
-			base.createRows( 1, rm.GetString( "10010" ), RowSetting.ColControl.DataType.USERSETTING_VALUE, RowSetting.ColControl.DataType.DISPLAY_ONLY );
+			base.createRows( 1, rm.GetString( "10010" ), RowSetting.ColControl.DataType.numtext, RowSetting.ColControl.DataType.label );
 
 			// ボタン画面行
-			base.createRows( 4, "", RowSetting.ColControl.DataType.DISPLAY_ONLY, RowSetting.ColControl.DataType.BUTTON ); 	//ボタン
+			base.createRows( 4, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button ); 	//ボタン
 			//LRV SPAN 設定行
-			base.createRows( 5, "", RowSetting.ColControl.DataType.DISPLAY_ONLY, RowSetting.ColControl.DataType.CONVERT_BUTTON ); 	//ボタン
+			base.createRows( 5, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.longButton ); 	//ボタン
 
 			// 初期値を設置
 			base.setRightValue( 0, slct );

@@ -6,20 +6,11 @@ using System.Resources;
 
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.log;
-using Selrinia.Comm.SFCabst.ini;
-using Selrinia.Comm.SFCabst.file;
-using Selrinia.Comm.SFCabst.db.laboratory;
-using Selrinia.Comm.SFCabst.db.calibration;
-using Selrinia.Comm.SFCabst.xml;
 using Selrinia.Comm.SFCabst.form;
 using Selrinia.Comm.Datalink.SFNComm;
 
-using Selrinia.CP.PDstack;
 
 using Selrinia.ALTJ.form;
-using Selrinia.ALTJ.db;
-using Selrinia.ALTJ.com;
 
 namespace Selrinia.ALTJ.form
 {
@@ -231,14 +222,14 @@ namespace Selrinia.ALTJ.form
 					if("jp".Equals(language))
 					{
 						//日本語
-						createRows(0,rm.GetString("10073"), RowSetting.ColControl.DataType.LABEL,
-										RowSetting.ColControl.DataType.LABEL);
+						createRows(0,rm.GetString("10073"), RowSetting.ColControl.DataType.label,
+										RowSetting.ColControl.DataType.label);
 						setRightLabelCaption(0,unit);
 					}
 					else
 					{
-					createRows(0,rm.GetString("10073"), RowSetting.ColControl.DataType.LABEL,
-									RowSetting.ColControl.DataType.COMBOBOX_STRING, units);
+					createRows(0,rm.GetString("10073"), RowSetting.ColControl.DataType.label,
+									RowSetting.ColControl.DataType.combobox, units);
 					setRightValue(0,unit);
 					}
 

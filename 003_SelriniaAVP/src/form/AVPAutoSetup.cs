@@ -6,12 +6,8 @@ using System.Windows.Forms;
 using System.Data;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.app;
 using Selrinia.AVP.form;
-using Selrinia.Comm.SFCabst.data;
-using Selrinia.Comm.SFCabst.Log;
 
-using Selrinia.Comm.SFCabst.exception;
 
 namespace Selrinia.AVP.form
 {

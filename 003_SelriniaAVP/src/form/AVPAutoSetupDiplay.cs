@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using System.Data;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.app;
 using Selrinia.AVP.form;
-using Selrinia.Comm.SFCabst.data;
-using Selrinia.Comm.SFCabst.Log;
 
 namespace Selrinia.AVP.form
 {

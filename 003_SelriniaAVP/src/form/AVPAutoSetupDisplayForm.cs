@@ -1,9 +1,7 @@
 using System.Resources;
 using Selrinia.Comm.SFCabst.form;
 using Selrinia.AVP.form;
-using Selrinia.Comm.SFCabst.app;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.data;
 
 namespace Selrinia.AVP.form
 {

@@ -1,7 +1,7 @@
 namespace Selrinia.AVP.form
 {
     using Selrinia.Comm.SFCabst;
-    using Selrinia.Comm.Datalink;
+    using SFNComm = Selrinia.Comm.Datalink.SFNComm;
     using System;
     using System.Collections;
     using System.Resources;

@@ -8,7 +8,7 @@ namespace Selrinia.AVP.form
 	/// <summary>
 	/// AVPDeviceInformation の概要の説明です。
 	/// </summary>
-	public class AVPDeviceInformation : AVPForm.AVPDeviceInformationForm
+	public class AVPDeviceInformation : AVPDeviceInformationForm
 	{
 		/// <summary>
 		/// Resource tables, log and session are fetched once here, so they must already be

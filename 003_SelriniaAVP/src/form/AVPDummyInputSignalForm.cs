@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using AVPForm;
 using Selrinia.Comm.SFCabst.com;
 
 namespace Selrinia.AVP.form
@@ -7,7 +6,7 @@ namespace Selrinia.AVP.form
 	/// <summary>
 	/// Summary description for AVPDummyInputSignalForm.
 	/// </summary>
-	public abstract class AVPDummyInputSignalForm : AVPForm.AVPForm
+	public abstract class AVPDummyInputSignalForm : AVPForm
 	{
 		/// <summary>
 		/// input_ and output_ are plain stored values; the setters do no range check.

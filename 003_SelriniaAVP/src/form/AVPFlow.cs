@@ -5,7 +5,6 @@ using System.Resources;
 using Selrinia.Comm.SFCabst.com;
 using Selrinia.Comm.SFCabst;
 
-using Selrinia.AVP.lop;
 
 namespace Selrinia.AVP.form{
     /// <summary>

@@ -4,7 +4,6 @@ using Selrinia.Comm.SFCabst.com;
 using Selrinia.Comm.SFCabst;
 
 
-using Selrinia.AVP.lop;
 
 namespace Selrinia.AVP.form{
 	/// <summary>

@@ -5,12 +5,7 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.app;
-using Selrinia.Comm.SFCabst.gadget;
-using Selrinia.Comm.SFCabst.xmldata;
-using Selrinia.Comm.SFCabst.util;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.data;
 
 namespace Selrinia.AVP.form
 {
@@ -133,6 +128,8 @@ namespace Selrinia.AVP.form
         /// </summary>
         public class ColControl
         {
+            /// <summary>項目の種類</summary>
+            public enum DataType { NUMERIC, STRING }
 
             /// <summary>有効FLAG(true、false)</summary>
             private bool visible_;
@@ -195,9 +192,9 @@ namespace Selrinia.AVP.form
             /// <param name="inputPadMin">入力パッドの入力最小値</param>
             /// <param name="fontName">フォント名</param>
             /// <param name="fontSize">フォントの大きさ</param>
-            public ColControl(bool visible, bool enabled, int align, string val, int listindex, string[] items,
-                                    bool inputVisible, string inputMode, string inputPadTitle, string inputPadMin, string inputPadMax,
-                                    string fontName, float fontSize)
+            public ColControl(bool visible, bool enabled, int align, string val, int listindex = 0, string[] items = null,
+                                    bool inputVisible = false, string inputMode = "0", string inputPadTitle = "", string inputPadMin = "", string inputPadMax = "",
+                                    string fontName = "", float fontSize = 0)
             {
                 // Arrays and strings are kept by reference, so a caller that changes the items
                 // array later also changes this control's items.

@@ -33,13 +33,13 @@ namespace Selrinia.AVP.form
 			// manualShow still gets the device path.
 			switch( typeMenu_ )
 			{
-			case (int)Selrinia.Comm.SFCabst.FuncMenuType.HART_EASY_SETTING_WIZZARD:
+			case (int)Selrinia.Comm.SFCabst.FuncMenuType.typePreparation:
 				man = AVPConstant.MANUAL_PREPARATION;
 				break;
-			case (int)Selrinia.Comm.SFCabst.FuncMenuType.HART_MAINTENANCETENANCE:
+			case (int)Selrinia.Comm.SFCabst.FuncMenuType.typeMaintenance:
 				man = AVPConstant.MANUAL_MAINTENANCE;
 				break;
-			case (int)Selrinia.Comm.SFCabst.FuncMenuType.HART_CONFIGURATION_DIAG:
+			case (int)Selrinia.Comm.SFCabst.FuncMenuType.typeAllFunction:
 				man = AVPConstant.MANUAL_ALL_FUNC;
 				break;
 			default:
@@ -73,7 +73,7 @@ namespace Selrinia.AVP.form
 			}
 			switch( typeMenu_ )
 			{
-			case (int)Selrinia.Comm.SFCabst.FuncMenuType.HART_EASY_SETTING_WIZZARD:
+			case (int)Selrinia.Comm.SFCabst.FuncMenuType.typePreparation:
 				// Buttons are numbered per page, so the page offset turns a button index into a
 				// position in the full caption list. For example, page 2 with button 3 gives 3 +
 				// (2 - 1) * 10 = 13. The quick setup menu has only ten captions, so only page 1
@@ -109,7 +109,7 @@ namespace Selrinia.AVP.form
 					return displayMonitor();
 				}
 				break;
-			case (int)Selrinia.Comm.SFCabst.FuncMenuType.HART_MAINTENANCETENANCE:
+			case (int)Selrinia.Comm.SFCabst.FuncMenuType.typeMaintenance:
 				// The maintenance menu has ten captions, so on page 1 the button index is used as
 				// is.
 				switch(index + ((page_ - 1) * 10))
@@ -138,7 +138,7 @@ namespace Selrinia.AVP.form
 					return displaySaveReset();
 				}
 				break;
-			case (int)Selrinia.Comm.SFCabst.FuncMenuType.HART_CONFIGURATION_DIAG:
+			case (int)Selrinia.Comm.SFCabst.FuncMenuType.typeAllFunction:
 					// The cases follow the order of the 20 captions in designDisplay, across two
 					// pages of 10. Cases 14 and 18 and up fall through to a return of 0.
 					switch(index + ((page_ - 1) * 10))
@@ -202,7 +202,7 @@ namespace Selrinia.AVP.form
 			
 			// Only the all-functions menu has paging. There, command buttons 0 and 1 move between
 			// pages. In the other menus, button 1 has an empty caption and no action.
-			if( typeMenu_ == (int)Selrinia.Comm.SFCabst.FuncMenuType.HART_CONFIGURATION_DIAG )
+			if( typeMenu_ == (int)Selrinia.Comm.SFCabst.FuncMenuType.typeAllFunction )
 			{
 				switch(index)
 				{
@@ -225,7 +225,7 @@ namespace Selrinia.AVP.form
 					sessionObj = app_.getSession();
 					// In the single-page menus, command button 0 ("表示") only records the next
 					// display in the session and opens nothing itself.
-					sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextDisplay);
+					sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextDeviceForm);
 					break;
 				case 2:		// 「HOME(不揮発へ保存)」
 					nonVol();
@@ -271,7 +271,7 @@ namespace Selrinia.AVP.form
 			}
 			switch( typeMenu_ )
 			{
-			case (int)Selrinia.Comm.SFCabst.FuncMenuType.HART_EASY_SETTING_WIZZARD: 				// メイン
+			case (int)Selrinia.Comm.SFCabst.FuncMenuType.typePreparation: 				// メイン
 				//--------------
 				title_ = rm.GetString("10051");	//　メイン：簡単セットアップ
 				//--------------
@@ -358,7 +358,7 @@ namespace Selrinia.AVP.form
 					base.txtCommandButtonEnabled[2] = false;
 				}
 				break;
-			case (int)Selrinia.Comm.SFCabst.FuncMenuType.HART_MAINTENANCETENANCE: // メンテナンス
+			case (int)Selrinia.Comm.SFCabst.FuncMenuType.typeMaintenance: // メンテナンス
 				//--------------
 				title_ = rm.GetString("10052");	//　メンテナンス
 				//--------------
@@ -442,7 +442,7 @@ namespace Selrinia.AVP.form
 					base.txtCommandButtonEnabled[2] = false;
 				}
 				break;
-			case (int)Selrinia.Comm.SFCabst.FuncMenuType.HART_CONFIGURATION_DIAG:  			// 全メニュー
+			case (int)Selrinia.Comm.SFCabst.FuncMenuType.typeAllFunction:  			// 全メニュー
 				//--------------
 				title_ = rm.GetString("10053");	//　全メニュー
 				//--------------
@@ -635,7 +635,7 @@ namespace Selrinia.AVP.form
 		{
 			SessionContext sessionObj = app_.getSession();
 			sessionObj.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayTag);	
-			sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSetting);
+			sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSeparateSetting);
 		}
 		//---------------------------------------------------------
 		// 3.6.4  【メイン】コーナレンジ表示
@@ -675,7 +675,7 @@ namespace Selrinia.AVP.form
 		{
 			SessionContext sessionObj = app_.getSession();
 			sessionObj.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayCorrectInput);
-			sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextMemo);
+			sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextCorrect);
 		}
 		//---------------------------------------------------------
 		// 3.6.B  【メイン/メンテ】コーナ出力プログラム
@@ -747,7 +747,7 @@ namespace Selrinia.AVP.form
 		{
 			SessionContext sessionObj = app_.getSession();
 			sessionObj.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayMemo);
-			sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextMemo);
+			sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextCorrect);
 		}
 		//---------------------------------------------------------
 		// 3.6.J  【メンテ】フェイルセーフ設定
@@ -860,7 +860,7 @@ namespace Selrinia.AVP.form
 		{
 			SessionContext sessionObj = app_.getSession();
 			sessionObj.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayValveSystem);
-			sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextMemo);
+			sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextCorrect);
 		}
 		//---------------------------------------------------------
 		// 3.6.D  【メインメニュー/メンテナンスメニュー】制御動作設定
@@ -880,7 +880,7 @@ namespace Selrinia.AVP.form
 		{
 			SessionContext sessionObj = app_.getSession();
 			sessionObj.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayInputRange);
-			sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSetting);
+			sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSeparateSetting);
 		}
 		//---------------------------------------------------------
 		// 3.6.I  【メインメニュー/メンテナンスメニュー】保存・リセット
@@ -975,13 +975,13 @@ namespace Selrinia.AVP.form
 			if( dispCode == 0 )
 			{	
 				// Codes 0 and 1 both return to the menu, and both are reported as 1.
-				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextMenu);
+				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextFunctionMenu);
 				dispCode = 1;
 			}
 				// 次画面「はい」
 			else if( dispCode == 1 )
 			{	
-				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextMenu);
+				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextFunctionMenu);
 				dispCode = 1;
 			}
 				// 次画面「いいえ」
@@ -996,18 +996,18 @@ namespace Selrinia.AVP.form
 				// Codes 3 to 5 each set a next display and report 0. Code 2 calls homeNoMsg and is
 				// returned as 2. Any other code is returned unchanged, and the session is left as
 				// it is.
-				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextWave);
+				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSummary);
 				dispCode = 0;
 			}
 				// リモートシール較正
 			else if( dispCode == 4 )
 			{					
-				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextDisplay);
+				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextDeviceForm);
 				dispCode = 0;				
 			}
 			else if( dispCode == 5 )
 			{					
-				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextDE);
+				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextView);
 				dispCode = 0;	
 			}
 			return dispCode;
@@ -1055,13 +1055,13 @@ namespace Selrinia.AVP.form
 			if( dispCode == 0 )
 			{	
 				// Codes 0 and 1 both go back to the menu and report 1.
-				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextMenu);
+				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextFunctionMenu);
 				dispCode = 1;	
 			}
 				// 次画面「はい」
 			else if( dispCode == 1 )
 			{	
-				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextMenu);
+				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextFunctionMenu);
 				dispCode = 1;	
 			}
 				// 次画面「いいえ」
@@ -1075,18 +1075,18 @@ namespace Selrinia.AVP.form
 			{	
 				// Codes 3 to 5 redirect the next display and report 0. Codes outside 0 to 5 are
 				// passed through, and the session is not changed.
-				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextWave);
+				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSummary);
 				dispCode = 0;
 			}
 				// リモートシール較正
 			else if( dispCode == 4 )
 			{					
-				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextDisplay);
+				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextDeviceForm);
 				dispCode = 0;	
 			}
 			else if( dispCode == 5 )
 			{					
-				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextDE);
+				sessionObj.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextView);
 				dispCode = 0;	
 			}
 			return dispCode;

@@ -5,11 +5,8 @@ using System.Windows.Forms;
 using System.Resources;
 
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.device;
 using Selrinia.Comm.SFCabst.form;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.machine;
-using Selrinia.Comm.SFCabst.property;
 
 using Selrinia.Comm.Datalink.SFNComm;
 
@@ -120,9 +117,9 @@ namespace Selrinia.AVP.form
 
             // Row numbers are shared with setMidValue and getTitle elsewhere. Rows 0 and 1 are the
             // editable range, 4 holds the right button, and 5 and 6 show the live input.
-            base.createRows(0, rm.GetString("10351"), RowSetting.ColControl.DataType.TEXT, RowSetting.ColControl.DataType.NONE);
-            base.createRows(1, rm.GetString("10352"), RowSetting.ColControl.DataType.TEXT, RowSetting.ColControl.DataType.NONE);
-            base.createRows(4, "", RowSetting.ColControl.DataType.NONE, RowSetting.ColControl.DataType.COMMENT);
+            base.createRows(0, rm.GetString("10351"), RowSetting.ColControl.DataType.text, RowSetting.ColControl.DataType.label);
+            base.createRows(1, rm.GetString("10352"), RowSetting.ColControl.DataType.text, RowSetting.ColControl.DataType.label);
+            base.createRows(4, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button);
 
             base.setRightLabelCaption(0, rm.GetString("10336"));    // 「mA」
             base.setRightLabelCaption(1, rm.GetString("10336"));    // 「mA」

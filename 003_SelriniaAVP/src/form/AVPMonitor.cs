@@ -4,7 +4,6 @@ using System.Resources;
 using System.Collections;
 
 using Selrinia.Comm.SFCabst;
-using Selrinia.AVP.cpu;
 using System.Windows.Forms;
 //for avp
 
@@ -24,6 +23,8 @@ namespace Selrinia.AVP.form
 		/// progress, and it is cleared on both the success path and the failure path.
 		/// </summary>
 		private bool collectFlg = false;
+		/// <summary>通信エラーコード</summary>
+		private ulong errCodeValue_;
 
 		/// <summary>
 		/// Monitor叢･嫻√and collect the data

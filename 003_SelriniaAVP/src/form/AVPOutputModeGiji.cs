@@ -572,8 +572,8 @@ namespace Selrinia.AVP.form
 		{
 			// Both session keys are set together, so the previous screen is both displayed and
 			// made the next target.
-			session.setAttribute( Selrinia.Comm.SFCabst.Constant.SESSION_DISPLAYFORM,   Selrinia.AVP.form.displayForms.displayTravelTransmissor );
-			session.setAttribute( Selrinia.Comm.SFCabst.Constant.SESSION_NEXT_DISPLAY,  Selrinia.AVP.form.NextDisplayForm.nextTravelTransmissior );
+			session.setAttribute( Selrinia.Comm.SFCabst.Constant.SESSION_DISPLAYFORM,   Selrinia.AVP.displayForms.displayTravelTransmissor );
+			session.setAttribute( Selrinia.Comm.SFCabst.Constant.SESSION_NEXT_DISPLAY,  Selrinia.AVP.NextDisplayForm.nextTravelTransmissior );
 		}
 
 		/// <summary>

@@ -2,11 +2,8 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using System.Resources;
-using Selrinia.Comm.SELRINIAHart;
-using Selrinia.AVP.device;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.Datalink.SFNComm;
-using Selrinia.Comm.SFCabst.device;
 
 namespace Selrinia.AVP.form
 {

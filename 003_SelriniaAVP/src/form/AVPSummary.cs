@@ -5,8 +5,6 @@ using System.Resources;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.ui;
-using Selrinia.Comm.SFCabst.ui.widget;
 
 namespace Selrinia.AVP.form
 {
@@ -150,13 +148,13 @@ namespace Selrinia.AVP.form
 			if(index1 == 0)
 			{
 				session_.setAttribute
-					(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSetting3);
+					(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSummary);
 				index1 = 9;
 			}
 			else if(index1 == 1)
 			{
 				session_.setAttribute
-					(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSetting3);
+					(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSummary);
 				index1 = 9;
 			}
 			else if(index1 == 2)
@@ -168,22 +166,22 @@ namespace Selrinia.AVP.form
 			}
 			else if(index1 == 3)
 			{
-				session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSetting3);
+				session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSummary);
 				index1 = 1;
 			}
 			else if(index1 == 4)
 			{
-				session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSetting2);
+				session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextDeviceForm);
 				index1 = 1;
 			}
 			else if(index1 == 5)
 			{
-				session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextMessage);
+				session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextView);
 				index1 = 1;
 			}
 			else if(index1 == 6)
 			{
-				session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSetting3);
+				session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSummary);
 				index1 = 0;
 			}
 
@@ -262,7 +260,7 @@ namespace Selrinia.AVP.form
 			title_ = rm_.GetString("10001"); //AVP
 
 			base.createRows(0, rm_.GetString("10354"), // AVP Input
-					RowSetting.ColControl.DataType.statusLED, // LED
+					RowSetting.ColControl.DataType.label, // LED
 					RowSetting.ColControl.DataType.label);// ラベル
 
 			base.setRightLabelCaption(0, rm_.GetString("10336")); //%

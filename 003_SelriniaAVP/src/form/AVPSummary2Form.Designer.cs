@@ -3,7 +3,6 @@ using System.Resources;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.ui;
 
 namespace Selrinia.AVP.form
 {

@@ -211,7 +211,7 @@ namespace Selrinia.AVP.form
             this.title_ = this.rm.GetString("10054");
             // Creates one row. Index 1 is the editable ID field used by getMidValue and
             // setMidValue throughout this class.
-            base.createRows(1, "", SeparateSetting.RowSetting.ColControl.DataType.STRING, SeparateSetting.RowSetting.ColControl.DataType.NUMERIC);
+            base.createRows(1, "", SeparateSetting.RowSetting.ColControl.DataType.text, SeparateSetting.RowSetting.ColControl.DataType.label);
 
             base.setTitle(0, this.rm.GetString("10084"));
             base.setTitle(2, this.rm.GetString("10294"));

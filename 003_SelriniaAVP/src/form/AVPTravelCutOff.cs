@@ -10,7 +10,7 @@ namespace Selrinia.AVP.form {
 	/// <summary>
 	/// AVPTravelCutOff の概要の説明です。
 	/// </summary>
-	public class AVPTravelCutOff : AVPForm.AVPTravelCutOffForm {
+	public class AVPTravelCutOff : AVPTravelCutOffForm {
 		
 		ResourceManager rm;			// リソースマネージャ
 		LogOut log ;				// ログアウトクラスのインスタンス

@@ -9,7 +9,7 @@ namespace Selrinia.AVP.form {
 	/// <summary>
 	/// AVPTravelTransmissior の概要の説明です。
 	/// </summary>
-	public class AVPTravelTransmissior : AVPForm.AVPTravelTransmissiorForm {
+	public class AVPTravelTransmissior : AVPTravelTransmissiorForm {
 		ResourceManager rm;			// リソースマネージャ
 		LogOut log ;				// ログアウトクラスのインスタンス
 		SessionContext session;		// セッションコンテキスト

@@ -6,7 +6,6 @@ using System.Resources;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.dynaframe;
 
 
 

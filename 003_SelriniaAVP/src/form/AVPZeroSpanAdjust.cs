@@ -4,6 +4,7 @@ using System.Collections;
 using System.Windows.Forms;
 using Selrinia.Comm.SFCabst;
 using form = Selrinia.AVP.form;
+using static Selrinia.AVP.frmAVPZeroSpanAdjust;
 
 namespace Selrinia.AVP.form
 {

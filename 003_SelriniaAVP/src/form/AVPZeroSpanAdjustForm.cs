@@ -118,7 +118,7 @@ namespace Selrinia.AVP.form
         /// </summary>
         /// <returns>ScreenControl returns the screen control</returns>
         /// <seealso cref="ScreenControl"/>
-        public override ScreenControl GetInstance()
+        public ScreenControl GetInstance()
         {
             ScreenControl sc = new ScreenControl();
 

@@ -398,6 +398,13 @@ namespace Selrinia.Comm.SFCabst.form
 			public const int DSP_BUTTON2 = 2;
 			/// <summary>表示位置：入力欄</summary>
 			public const int TXTBOX = 2;
+			/// <summary>表示位置：ラベル（NORMAL）／ボタン・プルダウン（PULLDOWN）</summary>
+			public const int NORMAL = 0;
+			public const int PULLDOWN = 1;
+			/// <summary>表示する</summary>
+			public const bool VISIBLE = true;
+			/// <summary>プルダウンの初期位置：先頭</summary>
+			public const int LEFT = 0;
 			public ColControl(string caption, string val, int align, bool visible, int listindex,string[] items)
 			{
 				this.caption_ = caption;

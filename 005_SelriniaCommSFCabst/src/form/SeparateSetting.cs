@@ -89,6 +89,12 @@ namespace Selrinia.Comm.SFCabst.form
         public abstract int rightCombobox_Change(int index);
         /// <summary>タイマ初期化処理</summary>
         public abstract void timerRenew();
+
+        /// <summary>画面の再描画。再描画したときtrue。</summary>
+        public virtual bool rePaint()
+        {
+            return false;
+        }
         /// <summary>HOMEボタン押下時処理</summary>
         /// <param name="index">処理</param>
         public abstract int btnHome_Click(int index);

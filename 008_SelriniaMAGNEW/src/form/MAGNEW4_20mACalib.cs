@@ -5,10 +5,6 @@ using System.Resources;
 using System.Windows.Forms;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.gui;
-using Selrinia.Comm.SFCabst.inputdata;
-using Selrinia.Comm.SFCabst.view;
-using Selrinia.Comm.SFCabst.view.form;
 
 namespace Selrinia.MAGNEW.form
 {

@@ -257,7 +257,7 @@ namespace Selrinia.MAGNEW.form
 
 			// Only the 4W device type gets the wider 0.0-115.0 range; every other type uses
 			// 0.0-100.0.
-			if ( mdb.DeviceType == MAGNEWConstant.DEVICE_MAGNEW_4W )
+			if ( mdb.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_4W )
 			{
 				MIN_OUTPUT = INPUTPAD_MIN_OUTPUT_4W;
 				MAX_OUTPUT = INPUTPAD_MAX_OUTPUT_4W;
@@ -504,7 +504,7 @@ namespace Selrinia.MAGNEW.form
 			// Both session attributes are set together so the next screen and how to show it stay
 			// paired.
 			session.setAttribute( Constant.SESSION_DISPLAYFORM, displayForms.displayOutputCheck );
-			session.setAttribute( Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextChildMenu );
+			session.setAttribute( Constant.SESSION_NEXT_DISPLAY, Selrinia.MAGNEW.NextDisplayForm.nextChildMenu );
 		}
 	}
 }

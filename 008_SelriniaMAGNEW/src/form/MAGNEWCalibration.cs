@@ -50,14 +50,14 @@ namespace Selrinia.MAGNEW.form
 			// the shown layout.
 			alTmp.Add(sc_);		// create element _0
 
-			if ( db_.DeviceType == MAGNEWConstant.DEVICE_MAGNEW )
+			if ( db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_2W )
 			{
 				// Button 0 is disabled for the DEVICE_MAGNEW type.
 				sc_.ButtonList[0].Enabled = false;       // Not having the 4-20mA calibration.
 			}
 
 			// In concentration mode button 1 is disabled.
-			if ( db_.getDEMode() == MAGNEWConstant.MODE_CONCENTRATION )
+			if ( db_.getDEMode() == MAGNEWConstant.DE_MODE )
 			{
 				sc_.ButtonList[1].Enabled = false;
 			}
@@ -115,17 +115,17 @@ namespace Selrinia.MAGNEW.form
 			{
 				case 0:		// "Converter factors, zero adjustment"
 					nextForm = displayForms.displayConverterFactor;
-					nextDisp = NextDisplayForm.nextThreeCols;
+					nextDisp = Selrinia.MAGNEW.NextDisplayForm.nextThreeCols;
 					break;
 
 				case 1:		// "4 - 20 mA DAC calibration"
 					nextForm = displayForms.display4_20mACalib;
-					nextDisp = NextDisplayForm.next4_20mACalib;
+					nextDisp = Selrinia.MAGNEW.NextDisplayForm.next4_20mACalib;
 					break;
 
 				case 2:		// "gain adjustment"
 					nextForm = displayForms.displayGainCalib;
-					nextDisp = NextDisplayForm.nextChildMenu;
+					nextDisp = Selrinia.MAGNEW.NextDisplayForm.nextChildMenu;
 					break;
 			}
 			// Both attributes are always written as a pair so the form and its display style stay

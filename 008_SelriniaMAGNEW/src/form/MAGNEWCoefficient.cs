@@ -74,7 +74,7 @@ namespace Selrinia.MAGNEW.form{
 
             // Defaults to the 5.9999 limit, and only the standard device type widens it to 9.9999.
             String maxCoefficient = INPUTPAD_MAX_COEFFICIENT_2W;
-            if (this.db_.DeviceType == MAGNEWConstant.DEVICE_TYPE_STD) {
+            if (this.db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_4W) {
                 maxCoefficient = INPUTPAD_MAX_COEFFICIENT_4W;
             }
             // Text box slot 1 holds the coefficient; setData, writeLog and preCheck all address

@@ -165,7 +165,7 @@ namespace Selrinia.MAGNEW.form{
             this.sc_.LabelList[0] = new MAGNEWForm.ColControl(true, true, MAGNEWForm.ColControl.LABEL, rm_.GetString("10237")/*リアルダンピング*/, 0, null, false, "0", "", "", "", "", 0);
             this.sc_.LabelList[15] = new MAGNEWForm.ColControl(true, true, MAGNEWForm.ColControl.LABEL, rm_.GetString("10238")/*積分　秒*/, 0, null, false, "0", "", "", "", "", 0);
 
-            if (this.db_.DeviceType == MAGNEWConstant.DEVICE_TYPE_STD) {
+            if (this.db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_4W) {
                 minDamping = INPUTPAD_MIN_DAMPING_4W;
                 maxDamping = INPUTPAD_MAX_DAMPING_4W;
             }

@@ -26,6 +26,9 @@ namespace Selrinia.MAGNEW.form{
           /** 通信スタック用**/
           private MAGNEWCommunication com_ = null;
 
+		/** 読込要求に渡す計器番号（待ちなしの通常読込） **/
+		private const int WAIT_INTERVAL = 1;
+
 		/** 
 		 * コンストラクタ
 		 */
@@ -130,7 +133,7 @@ namespace Selrinia.MAGNEW.form{
                 string mes1 = "";
                 string mes2 = "";
 
-                if (bufDeAna == MAGNEWConstant.DE_FORM)
+                if (bufDeAna == MAGNEWConstant.DE_MODE)
                 {
                     mes1 = this.rm_.GetString("10324");/*DE形式除外（ANA選択）。*/
                     mes2 = this.rm_.GetString("10326"); /*ANA送信する。*/
@@ -288,7 +291,7 @@ namespace Selrinia.MAGNEW.form{
 			String bufDeAna = "";
 
   			//DE/ANA切替データの表示を今選択しているの値に設定する
-			if(deAna == MAGNEWConstant.DE_FORM){
+			if(deAna == MAGNEWConstant.DE_MODE){
 				bufDeAna = rm_.GetString("10345");	/*DE*/
 			}else{
 				bufDeAna = rm_.GetString("10004");	/*ANA*/

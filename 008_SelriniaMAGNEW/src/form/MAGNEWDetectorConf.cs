@@ -8,7 +8,6 @@ using Selrinia.Comm.SFCabst.form;
 
 using Selrinia.Comm.SFCabst.com;
 
-using Selrinia.Comm.Datalink;
 using Selrinia.Comm.Datalink.SFNComm;
 
 namespace Selrinia.MAGNEW.form

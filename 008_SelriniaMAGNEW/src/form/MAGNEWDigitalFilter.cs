@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Selrinia.Comm.SFCabst;
 using Selrinia.MAGNEW.form;
-using Selrinia.MAGNEW.form.MAGNEWForm;
 
 
 namespace Selrinia.MAGNEW.form
@@ -76,7 +75,7 @@ namespace Selrinia.MAGNEW.form
             string inputMinValue = INPUTPAD_MIN_DAMPING_2W;
             // Pick the damping minimum for the connected device type. Any type other than 4W keeps
             // the 0.5 minimum.
-            if (db_.DeviceType == (int)Constant.DEVICETYPE_MAGNEW_4W)
+            if (db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_4W)
             {
                 inputMinValue = INPUTPAD_MIN_DAMPING_4W;
             }
@@ -448,7 +447,7 @@ namespace Selrinia.MAGNEW.form
             data[0] = db_.getComboCode(MAGNEWConstant.APPLICATION_AVERAGE, sc_.PullDownList[1].Listindex);
 
             //移動平均時間
-            if (sc_.PullDownList[1].Listindex == (int)Constant.AverageIndex.Mobile)
+            if (sc_.PullDownList[1].Listindex == (int)MAGNEWConstant.AVERAGE.ON)
             {
                 // Converts the time text into two BCD digits plus one tenths nibble. For example,
                 // "5.5" gives 0x05 and 0x50, and "12.3" gives 0x12 and 0x30.
@@ -488,7 +487,7 @@ namespace Selrinia.MAGNEW.form
             data[1] = db_.getComboCode(MAGNEWConstant.APPLICATION_SPIKE_CUT, sc_.PullDownList[3].Listindex);
 
             //02:しきい値方式
-            if (sc_.PullDownList[3].Listindex == (int)Constant.SpikeCutIndex.Level)
+            if (sc_.PullDownList[3].Listindex == (int)MAGNEWConstant.SPIKE_CUT.MANUAL)
             {
                 //カットレベル設定
                 string sLevel = sc_.TextBoxList[4].Value.Trim();
@@ -546,7 +545,7 @@ namespace Selrinia.MAGNEW.form
                                                               db_.getAverageCode(db_.average));
             // For modes other than Mobile, the time field is disabled and shows the placeholder
             // text "10212". writeLog and preCheck both use that enabled state.
-            if (sc_.PullDownList[1].Listindex == (int)Constant.AverageIndex.Mobile)
+            if (sc_.PullDownList[1].Listindex == (int)MAGNEWConstant.AVERAGE.ON)
             {
                 sc_.TextBoxList[2].Enabled = true;
                 // Shows the time stored on the device, not a value the user had typed before.
@@ -562,7 +561,7 @@ namespace Selrinia.MAGNEW.form
             sc_.PullDownList[3].Listindex = db_.getComboIndex(MAGNEWConstant.APPLICATION_SPIKE_CUT,
                                                               db_.getSpikeCutCode(db_.spike_cut));
             //02:しきい値方式
-            if (sc_.PullDownList[3].Listindex == (int)Constant.SpikeCutIndex.Level)
+            if (sc_.PullDownList[3].Listindex == (int)MAGNEWConstant.SPIKE_CUT.MANUAL)
             {
                 //カットレベル設定
                 sc_.TextBoxList[4].Enabled = true;
@@ -598,7 +597,7 @@ namespace Selrinia.MAGNEW.form
             {
                 //平均化形態
                 case 1:
-                    if (sc_.PullDownList[1].Listindex == (int)Constant.AverageIndex.Mobile)
+                    if (sc_.PullDownList[1].Listindex == (int)MAGNEWConstant.AVERAGE.ON)
                     {
                         sc_.TextBoxList[2].Enabled = true;
                         // Switching back to Mobile restores the device's stored time and drops any
@@ -615,7 +614,7 @@ namespace Selrinia.MAGNEW.form
                 //スパイクカット方法
                 case 3:
                     //02:しきい値方式
-                    if (sc_.PullDownList[3].Listindex == (int)Constant.SpikeCutIndex.Level)
+                    if (sc_.PullDownList[3].Listindex == (int)MAGNEWConstant.SPIKE_CUT.MANUAL)
                     {
                         //カットレベル設定
                         sc_.TextBoxList[4].Enabled = true;
@@ -696,7 +695,7 @@ namespace Selrinia.MAGNEW.form
                 {
                     //移動平均時間判定
                     bool sameTime = true;
-                    if (sc_.PullDownList[1].Listindex == (int)Constant.AverageIndex.Mobile)
+                    if (sc_.PullDownList[1].Listindex == (int)MAGNEWConstant.AVERAGE.ON)
                     {
                         string sTime = db_.getAveragingTime(db_.average);
                         sameTime = sTime.Equals(sc_.TextBoxList[2].Value);
@@ -711,7 +710,7 @@ namespace Selrinia.MAGNEW.form
                         if (check == sc_.PullDownList[3].Listindex)
                         {
                             bool sameSpike = true;
-                            if (sc_.PullDownList[3].Listindex == (int)Constant.SpikeCutIndex.Level)
+                            if (sc_.PullDownList[3].Listindex == (int)MAGNEWConstant.SPIKE_CUT.MANUAL)
                             {
                                 string sTemp1 = db_.getSpikeCutLevel(db_.spike_cut);
                                 sameSpike = sTemp1.Equals(sc_.TextBoxList[4].Value);

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Selrinia.Comm.SFCabst;
 using Selrinia.MAGNEW.form;
-using Selrinia.MAGNEW.form.MAGNEWForm;
 
 
 namespace Selrinia.MAGNEW.form
@@ -62,7 +61,7 @@ namespace Selrinia.MAGNEW.form
             float sizeMatch = 0f;
             // A fixed font size is used for the sub-display value labels only on the 4W type under
             // an English OS language. Otherwise sizeMatch stays 0.
-            if (type == (int)Constant.DEVICETYPE_MAGNEW_4W &&
+            if (type == (int)MAGNEWConstant.DEVICE.TYPE_4W &&
                 Constant.PRM_LANG_US.Equals(StringUtil.GetOsLanguage()))
             {
                 sizeMatch = 7.75f;
@@ -83,7 +82,7 @@ namespace Selrinia.MAGNEW.form
             string[] decimalList = db_.getSessionComboList(MAGNEWConstant.APPLICATION_DECIMAL_PLACE);
             sc_.PullDownList[3] = new ColControl(true, true, 0, "", 0, decimalList, false, "0", "", "", "", "");
             // The 2W type never uses decimal places, so row 3 is disabled from the start.
-            if (type == (int)Constant.DEVICETYPE_MAGNEW_2W)
+            if (type == (int)MAGNEWConstant.DEVICE.TYPE_2W)
             {
                 sc_.LabelList[3].Enabled = false;
                 sc_.PullDownList[3].Enabled = false;
@@ -91,8 +90,8 @@ namespace Selrinia.MAGNEW.form
             sc_.LabelList[4] = new ColControl(true, true, 0, rm_.GetString("30089"), 0, null, false, "0", "", "", "", "");
             sc_.PullDownList[4] = new ColControl(true, true, 0, "", 0, decimalList, false, "0", "", "", "", "");
             // Row 4 is also disabled for the 4W type when the range index is MMBAR.
-            if (type == (int)Constant.DEVICETYPE_MAGNEW_2W ||
-                (type == (int)Constant.DEVICETYPE_MAGNEW_4W && db_.getRangeIndex() == (int)Constant.RangeIndex.MMBAR))
+            if (type == (int)MAGNEWConstant.DEVICE.TYPE_2W ||
+                (type == (int)MAGNEWConstant.DEVICE.TYPE_4W && db_.getRangeIndex() == (int)MAGNEWConstant.RANGE.SINGLE_RANGE))
             {
                 sc_.LabelList[4].Enabled = false;
                 sc_.PullDownList[4].Enabled = false;
@@ -325,7 +324,7 @@ namespace Selrinia.MAGNEW.form
                         case 1:     //プロトコル⑰　かつ　画面項目④〜⑤
                             if (!flgList[i])
                             {
-                                if (db_.DeviceType == (int)Constant.DEVICETYPE_MAGNEW_4W)
+                                if (db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_4W)
                                 {
                                     //アドレス1、ニモ1
                                     ulong retSumCheck = 0;
@@ -402,7 +401,7 @@ namespace Selrinia.MAGNEW.form
                 if (com_.write_alarm_conf(0x01, data, out retSumCheck))
                 {
                     //表示対象に対する小数点設定を変更する設定を行った場合
-                    if (db_.DeviceType == (int)Constant.DEVICETYPE_MAGNEW_4W && 
+                    if (db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_4W && 
                         sc_.LabelList[3].Enabled == true)
                     {
                         //対象:ComboBox1※小数点設定コンボ1
@@ -509,7 +508,7 @@ namespace Selrinia.MAGNEW.form
         private void setDecimalPlace(int code)
         {
             //MAG-NEW4の場合
-            if (db_.DeviceType == (int)Constant.DEVICETYPE_MAGNEW_4W)
+            if (db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_4W)
             {
                 // Decimal places apply only to the RATE display.
                 if (code != (int)Constant.DisplayIndex.DISPLAY_RATE)
@@ -521,7 +520,7 @@ namespace Selrinia.MAGNEW.form
                     sc_.PullDownList[3].Enabled = false;
                     sc_.PullDownList[4].Enabled = false;
                 }
-                else if (db_.getRangeIndex() != (int)Constant.RangeIndex.MMBAR)
+                else if (db_.getRangeIndex() != (int)MAGNEWConstant.RANGE.SINGLE_RANGE)
                 {
                     // For the RATE display with a range other than MMBAR, both decimal rows are
                     // enabled.
@@ -572,7 +571,7 @@ namespace Selrinia.MAGNEW.form
             string str_2  = ", " + sc_.LabelList[2].Value + " " + sc_.LabelList[9].Value;
             string str_3  = "";
             string str_4  = "";
-            if (db_.DeviceType == (int)Constant.DEVICETYPE_MAGNEW_4W)
+            if (db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_4W)
             {
                 if (sc_.LabelList[3].Enabled == true)
                 {
@@ -612,7 +611,7 @@ namespace Selrinia.MAGNEW.form
                 bool same = true;
 
                 //MAG-NEW4の場合
-                if (db_.DeviceType == (int)Constant.DEVICETYPE_MAGNEW_4W)
+                if (db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_4W)
                 {
                     if (sc_.LabelList[3].Enabled == true)
                     {

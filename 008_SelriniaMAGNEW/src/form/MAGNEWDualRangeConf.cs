@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Resources;
 using System.Collections;
-using Selrinia.Comm.SELRINIAComm;
 using Selrinia.Comm.SFCabst;
 
 namespace Selrinia.MAGNEW.form

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Resources;
 using System.Collections;
-using Selrinia.Comm.SELRINIAComm;
 using Selrinia.Comm.SFCabst;
 
 namespace Selrinia.MAGNEW.form

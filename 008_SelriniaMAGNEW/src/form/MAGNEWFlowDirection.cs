@@ -4,7 +4,6 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Text;
 
-using SocketFNet;
 
 namespace Selrinia.MAGNEW.form
 {

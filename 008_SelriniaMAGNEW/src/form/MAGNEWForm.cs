@@ -28,6 +28,26 @@ namespace Selrinia.MAGNEW.form
 		protected bool							privateEvent_;	//プライベートイベント処理時のスキップ
 
 		/// <summary>
+		/// ボタン処理の戻り値：画面をそのままにする（再表示しない）
+		/// </summary>
+		public const int SKIP_WAIT = 9;
+
+		/// <summary>
+		/// 確認メッセージ番号：未確定のまま移行する
+		/// </summary>
+		protected const int MSG_UNCONFIRM = 0;
+
+		/// <summary>
+		/// 確認メッセージ番号：未送信のまま読込む
+		/// </summary>
+		protected const int MSG_NO_SEND = 1;
+
+		/// <summary>
+		/// 読込要求に渡す計器番号（待ちなしの通常読込）
+		/// </summary>
+		protected const int WAIT_INTERVAL = 1;
+
+		/// <summary>
 		/// Each derived screen maps the button index to its own layout. The returned int is the
 		/// screen's own result code.
 		/// </summary>
@@ -134,6 +154,30 @@ namespace Selrinia.MAGNEW.form
 			//オーバーレンジMin判定フラグ
 			private bool overRangMin_ = false;
 
+			/// <summary>文字配置：左寄せ</summary>
+			public const int LEFT = 0;
+			/// <summary>文字配置：中央寄せ</summary>
+			public const int CENTER = 1;
+			/// <summary>文字配置：右寄せ</summary>
+			public const int RIGHT = 2;
+			/// <summary>文字配置：ラベル（左寄せ）</summary>
+			public const int LABEL = 0;
+			/// <summary>文字配置：ボタン（中央寄せ）</summary>
+			public const int BUTTON = 1;
+			/// <summary>文字配置：テキストボックス（右寄せ）</summary>
+			public const int TEXTBOX = 2;
+
+			/// <summary>
+			/// 文字配置：入力欄（bottom）とコマンドボタン（top）
+			/// </summary>
+			public static class LayerType
+			{
+				/// <summary>入力欄（右寄せ）</summary>
+				public const int bottom = 2;
+				/// <summary>コマンドボタン（中央寄せ）</summary>
+				public const int top = 1;
+			}
+
 			/// <summary>
 			/// Mode用のデータタイプ列挙型
 			/// </summary>
@@ -161,7 +205,7 @@ namespace Selrinia.MAGNEW.form
 				string inputPadTitle,
 				string inputPadMin,
 				string inputPadMax,
-				string fontName, float fontSize)
+				string fontName, float fontSize = 0)
 			{
 				this.visible_ = visible;
 				this.enabled_ = enabled;

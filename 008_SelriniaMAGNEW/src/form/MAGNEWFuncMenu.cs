@@ -46,13 +46,13 @@ namespace Selrinia.MAGNEW.form
             string chapter = "";
             switch ((FuncMenuType)typeMenu_)
             {
-                case FuncMenuType.preparation:
+                case FuncMenuType.typePreparation:
                     chapter = MAGNEWConstant.MANUAL_PREPARATION;
                     break;
-                case FuncMenuType.maintenance:
+                case FuncMenuType.typeMaintenance:
                     chapter = MAGNEWConstant.MANUAL_MAINTENANCE;
                     break;
-                case FuncMenuType.allFunctions:
+                case FuncMenuType.typeAllFunction:
                     chapter = MAGNEWConstant.MANUAL_ALL_FUNC;
                     break;
             }
@@ -93,7 +93,7 @@ namespace Selrinia.MAGNEW.form
             // call next function
             switch ((FuncMenuType)typeMenu_)
             {
-                case FuncMenuType.preparation: //PREPARATION 8 menus
+                case FuncMenuType.typePreparation: //PREPARATION 8 menus
                     // The button index is local to the current page of ten, so adding (Page - 1) *
                     // 10 gives the absolute entry in the caption array; for example, button 3 on
                     // page 2 gives 13 (ALARM). The preparation list has only 8 entries, so it fits
@@ -126,7 +126,7 @@ namespace Selrinia.MAGNEW.form
                             break;
                     }
                     break;
-                case FuncMenuType.maintenance: // maintenance 6 menus
+                case FuncMenuType.typeMaintenance: // maintenance 6 menus
                     // Same page arithmetic as above; with 6 entries only page 1 is reachable.
                     switch (index + (Page - 1) * 10)
                     {
@@ -150,7 +150,7 @@ namespace Selrinia.MAGNEW.form
                             break;
                     }
                     break;
-                case FuncMenuType.allFunctions: //ALL FUNCTION 27 menus
+                case FuncMenuType.typeAllFunction: //ALL FUNCTION 27 menus
                     // With 27 entries, the pages hold 10, 10 and 7 buttons, so absolute indexes
                     // 0-26 match the caption array built in designDisplay.
                     switch (index + (Page - 1) * 10)
@@ -259,7 +259,7 @@ namespace Selrinia.MAGNEW.form
         {
             //---------------
             // Branch Processing.
-            if (typeMenu_ == (int)FuncMenuType.allFunctions)
+            if (typeMenu_ == (int)FuncMenuType.typeAllFunction)
             {
                 // Only the all-functions menu pages. Index 2 runs nonVol even though its caption
                 // is blank.
@@ -285,7 +285,7 @@ namespace Selrinia.MAGNEW.form
                 switch (index)
                 {
                     case 0:
-                        session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextChildMenu);
+                        session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextDeviceForm);
                         break;
                     case 2:
                         nonVol();
@@ -352,7 +352,7 @@ namespace Selrinia.MAGNEW.form
             // Displaying
             switch ((FuncMenuType)typeMenu_)
             {
-                case FuncMenuType.preparation: //PREPARATION
+                case FuncMenuType.typePreparation: //PREPARATION
 
                     // Function menu
                     title_ = rm.GetString("30274"); // PREPARATION
@@ -418,7 +418,7 @@ namespace Selrinia.MAGNEW.form
                     }
                     break;
 
-                case FuncMenuType.maintenance: //MAINTENANCE
+                case FuncMenuType.typeMaintenance: //MAINTENANCE
 
                     // Function menu
                     title_ = rm.GetString("10052"); // maintenance
@@ -473,7 +473,7 @@ namespace Selrinia.MAGNEW.form
 
                     break;
 
-                case FuncMenuType.allFunctions: //ALL FUNCTION
+                case FuncMenuType.typeAllFunction: //ALL FUNCTION
 
                     // Function menu
                     title_ = rm.GetString("10053"); // ALL FUNCTION
@@ -649,7 +649,7 @@ namespace Selrinia.MAGNEW.form
         {
             // Next Display Form
             session_.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayTag);
-            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextTwoCols);
+            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSeparateSetting);
         }
 
         /// <summary>
@@ -893,7 +893,7 @@ namespace Selrinia.MAGNEW.form
         {
             // Next Display Form
             session_.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayShippingInfo);
-            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextTwoCols);
+            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSeparateSetting);
         }
 
         /// <summary>
@@ -929,7 +929,7 @@ namespace Selrinia.MAGNEW.form
         {
             // Next Display Form
             session_.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayMemo);
-            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextScrollList);
+            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextCorrect);
         }
 
         /// <summary>
@@ -939,7 +939,7 @@ namespace Selrinia.MAGNEW.form
         {
             // Next Display Form
             session_.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayMonitor);
-            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextTwoCols);
+            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSeparateSetting);
         }
 
         /// <summary>
@@ -962,7 +962,7 @@ namespace Selrinia.MAGNEW.form
         {
             // Next Display Form
             session_.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayDeAna);
-            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextScrollList);
+            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextCorrect);
         }
 
         /// <summary>
@@ -972,7 +972,7 @@ namespace Selrinia.MAGNEW.form
         {
             // Next Display Form
             session_.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayDEConf);
-            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextScrollList);
+            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextCorrect);
         }
 
         /// <summary>
@@ -1020,13 +1020,13 @@ namespace Selrinia.MAGNEW.form
             // caller set it.
             if (ret == 0)
             { // HOME ButtonDown  (frmIndividual return 0)
-                session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextParentMenu);
+                session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextFunctionMenu);
                 ret = 1;
 
             }
             else if (ret == 1)
             { // FRONT ButtonDown (frmIndividual return 1)
-                session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextParentMenu);
+                session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextFunctionMenu);
                 ret = 1;
 
             }
@@ -1037,7 +1037,7 @@ namespace Selrinia.MAGNEW.form
             }
             else if (ret == 3)
             { // F2 Button Up  (frmIndividual return 3)
-                session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextError);
+                session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSummary);
                 // Returning 0 here, unlike 0 and 1 above, tells btnMenu_Click's caller that the
                 // session now holds a different next display.
                 ret = 0;
@@ -1045,19 +1045,19 @@ namespace Selrinia.MAGNEW.form
             }
             else if (ret == 4)
             { // F3 Button Up  (frmIndividual return 4)
-                session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextChildMenu);
+                session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextDeviceForm);
                 ret = 0;
 
             }
             else if (ret == 5)
             { // F4 Button Up  (frmIndividual return 5)
-                session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.commFormOne);
+                session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextView);
                 ret = 0;
 
             }
             else if (ret == 6)
             { // F5 Button Up  (frmIndividual return 6)
-                session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextParentMenu);
+                session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextFunctionMenu);
                 ret = 0;
             }
 

@@ -447,8 +447,8 @@ namespace Selrinia.MAGNEW.form
 		protected void prevMenu()
 		{
 			SessionContext sesCon = this.app_.getSession();
-			sesCon.setAttribute(Constant.SESSION_DISPLAYFORM, this.displayForms.displayCalibration);
-			sesCon.setAttribute(Constant.SESSION_NEXT_DISPLAY, this.NextDisplayForm.nextChildMenu);
+			sesCon.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayCalibration);
+			sesCon.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.MAGNEW.NextDisplayForm.nextChildMenu);
 		}
 	
         /// <summary>Menuの取得</summary>

@@ -566,11 +566,12 @@ namespace Selrinia.MAGNEW.form
 			byte data = 0;
 			int index = 0;
 
-			// Cuts the text at the last '.' and parses the whole part as a signed byte. For
-			// example, "-12.000" becomes -12 and is stored as 0xF4. The text must contain a '.',
-			// otherwise Substring throws. Values outside -128..127 throw OverflowException.
+			// Cuts the text at the last '.' when there is one and parses the whole part as a
+			// signed byte. For example, "-12" and "-12.000" become -12 and are stored as 0xF4.
+			// Values outside -128..127 throw OverflowException.
 			index = val.Trim().LastIndexOf(".");
-			val = val.Substring(0, index);
+			if (index >= 0)
+				val = val.Trim().Substring(0, index);
 			data = (byte)sbyte.Parse(val);
 
 			return data;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Resources;
 
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.file;
 using Selrinia.Comm.SFCabst.com;
 using Selrinia.Comm.SFCabst.form;
 

@@ -1,5 +1,4 @@
 using System.Resources;
-using Selrinia.Comm.SFCabst.file;
 using Selrinia.Comm.SFCabst.form;
 using Selrinia.Comm.SFCabst.com;
 using Selrinia.Comm.SFCabst;
@@ -268,7 +267,7 @@ namespace Selrinia.MAGNEW.form
             setTitle(5, rm_.GetString("30032"));
 
             //最終行にボタンを生成
-            createRows(6, "", RowSetting.ColControl.DataType.labelControl, RowSetting.ColControl.DataType.todayButtonControl);
+            createRows(6, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button);
 
             // 最終行にキャプションを設定
             setRightValue(6, rm_.GetString("30088"));

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Resources;
 
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.file;
 using Selrinia.Comm.SFCabst.com;
 using System.Windows.Forms;
 

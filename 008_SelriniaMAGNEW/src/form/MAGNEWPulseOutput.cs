@@ -5,8 +5,6 @@ using System.Windows.Forms;
 
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.MAGNEW.db;
-using Selrinia.MAGNEW.form.MAGNEWForm;
 
 namespace Selrinia.MAGNEW.form
 {
@@ -679,8 +677,8 @@ namespace Selrinia.MAGNEW.form
 			// The next screen is chosen through the session, naming the output check form as the
 			// display and the child menu as the next step.
 			SessionContext session = app_.getSession();
-			session.setAttribute(Constant.SESSION_DISPLAYFORM, MAGNEWDefine.displayForms.displayOutputCheck);
-			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, KeyBase.NextDisplayForm.nextChildMenu);
+			session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayOutputCheck);
+			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.MAGNEW.NextDisplayForm.nextChildMenu);
 		}
 	}
 }

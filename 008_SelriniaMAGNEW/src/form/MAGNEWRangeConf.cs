@@ -7,7 +7,6 @@ using Selrinia.Comm.SFCabst.com;
 using Selrinia.Comm.Datalink.SFNComm;
 using Selrinia.MAGNEW;
 using Selrinia.MAGNEW.form;
-using Selrinia.MAGNEW.db;
 
 namespace Selrinia.MAGNEW.form
 {
@@ -46,7 +45,7 @@ namespace Selrinia.MAGNEW.form
 		public MAGNEWRangeConf()
 		{
 			this.rm_ = (ResourceManager)base.app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
-			this.sc_ = MAGNEWForm.GetInstance();
+			this.sc_ = GetInstance();
 			this.log_ = LogOut.GetInstance();
 		}
 
@@ -87,7 +86,7 @@ namespace Selrinia.MAGNEW.form
 			string[] val = new string[0];
 			// Only the 4W device gets the session cut-off list here. The 2W list is built from the
 			// velocity in setData.
-			if(this.db_.DeviceType == MAGNEWConstant.DEVICE_AXF050H)	// 2006/09/25 Added
+			if(this.db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_4W)	// 2006/09/25 Added
 			{
 				val = this.db_.getSessionComboList(MAGNEWConstant.APPLICATION_LFC);
 			}
@@ -100,7 +99,7 @@ namespace Selrinia.MAGNEW.form
 			// The 4W device allows smaller range values and more input digits than the 2W default.
 			string INPUT_PAD_MIN_RANGE = INPUT_PAD_MIN_RANGE_2W;	//純水基準1m/s時の流量値 0.0001
 			string INPUT_PAD_MODE = INPUT_PAD_MODE_2W;	//最大桁数 9桁
-			if(this.db_.DeviceType == MAGNEWConstant.DEVICE_AXF050H)
+			if(this.db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_4W)
 			{
 				INPUT_PAD_MIN_RANGE = INPUT_PAD_MIN_RANGE_4W;	//純水基準1m/s時の流量値 0.00001
 				INPUT_PAD_MODE = INPUT_PAD_MODE_4W;	//最大桁数 12桁
@@ -118,7 +117,7 @@ namespace Selrinia.MAGNEW.form
 			this.sc_.TextBoxList[2].OverRangMin = true;
 
 			string INPUT_PAD_MAX_GRAVITY = INPUT_PAD_MAX_GRAVITY_2W;
-			if(this.db_.DeviceType == MAGNEWConstant.DEVICE_AXF050H)
+			if(this.db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_4W)
 			{
 				INPUT_PAD_MAX_GRAVITY = INPUT_PAD_MAX_GRAVITY_4W;
 			}
@@ -202,7 +201,7 @@ namespace Selrinia.MAGNEW.form
 			int ret = 0;
 			// Index 99 is not a real menu button. selectChange calls it to rebuild the cut-off
 			// list for the 2W device from the max gain label.
-			if(index == 99 && db_.DeviceType == MAGNEWConstant.DEVICE_AXF011HC)
+			if(index == 99 && db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_2W)
 			{
 				// A placeholder string in the label means no gain was computed, so the list is
 				// left as it is.
@@ -387,7 +386,7 @@ namespace Selrinia.MAGNEW.form
 						{
 							// Span2 exists only on the 4W device. For any other device type the
 							// progress bar still advances so it reaches its count.
-							if(this.db_.DeviceType == MAGNEWConstant.DEVICE_AXF050H)
+							if(this.db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_4W)
 							{
 								check = this.com_.read_span2_value(true, MAGNEWConstant.INSTRUMENTAL_COMM, out MAGNEWConstant.dummy);
 							}
@@ -461,7 +460,7 @@ namespace Selrinia.MAGNEW.form
 			ind = this.db_.getUnitIndex(MAGNEWConstant.APPLICATION_UNITS_PEU, this.db_.range_unit);
 			// For the 2W device, the cut-off list depends on the velocity. It must be rebuilt
 			// before the cut-off index is chosen further down.
-			if(this.db_.DeviceType == MAGNEWConstant.DEVICE_AXF011HC && ind != -1)
+			if(this.db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_2W && ind != -1)
 			{
 				//下限流量値カットオフ値を変更する
 				double velocity = double.Parse(this.db_.getVelocityValue1());
@@ -485,7 +484,7 @@ namespace Selrinia.MAGNEW.form
 			this.sc_.LabelList[8].Value = span1Velocity;
 
 			// 4W
-			if(this.db_.DeviceType == MAGNEWConstant.DEVICE_AXF050H)
+			if(this.db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_4W)
 			{
 				// Span2
 				this.sc_.TextBoxList[2].Value = StringUtil.formatString(this.db_.getRangeValue2());
@@ -522,7 +521,7 @@ namespace Selrinia.MAGNEW.form
 			}
 
 			// 2W、又はレンジインデックスが0の場合
-			if(this.db_.DeviceType == MAGNEWConstant.DEVICE_AXF011HC
+			if(this.db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_2W
 				|| rangeInd == 0)
 			{
 				//非活性化
@@ -540,7 +539,7 @@ namespace Selrinia.MAGNEW.form
 			viewGravity(this.db_.range_unit);
 
 			// 下限流量カットオフ
-			if(this.db_.DeviceType == MAGNEWConstant.DEVICE_AXF011HC)
+			if(this.db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_2W)
 			{
 				// With no unit selected there is no valid velocity-based list, so no cut-off is
 				// selected.
@@ -574,7 +573,7 @@ namespace Selrinia.MAGNEW.form
 
 			// Only Span1 velocity is refreshed when Span2 is disabled, so the placeholder already
 			// set in Span2 is kept.
-			if(this.db_.DeviceType != MAGNEWConstant.DEVICE_AXF011HC
+			if(this.db_.DeviceType != (int)MAGNEWConstant.DEVICE.TYPE_2W
 				&& this.db_.getRangeIndex() != 0)
 			{
 				//Span2単位速度文字列
@@ -793,7 +792,7 @@ namespace Selrinia.MAGNEW.form
 			ret[3] = this.db_.alarm_conf[3];
 
 			// 2006/09/25 Modified
-			if(this.db_.DeviceType == MAGNEWConstant.DEVICE_AXF011HC)
+			if(this.db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_2W)
 			{
 				// For the 2W device the list is built from the velocity, so the code is looked up
 				// by the item's name. The other device uses the position in the full list.
@@ -870,7 +869,7 @@ namespace Selrinia.MAGNEW.form
 				{
 					// Velocity
 					msg = this.rm_.GetString("30289");
-					if(this.db_.DeviceType == MAGNEWConstant.DEVICE_AXF050H)
+					if(this.db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_4W)
 					{
 						msg = this.rm_.GetString("30163");
 					}

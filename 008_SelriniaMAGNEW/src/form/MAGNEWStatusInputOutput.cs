@@ -521,7 +521,7 @@ namespace Selrinia.MAGNEW.form
 
             DialogResult ret;
 
-            ret = CommonCommand.QuestionMessage(message, "");
+            ret = CommonCommand.QuestionMessage(message, "", MessageBoxDefaultButton.Button2);
 
             if (DialogResult.Yes == ret)
             {
@@ -561,7 +561,7 @@ namespace Selrinia.MAGNEW.form
             DialogResult ret;
             ulong errCode = 0;
 
-            ret = CommonCommand.QuestionMessage(rm_.GetString("30215"), "");
+            ret = CommonCommand.QuestionMessage(rm_.GetString("30215"), "", MessageBoxDefaultButton.Button2);
 
             if (DialogResult.Yes == ret)
             {
@@ -637,7 +637,7 @@ namespace Selrinia.MAGNEW.form
                 // 出力モードがセットされているか？
                 if (bit1 == 0x04)
                 {
-                    DialogResult result = CommonCommand.QuestionMessage(rm_.GetString("30186"), "", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+                    DialogResult result = CommonCommand.QuestionMessage(rm_.GetString("30186"), "", MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2);
 
                     // 警告表示
                     if (DialogResult.OK == result)

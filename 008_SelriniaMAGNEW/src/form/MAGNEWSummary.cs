@@ -99,7 +99,7 @@ namespace Selrinia.MAGNEW.form
 			if (click == 1) {
 
 				// 次 Page:Ｐ画面
-				session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextPicture);
+				session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSummary);
 
 				// Ｐ画面
 				click = 9;
@@ -113,21 +113,21 @@ namespace Selrinia.MAGNEW.form
 			} else if (click == 3) {
 
 				// 次 Page:Ｐ画面
-				session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextPicture);
+				session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSummary);
 
 				// Ｐ画面(次Pageに設定した次画面となる。)
 				click = 1;
 			} else if (click == 4) {
 
 				// 次 Page:設定
-				session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSetting);
+				session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextDeviceForm);
 
 				// Ｐ画面(次Pageに設定した次画面となる。)
 				click = 1;
 			} else if (click == 5) {
 
 				// 次 Page:個別詳細
-				session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextManual);
+				session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextView);
 
 				// Ｐ画面(次Pageに設定した次画面となる。)
 				click = 1;
@@ -551,7 +551,7 @@ namespace Selrinia.MAGNEW.form
 			setTitle(5, rm_.GetString("30032"));
 
 
-			this.createRows(6, "", RowSetting.ColControl.DataType.LABEL, RowSetting.ColControl.DataType.BUTTON);
+			this.createRows(6, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button);
 			this.setRightValue(6, rm_.GetString("30034"));
 
 			this.setMidLabelCaption(7, rm_.GetString("30035"));
@@ -707,7 +707,7 @@ namespace Selrinia.MAGNEW.form
 			this.setFlowAndTotalized(output, gsRange);
 
 			// 表示単位
-			ulong unity = db_.range_unit;
+			int unity = db_.range_unit;
 
 			// 単位（表示単位からの単位取得）
 			string unityName = db_.getUnitName(unity, MAGNEWConstant.APPLICATION_UNITS_PEU);

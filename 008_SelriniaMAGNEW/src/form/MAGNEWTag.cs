@@ -206,7 +206,7 @@ namespace Selrinia.MAGNEW.form
             title_ = rm.GetString("10054");
 
             // A single text-box row holds the id; it is read and written as mid value 1.
-            createRows(1, "", RowSetting.ColControl.DataType.TEXTBOX, RowSetting.ColControl.DataType.NOT_USED);
+            createRows(1, "", RowSetting.ColControl.DataType.text, RowSetting.ColControl.DataType.label);
 
             //中段。作業ID用にラベルと入力フィールドをつけて全幅表示
             setTitle(0, rm.GetString("10084"));

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.util;
 
 namespace Selrinia.MAGNEW.form
 {

@@ -101,7 +101,7 @@ namespace Selrinia.MAGNEW.form
 			rm_ = (ResourceManager)app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
 			log_ = LogOut.GetInstance();
 
-			sc_ = MAGNEWForm.ScreenControl.GetInstance();
+			sc_ = GetInstance();
 		}
 
 		/// <summary>

@@ -181,7 +181,7 @@ namespace Selrinia.PTG.form
         {
             clrOutMode();
             SessionContext sctx = app_.getSession();
-            sctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.CorrectMenu);
+            sctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
         }
 
         /// <summary>

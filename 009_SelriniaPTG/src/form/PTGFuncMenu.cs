@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.protocol.hart;
 using Selrinia.Comm.SFCabst.form;
 
 namespace Selrinia.PTG.form
@@ -35,13 +34,13 @@ namespace Selrinia.PTG.form
             switch (typeMenu_)
             {
                 //メニュー種類により、PDF表示するテキストの取得
-                case (int)FuncMenuType.PreferenceSetting:
+                case (int)FuncMenuType.typePreparation:
                     strDispName = Constant.MANUAL_PREPARATION;
                     break;
-                case (int)FuncMenuType.Maintenance:
+                case (int)FuncMenuType.typeMaintenance:
                     strDispName = Constant.MANUAL_MAINTENANCE;
                     break;
-                case (int)FuncMenuType.AllFunction:
+                case (int)FuncMenuType.typeAllFunction:
                     strDispName = Constant.MANUAL_ALL_FUNC;
                     break;
                 default:
@@ -88,7 +87,7 @@ namespace Selrinia.PTG.form
             switch (type)
             {
                 //メニュー種類により、ボタン押下
-                case FuncMenuType.PreferenceSetting:
+                case FuncMenuType.typePreparation:
                     // The flat button number is index plus ten per page before this one, so page
                     // 2, index 3 gives 13; on the single-page menus Page is expected to be 1, so
                     // the number equals the index.
@@ -125,7 +124,7 @@ namespace Selrinia.PTG.form
                             break;
                     }
                     break;
-                case FuncMenuType.Maintenance:
+                case FuncMenuType.typeMaintenance:
                     // Case numbers follow the Maintenance caption order in designDisplay: monitor,
                     // set, loop current, mode, I/O calibration, memo, program number, SW version.
                     switch ((index)+ (this.Page - 1)*10)
@@ -163,7 +162,7 @@ namespace Selrinia.PTG.form
                             break;
                     }
                     break;
-                case FuncMenuType.AllFunction:
+                case FuncMenuType.typeAllFunction:
                     // Sixteen entries across pages of ten buttons: page 1 covers 0 to 9 and page 2
                     // covers 10 to 15, in the same order as the AllFunction caption array.
                     switch (index + (this.Page - 1)*10)
@@ -248,7 +247,7 @@ namespace Selrinia.PTG.form
             SessionContext session;
             // Only the AllFunction menu pages, so its first two command buttons are previous and
             // next; the other menus use slot 0 as back and leave slot 1 empty.
-            if (typeMenu_ == (int)FuncMenuType.AllFunction)
+            if (typeMenu_ == (int)FuncMenuType.typeAllFunction)
             {
                 switch (index)
                 {
@@ -277,7 +276,7 @@ namespace Selrinia.PTG.form
                        // Back is signalled by setting the next display to the main menu in the
                        // session rather than by navigating directly.
                        session = app_.getSession();
-                       session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.MAIN_MENU_FORM);
+                       session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextDeviceForm);
                        break;
                     //不揮発性メモリライトボタン
                     case 2:
@@ -340,7 +339,7 @@ namespace Selrinia.PTG.form
             switch (type)
             {
                 //予備設定
-                case FuncMenuType.PreferenceSetting:
+                case FuncMenuType.typePreparation:
                     // Caption, enabled and font arrays are index-aligned per button, and their
                     // order defines the case numbers in btnMenu_Click.
                     title_ = rm.GetString("10051");
@@ -429,7 +428,7 @@ namespace Selrinia.PTG.form
                     break;
 
                //メンテナンス
-                case FuncMenuType.Maintenance:
+                case FuncMenuType.typeMaintenance:
                     title_ = rm.GetString("10052");
                     //ボタンキャプションテキスト
                     this.ButtonCaption = new string[]
@@ -528,7 +527,7 @@ namespace Selrinia.PTG.form
 
                     break;
                 //全機能設定
-                case FuncMenuType.AllFunction:
+                case FuncMenuType.typeAllFunction:
                     title_ = rm.GetString("10053");
                     //ボタンキャプションテキスト
                     this.ButtonCaption = new string[]
@@ -730,7 +729,7 @@ namespace Selrinia.PTG.form
             // Each helper sets both the target form and the next display type; the next display
             // type decides which host form shows the target, so the pair must stay consistent.
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.dispalyMonitor);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.MENU_FORM);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
         }
 
         /// <summary>
@@ -742,7 +741,7 @@ namespace Selrinia.PTG.form
             //指示
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayIndicator );
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.MENU_FORM);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
         }
 
         /// <summary>
@@ -754,7 +753,7 @@ namespace Selrinia.PTG.form
             //タグ
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayTag);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.MENU_FORM);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
         }
 
         /// <summary>
@@ -766,7 +765,7 @@ namespace Selrinia.PTG.form
             //レンジ
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayRange);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.MENU_FORM);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
         }
 
         /// <summary>
@@ -781,7 +780,7 @@ namespace Selrinia.PTG.form
             // Set, loop current, I/O calibration, damping, memo, analog, DE and program number
             // open through the separate-setting form, while monitor, indicator, tag, range, SW
             // version, sensor temperature and fail-safe go through the menu form.
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.SEPARATESETTING_FORM);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
         }
 
         /// <summary>
@@ -793,7 +792,7 @@ namespace Selrinia.PTG.form
             //ループ電流値
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayCorrent);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.SEPARATESETTING_FORM);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
         }
 
         /// <summary>
@@ -805,7 +804,7 @@ namespace Selrinia.PTG.form
             //入出力校正
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayCorrDAC);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.SEPARATESETTING_FORM);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
         }
 
         /// <summary>
@@ -818,7 +817,7 @@ namespace Selrinia.PTG.form
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayOutputMode);
             // Output mode is the only target routed through the command form.
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.COMMAND_FORM);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextTwoColumns);
         }
 
         /// <summary>
@@ -830,7 +829,7 @@ namespace Selrinia.PTG.form
             //SWバージョン
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displaySWVersion);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.MENU_FORM);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
         }
 
         /// <summary>
@@ -842,7 +841,7 @@ namespace Selrinia.PTG.form
             //変換部温度
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displaySensorTemp);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.MENU_FORM);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
         }
 
         /// <summary>
@@ -854,7 +853,7 @@ namespace Selrinia.PTG.form
             //差圧アナログ
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayDeAna);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.SEPARATESETTING_FORM);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
         }
 
         /// <summary>
@@ -866,7 +865,7 @@ namespace Selrinia.PTG.form
             //DE伝送
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayDEConf);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.SEPARATESETTING_FORM);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
         }
 
         /// <summary>
@@ -878,7 +877,7 @@ namespace Selrinia.PTG.form
             //時定数
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayDamping);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.SEPARATESETTING_FORM);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
         }
 
         /// <summary>
@@ -890,7 +889,7 @@ namespace Selrinia.PTG.form
             //メモリ
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayMemo);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.SEPARATESETTING_FORM);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
         }
 
         /// <summary>
@@ -901,7 +900,7 @@ namespace Selrinia.PTG.form
         {
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayFailSafeDir);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.MENU_FORM);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
         }
 
         /// <summary>
@@ -912,7 +911,7 @@ namespace Selrinia.PTG.form
         {
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayPromNo);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.SEPARATESETTING_FORM);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
         }
     }
 }

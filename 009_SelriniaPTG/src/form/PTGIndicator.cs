@@ -88,7 +88,7 @@ namespace Selrinia.PTG.form
 
             // Row 5 is the wizard row; its index must match the index == 5 check in
             // rightButton_Click.
-            base.createRows(5, "", RowSetting.ColControl.DataType.STRING, RowSetting.ColControl.DataType.IndicatorWizard);
+            base.createRows(5, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button);
             base.setRightValue(5, rm.GetString("10153"));
 
             //------------------------------------------------------------------

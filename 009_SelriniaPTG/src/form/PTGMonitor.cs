@@ -72,7 +72,7 @@ namespace Selrinia.PTG.form
             {
                 case (int)SubCommandButton.BUTTON_BACK:
                     prevMenu();
-                    return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_PREVIOUSFORM;
+                    return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_PREVIOUSFORM;
                 case (int)SubCommandButton.BUTTON_RENEW:
                     // The log is written only after a successful read, so a failed refresh leaves
                     // no entry.
@@ -86,17 +86,17 @@ namespace Selrinia.PTG.form
                     nonVol();
                     break;
             }
-            return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
         }
 
         public override int midButton_Click(int index)
         {
-            return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
         }
 
         public override int midCombobox_Change(int index)
         {
-            return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
         }
 
         public override int rightButton_Click(int index)
@@ -144,9 +144,9 @@ namespace Selrinia.PTG.form
                 }
                 // NEXTFORM is returned in both branches, so the caller starts or stops the timer
                 // from comFlg.
-                return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_NEXTFORM;
+                return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_NEXTFORM;
             }
-            return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
         }
 
         public override int rightCombobox_Change(int index)
@@ -168,7 +168,7 @@ namespace Selrinia.PTG.form
                 WriteLog();
             }
 
-            return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
         }
         //=================================================================================
         // 関数名  ：DataSet
@@ -322,8 +322,8 @@ namespace Selrinia.PTG.form
             createRows(
                 (int)SubCommandCombobox.COMBOBOX_UNIT
                 , resMan.GetString("10009")
-                , RowSetting.ColControl.DataType.NONE
-                , RowSetting.ColControl.DataType.COMBINATION_CONTROL
+                , RowSetting.ColControl.DataType.label
+                , RowSetting.ColControl.DataType.combobox
                 , arrayUnits
             );
             setRightValue((int)SubCommandCombobox.COMBOBOX_UNIT, slctNameMaker);
@@ -334,8 +334,8 @@ namespace Selrinia.PTG.form
             createRows(
                 (int)SubCommandButton.BUTTON_COMREQ_BTN
                 , ""
-                , RowSetting.ColControl.DataType.NONE
-                , RowSetting.ColControl.DataType.COMBINATION_BUTTON
+                , RowSetting.ColControl.DataType.label
+                , RowSetting.ColControl.DataType.button
             );
             setRightValue(
                 (int)SubCommandButton.BUTTON_COMREQ_BTN,
@@ -621,7 +621,7 @@ namespace Selrinia.PTG.form
         //=================================================================================
         public override int btnHome_Click(int index)
         {
-            return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
         }
 
         //=================================================================================
@@ -634,7 +634,7 @@ namespace Selrinia.PTG.form
         //=================================================================================
         public override int btnSetting_Click(int index)
         {
-            return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
         }
 
         //=================================================================================
@@ -647,7 +647,7 @@ namespace Selrinia.PTG.form
         //=================================================================================
         public override int btnSummary_Click(int index)
         {
-            return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
         }
 
         //=================================================================================
@@ -660,7 +660,7 @@ namespace Selrinia.PTG.form
         //=================================================================================
         public override int btnView_Click(int index)
         {
-            return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
         }
 
         //=================================================================================

@@ -72,7 +72,7 @@ namespace Selrinia.PTG.form
                     // moves on to the next form.
                     if (setAnyValue() == true)
                     {
-                        return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_NEXTFORM;
+                        return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_NEXTFORM;
                     }
                     break;
                 case (int)TopButton.TOP_BTN_9:
@@ -82,7 +82,7 @@ namespace Selrinia.PTG.form
                 default:
                     break;
             }
-            return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
         }
 
         //=================================================================================
@@ -95,7 +95,7 @@ namespace Selrinia.PTG.form
         //=================================================================================
         public override int btnCommand_Click(int index)
         {
-            int dispMode = (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            int dispMode = (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
             switch (index)
             {
                 // 戻る
@@ -104,7 +104,7 @@ namespace Selrinia.PTG.form
                     // even when that check fails.
                     checkBack();
                     prevMenu();
-                    dispMode = (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_PREVIOUSFORM;
+                    dispMode = (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_PREVIOUSFORM;
                     break;
                 // 再
                 case (int)CommandButton.COMMAND_BTN_1:
@@ -126,7 +126,7 @@ namespace Selrinia.PTG.form
         //=================================================================================
         public override int btnHome_Click(int index)
         {
-            int dispMode = (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            int dispMode = (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
             switch (index)
             {
                 // ビュー
@@ -152,7 +152,7 @@ namespace Selrinia.PTG.form
         //=================================================================================
         public override int btnSetting_Click(int index)
         {
-            return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
         }
 
         //=================================================================================
@@ -165,7 +165,7 @@ namespace Selrinia.PTG.form
         //=================================================================================
         public override int btnSummary_Click(int index)
         {
-            return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
         }
 
         //=================================================================================
@@ -178,7 +178,7 @@ namespace Selrinia.PTG.form
         //=================================================================================
         public override int btnView_Click(int index)
         {
-            return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
         }
 
         //=================================================================================

@@ -37,7 +37,7 @@ namespace Selrinia.PTG.form
         //=================================================================================
         public override int btnMenu_Click(int index)
         {
-            int dispMode = (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            int dispMode = (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
             return dispMode;
         }
 
@@ -51,13 +51,13 @@ namespace Selrinia.PTG.form
         //=================================================================================
         public override int btnCommand_Click(int index)
         {
-            int dispMode = (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            int dispMode = (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
             switch (index)
             {
                 // 戻る
                 case (int)CommandButton.BUTTON_BACK:
                     prevMenu();
-                    dispMode = (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_PREVIOUSFORM;
+                    dispMode = (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_PREVIOUSFORM;
                     break;
                 // 再
                 case (int)CommandButton.BUTTON_RENEW_ORBY:
@@ -87,7 +87,7 @@ namespace Selrinia.PTG.form
         //=================================================================================
         public override int selectChange()
         {
-            int dispMode = (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            int dispMode = (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
             return dispMode;
         }
 
@@ -101,7 +101,7 @@ namespace Selrinia.PTG.form
         //=================================================================================
         public override int selectChange(int index)
         {
-            return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
         }
 
         //=================================================================================
@@ -164,9 +164,9 @@ namespace Selrinia.PTG.form
         {
             title_ = rm.GetString("10068");
 
-            label[(int)CorrectLabel.LABEL_CORRECT_COMBO_1] = new ColControl(rm.GetString("10068"), "", 0, true);
-            label[(int)CorrectLabel.LABEL_CORRECT_TXT_1] = new ColControl("", "", 0, true);
-            commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true);
+            label[(int)CorrectLabel.LABEL_CORRECT_COMBO_1] = new ColControl(rm.GetString("10068"), "", 0, true, 0, null);
+            label[(int)CorrectLabel.LABEL_CORRECT_TXT_1] = new ColControl("", "", 0, true, 0, null);
+            commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true, 0, null);
 
             return false;
         }
@@ -195,7 +195,7 @@ namespace Selrinia.PTG.form
         //=================================================================================
         public override int btnHome_Click(int index)
         {
-            int dispMode = (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            int dispMode = (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
             return dispMode;
         }
 
@@ -209,7 +209,7 @@ namespace Selrinia.PTG.form
         //=================================================================================
         public override int btnSetting_Click(int index)
         {
-            return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
         }
 
         //=================================================================================
@@ -222,7 +222,7 @@ namespace Selrinia.PTG.form
         //=================================================================================
         public override int btnSummary_Click(int index)
         {
-            return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
         }
 
         //=================================================================================
@@ -235,7 +235,7 @@ namespace Selrinia.PTG.form
         //=================================================================================
         public override int btnView_Click(int index)
         {
-            return (int)NextDisplayForm.MENUFORMS_DISPLAYMENU_THISFORM;
+            return (int)MenuFormsDisplay.MENUFORMS_DISPLAYMENU_THISFORM;
         }
 
         //=================================================================================

@@ -528,9 +528,9 @@ namespace Selrinia.PTG.form
 
             this.title_ = rm.GetString("10032");		// [Range Setting]
 
-            this.createRows(0, rm.GetString("10006"), RowSetting.ColControl.DataType.RIGHT_COMBO, RowSetting.ColControl.DataType.RIGHT_DATA, stateArry);	// Range Unit
-            this.createRows(1, rm.GetString("10010"), RowSetting.ColControl.DataType.RIGHT_COMBO, RowSetting.ColControl.DataType.NOT);	// Current Range
-            this.createRows(4, "", RowSetting.ColControl.DataType.NOT, RowSetting.ColControl.DataType.RIGHT_BUTTON);
+            this.createRows(0, rm.GetString("10006"), RowSetting.ColControl.DataType.numtext, RowSetting.ColControl.DataType.combobox, stateArry);	// Range Unit
+            this.createRows(1, rm.GetString("10010"), RowSetting.ColControl.DataType.numtext, RowSetting.ColControl.DataType.label);	// Current Range
+            this.createRows(4, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button);
             this.setRightValue(0, _subState);
 
             this.setRightLabelCaption(1, _subState);

@@ -2,7 +2,6 @@ using System;
 using Selrinia.Comm.SFCabst.form;
 using System.Resources;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.com.command;
 using Selrinia.PTG;
 
 namespace Selrinia.PTG.form

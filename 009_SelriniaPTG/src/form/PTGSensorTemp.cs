@@ -6,6 +6,7 @@ using System.Resources;
 
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
+using ApplicationContext = Selrinia.Comm.SFCabst.ApplicationContext;
 
 namespace Selrinia.PTG.form
 {
@@ -294,12 +295,12 @@ namespace Selrinia.PTG.form
             // rightCombobox_Change is never triggered there.
             if ("jp".Equals(lang))
             {
-                createRows(0, rm.GetString("10073"), RowSetting.ColControl.DataType.NONE, RowSetting.ColControl.DataType.NONE);
+                createRows(0, rm.GetString("10073"), RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.label);
 
                 //日本語表示では単位を選択せずラベルで表示する
                 setRightLabelCaption(0, slctName);
             }else{
-                createRows(0, rm.GetString("10073"), RowSetting.ColControl.DataType.NONE, RowSetting.ColControl.DataType.IMG_DROPDOWN,
+                createRows(0, rm.GetString("10073"), RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.combobox,
                                             units);
                 setRightValue(0, slctName);
             }

@@ -136,8 +136,8 @@ namespace Selrinia.PTG.form
         public override bool designDisplay()
         {
             title_ = rm_.GetString("10066");
-            createRows(0, rm_.GetString("10234"), RowSetting.ColControl.DataType.TEXT, RowSetting.ColControl.DataType.NONE);
-            createRows(1, "", RowSetting.ColControl.DataType.HYPHEN, RowSetting.ColControl.DataType.HYPHEN);
+            createRows(0, rm_.GetString("10234"), RowSetting.ColControl.DataType.numtext, RowSetting.ColControl.DataType.label);
+            createRows(1, "", RowSetting.ColControl.DataType.button, RowSetting.ColControl.DataType.button);
 
             setRightLabelCaption(0, "%");
             setMidValue(1, rm_.GetString("10235"));
@@ -258,7 +258,7 @@ namespace Selrinia.PTG.form
             // Both session keys are set so the next screen shown is the setting screen, reached
             // from the output mode screen.
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayOutputMode);       //リレーアップ
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.displaySet);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextTwoColumns);
         }
 
         /// <summary>

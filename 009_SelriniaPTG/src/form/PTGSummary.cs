@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using Selrinia.Comm.SFCabst.form;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.com.command;
 using Selrinia.PTG;
 using System.Resources;
 
@@ -493,8 +492,8 @@ namespace Selrinia.PTG.form
 
 			//設定切り替え
 			base.createRows( 1, rm.GetString( "10009" ),
-				RowSetting.ColControl.DataType.STRING,	//Label
-				RowSetting.ColControl.DataType.COMBOBOX,	//ComboBox
+				RowSetting.ColControl.DataType.label,	//Label
+				RowSetting.ColControl.DataType.combobox,	//ComboBox
 															//テキストを下記に設定
 				rstr
 				);
@@ -515,8 +514,8 @@ namespace Selrinia.PTG.form
 			base.setTitle( 4, rm.GetString( "10145" ) );
 			//ダンプに切り替えた時に必要
 			base.createRows( 5, "",
-				RowSetting.ColControl.DataType.STRING,	//Label
-				RowSetting.ColControl.DataType.BUTTON	//Button
+				RowSetting.ColControl.DataType.label,	//Label
+				RowSetting.ColControl.DataType.button	//Button
 			);
 			//テキストを下記に設定
 			base.setRightValue( 5, rm.GetString( "10336" ) );

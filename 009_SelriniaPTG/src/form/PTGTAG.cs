@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Selrinia.Comm.SFCabst.form;
 using Selrinia.Comm.Datalink.SFNComm;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.com.command;
 
 namespace Selrinia.PTG.form
 {
@@ -258,8 +257,8 @@ namespace Selrinia.PTG.form
 			title_					= rm.GetString( "10054" );
 
 			base.createRows( 1, "",
-				RowSetting.ColControl.DataType.EDITTEXT,				//AInput用
-				RowSetting.ColControl.DataType.STRING					//BInput用
+				RowSetting.ColControl.DataType.text,				//AInput用
+				RowSetting.ColControl.DataType.label					//BInput用
 			);
 
 			base.setTitle( 0, rm.GetString( "10084" ) );

@@ -5,7 +5,6 @@ using System.Text;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
 using Selrinia.Comm.Datalink.SFNComm;
-using Selrinia.Comm.Datalink.SFNComm.params_;
 
 namespace Selrinia.PTG.form
 {

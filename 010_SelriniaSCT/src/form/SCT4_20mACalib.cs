@@ -182,7 +182,7 @@ namespace Selrinia.SCT.form{
 			SessionContext session = app_.getSession();
 			if(clrOutMode()){
 				session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.display4_20mACalib);
-				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.next4_20mACalib);
+				session.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextCorrect);
 				ret = 1;
 			} else {
 				CommonCommand.InformationMessage(rm_.GetString("20148"), "");

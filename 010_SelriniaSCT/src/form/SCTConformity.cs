@@ -168,7 +168,7 @@ namespace Selrinia.SCT.form
 
             // Rows hold input values in the middle column and tree nodes on the right, which is
             // what lets row 4 act as the wizard entry.
-            createRows(SCTConstant._COL_MAX, "", RowSetting.ColControl.DataType.INPUT, RowSetting.ColControl.DataType.TREE);
+            createRows(SCTConstant._COL_MAX, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button);
 			
 			setRightValue(SCTConstant.ROW_4 ,rm.GetString(SCTConstant.CAPTION_10153));
 

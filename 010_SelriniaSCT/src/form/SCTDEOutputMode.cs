@@ -1,7 +1,6 @@
 using System;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.db;
 using Selrinia.SCT.form;
 using System.Resources;
 using System.Windows.Forms;
@@ -475,9 +474,9 @@ namespace Selrinia.SCT.form
             com_ = (SCTCommunication)comStack_;
             db_ = (SCTDatabase)comStack_.db;
 
-            // The status is read fresh only for protocol type 1. Otherwise the status2 already
+            // The status is read fresh only when gs is 1. Otherwise the status2 already
             // held in db_ is used.
-            if (db_.protocolType == 1)
+            if (db_.gs == 1)
             {
                 
                 comStack_.showProgress(1);

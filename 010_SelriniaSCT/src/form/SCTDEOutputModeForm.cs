@@ -1,13 +1,4 @@
 using System.Windows.Forms;
-using Selrinia.Core.Controls;
-using Selrinia.Core.Comm;
-using Selrinia.Core.Alarm;
-using Selrinia.Core.Data;
-using Selrinia.Core.ProcessDefine;
-using Selrinia.Core.Log;
-using Selrinia.Core.Util;
-using Selrinia.Core.Control;
-using Selrinia.Core.ScreenDefine;
 namespace Selrinia.SCT.form
 {
     /// <summary>

@@ -5,7 +5,6 @@ using Selrinia.Comm.SFCabst.form;
 using Selrinia.Comm.SFCabst.com;
 using System.Threading;
 using System.Windows.Forms;
-using Selrinia.Comm.SFCabst.util.xml;
 
 namespace Selrinia.SCT.form
 {

@@ -62,7 +62,7 @@ namespace Selrinia.SCT.form
 			this.setTitle(2, rm_.GetString("10147"));
 			this.setTitle(3, rm_.GetString("10148"));
 			this.setTitle(4, rm_.GetString("10149"));
-			this.createRows(5, "", RowSetting.ColControl.DataType.NORMAL, RowSetting.ColControl.DataType.COMBOBOX);
+			this.createRows(5, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button);
 			this.setRightValue(5, rm_.GetString("10153"));
 
 			this.cmdButton_ = new string[]{rm_.GetString("10038"),rm_.GetString("10039"),"",rm_.GetString("10041")};

@@ -4,7 +4,6 @@ using System.Resources;
 using System.Windows.Forms;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
-using SCTForm;
 
 namespace Selrinia.SCT.form
 {

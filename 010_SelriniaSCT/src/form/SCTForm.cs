@@ -91,6 +91,19 @@ namespace Selrinia.SCT.form{
 				fontSize_		 = fontSize;
 			}
 
+			/// <summary>
+			/// 空のコントロール（非表示・有効・位置0）
+			/// </summary>
+			public ColControl() : this(false, true, 0){
+			}
+
+			/// <summary>
+			/// 表示・有効・位置だけを指定するコントロール
+			/// </summary>
+			public ColControl(bool visible, bool enabled, int align)
+				: this(visible, enabled, align, "", 0, null, false, "1", "", "", "", "", 0f){
+			}
+
 			public bool Visible{
 				  get { return visible_; }
 				  set { visible_ = value; }

@@ -34,15 +34,15 @@ namespace Selrinia.SCT.form
 
             switch ((FuncMenuType)typeMenu_)
             {
-                case FuncMenuType.FUNC_PREPARATION:
+                case FuncMenuType.typePreparation:
                     chapter = Constant.MANUAL_PREPARATION;
                     break;
 
-                case FuncMenuType.FUNC_MAINTENANCE:
+                case FuncMenuType.typeMaintenance:
                     chapter = Constant.MANUAL_MAINTENANCE;
                     break;
 
-                case FuncMenuType.FUNC_ALL:
+                case FuncMenuType.typeAllFunction:
                     chapter = Constant.MANUAL_ALL_FUNC;
                     break;
             }
@@ -75,7 +75,7 @@ namespace Selrinia.SCT.form
             FuncMenuType type = (FuncMenuType)Enum.ToObject(typeof(FuncMenuType), typeMenu_);
             switch (type)
             {
-                case FuncMenuType.FUNC_PREPARATION:
+                case FuncMenuType.typePreparation:
                     // Page numbers start at 1 and each page holds ten buttons, so the position
                     // across the whole list is index plus ten per earlier page. For example,
                     // button 3 on page 2 gives 13.
@@ -96,7 +96,7 @@ namespace Selrinia.SCT.form
                     }
                     break;
 
-                case FuncMenuType.FUNC_MAINTENANCE:
+                case FuncMenuType.typeMaintenance:
                     // Positions here follow the nine captions built in designDisplay for this
                     // menu. Reordering either list without the other opens the wrong screen.
                     switch (index + (Page - 1) * 10)
@@ -112,7 +112,7 @@ namespace Selrinia.SCT.form
                         case 8: displaySWVersion(); return (0);
                     }
                     break;
-                case FuncMenuType.FUNC_ALL:
+                case FuncMenuType.typeAllFunction:
                     // These 24 positions must match the order of ButtonCaption and ButtonEnabled
                     // for the full-function menu in designDisplay, and the disabling by index
                     // there depends on the same order.
@@ -157,7 +157,7 @@ namespace Selrinia.SCT.form
         {
             // Only the full-function menu spans several pages, so only it maps the first two
             // command buttons to page back and page forward.
-            if (typeMenu_ == (int)FuncMenuType.FUNC_ALL)
+            if (typeMenu_ == (int)FuncMenuType.typeAllFunction)
             {
                 switch (index)
                 {
@@ -180,7 +180,7 @@ namespace Selrinia.SCT.form
                     // The second button has an empty caption and no action.
                     case 0:
                         SessionContext ctx = app_.getSession();
-                        ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_LCDAUTO);
+                        ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextDeviceForm);
                         break;
                     case 2://不揮発メモリへ登録する
                         nonVol();
@@ -226,7 +226,7 @@ namespace Selrinia.SCT.form
             //設定準備
             switch ((FuncMenuType)typeMenu_)
             {
-                case FuncMenuType.FUNC_PREPARATION:
+                case FuncMenuType.typePreparation:
                     title_ = res.GetString("10051");
                     ButtonCaption = new string[]{res.GetString("10054"), res.GetString("20009"),
                                             res.GetString("10055"), res.GetString("20010"),
@@ -253,7 +253,7 @@ namespace Selrinia.SCT.form
                     }
                     break;
 
-                case FuncMenuType.FUNC_MAINTENANCE:
+                case FuncMenuType.typeMaintenance:
                     title_ = res.GetString("10052");
                     ButtonCaption = new string[]{res.GetString("10063"), res.GetString("10066"),
 						                    res.GetString("20011"), res.GetString("10064"),
@@ -282,7 +282,7 @@ namespace Selrinia.SCT.form
                     }
                     break;
 
-                case FuncMenuType.FUNC_ALL:
+                case FuncMenuType.typeAllFunction:
                     title_ = res.GetString("10053");
                     ButtonCaption = new string[]{res.GetString("10054"), res.GetString("20009"),
 						                    res.GetString("10055"), res.GetString("20010"),
@@ -401,7 +401,7 @@ namespace Selrinia.SCT.form
         {
             SessionContext ctx = app_.getSession();
             ctx.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayMonitor);
-            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_MONITOR);
+            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSeparateSetting);
             return;
         }
 
@@ -412,7 +412,7 @@ namespace Selrinia.SCT.form
         {
             SessionContext ctx = app_.getSession();
             ctx.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayDisplay);
-            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_MONITOR);
+            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSeparateSetting);
             return;
         }
 
@@ -423,7 +423,7 @@ namespace Selrinia.SCT.form
         {
             SessionContext ctx = app_.getSession();
             ctx.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayConformity);
-            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_MONITOR);
+            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSeparateSetting);
             return;
         }
 
@@ -434,7 +434,7 @@ namespace Selrinia.SCT.form
         {
             SessionContext ctx = app_.getSession();
             ctx.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayTag);
-            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_MONITOR);
+            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSeparateSetting);
             return;
         }
 
@@ -484,7 +484,7 @@ namespace Selrinia.SCT.form
         {
             SessionContext ctx = app_.getSession();
             ctx.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.display4_20mACalib);
-            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_DAMPING);
+            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextCorrect);
             return;
         }
 
@@ -495,7 +495,7 @@ namespace Selrinia.SCT.form
         {
             SessionContext ctx = app_.getSession();
             ctx.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayOutputMode);
-            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_OUTPUTMODE);
+            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextTwoColumns);
             return;
         }
 
@@ -506,7 +506,7 @@ namespace Selrinia.SCT.form
         {
             SessionContext ctx = app_.getSession();
             ctx.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displaySWVersion);
-            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_MONITOR);
+            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSeparateSetting);
             return;
         }
 
@@ -517,7 +517,7 @@ namespace Selrinia.SCT.form
         {
             SessionContext ctx = app_.getSession();
             ctx.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayDeAna);
-            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_DAMPING);
+            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextCorrect);
             return;
         }
 
@@ -540,7 +540,7 @@ namespace Selrinia.SCT.form
         {
             SessionContext ctx = app_.getSession();
             ctx.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayDamping);
-            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_DAMPING);
+            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextCorrect);
             return;
         }
 
@@ -551,7 +551,7 @@ namespace Selrinia.SCT.form
         {
             SessionContext ctx = app_.getSession();
             ctx.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayMemo);
-            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_DAMPING);
+            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextCorrect);
             return;
         }
 
@@ -562,7 +562,7 @@ namespace Selrinia.SCT.form
         {
             SessionContext ctx = app_.getSession();
             ctx.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayFailSafeDir);
-            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_MONITOR);
+            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSeparateSetting);
             return;
         }
 
@@ -573,7 +573,7 @@ namespace Selrinia.SCT.form
         {
             SessionContext ctx = app_.getSession();
             ctx.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayPromNo);
-            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_DAMPING);
+            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextCorrect);
             return;
         }
 
@@ -638,7 +638,7 @@ namespace Selrinia.SCT.form
         {
             SessionContext ctx = app_.getSession();
             ctx.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayTransmitterTemp);
-            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_MONITOR);
+            ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSeparateSetting);
             return;
         }
 
@@ -720,13 +720,13 @@ namespace Selrinia.SCT.form
             if (backCode == 0)
             {
                 //入力確定:次を表示
-                ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_MENU);
+                ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextFunctionMenu);
                 backCode = 1;
             }
             else if (backCode == 1)
             {
                 //入力中止:メニューを表示
-                ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_MENU);
+                ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextFunctionMenu);
                 backCode = 1;
             }
             else if (backCode == 2)
@@ -736,26 +736,26 @@ namespace Selrinia.SCT.form
             }
             else if (backCode == 3)
             {
-                //SCTのカレントレンジ設定(電通メッセージ後)
-                ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_RANGE);
+                //サマリーボタン押下時:機能情報を表示
+                ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSummary);
                 backCode = 0;
             }
             else if (backCode == 4)
             {
-                //SCTのコンフォートTable設定(電通メッセージ後)
-                ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_LCDAUTO);
+                //設定ボタン押下時:機種別トップ画面を表示
+                ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextDeviceForm);
                 backCode = 0;
             }
             else if (backCode == 5)
             {
-                //SCTのDE情報設定(2ｐｔ用)
-                ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_DECONF);
+                //参照ボタン押下時:現パラメータ確認を表示
+                ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextView);
                 backCode = 0;
             }
             else if (backCode == 6)
             {
                 //SCT 補償比重の入力
-                ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.DISPLAY_MENU);
+                ctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextFunctionMenu);
                 backCode = 0;
             }
 

@@ -6,8 +6,6 @@ using System.Threading;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.file;
-using Selrinia.Comm.SFCabst.util.log;
 
 using log = Selrinia.Comm.SFCabst.LogOut;
 

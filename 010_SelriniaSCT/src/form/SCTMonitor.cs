@@ -244,7 +244,7 @@ namespace Selrinia.SCT.form
             setRightLabelCaption(3, strUnit);
 
             //下側ボタン
-            createRows(5, "", RowSetting.ColControl.DataType.NOTHING, RowSetting.ColControl.DataType.ON_BUTTON);
+            createRows(5, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button);
             setRightValue(5, rm_.GetString("10014"));
 
             // Only the first command button (back, index 0 in cmdButton_Click) has a caption.

@@ -3,10 +3,7 @@ using System.Text;
 using System.Resources;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.FileAccess;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.SFCspread;
-using Selrinia.Comm.SFCabst.Conversion;
 using System.Windows.Forms;
 
 

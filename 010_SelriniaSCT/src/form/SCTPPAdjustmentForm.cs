@@ -1,6 +1,5 @@
 using System.Resources;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.Conversion;
 using Selrinia.Comm.SFCabst.com;
 
 namespace  Selrinia.SCT.form

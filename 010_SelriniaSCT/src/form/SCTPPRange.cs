@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CfgFileAccess;
 using System.Resources;
 using System.Collections;
 
@@ -213,8 +212,8 @@ namespace Selrinia.SCT.form
         {
             string	address = "";
 
-            address = getFilePath(Selrinia.SCT.form.SCTConstant.DEVICE_SCT);
-            manualShow(address, Selrinia.SCT.form.SCTConstant.MANUAL_PP_RANGE);
+            address = getFilePath(Selrinia.SCT.SCTConstant.DEVICE_SCT);
+            manualShow(address, Selrinia.SCT.SCTConstant.MANUAL_PP_RANGE);
         }
 
         public override int selectChange(int index)

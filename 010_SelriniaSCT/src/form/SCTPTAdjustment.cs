@@ -5,8 +5,6 @@ using selrinia_abst = Selrinia.Comm.SFCabst;
 using System.Resources;
 using Selrinia.Comm.SFCabst;
 using System.Windows.Forms;
-using APTComm.SCT10x.id;
-using Selrinia.Comm.SFCabst.util;
 
 namespace Selrinia.SCT.form
 {
@@ -287,7 +285,7 @@ namespace Selrinia.SCT.form
 
             // メッセージ設定
             String msg;
-            DialogResult dr = CommonCommand.QuestionMessage(rm_.GetString("20063"));
+            DialogResult dr = CommonCommand.QuestionMessage(rm_.GetString("20063"), "", MessageBoxDefaultButton.Button2);
 
             // はいが選択された場合
             if (DialogResult.Yes == dr)
@@ -311,7 +309,7 @@ namespace Selrinia.SCT.form
                         db_.getUnitName_PT(this.curPTUnitIndex_));
 
                     // 読み出しした値をＬＲＶに反映しますか？
-                    DialogResult dr1 = CommonCommand.QuestionMessage(msg);
+                    DialogResult dr1 = CommonCommand.QuestionMessage(msg, "", MessageBoxDefaultButton.Button2);
                     if (DialogResult.Yes == dr1)
                     {
                         log_.write_log(Title, msg + ", " + rm_.GetString("10079"));
@@ -330,7 +328,7 @@ namespace Selrinia.SCT.form
                         if (flag)
                         {
                             // 出力の読出し
-                            DialogResult dr2 = CommonCommand.QuestionMessage(rm_.GetString("20275"));
+                            DialogResult dr2 = CommonCommand.QuestionMessage(rm_.GetString("20275"), "", MessageBoxDefaultButton.Button2);
                             if (DialogResult.Yes == dr2)
                             {
                                 log_.write_log(Title, rm_.GetString("20275") + ", " + rm_.GetString("10079"));
@@ -388,7 +386,7 @@ namespace Selrinia.SCT.form
 
             // メッセージ
             String msg;
-            DialogResult dr = CommonCommand.QuestionMessage(rm_.GetString("20066"));
+            DialogResult dr = CommonCommand.QuestionMessage(rm_.GetString("20066"), "", MessageBoxDefaultButton.Button2);
 
             // はいが選択された場合
             if (DialogResult.Yes == dr)
@@ -410,7 +408,7 @@ namespace Selrinia.SCT.form
                         db_.getUnitName_PT(this.curPTUnitIndex_));
 
                     // 読み出しした値をＵＲＶに反映しますか？
-                    DialogResult dr1 = CommonCommand.QuestionMessage(msg);
+                    DialogResult dr1 = CommonCommand.QuestionMessage(msg, "", MessageBoxDefaultButton.Button2);
                     if (DialogResult.Yes == dr1)
                     {
                         log_.write_log(Title, msg + ", " + rm_.GetString("10079"));
@@ -429,7 +427,7 @@ namespace Selrinia.SCT.form
                         if (flag)
                         {
                             // 出力の読出し
-                            DialogResult dr2 = CommonCommand.QuestionMessage(rm_.GetString("20275"));
+                            DialogResult dr2 = CommonCommand.QuestionMessage(rm_.GetString("20275"), "", MessageBoxDefaultButton.Button2);
                             if (DialogResult.Yes == dr2)
                             {
                                 log_.write_log(Title, rm_.GetString("20275") + ", " + rm_.GetString("10079"));
@@ -709,7 +707,7 @@ namespace Selrinia.SCT.form
             this.com_ = (SCTCommunication)comStack_;
 
             // 変更 
-            DialogResult dr = CommonCommand.QuestionMessage(rm_.GetString("10078"));
+            DialogResult dr = CommonCommand.QuestionMessage(rm_.GetString("10078"), "", MessageBoxDefaultButton.Button2);
             if (DialogResult.Yes == dr)
             {
                 log_.write_log(Title, rm_.GetString("10078") + ", " + rm_.GetString("10079"));
@@ -745,7 +743,7 @@ namespace Selrinia.SCT.form
                 {
 
                     // 出力の読出し
-                    DialogResult dr1 = CommonCommand.QuestionMessage(rm_.GetString("20275"));
+                    DialogResult dr1 = CommonCommand.QuestionMessage(rm_.GetString("20275"), "", MessageBoxDefaultButton.Button2);
                     if (DialogResult.Yes == dr1)
                     {
                         log_.write_log(Title, rm_.GetString("20275") + ", " + rm_.GetString("10079"));
@@ -984,7 +982,7 @@ namespace Selrinia.SCT.form
         {
             if (!this.preCheck())
             {
-                DialogResult dr = CommonCommand.QuestionMessage(msg);
+                DialogResult dr = CommonCommand.QuestionMessage(msg, "", MessageBoxDefaultButton.Button2);
                 // 保持しない
                 if (DialogResult.Yes == dr)
                 {

@@ -1,8 +1,6 @@
 using System.Resources;
 
 #if WindowsCE
-using WindowsForm = Microsoft.AGL.Forms;
-using PanelControl = SystemSup.Windows.Forms.SystemPanel;
 #else
 using WindowsForm = System.Windows.Forms;
 using PanelControl = System.Windows.Forms.Panel;

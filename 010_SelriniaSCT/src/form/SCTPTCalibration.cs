@@ -3,10 +3,8 @@ using System.Collections;
 using System.Text;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
-using LORRITORComm;
 using System.Resources;
 using System.Windows.Forms;
-using Selrinia.Comm.SFCabst.util;
 using System.Timers;
 
 
@@ -19,6 +17,11 @@ namespace Selrinia.SCT.form
 	/// </summary>
 	public class SCTPTCalibration : SCTPTCalibrationForm
 	{
+
+		/// <summary>校正モードの対象（PT）</summary>
+		private enum DEVICE_INFO { DEVICE_SCT = 3 }
+		/// <summary>設定解除時にスルーするエラービット（設定無し）</summary>
+		private enum DeviceStatusVal : long { ERR206_NOTSETMODE = 0x0400 }
 
 		//--- Local Variable Definitions ---
 		private System.Resources.ResourceManager rm_;

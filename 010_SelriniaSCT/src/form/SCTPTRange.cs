@@ -3,9 +3,7 @@ using System.Text;
 using System.Resources;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.util;
 using System.Windows.Forms;
-using LORRITORComm;
 
 
 namespace Selrinia.SCT.form

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using CfgFileAccess;
 using System.Resources;
 
 namespace Selrinia.SCT.form
@@ -133,8 +132,8 @@ namespace Selrinia.SCT.form
         {
             string	address = "";
 
-            address = getFilePath(Selrinia.SCT.form.SCTConstant.DEVICE_SCT);
-            manualShow(address, Selrinia.SCT.form.SCTConstant.MANUAL_PROM_NO);
+            address = getFilePath(Selrinia.SCT.SCTConstant.DEVICE_SCT);
+            manualShow(address, Selrinia.SCT.SCTConstant.MANUAL_PROM_NO);
         }
 
         /// <summary>

@@ -2,8 +2,6 @@ using System.Resources;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
 using System.Windows.Forms;
-using Selrinia.Comm.SFCabst.CodeData;
-using Selrinia.Comm.SFCabst.HART;
 
 namespace Selrinia.SCT.form
 {

@@ -2,7 +2,6 @@ namespace Selrinia.SCT.form
 {
     using Selrinia.Comm.SFCabst;
     using Selrinia.Comm.SFCabst.form;
-    using Selrinia.Comm.SFCabst.PreventLogError;
     using System.Reflection;
     using System.Resources;
     using System.Windows.Forms;
@@ -144,7 +143,7 @@ namespace Selrinia.SCT.form
             base.setTitle(3, this.rm_.GetString("20033"));
             base.setTitle(4, this.rm_.GetString("10145"));
             // Row 5 holds the re-read button on the right; rightButton_Click listens for index 5.
-            base.createRows(5, "", RowSetting.ColControl.DataType.NONE, RowSetting.ColControl.DataType.TEMP);
+            base.createRows(5, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button);
             base.setRightValue(5, this.rm_.GetString("20034"));
             this.cmdButton_ = new string[] { "", "", "", this.rm_.GetString("10071") };
             return false;
@@ -164,7 +163,7 @@ namespace Selrinia.SCT.form
             if (index == 3)
             {
                 this.session_.setAttribute(Selrinia.Comm.SFCabst.Constant.SESSION_DISPLAYFORM, displayForms.displaySummary2);
-                this.session_.setAttribute(Selrinia.Comm.SFCabst.Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.NEXT_DISPLAY_SCT_SUMMARY2);
+                this.session_.setAttribute(Selrinia.Comm.SFCabst.Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSeparateSetting);
                 num = 2;
             }
             return num;

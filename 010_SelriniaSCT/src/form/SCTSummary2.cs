@@ -2,7 +2,6 @@ namespace Selrinia.SCT.form
 {
     using Selrinia.Comm.SFCabst;
     using Selrinia.Comm.SFCabst.form;
-    using Selrinia.Comm.SFCabst.PreventLogError;
     using System;
     using System.Resources;
     using System.Timers;
@@ -41,7 +40,7 @@ namespace Selrinia.SCT.form
             if (index == 0)
             {
                 this.session_.setAttribute(Selrinia.Comm.SFCabst.Constant.SESSION_DISPLAYFORM, displayForms.displaySummary1);
-                this.session_.setAttribute(Selrinia.Comm.SFCabst.Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.NEXT_DISPLAY_SCT_SUMMARY1);
+                this.session_.setAttribute(Selrinia.Comm.SFCabst.Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSummary);
                 return 2;
             }
             if (index == 1)
@@ -73,7 +72,7 @@ namespace Selrinia.SCT.form
                 else
                 {
                     this.session_.setAttribute(Selrinia.Comm.SFCabst.Constant.SESSION_DISPLAYFORM, displayForms.displaySummary1);
-                    this.session_.setAttribute(Selrinia.Comm.SFCabst.Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.NEXT_DISPLAY_SCT_SUMMARY1);
+                    this.session_.setAttribute(Selrinia.Comm.SFCabst.Constant.SESSION_NEXT_DISPLAY, Selrinia.Comm.SFCabst.NextDisplayForm.nextSummary);
                     flag = true;
                 }
             }
@@ -119,11 +118,11 @@ namespace Selrinia.SCT.form
             string[] sessionTempUnitList = this.db_.getSessionTempUnitList(SCTConstant.APPLICATION_UNITS_SV);
             if (this.unitCtrlType_ == 1)
             {
-                base.createRows(3, "", SeparateSetting.RowSetting.ColControl.DataType.NONE, SeparateSetting.RowSetting.ColControl.DataType.NUM, sessionTempUnitList);
+                base.createRows(3, "", SeparateSetting.RowSetting.ColControl.DataType.label, SeparateSetting.RowSetting.ColControl.DataType.combobox, sessionTempUnitList);
             }
             else if (this.unitCtrlType_ == 2)
             {
-                base.createRows(5, "", SeparateSetting.RowSetting.ColControl.DataType.NONE, SeparateSetting.RowSetting.ColControl.DataType.NUM, sessionTempUnitList);
+                base.createRows(5, "", SeparateSetting.RowSetting.ColControl.DataType.label, SeparateSetting.RowSetting.ColControl.DataType.combobox, sessionTempUnitList);
             }
             base.setTitle(0, this.rm_.GetString("20042"));
             base.setRightLabelCaption(0, this.rm_.GetString("10013"));

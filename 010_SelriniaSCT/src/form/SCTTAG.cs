@@ -237,7 +237,7 @@ namespace Selrinia.SCT.form
 			title_ = rm.GetString("10054");
 
 			// データ入力欄
-			createRows(1, "", SeparateSetting.RowSetting.ColControl.DataType.TEXTBOX, SeparateSetting.RowSetting.ColControl.DataType.LABEL);
+			createRows(1, "", SeparateSetting.RowSetting.ColControl.DataType.text, SeparateSetting.RowSetting.ColControl.DataType.label);
 
 			// 計器項目を表示する場合
 			// ｅタグIDの画面デザインを通常の設定に

@@ -81,7 +81,7 @@ namespace Selrinia.SCT.form
             }
             else
             {
-                base.createRows(0, rm_.GetString("20128"), SeparateSetting.RowSetting.ColControl.DataType.LABEL, SeparateSetting.RowSetting.ColControl.DataType.COMBO, tempUnit);                 // ｾﾝｼﾝｸﾞﾕﾆｯﾄ中央断面ﾎﾞｲﾗ蒸気温度（過渡）
+                base.createRows(0, rm_.GetString("20128"), SeparateSetting.RowSetting.ColControl.DataType.label, SeparateSetting.RowSetting.ColControl.DataType.combobox, tempUnit);                 // ｾﾝｼﾝｸﾞﾕﾆｯﾄ中央断面ﾎﾞｲﾗ蒸気温度（過渡）
                 base.setRightValue(0, unit_sv);
             }
 			base.setTitle(1, rm_.GetString("20129"));						// ｾﾝｼﾝｸﾞﾕﾆｯﾄ中央断面ﾎﾞｲﾗ蒸気温度（定常）

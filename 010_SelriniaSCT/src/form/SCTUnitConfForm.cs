@@ -44,6 +44,12 @@ namespace Selrinia.SCT.form
 		/// <param name="index">ボタンのindex</param>
 		/// <returns>[State]画面遷移制御</returns>
 		public abstract int btnView_Click(int index);
+
+		/// <summary>
+		/// [**抽象メソッド（必須実装）**]画面再描画
+		/// 定周期の更新処理
+		/// </summary>
+		public abstract void timerRenew();
 		#endregion
 		/// <summary>
 		/// コンストラクタ

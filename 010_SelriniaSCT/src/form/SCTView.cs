@@ -7,7 +7,6 @@ using Selrinia.Comm.SFCabst.com;
 using Selrinia.Comm.SFCabst.form;
 using Selrinia.Comm.Datalink.SFNComm;
 
-using Selrinia.Comm.Datalink.SFNComm.SCTComm;
 
 namespace Selrinia.SCT.form
 {
@@ -75,7 +74,7 @@ namespace Selrinia.SCT.form
 			SessionContext sessionCtx = app_.getSession();
 
 			FLP f = new FLP();
-			Selrinia.Comm.Datalink.SFNComm.SCTComm.SCTDatabase db = (Selrinia.Comm.Datalink.SFNComm.SCTComm.SCTDatabase)(data.loadDb);
+			Selrinia.SCT.SCTDatabase db = (Selrinia.SCT.SCTDatabase)(data.loadDb);
 			viewList.Clear();
 			
 			viewList.Add(new ViewList(rm_.GetString("10081"),data.loadDate,"",false));		//ロード日時

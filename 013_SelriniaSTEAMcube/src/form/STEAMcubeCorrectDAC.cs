@@ -197,7 +197,7 @@ namespace Selrinia.STEAMcube.form
             clrOutMode();
 
             SessionContext sCnt = app_.getSession();
-            sCnt.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.selectFrame);
+            sCnt.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
         }
         private bool fnc_inc()
         {

@@ -1,7 +1,6 @@
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
 using Selrinia.STEAMcube.form;
-using Selrinia.STEAMcube.parameter;
 using System;
 using System.Collections;
 using System.Drawing.Drawing2D;

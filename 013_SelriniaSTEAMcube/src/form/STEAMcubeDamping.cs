@@ -1,9 +1,7 @@
 using System;
 using System.Resources;
 using Selrinia.Comm.Datalink;
-using Selrinia.Comm.Datalink.SFNComm.FLOW;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.det;
 using Selrinia.Comm.SFCabst.form;
 using System.Windows.Forms;
 using Selrinia.Comm.Datalink.SFNComm;

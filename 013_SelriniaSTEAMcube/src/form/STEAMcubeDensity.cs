@@ -4,10 +4,7 @@ using System.Resources;
 using System.Text;
 using Selrinia.Comm.Datalink;
 using Selrinia.Comm.Datalink.SFNComm;
-using Selrinia.Comm.Datalink.SFNComm.FLOW;
-using Selrinia.Comm.Datalink.SFNComm.frm;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.det;
 using System.Windows.Forms;
 
 namespace Selrinia.STEAMcube.form
@@ -32,7 +29,7 @@ namespace Selrinia.STEAMcube.form
             rm_ = (ResourceManager)app_.getAttribute(Selrinia.Comm.SFCabst.Constant.APPLICATION_DEVICE_RESMNG);
             log_ = LogOut.GetInstance();
             session_ = app_.getSession();
-            sc_ = STEAMcubeForm.GetInstance();
+            sc_ = GetInstance();
         }
 
         /// <summary>
@@ -331,7 +328,7 @@ namespace Selrinia.STEAMcube.form
         private void prevMenu()
         {
             // Only records the next display in the session; no screen change happens here.
-            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, (NextDisplayForm)NextDisplayForm.MNU_COMM_FORM);
+            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, (NextDisplayForm)NextDisplayForm.nextFunctionMenu);
         }
         /// <summary>
         /// データ表示

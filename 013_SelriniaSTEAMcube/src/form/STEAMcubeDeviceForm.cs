@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Resources;
 using Selrinia.Comm.Datalink;
 using Selrinia.Comm.Datalink.SFNComm;
-using SELRINIA;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
 

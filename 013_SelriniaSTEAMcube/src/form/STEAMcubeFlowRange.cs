@@ -10,13 +10,8 @@ using Selrinia.Comm.SFCabst;
 
 using Selrinia.STEAMcube;
 using Selrinia.STEAMcube.form;
-using Selrinia.STEAMcube.com;
-using Selrinia.STEAMcube.asyn;
-using Selrinia.STEAMcube.common;
 
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.asyn;
-using Selrinia.Comm.SFCabst.common;
 
 using STEAMcubeForm = Selrinia.STEAMcube.form.STEAMcubeForm;
 
@@ -56,7 +51,7 @@ namespace Selrinia.STEAMcube.form
 			this.rm_ = (ResourceManager)this.app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);//STEAMCUBE
 			this.log_ = LogOut.GetInstance();
 			this.session_ = app_.getSession();
-			this.sc_ = STEAMcubeForm.ScreenControl.GetInstance();
+			this.sc_ = GetInstance();
 		}
 		#endregion constructor
 
@@ -89,7 +84,7 @@ namespace Selrinia.STEAMcube.form
 			this.title_ = this.rm_.GetString("10540");//"流量値設定"
 
 			// The returned instance is not used; sc_ was already taken in the constructor.
-			STEAMcubeForm.ScreenControl.GetInstance();
+			GetInstance();
 
 			ArrayList alTmp = new ArrayList();
 

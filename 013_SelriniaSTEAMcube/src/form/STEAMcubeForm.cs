@@ -190,11 +190,11 @@ namespace Selrinia.STEAMcube.form
             /// <param name="fontName">フォント名称</param>
             /// <param name="fontSize">フォントサイズ</param>
             public ColControl(bool visible, bool enabled,
-                            int align, string val,
-                            int listindex, string[] items,
-                            bool inputVisible, string inputMode, string inputPadTitle,
-                            string inputPadMin, string inputPadMax,
-                            string fontName, float fontSize)
+                            int align, string val = "",
+                            int listindex = 0, string[] items = null,
+                            bool inputVisible = false, string inputMode = "1", string inputPadTitle = "",
+                            string inputPadMin = "", string inputPadMax = "",
+                            string fontName = "", float fontSize = 0f)
             {
                 // The constructor copies the items reference, not the array. A later change to
                 // that array shows through ListItem.

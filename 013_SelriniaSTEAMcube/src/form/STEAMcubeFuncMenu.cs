@@ -26,19 +26,19 @@ namespace Selrinia.STEAMcube.form {
             // The manual page follows the menu type loaded from the session in designDisplay; any
             // other value leaves pageFlag empty, and manualShow still gets called with it.
             switch ((FuncMenuType)typeMenu_) {
-                case FuncMenuType.FuncMenuTypePrep: {
+                case FuncMenuType.typePreparation: {
                         
                         pageFlag = Constant.MANUAL_PREPARATION;
                        
                         break;
                     }
-                case FuncMenuType.FuncMenuTypeMante: {
+                case FuncMenuType.typeMaintenance: {
                         
                         pageFlag = Constant.MANUAL_MAINTENANCE;
                         
                         break;
                     }
-                case FuncMenuType.FuncMenuTypeAll: {
+                case FuncMenuType.typeAllFunction: {
                         
                         pageFlag = Constant.MANUAL_ALL_FUNC;
                        
@@ -74,7 +74,7 @@ namespace Selrinia.STEAMcube.form {
             int stat = 0;
 
             switch ((FuncMenuType)typeMenu_) {
-                case FuncMenuType.FuncMenuTypePrep: {
+                case FuncMenuType.typePreparation: {
                         // Each page holds ten buttons, so the absolute item number is index plus
                         // ten per earlier page; on page 2, index 3 gives 13. The setup and
                         // maintenance menus have only one page, so only 0 to 9 are reached there.
@@ -95,7 +95,7 @@ namespace Selrinia.STEAMcube.form {
                         break;
                     }
 
-                case FuncMenuType.FuncMenuTypeMante: {
+                case FuncMenuType.typeMaintenance: {
                         switch(index + (Page - 1) * 10) {
                             case 0: displayMonitor(); break;
                             case 1: stat = displayRange(); break;
@@ -111,7 +111,7 @@ namespace Selrinia.STEAMcube.form {
                         break;
                  }
 
-                case FuncMenuType.FuncMenuTypeAll: {
+                case FuncMenuType.typeAllFunction: {
                         // Numbers 0 to 9 repeat the setup list in the same order, and numbers 10
                         // to 21 follow the order of ButtonCaption in designDisplay; keep both
                         // lists aligned when adding an item.
@@ -155,7 +155,7 @@ namespace Selrinia.STEAMcube.form {
             // Only the all-items menu pages through its items, so there command buttons 0 and 1
             // change the page. In the other menus, button 0 goes home and button 1 has no action,
             // because its caption is empty.
-            if (typeMenu_ == (int)FuncMenuType.FuncMenuTypeAll) {
+            if (typeMenu_ == (int)FuncMenuType.typeAllFunction) {
                 switch (index) {
                     case 0: {
                         prevPage();
@@ -177,7 +177,7 @@ namespace Selrinia.STEAMcube.form {
                         // Only the next-screen key is set here; the frame that reads the session
                         // performs the move.
                         SessionContext session = base.app_.getSession();
-                        session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.Home);
+                        session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextDeviceForm);
                         break;
                     case 2: {
                         nonVol();
@@ -219,7 +219,7 @@ namespace Selrinia.STEAMcube.form {
             }
 
             switch ((FuncMenuType)typeMenu_) {
-                case FuncMenuType.FuncMenuTypePrep: {
+                case FuncMenuType.typePreparation: {
                         //画面項目をここで設定
                         title_ = rm.GetString("10051");
 
@@ -294,7 +294,7 @@ namespace Selrinia.STEAMcube.form {
                         break;
                     }
 
-                case FuncMenuType.FuncMenuTypeMante: {
+                case FuncMenuType.typeMaintenance: {
                         //画面項目をここで設定
                         title_ = rm.GetString( "10052" );
 
@@ -369,7 +369,7 @@ namespace Selrinia.STEAMcube.form {
                         break;
                     }
 
-                case FuncMenuType.FuncMenuTypeAll: {
+                case FuncMenuType.typeAllFunction: {
                         //画面項目をここで設定
                         title_ = rm.GetString("10053");
 
@@ -529,7 +529,7 @@ namespace Selrinia.STEAMcube.form {
             // Screens that are not modal set only the session keys. The next-display value chooses
             // how the frame hosts them: plain, input pad, or selection list.
             session.setAttribute( Constant.SESSION_DISPLAYFORM, displayForms.dispalyMonitor);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.FunctionMenu);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
         }
         /// <summary>
         /// 出力値モニタの表示を行う。
@@ -538,7 +538,7 @@ namespace Selrinia.STEAMcube.form {
             SessionContext session = base.app_.getSession();
             
             session.setAttribute( Constant.SESSION_DISPLAYFORM, displayForms.displayOutput);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.FunctionMenu);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
         }
 
         /// <summary>
@@ -548,7 +548,7 @@ namespace Selrinia.STEAMcube.form {
             SessionContext session = base.app_.getSession();
             
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayTag);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.FunctionMenu);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
         }
 
         /// <summary>
@@ -583,7 +583,7 @@ namespace Selrinia.STEAMcube.form {
         private void displayCorrDAC() {
             SessionContext session = base.app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayCorrDAC);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.FunctionMenuInput);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
 
         }
 
@@ -596,7 +596,7 @@ namespace Selrinia.STEAMcube.form {
             SessionContext session = base.app_.getSession();
 
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayOutputMode);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.FunctionMenuSelect);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextTwoColumns);
         }
 
         /// <summary>
@@ -606,7 +606,7 @@ namespace Selrinia.STEAMcube.form {
             SessionContext session = base.app_.getSession();
 
             session.setAttribute( Constant.SESSION_DISPLAYFORM, displayForms.displaySWVersion);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.FunctionMenu);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
         }
 
         /// <summary>
@@ -616,7 +616,7 @@ namespace Selrinia.STEAMcube.form {
             SessionContext session = base.app_.getSession();
 
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayDamping);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.FunctionMenuInput);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
         }
 
         /// <summary>
@@ -626,7 +626,7 @@ namespace Selrinia.STEAMcube.form {
             SessionContext session = base.app_.getSession();
 
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayMemo);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.FunctionMenuInput);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
         }
 
         /// <summary>
@@ -636,7 +636,7 @@ namespace Selrinia.STEAMcube.form {
             SessionContext session = base.app_.getSession();
 
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayPromNo);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.FunctionMenuInput);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
         }
 
         /// <summary>
@@ -752,7 +752,7 @@ namespace Selrinia.STEAMcube.form {
             SessionContext session = base.app_.getSession();
 
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayPulseOutput);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.FunctionMenuSelect);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextTwoColumns);
         }
 
         /// <summary>
@@ -762,7 +762,7 @@ namespace Selrinia.STEAMcube.form {
             SessionContext session = base.app_.getSession();
 
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayLowFlowCut);
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.FunctionMenu);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSeparateSetting);
         }
 
 
@@ -827,25 +827,25 @@ namespace Selrinia.STEAMcube.form {
             // Codes 0 and 1 are treated the same way: go home through the non-volatile save and
             // report status 1.
             if ( retStat == 0 ) {
-                session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.HomeNonVol);
+                session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
                 retStat = 1;
             } else if (retStat == 1) {
-                session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.HomeNonVol);
+                session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
                 retStat = 1;
             } else if (retStat == 2) {
                 // Code 2 delegates to homeNoMsg and returns 2 unchanged.
                 this.homeNoMsg();
             } else if (retStat == 3) {
-                session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.SettingMenu);
+                session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextSummary);
                 // Codes 3 to 5 choose a specific next screen and report success. Any other code
                 // returns as received, with no next screen set.
                 retStat = 0; 
             } else if (retStat == 4) {
-                session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.Home);
+                session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextDeviceForm);
                 retStat = 0;
 
             } else if (retStat == 5) {
-                session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.UpdateDeviceId);
+                session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextView);
                 retStat = 0;
             }
             return retStat;

@@ -6,9 +6,7 @@ namespace Selrinia.STEAMcube.form {
     using System.Windows.Forms;
     using System.Resources;
     using Selrinia.Comm.SFCabst;
-    using Selrinia.Comm.SFCabst.dataitem;
     
-    using Selrinia.Comm.SFCabst.frmdata;
 
     /// <summary>
     /// 高さのフォームクラス

@@ -2,12 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 
-using CbdSelriniaComm;
-using CbdSelriniaControlsDotNET;
-using CbdSelriniaFormDotNET;
-using CbdSelriniaStDCCommDotNET;
-using CbdSelriniaDataUtilityDotNET;
-using CbdSelriniaDATABASEDotNET.form;
 
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;

@@ -2,13 +2,6 @@ using System;
 using System.Text;
 using System.Collections;
 
-using CbdSelriniaComm;
-using CbdSelriniaControlsDotNET;
-using CbdSelriniaFormDotNET;
-using CbdSelriniaDatabaseDotNET;
-using CbdSelriniaStDCCommDotNET;
-using CbdSelriniaDataUtilityDotNET;
-using CbdSelriniaDATABASEDotNET.form;
 
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
@@ -96,8 +89,8 @@ namespace Selrinia.STEAMcube.form
 			setRightLabelCaption(2, rm_.GetString("10589"));
 			//4行作る。
 			createRows(4 /*行数*/, ""/*中間部空欄*/,
-				SeparateSetting.RowSetting.ColControl.DataType.STRING,
-				SeparateSetting.RowSetting.ColControl.DataType.BUTTON);
+				SeparateSetting.RowSetting.ColControl.DataType.label,
+				SeparateSetting.RowSetting.ColControl.DataType.button);
 			//ヘルプボタン
 			setRightValue(4, rm_.GetString("10577"));
 

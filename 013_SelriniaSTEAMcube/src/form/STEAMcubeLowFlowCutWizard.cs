@@ -3,7 +3,6 @@ using Selrinia.Comm.Datalink.SFNComm;
 using Selrinia.Comm.SFCabst;
 using System.Windows.Forms;
 using System.Resources;
-using Selrinia.Comm.SFCabst.comm;
 using Selrinia.Comm.SFCabst.form;
 
 namespace Selrinia.STEAMcube.form
@@ -158,7 +157,7 @@ namespace Selrinia.STEAMcube.form
                         case (int)pageName.Send:
                             // The confirmation defaults to No. Answering No returns Normal, so the
                             // user stays on the send page.
-                            if (CheckMsg(rm_.GetString("10205")) == (int)Constant.MESSAGE_RET_YES)
+                            if (CheckMsg(rm_.GetString("10205")) == (int)STEAMcubeConstant.OK_CANCEL_RETURN.SUCCESS)
                             {
                                 // A failed send also returns Normal, so the wizard stays open and
                                 // the user can retry. Only a successful send ends it.
@@ -671,7 +670,7 @@ namespace Selrinia.STEAMcube.form
         /// </summary>
         private void prevMenu()
         {
-            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.MENU);
+            session_.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
         }
 
         /// <summary>
@@ -734,7 +733,7 @@ namespace Selrinia.STEAMcube.form
         /// <returns>int </returns>
         private int CheckMsg(string msg)
         {
-            int retcd = (int)Constant.MESSAGE_RET_YES;
+            int retcd = (int)STEAMcubeConstant.OK_CANCEL_RETURN.SUCCESS;
             // The default button is No (Button2), so pressing Enter does not confirm. The answer
             // is logged either way.
             if (CommonCommand.QuestionMessage(msg, "", MessageBoxDefaultButton.Button2) == DialogResult.Yes)//はい
@@ -743,7 +742,7 @@ namespace Selrinia.STEAMcube.form
             }
             else
             {
-                retcd = (int)Constant.MESSAGE_RET_NO;
+                retcd = (int)STEAMcubeConstant.OK_CANCEL_RETURN.CANCEL;
                 log_.write_log(title_, msg + ", " + rm_.GetString("10080"));
             }
             return retcd;

@@ -63,7 +63,7 @@ namespace Selrinia.STEAMcube.form
                 case 1:			// 前画面ボタン
                     // The user is asked to confirm only when the screen differs from the data last
                     // read.
-                    if (preCheck((int)Constant.CHECK_MESSAGE_ID.SETTINGCHECKMESSAGE) == (int)Constant.MESSAGE_RET_YES)
+                    if (preCheck((int)Constant.CHECK_MESSAGE_ID.SETTINGCHECKMESSAGE) == (int)STEAMcubeConstant.OK_CANCEL_RETURN.SUCCESS)
                     {
                         prevMenu();
                         iRet = (int)ProcStatus.ScreenChange;
@@ -72,7 +72,7 @@ namespace Selrinia.STEAMcube.form
                 case 2:			// Readボタン
                     // Read always reads all four pads again, even if they are already cached. A
                     // confirmation is needed only when there are unsaved edits.
-                    if (preCheck((int)Constant.CHECK_MESSAGE_ID.READCHECKMESSAGE) == (int)Constant.MESSAGE_RET_YES)
+                    if (preCheck((int)Constant.CHECK_MESSAGE_ID.READCHECKMESSAGE) == (int)STEAMcubeConstant.OK_CANCEL_RETURN.SUCCESS)
                         collectdata1();
                     break;
                 case 3:			// Writeボタン
@@ -407,7 +407,7 @@ namespace Selrinia.STEAMcube.form
         /// <returns>int </returns>
         private int CheckMsg(int msgNo)
         {
-            int retcd = (int)Constant.MESSAGE_RET_YES;
+            int retcd = (int)STEAMcubeConstant.OK_CANCEL_RETURN.SUCCESS;
 
             string msg = "";
             // Only the settings and read message IDs are mapped to text. Any other ID shows an
@@ -427,7 +427,7 @@ namespace Selrinia.STEAMcube.form
             }
             else
             {
-                retcd = (int)Constant.MESSAGE_RET_NO;
+                retcd = (int)STEAMcubeConstant.OK_CANCEL_RETURN.CANCEL;
                 log.write_log(title_, msg + ", " + rm.GetString("10080"));
             }
 

@@ -6,9 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.dm;
 using Selrinia.Comm.SFCabst.com;
-using Selrinia.Comm.SFCabst.db;
 
 namespace Selrinia.STEAMcube.form
 {
@@ -221,7 +219,7 @@ namespace Selrinia.STEAMcube.form
             base.setRightLabelCaption(4, ref_temp_label);
 
             // 「読みこみ開始ボタン」追加 *****
-            base.createRows(6);
+            base.createRows(6, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button);
             base.setRightValue(6, resMan.GetString("10508"));
 
             cmdButton_ = new String[]

@@ -1,3 +1,4 @@
+using System;
 using System.Resources;
 using System.Windows.Forms; 
 using Selrinia.Comm.SFCabst;
@@ -417,7 +418,7 @@ namespace Selrinia.STEAMcube.form
         private void dispAny()
         {
             SessionContext session = app_.getSession();
-            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.DISPLAY_OUTPUTMODE);
+            session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextTwoColumns);
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayOutputMode);        // 個別メニューを開く
         }
 

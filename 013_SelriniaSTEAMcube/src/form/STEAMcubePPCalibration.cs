@@ -30,7 +30,7 @@ namespace Selrinia.STEAMcube.form {
             rm_ = (ResourceManager)app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
             log_ = LogOut.GetInstance();
             session_ = app_.getSession();
-            sc_ = STEAMcubeForm.ScreenControl.GetInstance();
+            sc_ = GetInstance();
         }
 
         #endregion Constructor
@@ -341,7 +341,7 @@ namespace Selrinia.STEAMcube.form {
             bool flg = false;
             ulong resCode = 0;
 
-            if (CommonCommand.QuestionMessage(rm_.GetString("10628")) == System.Windows.Forms.DialogResult.Yes) {
+            if (CommonCommand.QuestionMessage(rm_.GetString("10628"), "", System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes) {
                 log_.write_log(base.Title, rm_.GetString("10628") + ", " + rm_.GetString("10079"));
 
                 comStack_.showProgress(2);
@@ -372,7 +372,7 @@ namespace Selrinia.STEAMcube.form {
                 // diff stays 0 when the input read fails, and ret is false then anyway, so the
                 // second question comes up only after a successful read with a gap over 0.05.
                 if (ret && diff > 0.05) {
-                    if (CommonCommand.QuestionMessage(rm_.GetString("10122")) == System.Windows.Forms.DialogResult.Yes) {
+                    if (CommonCommand.QuestionMessage(rm_.GetString("10122"), "", System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes) {
                         log_.write_log(base.Title, rm_.GetString("10122") + ", " + rm_.GetString("10079"));
                         comStack_.showProgress(1);
 
@@ -392,7 +392,7 @@ namespace Selrinia.STEAMcube.form {
                 // The re-read is offered only when a correction was actually sent; declining it
                 // leaves ip_ and ot_ as they were before the correction.
                 if (flg) {
-                    if (CommonCommand.QuestionMessage(rm_.GetString("10553")) == System.Windows.Forms.DialogResult.Yes) {
+                    if (CommonCommand.QuestionMessage(rm_.GetString("10553"), "", System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes) {
                         log_.write_log(base.Title, rm_.GetString("10553") + ", " + rm_.GetString("10079"));
                         comStack_.showProgress(2);
 
@@ -437,7 +437,7 @@ namespace Selrinia.STEAMcube.form {
             double sa_value = 0.0;
             ulong resCode = 0;
 
-            if (CommonCommand.QuestionMessage(rm_.GetString("10629")) == System.Windows.Forms.DialogResult.Yes) {
+            if (CommonCommand.QuestionMessage(rm_.GetString("10629"), "", System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes) {
 
                 log_.write_log(base.Title, rm_.GetString("10629") + ", " + rm_.GetString("10079"));
                 comStack_.showProgress(1);
@@ -453,7 +453,7 @@ namespace Selrinia.STEAMcube.form {
                     log_.write_log(base.Title, rm_.GetString("10555"));
 
                     // ReRead
-                    if (CommonCommand.QuestionMessage(rm_.GetString("10553")) == System.Windows.Forms.DialogResult.Yes) {
+                    if (CommonCommand.QuestionMessage(rm_.GetString("10553"), "", System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes) {
                         log_.write_log(base.Title, rm_.GetString("10553") + ", " + rm_.GetString("10079"));
                         comStack_.showProgress(2);
 
@@ -496,7 +496,7 @@ namespace Selrinia.STEAMcube.form {
             double sa_value = 0.0;
             ulong resCode = 0;
 
-            if (CommonCommand.QuestionMessage(rm_.GetString("10120")) == System.Windows.Forms.DialogResult.Yes) {
+            if (CommonCommand.QuestionMessage(rm_.GetString("10120"), "", System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes) {
                 log_.write_log(base.Title, rm_.GetString("10120") + ", " + rm_.GetString("10079"));
                 comStack_.showProgress(1);
 
@@ -511,7 +511,7 @@ namespace Selrinia.STEAMcube.form {
                     log_.write_log(base.Title, rm_.GetString("10556"));
 
                     // ReRead
-                    if (CommonCommand.QuestionMessage(rm_.GetString("10553")) == System.Windows.Forms.DialogResult.Yes) {
+                    if (CommonCommand.QuestionMessage(rm_.GetString("10553"), "", System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes) {
                         log_.write_log(base.Title, rm_.GetString("10553") + ", " + rm_.GetString("10079"));
                         comStack_.showProgress(2);
 
@@ -570,7 +570,7 @@ namespace Selrinia.STEAMcube.form {
                 // A failed status read ends with code 2 and skips the calibration check entirely,
                 // because statusRead stays false.
                 if (!com_.read_status2(true, 1, out resCode)) {
-                    CommonCommand.InformationMessage(rm_.GetString("10501"));
+                    CommonCommand.InformationMessage(rm_.GetString("10501"), "");
                     log_.write_log(base.Title, rm_.GetString("10501") + ", " + rm_.GetString("10232"));
                     okNG = 2;
                     statusRead = false;
@@ -624,7 +624,7 @@ namespace Selrinia.STEAMcube.form {
 
                             // Calibration
                             if (inCalib == 1) {
-                                CommonCommand.InformationMessage(rm_.GetString("10501"));
+                                CommonCommand.InformationMessage(rm_.GetString("10501"), "");
                                 log_.write_log(base.Title, rm_.GetString("10501") + ", " + rm_.GetString("10232"));
                                 okNG = 2;
                             } else {
@@ -922,7 +922,7 @@ namespace Selrinia.STEAMcube.form {
         private int CheckMsg(string msg) {
             int ret = 0;
 
-            if (CommonCommand.QuestionMessage(msg) == System.Windows.Forms.DialogResult.Yes) {
+            if (CommonCommand.QuestionMessage(msg, "", System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes) {
                 log_.write_log(title_, msg + ", " + rm_.GetString("10079"));
             } else {
                 ret = 1;
@@ -953,7 +953,7 @@ namespace Selrinia.STEAMcube.form {
         /// </summary>
         /// <param name="msg">msg</param>
         private void InfoMsg(string msg) {
-            CommonCommand.InformationMessage(msg);
+            CommonCommand.InformationMessage(msg, "");
             log_.write_log(title_, msg);
         }
 

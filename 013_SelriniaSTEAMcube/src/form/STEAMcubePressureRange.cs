@@ -5,7 +5,6 @@ using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
 using Selrinia.Comm.Datalink.SFNComm;
 using Selrinia.Comm.SFCabst.form;
-using STEAMcubeForm;
 using CommonCommand = Selrinia.Comm.SFCabst.CommonCommand;
 
 namespace Selrinia.STEAMcube.form

@@ -60,8 +60,8 @@ namespace Selrinia.STEAMcube.form
             sc_.LabelList[0] = new STEAMcubeForm.ColControl(
                                                 enabled: true,
                                                 visible: true,
-                                                type: 0,
-                                                caption: rm_.GetString("10416"));
+                                                align: 0,
+                                                val: rm_.GetString("10416"));
 
             // Pull Down
             String[] combo = db_.getSessionComboList(STEAMcubeConstant.APPLICATION_CMB_RANGE);
@@ -70,59 +70,59 @@ namespace Selrinia.STEAMcube.form
             sc_.PullDownList[0] = new STEAMcubeForm.ColControl(
                                                 enabled: true,
                                                 visible: true,
-                                                type: 0,
-                                                caption: "",
-                                                ltext: combo,
-                                                value: "0");
+                                                align: 0,
+                                                val: "",
+                                                items: combo,
+                                                listindex: 0);
 
             // Command Button
             sc_.ButtonList[2] = new STEAMcubeForm.ColControl(
                                                 enabled: true,
                                                 visible: true,
-                                                type: 1,
-                                                caption: rm_.GetString("10540"));
+                                                align: 1,
+                                                val: rm_.GetString("10540"));
 
             sc_.ButtonList[3] = new STEAMcubeForm.ColControl(
                                                 enabled: true,
                                                 visible: true,
-                                                type: 1,
-                                                caption: rm_.GetString("10541"));
+                                                align: 1,
+                                                val: rm_.GetString("10541"));
 
             sc_.ButtonList[4] = new STEAMcubeForm.ColControl(
                                                 enabled: true,
                                                 visible: true,
-                                                type: 1,
-                                                caption: rm_.GetString("10542"));
+                                                align: 1,
+                                                val: rm_.GetString("10542"));
 
             sc_.ButtonList[5] = new STEAMcubeForm.ColControl(
                                                 enabled: true,
                                                 visible: true,
-                                                type: 1,
-                                                caption: rm_.GetString("10543"));
+                                                align: 1,
+                                                val: rm_.GetString("10543"));
 
             sc_.CmdButtonList[0] = new STEAMcubeForm.ColControl(
                                                 enabled: true,
                                                 visible: true,
-                                                type: 1,
-                                                caption: rm_.GetString("10038"));
+                                                align: 1,
+                                                val: rm_.GetString("10038"));
 
             sc_.CmdButtonList[1] = new STEAMcubeForm.ColControl(
                                                 enabled: true,
                                                 visible: true,
-                                                type: 1,
-                                                caption: rm_.GetString("10039"));
+                                                align: 1,
+                                                val: rm_.GetString("10039"));
 
             sc_.CmdButtonList[2] = new STEAMcubeForm.ColControl(
                                                 enabled: true,
                                                 visible: true,
-                                                type: 1,
-                                                caption: rm_.GetString("10040"));
+                                                align: 1,
+                                                val: rm_.GetString("10040"));
 
             sc_.CmdButtonList[3] = new STEAMcubeForm.ColControl(
                                                 enabled: true,
                                                 visible: true,
-                                                type: 1,
-                                                caption: rm_.GetString("10041"));
+                                                align: 1,
+                                                val: rm_.GetString("10041"));
 
             alScreen.Add(sc_);
 

@@ -3,16 +3,10 @@ namespace Selrinia.STEAMcube.form
     using System.Resources;
     using System.Windows.Forms;
 
-    using Selrinia.Comm.Datalink.SFNComm.battery;
-    using Selrinia.Comm.Datalink.SFNComm.account;
-    using Selrinia.Comm.Datalink.SFNComm.analog;
-    using Selrinia.Comm.Datalink.SFNComm.switches;
     using Selrinia.Comm.SFCabst.com;
     using Selrinia.Comm.SFCabst;
-    using Selrinia.Comm.SFCabst.setting;
     using Selrinia.Comm.SFCabst.form;
 
-	using Selrinia.Library;
 
     /// <summary>
     /// STEAM cube ソフトバージョン画面

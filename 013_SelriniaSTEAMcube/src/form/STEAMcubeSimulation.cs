@@ -5,8 +5,6 @@ namespace Selrinia.STEAMcube.form{
 	using System.Windows.Forms;
 	using Selrinia.Comm.Datalink.SFNComm;
 	using Selrinia.Comm.SFCabst;
-	using Selrinia.Comm.SFCabst.app;
-	using STEAMcubeForm;
 
 	/// <summary>
 	/// Provides the simulation screen .

@@ -3,15 +3,11 @@ namespace Selrinia.STEAMcube.form
     using System;
     using System.Resources;
 
-    using Selrinia.Comm.Datalink.SFNComm.analog;
-    using Selrinia.Comm.Datalink.SFNComm.switches;
-    using Selrinia.Comm.Datalink.SFNComm.pulse;
-    using Selrinia.Comm.Datalink.SFNComm.display;
     using Selrinia.Comm.SFCabst;
     using Selrinia.Comm.SFCabst.com;
     using Selrinia.Comm.SFCabst.form;
+    using Selrinia.Comm.SFCabst.util;
 
-    using Selrinia.Library;
     using System.Windows.Forms;
 
     /// <summary>
@@ -417,7 +413,7 @@ namespace Selrinia.STEAMcube.form
             setTitle(6, "  " + rm_.GetString("10010"));
 
             // Seven rows are made, matching the title rows 0 to 6 that writeLog reads back.
-            createRows(7, "", RowSetting.ColControl.DataType.STRING, RowSetting.ColControl.DataType.LABEL);
+            createRows(7, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.label);
 
             // 注釈表示
             setRightValue(4, rm_.GetString("10419"));

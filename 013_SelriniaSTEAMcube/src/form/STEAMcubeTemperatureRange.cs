@@ -4,8 +4,8 @@ using System.Windows.Forms;
 using System.Resources;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.Datalink.SFNComm;
-using STEAMcubeForm = Selrinia.STEAMcube.form.STEAMcubeFormSetting;
-using ColControl = Selrinia.STEAMcube.form.STEAMcubeFormSetting.ColControl;
+using STEAMcubeForm = Selrinia.STEAMcube.form.STEAMcubeForm;
+using ColControl = Selrinia.STEAMcube.form.STEAMcubeForm.ColControl;
 
 namespace Selrinia.STEAMcube.form
 {
@@ -115,13 +115,13 @@ namespace Selrinia.STEAMcube.form
             sc_.LabelList[27] = new ColControl(true, true, 0, rm_.GetString("10573")
                     , 0, null, false, "0", "", "", "", "", fLocFontSize1);
 
-            sc_.CmdButtonList[0] = new ColControl(true, true, FormBase.CENTER_ALIGN, rm_.GetString("10038"),
+            sc_.CmdButtonList[0] = new ColControl(true, true, (int)STEAMcubeConstant.ALIGNMENT.CENTER, rm_.GetString("10038"),
                 0, null, false, "0", "", "", "", "", 0);
-            sc_.CmdButtonList[1] = new ColControl(true, true, FormBase.CENTER_ALIGN, rm_.GetString("10039"),
+            sc_.CmdButtonList[1] = new ColControl(true, true, (int)STEAMcubeConstant.ALIGNMENT.CENTER, rm_.GetString("10039"),
                 0, null, false, "0", "", "", "", "", 0);
-            sc_.CmdButtonList[2] = new ColControl(true, true, FormBase.CENTER_ALIGN, rm_.GetString("10040"),
+            sc_.CmdButtonList[2] = new ColControl(true, true, (int)STEAMcubeConstant.ALIGNMENT.CENTER, rm_.GetString("10040"),
                 0, null, false, "0", "", "", "", "", 0);
-            sc_.CmdButtonList[3] = new ColControl(true, true, FormBase.CENTER_ALIGN, rm_.GetString("10041"),
+            sc_.CmdButtonList[3] = new ColControl(true, true, (int)STEAMcubeConstant.ALIGNMENT.CENTER, rm_.GetString("10041"),
                 0, null, false, "0", "", "", "", "", 0);
 
             list.Add(sc_);

@@ -7,7 +7,7 @@ namespace Selrinia.STEAMcube.form
     /// Three-column screen base. Work1 and Work2 are scratch values that start at 0.0 and are never
     /// touched by this class.
     /// </summary>
-    public abstract class STEAMcubeThreeColumnsForm : STEAMcubeForm
+    public abstract partial class STEAMcubeThreeColumnsForm : STEAMcubeForm
     {
         protected double work1 = 0.0;
         protected double work2 = 0.0;

@@ -3,8 +3,8 @@ using System.Collections;
 using System.Resources;
 using System.Windows.Forms;
 using Selrinia.Comm.SFCabst;
-using STEAMcubeForm = Selrinia.STEAMcube.form.STEAMcubeFormSetting;
-using ColControl = Selrinia.STEAMcube.form.STEAMcubeFormSetting.ColControl;
+using STEAMcubeForm = Selrinia.STEAMcube.form.STEAMcubeForm;
+using ColControl = Selrinia.STEAMcube.form.STEAMcubeForm.ColControl;
 
 namespace Selrinia.STEAMcube.form
 {
@@ -77,15 +77,15 @@ namespace Selrinia.STEAMcube.form
                 0, null, false, "0", "", "", "", "", 0);
 
             // STEAMcube+は積算値リセットボタンを表示する
-            sc_.ButtonList[2] = new ColControl(true, true, FormBase.CENTER_ALIGN, rm_.GetString("10452"),
+            sc_.ButtonList[2] = new ColControl(true, true, (int)STEAMcubeConstant.ALIGNMENT.CENTER, rm_.GetString("10452"),
                 0, null, false, "0", "", "", "", "", 0);
 
             // コマンドボタン
-            sc_.CmdButtonList[0] = new ColControl(true, true, FormBase.CENTER_ALIGN, rm_.GetString("10038"),
+            sc_.CmdButtonList[0] = new ColControl(true, true, (int)STEAMcubeConstant.ALIGNMENT.CENTER, rm_.GetString("10038"),
                 0, null, false, "0", "", "", "", "", 0);
-            sc_.CmdButtonList[1] = new ColControl(true, true, FormBase.CENTER_ALIGN, rm_.GetString("10039"),
+            sc_.CmdButtonList[1] = new ColControl(true, true, (int)STEAMcubeConstant.ALIGNMENT.CENTER, rm_.GetString("10039"),
                 0, null, false, "0", "", "", "", "", 0);
-            sc_.CmdButtonList[3] = new ColControl(true, true, FormBase.CENTER_ALIGN, rm_.GetString("10041"),
+            sc_.CmdButtonList[3] = new ColControl(true, true, (int)STEAMcubeConstant.ALIGNMENT.CENTER, rm_.GetString("10041"),
                 0, null, false, "0", "", "", "", "", 0);
 
             list.Add(sc_);

@@ -5,7 +5,7 @@ using System.Resources;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
 using Selrinia.Comm.Datalink.SFNComm;
-using STEAMcubeForm = Selrinia.STEAMcube.form.STEAMcubeFormSetting;
+using Selrinia.SCT;
 
 
 namespace Selrinia.STEAMcube.form

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Selrinia.Comm.Datalink.SFNComm;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
-using Selrinia.Comm.SFCabst.var;
 
 namespace Selrinia.STEAMcube.form {
   public class STEAMcubeView :ViewForm {
@@ -89,12 +88,12 @@ namespace Selrinia.STEAMcube.form {
       // viewListに単位やラベル名を除いた数値をデータセットしていく
 
       /// 基本情報
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10081"), data.loadDate));
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10082"), data.loadUser));
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10083"), (string)sCtx.getAttribute(Constant.SESSION_DEVICE)));
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10084"), data.loadDb.id.TrimEnd()));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10081"), data.loadDate, "", false));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10082"), data.loadUser, "", false));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10083"), (string)sCtx.getAttribute(Constant.SESSION_DEVICE), "", false));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10084"), data.loadDb.id.TrimEnd(), "", false));
       // PDTレベルで羅列する
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10265"), db.getDEMode() == 1 ? "DE XMTR" : "ANA XMTR"));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10265"), db.getDEMode() == 1 ? "DE XMTR" : "ANA XMTR", "", false));
       // Builds the serial field as two digits of mx (high nibble, then low nibble), then the three
       // two-character pairs of serial_no in reverse order, then bits 7-6 and bits 2-0 of
       // type_range. Example: mx 0x3A, serial_no "123456", type_range 0xC5 gives "310" + "563412" +
@@ -113,21 +112,21 @@ namespace Selrinia.STEAMcube.form {
       temp_string += temp_val.ToString();
       temp_val = comStack_.db.type_range & 0x07;
       temp_string += temp_val.ToString();
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10068"), temp_string));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10068"), temp_string, "", false));
 
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10312"), db.getVersion( comStack_.db.sw_ver ).Trim()));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10312"), db.getVersion( comStack_.db.sw_ver ).Trim(), "", false));
 
       /// テストモード情報
       // testmode (ANA)
       if (mrm.GetString("10212").Equals(db.getDamping())) {
-        viewList.Add(new ViewForm.ViewList(mrm.GetString("10237"), mrm.GetString("10212")));
+        viewList.Add(new ViewForm.ViewList(mrm.GetString("10237"), mrm.GetString("10212"), "", false));
       } else {
-        viewList.Add(new ViewForm.ViewList(mrm.GetString("10237"), db.getDamping() + " s"));
+        viewList.Add(new ViewForm.ViewList(mrm.GetString("10237"), db.getDamping() + " s", "", false));
       }
       // testmode (FEULO)
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10609"), db.getFeuloString().Trim() + " " + db.getUnitName_FlowValue()));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10609"), db.getFeuloString().Trim() + " " + db.getUnitName_FlowValue(), "", false));
       // testmode (FEUHI)
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10610"), db.getFeuhiString().Trim() + " " + db.getUnitName_FlowValue()));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10610"), db.getFeuhiString().Trim() + " " + db.getUnitName_FlowValue(), "", false));
 
       /// 機能設定情報
       // flow direction (STEAMcube)
@@ -136,42 +135,42 @@ namespace Selrinia.STEAMcube.form {
       // A negative index means the stored value matched no entry, so the placeholder text from
       // resource 10212 is shown instead of indexing the array.
       if (idx > -1) {
-        viewList.Add(new ViewForm.ViewList(mrm.GetString("10538"), flowdir_items[idx].Trim()));
+        viewList.Add(new ViewForm.ViewList(mrm.GetString("10538"), flowdir_items[idx].Trim(), "", false));
       } else {
-        viewList.Add(new ViewForm.ViewList(mrm.GetString("10538"), mrm.GetString("10212")));
+        viewList.Add(new ViewForm.ViewList(mrm.GetString("10538"), mrm.GetString("10212"), "", false));
       }
       // pulse width (STEAMcube)
       if (db.sw_ver >= 0x20) {
         int indexpw = db.getComboIndex(STEAMcubeConstant.APPLICATION_CMB_PULSE, db.pulse_bo);
         string[] pw_items = db.getSessionComboList(STEAMcubeConstant.APPLICATION_CMB_PULSE);
         if (indexpw > -1) {
-          viewList.Add(new ViewForm.ViewList(mrm.GetString("10539"), pw_items[indexpw].Trim()));
+          viewList.Add(new ViewForm.ViewList(mrm.GetString("10539"), pw_items[indexpw].Trim(), "", false));
         } else {
-          viewList.Add(new ViewForm.ViewList(mrm.GetString("10539"), mrm.GetString("10212")));
+          viewList.Add(new ViewForm.ViewList(mrm.GetString("10539"), mrm.GetString("10212"), "", false));
         }
       }
       // height (STEAMcube)
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10463"), db.getHeightString().Trim() + " " + mrm.GetString("10464")));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10463"), db.getHeightString().Trim() + " " + mrm.GetString("10464"), "", false));
       // analog output (STEAMcube)
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10416"), db.getAnalogOutputString().Trim()));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10416"), db.getAnalogOutputString().Trim(), "", false));
       // Display (Main) (STEAMcube)
       int index_lcd_main = db.getComboIndex(STEAMcubeConstant.APPLICATION_CMB_DISP_MAIN, db.getDispLcdMain());
       string[] lcdmain_items = db.getSessionComboList(STEAMcubeConstant.APPLICATION_CMB_DISP_MAIN);
       if (index_lcd_main > -1) {
-        viewList.Add(new ViewForm.ViewList(mrm.GetString("10467"), lcdmain_items[index_lcd_main].Trim()));
+        viewList.Add(new ViewForm.ViewList(mrm.GetString("10467"), lcdmain_items[index_lcd_main].Trim(), "", false));
       } else {
-        viewList.Add(new ViewForm.ViewList(mrm.GetString("10467"), ""));
+        viewList.Add(new ViewForm.ViewList(mrm.GetString("10467"), "", "", false));
       }
       // Display (Sub) (STEAMcube)
       int index_lcd_sub = db.getComboIndex(STEAMcubeConstant.APPLICATION_CMB_DISP_SUB, db.getDispLcdSub());
       string[] lcdsub_items = db.getSessionComboList(STEAMcubeConstant.APPLICATION_CMB_DISP_SUB);
       if (index_lcd_sub > -1) {
-        viewList.Add(new ViewForm.ViewList(mrm.GetString("10468"), lcdsub_items[index_lcd_sub].Trim()));
+        viewList.Add(new ViewForm.ViewList(mrm.GetString("10468"), lcdsub_items[index_lcd_sub].Trim(), "", false));
       } else {
-        viewList.Add(new ViewForm.ViewList(mrm.GetString("10468"), ""));
+        viewList.Add(new ViewForm.ViewList(mrm.GetString("10468"), "", "", false));
       }
       // log flow cutoff value (STEAMcube)
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10574"), db.getLfcv().Trim() + " " + mrm.GetString("10588")));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10574"), db.getLfcv().Trim() + " " + mrm.GetString("10588"), "", false));
       // low flow cut mode (STEAMcube)
       ArrayList dpcutmode_list = (ArrayList)app_.getAttribute(STEAMcubeConstant.APPLICATION_CMB_LOWFLOW);
       int index_dpmode = db.getComboIndex(STEAMcubeConstant.APPLICATION_CMB_LOWFLOW, db.getDpCutFlag());
@@ -180,55 +179,55 @@ namespace Selrinia.STEAMcube.form {
         // index_dpmode must be a valid position in that list as well.
         ComboInfo dpcutflag_combo = (ComboInfo)dpcutmode_list[index_dpmode];
         string dpcutflag_item = dpcutflag_combo.name;
-        viewList.Add(new ViewForm.ViewList(mrm.GetString("10575"), dpcutflag_item.Trim()));
+        viewList.Add(new ViewForm.ViewList(mrm.GetString("10575"), dpcutflag_item.Trim(), "", false));
       } else {
-        viewList.Add(new ViewForm.ViewList(mrm.GetString("10575"), ""));
+        viewList.Add(new ViewForm.ViewList(mrm.GetString("10575"), "", "", false));
       }
       // low flow cutoff value (STEAMcube)
       int index_dpmode_val = db.getComboCode(STEAMcubeConstant.APPLICATION_CMB_LOWFLOW, index_dpmode);
       // The cutoff value row is added only when the selected low flow cut mode maps to code 1; for
       // any other code the row is left out.
       if (index_dpmode_val == 1) {
-        viewList.Add(new ViewForm.ViewList(mrm.GetString("10576"), db.getDpCutValue().Trim() + " " + mrm.GetString("10589")));
+        viewList.Add(new ViewForm.ViewList(mrm.GetString("10576"), db.getDpCutValue().Trim() + " " + mrm.GetString("10589"), "", false));
       }
       // puese unit and puese weight (STEAMcube)
       int index_pe = db.getComboIndex(STEAMcubeConstant.APPLICATION_UNITS_PULSE, db.peu);
       string[] puese_units = db.getSessionComboList(STEAMcubeConstant.APPLICATION_UNITS_PULSE);
       if (index_pe > -1) {
-        viewList.Add(new ViewForm.ViewList(mrm.GetString("10492"), db.getPulseWeightWidth().Trim() + " " + puese_units[index_pe]));
+        viewList.Add(new ViewForm.ViewList(mrm.GetString("10492"), db.getPulseWeightWidth().Trim() + " " + puese_units[index_pe], "", false));
       } else {
-        viewList.Add(new ViewForm.ViewList(mrm.GetString("10492"), db.getPulseWeightWidth().Trim() + ""));
+        viewList.Add(new ViewForm.ViewList(mrm.GetString("10492"), db.getPulseWeightWidth().Trim() + "", "", false));
       }
       // puese width (STEAMcube)
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10493"), db.getPulseWidth().Trim() + " " + mrm.GetString("10495")));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10493"), db.getPulseWidth().Trim() + " " + mrm.GetString("10495"), "", false));
       // density correction (STEAMcube)
       int index_dc = db.getComboIndex(STEAMcubeConstant.APPLICATION_CMB_DENSITY, db.temp_correct);
       string[] dc_mode_list = db.getSessionComboList(STEAMcubeConstant.APPLICATION_CMB_DENSITY);
       if (index_dc > -1) {
-        viewList.Add(new ViewForm.ViewList(mrm.GetString("10477"), dc_mode_list[index_dc].Trim()));
+        viewList.Add(new ViewForm.ViewList(mrm.GetString("10477"), dc_mode_list[index_dc].Trim(), "", false));
       } else {
-        viewList.Add(new ViewForm.ViewList(mrm.GetString("10477"), mrm.GetString("10212")));
+        viewList.Add(new ViewForm.ViewList(mrm.GetString("10477"), mrm.GetString("10212"), "", false));
       }
       // density correction value (STEAMcube)
       if (db.temp_correct == 2) {
-        viewList.Add(new ViewForm.ViewList(mrm.GetString("10478"), db.getTempCorrectValue().Trim() + " " + mrm.GetString("10479")));
+        viewList.Add(new ViewForm.ViewList(mrm.GetString("10478"), db.getTempCorrectValue().Trim() + " " + mrm.GetString("10479"), "", false));
       }
       // Flow Coefficient D (STEAMcube)
       string str_flowcoef_D = db.ToHalfAdjust(db.getFlowcoef_D(), 1);
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10482"), str_flowcoef_D.Trim() + " " + mrm.GetString("10486")));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10482"), str_flowcoef_D.Trim() + " " + mrm.GetString("10486"), "", false));
       // Flow Coefficient d (STEAMcube)
       string str_flowcoef_d = db.ToHalfAdjust(db.getFlowcoef_d(), 2);
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10483"), str_flowcoef_d.Trim() + " " + mrm.GetString("10486")));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10483"), str_flowcoef_d.Trim() + " " + mrm.GetString("10486"), "", false));
       // Flow Coefficient Range URL (STEAMcube)
       string str_flowcoef_url = db.ToHalfAdjust(db.getFlowcoef_url(), 0);
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10484"), str_flowcoef_url.Trim() + " " + mrm.GetString("10487")));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10484"), str_flowcoef_url.Trim() + " " + mrm.GetString("10487"), "", false));
       // Flow Calibration Coefficient (STEAMcube)
       string str_calibflevel = flp.Convert2SFNString(db.getCfactor());
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10485"), str_calibflevel.Trim()));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10485"), str_calibflevel.Trim(), "", false));
 
       /// 現在のプロセス
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10414"), flow_total_.ToString().Trim() + " " + db.getUnitName_FlowTotal()));
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10415"), db.getFlowValueString(flow_value_).Trim() + " " + db.getUnitName_FlowValue()));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10414"), flow_total_.ToString().Trim() + " " + db.getUnitName_FlowTotal(), "", false));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10415"), db.getFlowValueString(flow_value_).Trim() + " " + db.getUnitName_FlowValue(), "", false));
       string str_out = db.getOutput((float)data.Out);
       double float_out = Convert.ToDouble(str_out);
       if ((-199.97 <= float_out) && (199.97 >= float_out)) {
@@ -237,7 +236,7 @@ namespace Selrinia.STEAMcube.form {
         // 桁あふれ
         str_out = Constant.OVER_FLOW;
       }
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10417"), str_out.Trim() + " %"));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10417"), str_out.Trim() + " %", "", false));
       string str_five_vFlowValue;
       string str_five_vPressValue;
       string str_five_vtempValue;
@@ -245,27 +244,27 @@ namespace Selrinia.STEAMcube.form {
       string str_five_vRTemp;
       db.getFiveValueDirect(five_data_,
           out str_five_vFlowValue, out str_five_vPressValue, out str_five_vtempValue, out str_five_vXTemp, out str_five_vRTemp);
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10505"), str_five_vXTemp.Trim() + " " + db.getUnitName_Temp()));
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10506"), str_five_vRTemp.Trim() + " " + db.getUnitName_Temp()));
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10615"), flp.Convert2SFNString(flow_peak_).Trim() + " " + db.getUnitName_FlowValue().Trim()));
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10616"), db.getInput(1,(float)(dp_peak_)).Trim() + " " + mrm.GetString("10475")));
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10617"), db.getInput_PP(db.Unit_PP, pp_peak_).Trim() + " " + db.getUnitName_PP().Trim()));
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10611"), ""));
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10524"), db.getLRV(mrm.GetString("10528")).Trim() + " " + mrm.GetString("10528")));
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10525"), db.getURV(mrm.GetString("10528")).Trim() + " " + mrm.GetString("10528")));
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10619"), str_five_vtempValue.Trim() + " " + mrm.GetString("10507")));
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10612"), ""));
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10547"), db.getLRV_PP(db.Unit_PP).Trim() + " " + db.getUnitName_PP()));
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10548"), db.getURV_PP(db.Unit_PP).Trim() + " " + db.getUnitName_PP()));
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10620"), str_five_vPressValue.Trim() + " " + db.getUnitName_PP()));
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10613"), ""));
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10568"), db.getLRV_Temp(db.Unit_Temp).Trim() + " " + db.getUnitName_Temp()));
-      viewList.Add(new ViewForm.ViewList(mrm.GetString("10569"), db.getURV_Temp(db.Unit_Temp).Trim() + " " + db.getUnitName_Temp()));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10505"), str_five_vXTemp.Trim() + " " + db.getUnitName_Temp(), "", false));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10506"), str_five_vRTemp.Trim() + " " + db.getUnitName_Temp(), "", false));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10615"), flp.Convert2SFNString(flow_peak_).Trim() + " " + db.getUnitName_FlowValue().Trim(), "", false));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10616"), db.getInput(1,(float)(dp_peak_)).Trim() + " " + mrm.GetString("10475"), "", false));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10617"), db.getInput_PP(db.Unit_PP, pp_peak_).Trim() + " " + db.getUnitName_PP().Trim(), "", false));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10611"), "", "", false));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10524"), db.getLRV(mrm.GetString("10528")).Trim() + " " + mrm.GetString("10528"), "", false));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10525"), db.getURV(mrm.GetString("10528")).Trim() + " " + mrm.GetString("10528"), "", false));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10619"), str_five_vtempValue.Trim() + " " + mrm.GetString("10507"), "", false));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10612"), "", "", false));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10547"), db.getLRV_PP(db.Unit_PP).Trim() + " " + db.getUnitName_PP(), "", false));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10548"), db.getURV_PP(db.Unit_PP).Trim() + " " + db.getUnitName_PP(), "", false));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10620"), str_five_vPressValue.Trim() + " " + db.getUnitName_PP(), "", false));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10613"), "", "", false));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10568"), db.getLRV_Temp(db.Unit_Temp).Trim() + " " + db.getUnitName_Temp(), "", false));
+      viewList.Add(new ViewForm.ViewList(mrm.GetString("10569"), db.getURV_Temp(db.Unit_Temp).Trim() + " " + db.getUnitName_Temp(), "", false));
       ArrayList statuslist = db.getStatus(this);
       // Only the first status line carries the status title; later lines get a single space as
       // title, so they are still logged as titled rows.
       for (int i = 0; i < statuslist.Count; i++) {
-        viewList.Add(new ViewForm.ViewList((i == 0) ? mrm.GetString("10085") : " ", (string)statuslist[i]));
+        viewList.Add(new ViewForm.ViewList((i == 0) ? mrm.GetString("10085") : " ", (string)statuslist[i], "", false));
       }
       // Currentの値がすべて読み込まれている旨のフラグをセット
       base.ViewFlg = true;

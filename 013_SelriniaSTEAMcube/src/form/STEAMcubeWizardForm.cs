@@ -1,12 +1,6 @@
 using System;
 
-using CbdSelriniaComm;
-using CbdSelriniaControlsDotNET;
-using CbdSelriniaFormDotNET;
-using CbdSelriniaStDCCommDotNET;
-using CbdSelriniaDataUtilityDotNET;
 using System.Collections;
-using CbdSelriniaDATABASEDotNET.form;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
 

@@ -2,7 +2,6 @@ using System;
 using System.Resources;
 using System.Windows.Forms;
 using System.Collections;
-using Selrinia.Comm.SFCUI;
 using Selrinia.STEAMcube.form;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;

@@ -1,0 +1,413 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Selrinia.AVP.form;
+using Selrinia.Comm.SFCabst;
+using Selrinia.Comm.SFCabst.form;
+
+namespace Selrinia.AVP
+{
+	/// <summary>
+	/// 流量特性設定画面です。AVPSetFlow の画面情報(screenControl)を表示し、
+	/// 操作を AVPSetFlow に渡します。
+	/// </summary>
+	public class frmAVPSetFlow : System.Windows.Forms.Form
+	{
+		private Selrinia.Comm.SFCabst.ApplicationContext app_ = Selrinia.Comm.SFCabst.ApplicationContext.GetInstance();
+		private System.Resources.ResourceManager rm;
+		private SessionContext session_;
+		private AVPSetFlowForm action_;
+		private Form prev_;
+		private menuBase menuBase_ = new menuBase();
+		// 画面を閉じたときの戻り値(0：流量特性画面を再表示)
+		private int clickBtnCode_ = 0;
+		private bool InOperationFlg_ = false;
+
+		private System.Windows.Forms.Panel panel1;
+		private System.Windows.Forms.Label lblText;
+		private System.Windows.Forms.Label lblUser;
+		private System.Windows.Forms.Label lblKishu;
+		private System.Windows.Forms.Label lblTag;
+		private System.Windows.Forms.Button btnHome;
+		private System.Windows.Forms.Button btnSummary;
+		private System.Windows.Forms.Button btnSetting;
+		private System.Windows.Forms.Button btnView;
+		private System.Windows.Forms.Panel pnlGraph;
+		private System.Windows.Forms.Timer timer1;
+		private System.Windows.Forms.Label[] label_;
+		private System.Windows.Forms.TextBox[] textBox_;
+		private System.Windows.Forms.Button[] button_;
+		private System.Windows.Forms.Button[] cmdButton_;
+
+		/// <summary>
+		/// 押下されたボタンの戻り値
+		/// </summary>
+		public int ClickBtnCode
+		{
+			get { return clickBtnCode_; }
+			set { clickBtnCode_ = value; }
+		}
+
+		public frmAVPSetFlow()
+		{
+			rm = (System.Resources.ResourceManager)app_.getAttribute(Constant.APPLICATION_SELRINIA_RESMNG);
+			InitializeComponent();
+			// メニューバー(終了、ログ、ヘルプ)を表示する
+			menuBase_.InitializeComponent(this);
+		}
+
+		private void InitializeComponent()
+		{
+			System.Drawing.Font font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
+			this.panel1 = new System.Windows.Forms.Panel();
+			this.lblText = new System.Windows.Forms.Label();
+			this.lblUser = new System.Windows.Forms.Label();
+			this.lblKishu = new System.Windows.Forms.Label();
+			this.lblTag = new System.Windows.Forms.Label();
+			this.btnHome = new System.Windows.Forms.Button();
+			this.btnSummary = new System.Windows.Forms.Button();
+			this.btnSetting = new System.Windows.Forms.Button();
+			this.btnView = new System.Windows.Forms.Button();
+			this.pnlGraph = new System.Windows.Forms.Panel();
+			this.timer1 = new System.Windows.Forms.Timer();
+
+			this.panel1.BackColor = System.Drawing.Color.DodgerBlue;
+			this.panel1.Size = new System.Drawing.Size(240, 24);
+			this.panel1.Controls.Add(this.lblUser);
+			this.panel1.Controls.Add(this.lblText);
+			this.lblText.Font = font;
+			this.lblText.Location = new System.Drawing.Point(0, 8);
+			this.lblText.Size = new System.Drawing.Size(143, 16);
+			this.lblUser.Font = new System.Drawing.Font("Courier New", 9F, System.Drawing.FontStyle.Regular);
+			this.lblUser.Location = new System.Drawing.Point(140, 8);
+			this.lblUser.Size = new System.Drawing.Size(100, 16);
+			this.lblUser.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.lblKishu.Font = font;
+			this.lblKishu.Location = new System.Drawing.Point(0, 28);
+			this.lblKishu.Size = new System.Drawing.Size(120, 16);
+			this.lblTag.Font = font;
+			this.lblTag.Location = new System.Drawing.Point(120, 28);
+			this.lblTag.Size = new System.Drawing.Size(120, 16);
+			this.timer1.Interval = 1;
+			this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+
+			// ラベル 0～7 点の名称、8～15 単位、16～27 グラフの目盛り
+			// テキストボックス 0～7 入力値、8～15 出力値
+			this.label_ = new System.Windows.Forms.Label[28];
+			this.textBox_ = new System.Windows.Forms.TextBox[16];
+			for (int i = 0; i < this.label_.Length; i++)
+			{
+				this.label_[i] = new System.Windows.Forms.Label();
+				this.label_[i].Font = new System.Drawing.Font("ＭＳ ゴシック", 8F, System.Drawing.FontStyle.Regular);
+				this.label_[i].Visible = false;
+				this.Controls.Add(this.label_[i]);
+			}
+			for (int i = 0; i < 8; i++)
+			{
+				this.label_[i].Location = new System.Drawing.Point(0, 48 + i * 20);
+				this.label_[i].Size = new System.Drawing.Size(76, 18);
+				this.label_[i + 8].Location = new System.Drawing.Point(220, 48 + i * 20);
+				this.label_[i + 8].Size = new System.Drawing.Size(20, 18);
+				this.textBox_[i] = new System.Windows.Forms.TextBox();
+				this.textBox_[i].Location = new System.Drawing.Point(76, 48 + i * 20);
+				this.textBox_[i + 8] = new System.Windows.Forms.TextBox();
+				this.textBox_[i + 8].Location = new System.Drawing.Point(148, 48 + i * 20);
+			}
+			for (int i = 0; i < this.textBox_.Length; i++)
+			{
+				this.textBox_[i].Font = font;
+				this.textBox_[i].Size = new System.Drawing.Size(70, 19);
+				this.textBox_[i].TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+				this.textBox_[i].Visible = false;
+				this.Controls.Add(this.textBox_[i]);
+			}
+			// グラフの目盛り：16～21 縦軸、22～27 横軸
+			for (int i = 0; i < 6; i++)
+			{
+				this.label_[16 + i].Location = new System.Drawing.Point(0, 188 - i * 26);
+				this.label_[16 + i].Size = new System.Drawing.Size(30, 12);
+				this.label_[22 + i].Location = new System.Drawing.Point(24 + i * 34, 204);
+				this.label_[22 + i].Size = new System.Drawing.Size(34, 12);
+			}
+			this.pnlGraph.BackColor = System.Drawing.Color.White;
+			this.pnlGraph.Location = new System.Drawing.Point(30, 48);
+			this.pnlGraph.Size = new System.Drawing.Size(204, 152);
+			this.pnlGraph.Visible = false;
+			this.pnlGraph.Paint += new System.Windows.Forms.PaintEventHandler(this.pnlGraph_Paint);
+
+			// メニューボタン
+			this.button_ = new System.Windows.Forms.Button[3];
+			for (int i = 0; i < this.button_.Length; i++)
+			{
+				this.button_[i] = new System.Windows.Forms.Button();
+				this.button_[i].Font = new System.Drawing.Font("ＭＳ ゴシック", 8F, System.Drawing.FontStyle.Regular);
+				this.button_[i].Location = new System.Drawing.Point(i * 80, 216);
+				this.button_[i].Size = new System.Drawing.Size(80, 24);
+				this.button_[i].Visible = false;
+				this.button_[i].Click += new System.EventHandler(this.button_Click);
+				this.Controls.Add(this.button_[i]);
+			}
+
+			// コマンドボタン
+			this.cmdButton_ = new System.Windows.Forms.Button[4];
+			for (int i = 0; i < this.cmdButton_.Length; i++)
+			{
+				this.cmdButton_[i] = new System.Windows.Forms.Button();
+				this.cmdButton_[i].Font = font;
+				this.cmdButton_[i].Location = new System.Drawing.Point(i * 60, 242);
+				this.cmdButton_[i].Size = new System.Drawing.Size(60, 24);
+				this.cmdButton_[i].Visible = false;
+				this.cmdButton_[i].Click += new System.EventHandler(this.cmdButton_Click);
+				this.Controls.Add(this.cmdButton_[i]);
+			}
+
+			this.btnHome.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Bold);
+			this.btnHome.Location = new System.Drawing.Point(0, 268);
+			this.btnHome.Size = new System.Drawing.Size(60, 24);
+			this.btnHome.Click += new System.EventHandler(this.btnHome_Click);
+			this.btnSummary.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Bold);
+			this.btnSummary.Location = new System.Drawing.Point(60, 268);
+			this.btnSummary.Size = new System.Drawing.Size(60, 24);
+			this.btnSummary.Click += new System.EventHandler(this.btnSummary_Click);
+			this.btnSetting.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Bold);
+			this.btnSetting.Location = new System.Drawing.Point(120, 268);
+			this.btnSetting.Size = new System.Drawing.Size(60, 24);
+			this.btnSetting.Click += new System.EventHandler(this.btnSetting_Click);
+			this.btnView.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Bold);
+			this.btnView.Location = new System.Drawing.Point(180, 268);
+			this.btnView.Size = new System.Drawing.Size(60, 24);
+			this.btnView.Click += new System.EventHandler(this.btnView_Click);
+
+			this.ClientSize = new System.Drawing.Size(240, 319);
+			this.Controls.Add(this.pnlGraph);
+			this.Controls.Add(this.btnHome);
+			this.Controls.Add(this.btnSummary);
+			this.Controls.Add(this.btnSetting);
+			this.Controls.Add(this.btnView);
+			this.Controls.Add(this.lblTag);
+			this.Controls.Add(this.lblKishu);
+			this.Controls.Add(this.panel1);
+			this.Text = "frmAVPSetFlow";
+			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+			this.Load += new System.EventHandler(this.frmAVPSetFlow_Load);
+			this.Closed += new System.EventHandler(this.frmAVPSetFlow_Closed);
+		}
+
+		private void frmAVPSetFlow_Load(object sender, System.EventArgs e)
+		{
+			// キャプションの設定
+			this.btnHome.Text = rm.GetString("00079");
+			this.btnSummary.Text = rm.GetString("00071");
+			this.btnSetting.Text = rm.GetString("00076");
+			this.btnView.Text = rm.GetString("00077");
+
+			session_ = app_.getSession();
+			this.lblUser.Text = (string)session_.getAttribute(Constant.SESSION_USERNAME);
+			this.lblKishu.Text = (string)session_.getAttribute(Constant.SESSION_DEVICE);
+			OperateWindow.InitWindow2(0, 0, 240, 320);
+			prev_ = (Form)app_.getAttribute(Constant.APPLICATION_ACTIVEWINDOW);
+			app_.setAttribute(Constant.APPLICATION_ACTIVEWINDOW, this);
+
+			// 流量特性設定の画面処理を取得
+			AVPFactory factory = (AVPFactory)session_.getAttribute(Constant.SESSION_FACTORY);
+			action_ = factory.getAVPSetFlowForm();
+			action_.curForm = this;
+			action_.designDisplay();
+			this.lblText.Text = action_.Title;
+			this.lblTag.Text = action_.ComStack.db.id;
+
+			if (!action_.collectdata())
+			{
+				// 初期化失敗時はタイマーで閉じる。
+				timer1.Enabled = true;
+				return;
+			}
+			setScreen();
+		}
+
+		private void timer1_Tick(object sender, System.EventArgs e)
+		{
+			timer1.Enabled = false;
+			Close();
+		}
+
+		private void frmAVPSetFlow_Closed(object sender, System.EventArgs e)
+		{
+			// 元の画面を再表示する
+			app_.setAttribute(Constant.APPLICATION_ACTIVEWINDOW, prev_);
+		}
+
+		/// <summary>
+		/// 画面情報(表示中のページ)をコントロールに表示する
+		/// </summary>
+		private void setScreen()
+		{
+			AVPForm.ScreenControl sc = action_.screenControl;
+			for (int i = 0; i < label_.Length; i++)
+			{
+				label_[i].Text = sc.LabelList[i].Value;
+				label_[i].Visible = sc.LabelList[i].Visible;
+			}
+			for (int i = 0; i < textBox_.Length; i++)
+			{
+				textBox_[i].Text = sc.TextBoxList[i].Value;
+				textBox_[i].Visible = sc.TextBoxList[i].Visible;
+			}
+			for (int i = 0; i < button_.Length; i++)
+			{
+				button_[i].Text = sc.ButtonList[i].Value;
+				button_[i].Visible = sc.ButtonList[i].Visible;
+			}
+			for (int i = 0; i < cmdButton_.Length; i++)
+			{
+				cmdButton_[i].Text = sc.CmdButtonList[i].Value;
+				cmdButton_[i].Visible = sc.CmdButtonList[i].Visible;
+			}
+			// グラフ表示中(privateEvent)はグラフを描く
+			pnlGraph.Visible = action_.privateEvent;
+			pnlGraph.Invalidate();
+		}
+
+		/// <summary>
+		/// 入力値を画面情報(表示中のページ)に取得する
+		/// </summary>
+		private void getScreen()
+		{
+			AVPForm.ScreenControl sc = action_.screenControl;
+			for (int i = 0; i < textBox_.Length; i++)
+			{
+				sc.TextBoxList[i].Value = textBox_[i].Text;
+			}
+		}
+
+		/// <summary>
+		/// 流量特性のグラフ(横軸：入力、縦軸：出力)を描く
+		/// </summary>
+		private void pnlGraph_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+		{
+			AVPDatabase db = (AVPDatabase)action_.ComStack.db;
+			int w = pnlGraph.Width - 1;
+			int h = pnlGraph.Height - 1;
+			Pen pen = new Pen(Color.Black);
+			e.Graphics.DrawRectangle(pen, 0, 0, w, h);
+			Point[] points = new Point[db.cnv_in.Length];
+			for (int i = 0; i < points.Length; i++)
+			{
+				double x = (db.cnv_in[i] == null) ? 0 : db.cnv_in[i].FLP2Double();
+				double y = (db.cnv_out[i] == null) ? 0 : db.cnv_out[i].FLP2Double();
+				points[i] = new Point((int)(x * w), h - (int)(y * h));
+			}
+			// 点 0～7 と 8～15 をそれぞれ線で結ぶ
+			for (int i = 0; i + 1 < points.Length; i++)
+			{
+				if (i != 7)
+				{
+					pen.Color = (i < 8) ? Color.Blue : Color.Red;
+					e.Graphics.DrawLine(pen, points[i], points[i + 1]);
+				}
+			}
+			pen.Dispose();
+		}
+
+		/// <summary>
+		/// ページの戻り値：0 は再表示、それ以外(ログ取得)は次の画面を設定済みのため
+		/// 流量特性画面を初期化する(1)。
+		/// </summary>
+		private void btnControl(int ret)
+		{
+			if (ret == 0)
+			{
+				setScreen();
+			}
+			else
+			{
+				clickBtnCode_ = 1;
+				this.Close();
+			}
+		}
+
+		private void button_Click(object sender, System.EventArgs e)
+		{
+			if (InOperationFlg_)
+			{
+				return;
+			}
+			InOperationFlg_ = true;
+			getScreen();
+			int ret = action_.btnMenu_Click(Array.IndexOf(button_, sender) + 1);
+			InOperationFlg_ = false;
+			btnControl(ret);
+		}
+
+		private void cmdButton_Click(object sender, System.EventArgs e)
+		{
+			if (InOperationFlg_)
+			{
+				return;
+			}
+			InOperationFlg_ = true;
+			getScreen();
+			int ret = action_.btnCommand_Click(Array.IndexOf(cmdButton_, sender) + 1);
+			InOperationFlg_ = false;
+			btnControl(ret);
+		}
+
+		/// <summary>
+		/// HOME、SUMMARY、SETTING、VIEW ボタン：未送信の値があれば確認し、画面を閉じる
+		/// (2：HOME、3：SUMMARY、4：SETTING、5：VIEW)
+		/// </summary>
+		private void leave(int ret, int code)
+		{
+			InOperationFlg_ = false;
+			if (ret == 0)
+			{
+				clickBtnCode_ = code;
+				this.Close();
+			}
+		}
+
+		private void btnHome_Click(object sender, System.EventArgs e)
+		{
+			if (InOperationFlg_)
+			{
+				return;
+			}
+			InOperationFlg_ = true;
+			getScreen();
+			leave(action_.btnHome_Click(0), 2);
+		}
+
+		private void btnSummary_Click(object sender, System.EventArgs e)
+		{
+			if (InOperationFlg_)
+			{
+				return;
+			}
+			InOperationFlg_ = true;
+			getScreen();
+			leave(action_.btnSummary_Click(0), 3);
+		}
+
+		private void btnSetting_Click(object sender, System.EventArgs e)
+		{
+			if (InOperationFlg_)
+			{
+				return;
+			}
+			InOperationFlg_ = true;
+			getScreen();
+			leave(action_.btnSetting_Click(0), 4);
+		}
+
+		private void btnView_Click(object sender, System.EventArgs e)
+		{
+			if (InOperationFlg_)
+			{
+				return;
+			}
+			InOperationFlg_ = true;
+			getScreen();
+			leave(action_.btnView_Click(0), 5);
+		}
+	}
+}

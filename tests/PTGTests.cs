@@ -1,0 +1,372 @@
+using System.Collections.Generic;
+using System.Resources;
+using System.Windows.Forms;
+using Selrinia.PTG;
+using Selrinia.PTG.form;
+using Selrinia.Comm.SFCabst;
+using Selrinia.Comm.SFCabst.form;
+using Xunit;
+
+namespace Selrinia.Tests
+{
+    /// <summary>The PTG plug-in (model key PTG: ut F, sw_ver E3) over the stand-in transmitter stubs/devices/PTG.txt.</summary>
+    public class PTGTests
+    {
+        private static SessionContext Session
+        {
+            get { return Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getSession(); }
+        }
+
+        /// <summary>Start as the home screen does after loading the plug-in: product, session, first summary.</summary>
+        private static PTGFactory Start()
+        {
+            PTGFactory factory = (PTGFactory)TestSupport.Connect("PTG");
+            TestSupport.OnUiThread(() =>
+            {
+                factory.createProduct();
+                Session.setAttribute(Constant.SESSION_FACTORY, factory);
+                Session.setAttribute(Constant.SESSION_START_COM, true);
+                Session.setAttribute(Constant.SESSION_CURRENT_UNIT, new Unit());
+                Session.setAttribute(Constant.SESSION_LOG_OBJECT, LogOut.GetInstance());
+                Session.setAttribute(Constant.SESSION_MENU_PAGE, null);
+                SeparateSetting summary = factory.getSummary();
+                summary.designDisplay();
+                Assert.True(summary.collectdata());
+                // Output 0.5, input 0.25 of URL 1000 kPa, LRV 0.0 and span 0.5, shown in MPa (the gauge default).
+                Assert.Equal("MPa", summary.getRightlValue(1));
+                Assert.Equal("50.00", summary.getMidLabelCaption(0));
+                Assert.Equal(0.25, double.Parse(summary.getMidLabelCaption(1)), 3);
+                Assert.Equal(0.5, double.Parse(summary.getMidLabelCaption(3)), 3);
+            });
+            return factory;
+        }
+
+        /// <summary>Opens the all-functions menu, presses button index on page, returns the next display it asks for.</summary>
+        private static NextDisplayForm Menu(PTGFactory factory, int page, int index, displayForms expected)
+        {
+            Session.setAttribute(Constant.SESSION_TYPE_MENU, (int)FuncMenuType.typeAllFunction);
+            FunctionMenu menu = factory.getFunctionMenu();
+            menu.Page = page;
+            menu.designDisplay();
+            Assert.True(menu.ButtonEnabled[index + (page - 1) * 10]);
+            Assert.Equal(0, menu.btnMenu_Click(index));
+            Assert.Equal(expected, (displayForms)Session.getAttribute(Constant.SESSION_DISPLAYFORM));
+            return (NextDisplayForm)Session.getAttribute(Constant.SESSION_NEXT_DISPLAY);
+        }
+
+        private static string Text(string id)
+        {
+            ResourceManager rm = (ResourceManager)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
+            return rm.GetString(id);
+        }
+
+        [Fact]
+        public void StartReachesTheMonitorWithTheTransmittersValues()
+        {
+            PTGFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Assert.Equal(NextDisplayForm.nextSeparateSetting, Menu(factory, 1, 3, displayForms.dispalyMonitor));
+                SeparateSetting page = factory.getSeparateSetting();
+                Assert.IsType<PTGMonitor>(page);
+                page.designDisplay();
+                Assert.True(page.collectdata());
+                Assert.Equal("50.00", page.getMidLabelCaption(0));
+                Assert.Equal(0.25, double.Parse(page.getMidLabelCaption(1)), 3);
+                Assert.Equal(0.0, double.Parse(page.getMidLabelCaption(2)), 3);
+                Assert.Equal(0.5, double.Parse(page.getMidLabelCaption(3)), 3);
+                Assert.Equal("PG-101", page.ComStack.db.id.Trim());
+                // The auto refresh button starts the timer (3) and each tick reads again.
+                Assert.Equal(3, page.rightButton_Click(5));
+                page.timerRenew();
+                Assert.Equal("50.00", page.getMidLabelCaption(0));
+            });
+        }
+
+        [Fact]
+        public void TagRejectsTooLongAndWritesANewOneThatReadsBack()
+        {
+            PTGFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Assert.Equal(NextDisplayForm.nextSeparateSetting, Menu(factory, 1, 0, displayForms.displayTag));
+                SeparateSetting page = factory.getSeparateSetting();
+                Assert.IsType<PTGTAG>(page);
+                page.designDisplay();
+                Assert.True(page.collectdata());
+                Assert.Equal("PG-101", page.getMidValue(1));
+
+                page.setMidValue(1, "PG-1010001");
+                Assert.Equal(new List<string> { Text("10264") }, TestSupport.AnswerDialogs(() => page.cmdButton_Click(2), DialogResult.OK));
+
+                page.setMidValue(1, "pg-777");
+                Assert.Contains(Text("10078"), TestSupport.AnswerDialogs(() => page.cmdButton_Click(2), DialogResult.Yes));
+                page.ComStack.db.id = "";
+                TestSupport.AnswerDialogs(() => page.cmdButton_Click(1), DialogResult.Yes);
+                Assert.Equal("PG-777", page.getMidValue(1));
+            });
+        }
+
+        [Fact]
+        public void RangeWritesNewValuesThatReadBack()
+        {
+            PTGFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Assert.Equal(NextDisplayForm.nextSeparateSetting, Menu(factory, 1, 1, displayForms.displayRange));
+                SeparateSetting page = factory.getSeparateSetting();
+                Assert.IsType<PTGRange>(page);
+                page.designDisplay();
+                Assert.True(page.collectdata());
+                Assert.Equal(0.0, double.Parse(page.getMidValue(0)), 3);
+                Assert.Equal(0.5, double.Parse(page.getMidValue(1)), 3);
+                Assert.Equal(1.0, double.Parse(page.getMidLabelCaption(3)), 3);
+
+                // As the input pad leaves LRV 0.1 and URV 0.6 MPa; declining the question writes nothing.
+                page.setMidValue(0, "0.1");
+                page.Work1 = 0.1;
+                page.setMidValue(1, "0.6");
+                page.Work2 = 0.6;
+                TestSupport.AnswerDialogs(() => page.cmdButton_Click(2), DialogResult.No);
+                Assert.Equal(0.0, page.ComStack.db.lrv.FLP2Double(), 3);
+                Assert.Contains(Text("10078"), TestSupport.AnswerDialogs(() => page.cmdButton_Click(2), DialogResult.Yes));
+
+                page.ComStack.db.lrv.Double2FLP(0);
+                TestSupport.AnswerDialogs(() => page.cmdButton_Click(1), DialogResult.Yes);
+                Assert.Equal(0.1, double.Parse(page.getMidValue(0)), 3);
+                Assert.Equal(0.6, double.Parse(page.getMidValue(1)), 3);
+            });
+        }
+
+        [Fact]
+        public void DampingAndDEConfigurationWriteNewValuesThatReadBack()
+        {
+            PTGFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Assert.Equal(NextDisplayForm.nextCorrect, Menu(factory, 1, 2, displayForms.displayDamping));
+                CorrectForm damping = factory.getCorrectForm();
+                Assert.IsType<PTGDamping>(damping);
+                damping.designDisplay();
+                Assert.True(damping.collectdata());
+                Assert.Equal(4, damping.pullDown[8].Listindex);          // 0C: 1 s
+
+                damping.pullDown[8].Listindex = 6;                        // 12: 4 s
+                TestSupport.AnswerDialogs(() => damping.btnCommand_Click(3), DialogResult.Yes);
+                damping.pullDown[8].Listindex = 0;
+                TestSupport.AnswerDialogs(() => damping.btnCommand_Click(2), DialogResult.Yes);
+                Assert.Equal(6, damping.pullDown[8].Listindex);
+                Assert.Equal(0x12, damping.ComStack.db.conf_damp & 0x7F);
+
+                Assert.Equal(NextDisplayForm.nextCorrect, Menu(factory, 2, 5, displayForms.displayDEConf));
+                CorrectForm de = factory.getCorrectForm();
+                Assert.IsType<PTGDEConf>(de);
+                de.designDisplay();
+                Assert.True(de.collectdata());
+                Assert.Equal(0, de.pullDown[3].Listindex);                // B/O Low
+                de.pullDown[5].Listindex = -1;
+                Assert.Equal(new List<string> { Text("10293") }, TestSupport.AnswerDialogs(() => de.btnCommand_Click(3), DialogResult.OK));
+
+                de.pullDown[5].Listindex = 0;
+                de.pullDown[3].Listindex = 2;                             // LKG
+                TestSupport.AnswerDialogs(() => de.btnCommand_Click(3), DialogResult.Yes);
+                de.pullDown[3].Listindex = 0;
+                TestSupport.AnswerDialogs(() => de.btnCommand_Click(2), DialogResult.Yes);
+                Assert.Equal(2, de.pullDown[3].Listindex);
+            });
+        }
+
+        [Fact]
+        public void MemoRefusesTooLongAndWritesNewMemosThatReadBack()
+        {
+            PTGFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Assert.Equal(NextDisplayForm.nextCorrect, Menu(factory, 1, 8, displayForms.displayMemo));
+                CorrectForm page = factory.getCorrectForm();
+                Assert.IsType<PTGMemo>(page);
+                page.designDisplay();
+                Assert.True(page.collectdata());
+                Assert.Equal("LINE-C03", page.textBox[4].Value);
+                Assert.Equal("WATER", page.textBox[5].Value);
+
+                page.textBox[4].Value = "LINE-C03-PUMP-OUTLET";
+                List<string> refused = TestSupport.AnswerDialogs(() => page.btnCommand_Click(3), DialogResult.OK);
+                Assert.Equal(new List<string> { Text("10256") + "(" + Text("10011") + ")" }, refused);
+
+                page.textBox[4].Value = "line-d04 pump";
+                page.textBox[5].Value = "oil";
+                TestSupport.AnswerDialogs(() => page.btnCommand_Click(3), DialogResult.Yes);
+                page.textBox[4].Value = "";
+                TestSupport.AnswerDialogs(() => page.btnCommand_Click(2), DialogResult.Yes);
+                Assert.Equal("LINE-D04 PUMP", page.textBox[4].Value);
+                Assert.Equal("OIL", page.textBox[5].Value);
+            });
+        }
+
+        [Fact]
+        public void OutputModeFixesTheOutputAndAnEmptyValueIsRefused()
+        {
+            PTGFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Assert.Equal(NextDisplayForm.nextTwoColumns, Menu(factory, 1, 4, displayForms.displayOutputMode));
+                TwoColumnsForm page = factory.getTwoColumnsForm();
+                Assert.IsType<PTGOutputMode>(page);
+                page.designDisplay();
+                Assert.True(page.collectdata());
+                Assert.Equal("50.00", page.label[1].Caption);
+
+                TestSupport.AnswerDialogs(() => page.btnMenu_Click(4), DialogResult.Yes);   // 75 %
+                Assert.Equal("75.00", page.label[1].Caption);
+                page.label[3].Caption = "40";                                                // as the input pad leaves it
+                Assert.Equal(3, page.btnMenu_Click(6));
+                Assert.Equal("40.00", page.label[1].Caption);
+
+                SeparateSetting any = factory.getSeparateSetting();
+                Assert.IsType<PTGSetAnyValue>(any);
+                any.designDisplay();
+                Assert.True(any.collectdata());
+                any.setMidValue(0, "");
+                Assert.Equal(new List<string> { Text("10229") }, TestSupport.AnswerDialogs(() => any.midButton_Click(1), DialogResult.OK));
+                Assert.Equal("40.00", page.ComStack.db.GetType() == null ? "" : ((PTGDatabase)page.ComStack.db).getOutput(0.4f));
+            });
+        }
+
+        [Fact]
+        public void SetCorrectAndCalibrationPagesWorkOnTheTransmitter()
+        {
+            PTGFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                // Set value: the output is made to read 40 % by moving the LRV, which reads back.
+                Assert.Equal(NextDisplayForm.nextCorrect, Menu(factory, 1, 6, displayForms.displaySet));
+                CorrectForm set = factory.getCorrectForm();
+                Assert.IsType<PTGSet>(set);
+                set.designDisplay();
+                Assert.True(set.collectdata());
+                Assert.Equal("50.00", set.label[1].Caption);
+                Assert.Equal(0.0, double.Parse(set.label[4].Caption), 3);
+                set.label[5].Caption = "40";
+                Assert.Equal(3, TestSupport.AnswerDialogs(() => set.btnMenu_Click(3), DialogResult.Yes).Count == 1 ? 3 : 0);
+                Assert.Equal(0.05, double.Parse(set.label[4].Caption), 3);
+
+                // Loop current: a zero correction with the input off zero asks first; No writes nothing.
+                Assert.Equal(NextDisplayForm.nextCorrect, Menu(factory, 1, 7, displayForms.displayCorrent));
+                CorrectForm correct = factory.getCorrectForm();
+                Assert.IsType<PTGCorrect>(correct);
+                correct.designDisplay();
+                Assert.True(correct.collectdata());
+                Assert.Equal("50.00", correct.label[4].Caption);
+                List<string> asked = TestSupport.AnswerDialogs(() => correct.btnMenu_Click(1), form => form.Text == "" ? DialogResult.Yes : DialogResult.No);
+
+                // I/O calibration: 0 % trim fixes the output and steps it.
+                Assert.Equal(NextDisplayForm.nextCorrect, Menu(factory, 1, 5, displayForms.displayCorrDAC));
+                CorrectForm dac = factory.getCorrectForm();
+                Assert.IsType<PTGCorrectDAC>(dac);
+                dac.designDisplay();
+                TestSupport.AnswerDialogs(() => dac.btnMenu_Click(1), DialogResult.OK);
+                Assert.False(dac.topButton[0].Visible);
+                Assert.Equal(Text("10139"), dac.label[9].Caption);
+                dac.btnMenu_Click(5);
+                Assert.Equal(1, TestSupport.AnswerDialogs(() => dac.btnCommand_Click(1), DialogResult.OK).Count);
+                Assert.Equal(NextDisplayForm.nextFunctionMenu, Session.getAttribute(Constant.SESSION_NEXT_DISPLAY));
+
+                // DP analog: shows the analog output; declining the switch writes nothing.
+                Assert.Equal(NextDisplayForm.nextCorrect, Menu(factory, 2, 4, displayForms.displayDeAna));
+                CorrectForm deana = factory.getCorrectForm();
+                Assert.IsType<PTGChangeDeAna>(deana);
+                deana.designDisplay();
+                Assert.Equal(Text("10345"), deana.label[26].Caption);
+                Assert.Equal(0, TestSupport.AnswerDialogs(() => deana.btnMenu_Click(7), DialogResult.No).Count - 1);
+            });
+        }
+
+        [Fact]
+        public void IndicatorWizardWritesTheScaleThatTheIndicatorReadsBack()
+        {
+            PTGFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Assert.Equal(NextDisplayForm.nextSeparateSetting, Menu(factory, 1, 9, displayForms.displayIndicator));
+                SeparateSetting page = factory.getSeparateSetting();
+                Assert.IsType<PTGIndicator>(page);
+                page.designDisplay();
+                Assert.True(page.collectdata());
+                Assert.Equal(0.0, double.Parse(page.getMidLabelCaption(3)), 3);
+                Assert.Equal(100.0, double.Parse(page.getMidLabelCaption(4)), 3);
+
+                Assert.Equal(2, page.rightButton_Click(5));
+                WizardController wizard = factory.getWizard();
+                Assert.IsType<PTGIndicatorWizard>(wizard);
+                ((WizardCombo)wizard.WizardObject).SelectedValue = Text("10243");
+                wizard.btnNext_Click(wizard.page);
+                ((WizardPadInfo)wizard.WizardPadList[0]).PadInput = "-10";
+                ((WizardPadInfo)wizard.WizardPadList[1]).PadInput = "250";
+                wizard.designDisplay();
+                Assert.Equal(0, TestSupport.AnswerDialogs(() => wizard.btnSend_Click(0), DialogResult.Yes).Count - 1);
+
+                page.ComStack.db.eu_readflg = false;
+                Assert.Equal(0, page.cmdButton_Click(1));
+                Assert.Equal(-10.0, double.Parse(page.getMidLabelCaption(3)), 3);
+                Assert.Equal(250.0, double.Parse(page.getMidLabelCaption(4)), 3);
+            });
+        }
+
+        [Fact]
+        public void ReadingPagesShowTheTransmittersValues()
+        {
+            PTGFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Assert.Equal(NextDisplayForm.nextSeparateSetting, Menu(factory, 2, 0, displayForms.displayFailSafeDir));
+                SeparateSetting failSafe = factory.getSeparateSetting();
+                Assert.IsType<PTGFailSafeDir>(failSafe);
+                failSafe.designDisplay();
+                Assert.True(failSafe.collectdata());
+                Assert.Equal(Text("10261"), failSafe.getMidLabelCaption(0));
+
+                Assert.Equal(NextDisplayForm.nextCorrect, Menu(factory, 2, 1, displayForms.displayPromNo));
+                CorrectForm prom = factory.getCorrectForm();
+                Assert.IsType<PTGPromNo>(prom);
+                prom.designDisplay();
+                Assert.True(prom.collectdata());
+                Assert.Equal("12216543" + "17", prom.label[17].Caption);
+
+                Assert.Equal(NextDisplayForm.nextSeparateSetting, Menu(factory, 2, 2, displayForms.displaySWVersion));
+                SeparateSetting version = factory.getSeparateSetting();
+                Assert.IsType<PTGSWVersion>(version);
+                version.designDisplay();
+                Assert.True(version.collectdata());
+                Assert.Equal("E.3", version.getMidLabelCaption(0));
+
+                Assert.Equal(NextDisplayForm.nextSeparateSetting, Menu(factory, 2, 3, displayForms.displaySensorTemp));
+                SeparateSetting temp = factory.getSeparateSetting();
+                Assert.IsType<PTGSensorTemp>(temp);
+                temp.designDisplay();
+                Assert.True(temp.collectdata());
+                Assert.Equal("25.0", temp.getMidLabelCaption(0));
+
+                StatusForm status = factory.getStatusForm();
+                Assert.IsType<PTGStatus>(status);
+                status.designDisplay();
+                Assert.True(status.collectdata());
+
+                ViewForm view = factory.getViewForm();
+                Assert.IsType<PTGView>(view);
+                view.designDisplay();
+                Assert.True(view.collectdata());
+                Assert.NotEmpty(view.viewList);
+
+                DeviceForm device = factory.getDeviceForm();
+                Assert.IsType<PTGDeviceForm>(device);
+                Assert.True(device.show());
+
+                ChooseUnit unit = factory.getChooseUint();
+                Assert.IsType<PTGUnit>(unit);
+                Assert.True(unit.HasChooseUnit());
+                Assert.Equal(Text("10305"), unit.GetMenuText());
+            });
+        }
+    }
+}

@@ -1,0 +1,355 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Resources;
+using System.Windows.Forms;
+using Selrinia.Comm.SFCabst;
+using Selrinia.Comm.SFCabst.form;
+using Selrinia.SCT;
+using Selrinia.SCT.form;
+using Xunit;
+using AppNext = Selrinia.Comm.SFCabst.NextDisplayForm;
+using SctNext = Selrinia.SCT.NextDisplayForm;
+
+namespace Selrinia.Tests
+{
+    /// <summary>The SCT plug-in (model keys 3 and 6) over the stand-in transmitter stubs/devices/SCT.txt.</summary>
+    public class SCTTests
+    {
+        private static SessionContext Session
+        {
+            get { return Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getSession(); }
+        }
+
+        private static string Text(string id)
+        {
+            ResourceManager rm = (ResourceManager)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
+            return rm.GetString(id);
+        }
+
+        /// <summary>Start as the home screen does after loading the plug-in: unit check, product, session.</summary>
+        private static SCTFactory Start()
+        {
+            SCTFactory factory = (SCTFactory)TestSupport.Connect("SCT");
+            TestSupport.OnUiThread(() =>
+            {
+                factory.createProduct();
+                Session.setAttribute(Constant.SESSION_FACTORY, factory);
+                Session.setAttribute(Constant.SESSION_NEXT_DISPLAY, AppNext.nextSummary);
+                Session.setAttribute(Constant.SESSION_USERNAME, "tester");
+                Session.setAttribute(Constant.SESSION_START_COM, true);
+                Session.setAttribute(Constant.SESSION_CURRENT_UNIT, new Unit());
+                Session.setAttribute(Constant.SESSION_CURRENT_UNIT_TEMP, new UnitTemp());
+                Session.setAttribute(Constant.SESSION_LOG_OBJECT, LogOut.GetInstance());
+                Session.setAttribute(Constant.SESSION_FIRST_DISP_SUMMARY1, true);
+                Session.setAttribute(Constant.SESSION_FIRST_DISP_SUMMARY2, true);
+                Session.setAttribute(Constant.SESSION_MENU_PAGE, null);
+                // The summary is the first page: it loads the unit lists and reads the transmitter.
+                SeparateSetting summary = factory.getSummary();
+                Session.setAttribute(Constant.SESSION_ACTION, summary);
+                summary.designDisplay();
+                Assert.True(summary.collectdata());
+            });
+            return factory;
+        }
+
+        /// <summary>Opens the all-functions menu at page 1 and presses entry index (0..23, ten a page).</summary>
+        private static FunctionMenu Menu(SCTFactory factory, int index)
+        {
+            Session.setAttribute(Constant.SESSION_TYPE_MENU, (int)FuncMenuType.typeAllFunction);
+            FunctionMenu menu = factory.getFunctionMenu();
+            menu.Page = index / 10 + 1;
+            menu.designDisplay();
+            return menu;
+        }
+
+        /// <summary>
+        /// Presses a menu entry that opens the SCT dialog (frmSCTIndividual), hands the page it shows to look,
+        /// then leaves it with Back; returns the texts of the message boxes answered on the way.
+        /// </summary>
+        private static List<string> OpenDialogPage(SCTFactory factory, int index, Action<SCTForm> look)
+        {
+            FunctionMenu menu = Menu(factory, index);
+            bool seen = false;
+            List<string> texts = TestSupport.AnswerDialogs(() => menu.btnMenu_Click(index % 10), form =>
+            {
+                frmSCTIndividual dialog = form as frmSCTIndividual;
+                if (dialog != null)
+                {
+                    seen = true;
+                    look((SCTForm)dialog.Action);
+                    return DialogResult.Cancel;
+                }
+                return DialogResult.OK;
+            });
+            Assert.True(seen);
+            return texts;
+        }
+
+        /// <summary>Builds the page the program shows for the next display the menu chose, read from the transmitter.</summary>
+        private static FormBase OpenPage(SCTFactory factory, int index)
+        {
+            Menu(factory, index).btnMenu_Click(index % 10);
+            AppNext next = (AppNext)Session.getAttribute(Constant.SESSION_NEXT_DISPLAY);
+            FormBase page;
+            switch (next)
+            {
+                case AppNext.nextSeparateSetting: page = factory.getSeparateSetting(); break;
+                case AppNext.nextCorrect: page = factory.getCorrectForm(); break;
+                case AppNext.nextTwoColumns: page = factory.getTwoColumnsForm(); break;
+                default: throw new InvalidOperationException(next.ToString());
+            }
+            Session.setAttribute(Constant.SESSION_ACTION, page);
+            page.designDisplay();
+            Assert.True(page.collectdata());
+            return page;
+        }
+
+        /// <summary>Reads from the transmitter again, with the progress window the program shows around every read.</summary>
+        private static void Read(FormBase page, Func<bool> read)
+        {
+            page.ComStack.showProgress(1);
+            Assert.True(read());
+            page.ComStack.closeProgress();
+        }
+
+        [Fact]
+        public void MenuOpensEveryPageOfTheSCTDialogWithTheTransmittersValues()
+        {
+            SCTFactory factory = Start();
+            Dictionary<int, Type> pages = new Dictionary<int, Type>
+            {
+                { 2, typeof(SCTRange) }, { 3, typeof(SCTCompensation) }, { 4, typeof(SCTDummyInput) },
+                { 9, typeof(SCTAdjustment) }, { 10, typeof(SCTCalibration) }, { 17, typeof(SCTPPRange) },
+                { 18, typeof(SCTPTRange) }, { 19, typeof(SCTMeasuringGas) }, { 20, typeof(SCTDEOutputMode) },
+                { 22, typeof(SCTDEConf) }, { 23, typeof(SCTUnitConf) },
+            };
+            Dictionary<int, SCTForm> opened = new Dictionary<int, SCTForm>();
+            TestSupport.OnUiThread(() =>
+            {
+                foreach (int index in pages.Keys)
+                {
+                    OpenDialogPage(factory, index, page => opened[index] = page);
+                    Assert.IsType(pages[index], opened[index]);
+                    // Back (or closing the dialog) returns to the function menu.
+                    Assert.Equal(AppNext.nextFunctionMenu, (AppNext)Session.getAttribute(Constant.SESSION_NEXT_DISPLAY));
+                }
+            });
+            // DP range: LRV 0 and URV 0.25 of URL 400 inH2O in kPa; PT range: LRV 0.3 of 900 K in degC.
+            Assert.Equal(24.91, double.Parse(opened[2].screenControl.TextBoxList[1].Value), 2);
+            Assert.Equal(-3.1, double.Parse(opened[18].screenControl.TextBoxList[0].Value), 1);
+            Assert.Equal("kPa", opened[23].screenControl.PullDownList[0].ListItem[opened[23].screenControl.PullDownList[0].Listindex]);
+            Assert.Equal(Text("20116"), opened[3].screenControl.PullDownList[0].ListItem[opened[3].screenControl.PullDownList[0].Listindex]);
+        }
+
+        [Fact]
+        public void MenuOpensEveryOtherPageWithTheTransmittersValues()
+        {
+            SCTFactory factory = Start();
+            Dictionary<int, Type> pages = new Dictionary<int, Type>
+            {
+                { 0, typeof(SCTTAG) }, { 1, typeof(SCTConformity) }, { 5, typeof(SCTDamping) }, { 6, typeof(SCTMonitor) },
+                { 7, typeof(SCTOutputMode) }, { 11, typeof(SCTMemo) }, { 12, typeof(SCTDisplay) }, { 13, typeof(SCTFailSafeDir) },
+                { 14, typeof(SCTPromNo) }, { 15, typeof(SCTSWVersion) }, { 16, typeof(SCTTransmitterTemp) }, { 21, typeof(SCTDeAna) },
+            };
+            TestSupport.OnUiThread(() =>
+            {
+                Dictionary<int, FormBase> opened = new Dictionary<int, FormBase>();
+                foreach (int index in pages.Keys)
+                {
+                    opened[index] = OpenPage(factory, index);
+                    Assert.IsType(pages[index], opened[index]);
+                }
+                Assert.Equal("FT-301", ((SeparateSetting)opened[0]).getMidValue(1));
+                Assert.Equal("5.00", ((SeparateSetting)opened[1]).getMidLabelCaption(1));
+                Assert.Equal(23.9, double.Parse(((SeparateSetting)opened[6]).getMidLabelCaption(3)), 1);
+                Assert.Equal("LINE-A01", ((CorrectForm)opened[11]).textBox[4].Value);
+                Assert.Equal("35.0", ((SeparateSetting)opened[16]).getMidLabelCaption(1));
+            });
+        }
+
+        [Fact]
+        public void TagRejectsATooLongTagAndWritesANewOne()
+        {
+            SCTFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                SeparateSetting page = (SeparateSetting)OpenPage(factory, 0);
+                page.setMidValue(1, "FT-301-LONG");
+                List<string> refused = TestSupport.AnswerDialogs(() => page.cmdButton_Click(2), DialogResult.OK);
+                Assert.Equal(new List<string> { Text("10264") }, refused);
+                ulong status;
+                Read(page, () => page.ComStack.readId(true, 1, out status));
+                Assert.Equal("FT-301", page.ComStack.db.id.Trim());
+
+                page.setMidValue(1, "FT-302");
+                TestSupport.AnswerDialogs(() => page.cmdButton_Click(2), DialogResult.Yes);
+                page.ComStack.db.id = "";
+                Read(page, () => page.ComStack.readId(true, 1, out status));
+                Assert.Equal("FT-302", page.ComStack.db.id.Trim());
+            });
+        }
+
+        [Fact]
+        public void RangeWritesNewValuesThatReadBackChanged()
+        {
+            SCTFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayRange);
+                SCTRangeForm page = factory.getSCTRangeForm();
+                Session.setAttribute(Constant.SESSION_ACTION, page);
+                page.designDisplay();
+                Assert.True(page.collectdata());
+                // LRV 10 kPa and URV 50 kPa as the input pad leaves them, then Write.
+                page.Work1 = 10.0;
+                page.Work2 = 50.0;
+                List<string> asked = TestSupport.AnswerDialogs(() => page.btnCommand_Click(2), DialogResult.Yes);
+                Assert.Contains(Text("10078"), asked);
+                ulong status;
+                Read(page, () => page.ComStack.readLRVSpan(true, 1, out status));
+                SCTDatabase db = (SCTDatabase)page.ComStack.db;
+                Assert.Equal(10.0, db.getLRVDouble(db.Unit_DP), 1);
+                Assert.Equal(50.0, db.getURVDouble(db.Unit_DP), 1);
+            });
+        }
+
+        [Fact]
+        public void DampingWritesTheChosenFilterConstant()
+        {
+            SCTFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                CorrectForm page = (CorrectForm)OpenPage(factory, 5);
+                Assert.Equal("1", page.pullDown[8].ListItem[page.pullDown[8].Listindex]);
+                page.pullDown[8].Listindex = 6;
+                TestSupport.AnswerDialogs(() => page.btnCommand_Click(3), DialogResult.Yes);
+                ulong status;
+                Read(page, () => page.ComStack.read_conf_damp(true, 1, out status));
+                // Code 0x12 (4 s); the conformity bit is kept.
+                Assert.Equal(0x92, page.ComStack.db.conf_damp);
+            });
+        }
+
+        [Fact]
+        public void MemoRejectsTooLongAndWritesANewOne()
+        {
+            SCTFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                CorrectForm page = (CorrectForm)OpenPage(factory, 11);
+                page.textBox[4].Value = "ABCDEFGHIJKLMNOPQ";
+                List<string> refused = TestSupport.AnswerDialogs(() => page.btnCommand_Click(3), DialogResult.OK);
+                Assert.Equal(new List<string> { Text("10256") + "(" + Text("20153") + ")" }, refused);
+
+                page.textBox[4].Value = "PUMP 7";
+                TestSupport.AnswerDialogs(() => page.btnCommand_Click(3), DialogResult.Yes);
+                page.textBox[4].Value = "";
+                TestSupport.AnswerDialogs(() => page.btnCommand_Click(2), DialogResult.Yes);
+                Assert.Equal("PUMP 7", page.textBox[4].Value);
+                Assert.Equal("STEAM", page.textBox[5].Value);
+            });
+        }
+
+        [Fact]
+        public void UnitConfWritesTheChosenDPUnit()
+        {
+            SCTFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayUnitConf);
+                SCTUnitConfForm page = factory.getSCTUnitConfForm();
+                Session.setAttribute(Constant.SESSION_ACTION, page);
+                page.designDisplay();
+                Assert.True(page.collectdata());
+                // Index 4 of the US DP list is inWC (device code 0).
+                page.screenControl.PullDownList[0].Listindex = 4;
+                page.selectChange(0);
+                TestSupport.AnswerDialogs(() => page.btnCommand_Click(2), DialogResult.Yes);
+                SCTCommunication com = (SCTCommunication)page.ComStack;
+                ulong status;
+                Read(page, () => com.read_dp_unit(true, 1, out status));
+                Assert.Equal(0x00, ((SCTDatabase)com.db).dp_unit & 0x0F);
+
+                // Back to kPa (index 0, code 3), as the other tests expect.
+                page.screenControl.PullDownList[0].Listindex = 0;
+                page.selectChange(0);
+                TestSupport.AnswerDialogs(() => page.btnCommand_Click(2), DialogResult.Yes);
+                Read(page, () => com.read_dp_unit(true, 1, out status));
+                Assert.Equal(0x03, ((SCTDatabase)com.db).dp_unit & 0x0F);
+            });
+        }
+
+        [Fact]
+        public void DisplayOpensTheSCTWizardAndTheModeReadsFromTheStatus()
+        {
+            SCTFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                SeparateSetting page = (SeparateSetting)OpenPage(factory, 12);
+                // The wizard button asks frmIndividual for the SCT wizard (2); it opens it as a dialog.
+                Assert.Equal(2, page.rightButton_Click(5));
+                frmSCTWizard wizard = new frmSCTWizard(page);
+                TestSupport.AnswerDialogs(() => wizard.ShowDialog(), DialogResult.Cancel);
+                wizard.Dispose();
+                Assert.IsType<SCTDisplayWizard>(factory.getWizard());
+                // The mode label frmIndividual shows: DP calibration (bit 0 of the second status byte).
+                Assert.Equal(Text("20072"), SCTDatabase.getStatusMode(new byte[] { 0x00, 0x01, 0x00 }));
+                Assert.Equal("", SCTDatabase.getStatusMode(page.ComStack.db.status2));
+            });
+        }
+
+        [Fact]
+        public void UnitChoiceIsAskedOnceAndKeptInTheSettings()
+        {
+            SCTFactory factory = Start();
+            string settings = Path.Combine(TestSupport.Bin, "CommPad.xml");
+            string saved = File.ReadAllText(settings);
+            try
+            {
+                TestSupport.OnUiThread(() =>
+                {
+                    ChooseUnit unit = factory.getChooseUint();
+                    Assert.True(unit.HasChooseUnit());
+                    Assert.False(unit.IsChoosed());
+                    // OK on the unit dialog keeps the first unit set ("0") in CommPad.xml and the settings.
+                    TestSupport.AnswerDialogs(() => unit.ShowDialog(), form =>
+                    {
+                        foreach (Control control in form.Controls)
+                        {
+                            if (control is Button && control.Text == ((ResourceManager)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SELRINIA_RESMNG)).GetString("00004"))
+                            {
+                                ((Button)control).PerformClick();
+                            }
+                        }
+                        return DialogResult.OK;
+                    });
+                    unit.Dispose();
+                    Assert.True(unit.IsChoosed());
+                    Assert.Contains("name=\"unitSCT\" value=\"0\"", File.ReadAllText(settings));
+                });
+            }
+            finally
+            {
+                File.WriteAllText(settings, saved);
+                ((System.Collections.Hashtable)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SYSPRM))["unitSCT"] = "";
+            }
+        }
+
+        [Fact]
+        public void StartShowsTheSummaryReadFromTheTransmitter()
+        {
+            SCTFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                SeparateSetting summary = (SeparateSetting)Session.getAttribute(Constant.SESSION_ACTION);
+                Assert.IsType<SCTSummary>(summary);
+                // Output 0.5 of the range; DP input 0.125 of URL 400 inH2O = 50 inH2O = 12.45 kPa.
+                Assert.Equal("50.00", summary.getMidLabelCaption(0));
+                Assert.Equal(12.45, double.Parse(summary.getMidLabelCaption(1)), 2);
+                Assert.Equal("kPa", summary.getRightLabelCaption(1));
+                Assert.Equal("FT-301", summary.ComStack.db.id.Trim());
+            });
+        }
+    }
+}

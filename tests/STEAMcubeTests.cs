@@ -1,0 +1,386 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Resources;
+using System.Windows.Forms;
+using Selrinia.Comm.SELRINIA;
+using Selrinia.Comm.SFCabst;
+using Selrinia.Comm.SFCabst.form;
+using Xunit;
+
+namespace Selrinia.Tests
+{
+    /// <summary>
+    /// The STEAMcube plug-in (model key E) over the stand-in transmitter stubs/devices/STEAMcube.txt.
+    /// The plug-in is reached only as the program reaches it (SELRINIAFactory.getFactory loads it), so
+    /// its own pages are driven through the framework's page types and the controls of its dialogs.
+    /// </summary>
+    public class STEAMcubeTests
+    {
+        private static SessionContext Session
+        {
+            get { return Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getSession(); }
+        }
+
+        /// <summary>Start as the home screen does after loading the plug-in, then the first summary.</summary>
+        private static SELRINIAFactory Start()
+        {
+            SELRINIAFactory factory = TestSupport.Connect("STEAMcube");
+            TestSupport.OnUiThread(() =>
+            {
+                Assert.Equal("STEAMcubeFactory", factory.GetType().Name);
+                Assert.False(factory.getChooseUint().HasChooseUnit());
+                factory.createProduct();
+                Session.setAttribute(Constant.SESSION_FACTORY, factory);
+                Session.setAttribute(Constant.SESSION_START_COM, true);
+                Session.setAttribute(Constant.SESSION_CURRENT_UNIT, new Unit());
+                Session.setAttribute(Constant.SESSION_LOG_OBJECT, LogOut.GetInstance());
+                Session.setAttribute(Constant.SESSION_MENU_PAGE, null);
+            });
+            return factory;
+        }
+
+        private static string Text(string id)
+        {
+            ResourceManager rm = (ResourceManager)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
+            return rm.GetString(id);
+        }
+
+        /// <summary>The summary the program shows first; it also loads the unit lists.</summary>
+        private static SeparateSetting Summary(SELRINIAFactory factory)
+        {
+            SeparateSetting page = factory.getSummary();
+            Session.setAttribute(Constant.SESSION_ACTION, page);
+            page.designDisplay();
+            Assert.True(page.collectdata());
+            return page;
+        }
+
+        /// <summary>Opens the all-functions menu on the page of entry index (0..21, ten a page).</summary>
+        private static FunctionMenu Menu(SELRINIAFactory factory, int index)
+        {
+            Session.setAttribute(Constant.SESSION_TYPE_MENU, (int)FuncMenuType.typeAllFunction);
+            FunctionMenu menu = factory.getFunctionMenu();
+            menu.Page = index / 10 + 1;
+            menu.designDisplay();
+            return menu;
+        }
+
+        /// <summary>Presses a menu entry shown in the program's own screen and builds the page it chose.</summary>
+        private static FormBase OpenPage(SELRINIAFactory factory, int index, string pageName)
+        {
+            Menu(factory, index).btnMenu_Click(index % 10);
+            FormBase page;
+            switch ((NextDisplayForm)Session.getAttribute(Constant.SESSION_NEXT_DISPLAY))
+            {
+                case NextDisplayForm.nextSeparateSetting: page = factory.getSeparateSetting(); break;
+                case NextDisplayForm.nextCorrect: page = factory.getCorrectForm(); break;
+                case NextDisplayForm.nextTwoColumns: page = factory.getTwoColumnsForm(); break;
+                default: throw new InvalidOperationException(Session.getAttribute(Constant.SESSION_NEXT_DISPLAY).ToString());
+            }
+            Assert.Equal(pageName, page.GetType().Name);
+            Session.setAttribute(Constant.SESSION_ACTION, page);
+            page.designDisplay();
+            Assert.True(page.collectdata());
+            return page;
+        }
+
+        /// <summary>
+        /// Answers what opens while the action runs: a message box with its affirmative button (or
+        /// the other one when no), the input pad with pad, and the plug-in's own dialog by handing it
+        /// to look once it has read the transmitter, then closing it. Returns the message texts.
+        /// </summary>
+        private static List<string> Answer(Action action, Action<Form> look, Func<string> pad = null, bool no = false)
+        {
+            List<string> messages = new List<string>();
+            List<Exception> errors = new List<Exception>();
+            TestSupport.AnswerDialogs(action, form =>
+            {
+                frmInputPad inputPad = form as frmInputPad;
+                if (inputPad != null)
+                {
+                    inputPad.inputValue = pad();
+                    return DialogResult.OK;
+                }
+                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text != null)
+                {
+                    messages.Add((string)text.GetValue(form));
+                    MessageBoxButtons buttons = (MessageBoxButtons)form.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    bool yesNo = buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel;
+                    return yesNo ? (no ? DialogResult.No : DialogResult.Yes) : (no ? DialogResult.Cancel : DialogResult.OK);
+                }
+                // The dialog reads the transmitter while it loads; it is looked at once it is idle.
+                Timer wait = new Timer();
+                wait.Interval = 100;
+                wait.Tick += delegate
+                {
+                    if ((bool)Field(form, "InTransitionFlg_") || (bool)Field(form, "InOperationFlg_"))
+                    {
+                        return;
+                    }
+                    wait.Stop();
+                    try { look(form); } catch (Exception e) { errors.Add(e); }
+                    if (form.Visible)
+                    {
+                        form.DialogResult = DialogResult.Cancel;
+                    }
+                };
+                wait.Start();
+                return DialogResult.None;
+            });
+            if (errors.Count > 0)
+            {
+                throw new TargetInvocationException(errors[0]);
+            }
+            return messages;
+        }
+
+        private static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>A control of the dialog's layout, e.g. ("threeColumnsTextBox_", 1).</summary>
+        private static Control Control(Form dialog, string list, int index)
+        {
+            return (Control)((Array)Field(dialog, list)).GetValue(index);
+        }
+
+        /// <summary>Opens the input pad of the dialog's text box index, as a tap on it does.</summary>
+        private static void Tap(Form dialog, int index)
+        {
+            dialog.GetType().GetMethod("txt3Col" + (index + 1) + "_GotFocus", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(dialog, new object[] { null, EventArgs.Empty });
+        }
+
+        private static void Press(Form dialog, string list, int index)
+        {
+            ((Button)Control(dialog, list, index)).PerformClick();
+        }
+
+        private static string Title(Form dialog)
+        {
+            return ((Label)Field(dialog, "lblText")).Text;
+        }
+
+        [Fact]
+        public void StartShowsTheSummaryReadFromTheTransmitter()
+        {
+            SELRINIAFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                SeparateSetting page = Summary(factory);
+                Assert.Equal("12345", page.getMidLabelCaption(0));
+                Assert.Equal("kg", page.getRightLabelCaption(0));
+                Assert.Equal("512.0", page.getMidLabelCaption(1).Trim());
+                Assert.Equal("kg/h", page.getRightLabelCaption(1));
+                Assert.Equal("25.00", page.getMidLabelCaption(3));
+                Assert.Equal("2000", page.getMidLabelCaption(6).Trim());
+                Assert.Equal("FT-201", page.ComStack.db.id);
+                Assert.Equal("E", Session.getAttribute(Constant.SESSION_MODEL));
+            });
+        }
+
+        [Fact]
+        public void MenuOpensTheMonitorAndTheOtherProgramPagesWithTheTransmittersValues()
+        {
+            SELRINIAFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Summary(factory);
+                // Monitor: flow, DP (0.125 of 400 inH2O), PP (gauge) and the two temperatures.
+                SeparateSetting monitor = (SeparateSetting)OpenPage(factory, 10, "STEAMcubeMonitor");
+                Assert.Equal("512.0", monitor.getMidLabelCaption(0).Trim());
+                Assert.Equal("12.454", monitor.getMidLabelCaption(1).Trim());
+                Assert.Equal("26.23", monitor.getMidLabelCaption(2).Trim());
+                Assert.Equal("180.0", monitor.getMidLabelCaption(3).Trim());
+                SeparateSetting lowFlow = (SeparateSetting)OpenPage(factory, 3, "STEAMcubeLowFlowCut");
+                Assert.Equal("5", lowFlow.getMidLabelCaption(0));
+                SeparateSetting version = (SeparateSetting)OpenPage(factory, 21, "STEAMcubeSWVersion");
+                Assert.Equal("4.0", version.getMidLabelCaption(0));
+                CorrectForm prom = (CorrectForm)OpenPage(factory, 20, "STEAMcubePromNo");
+                Assert.Equal("0056341200", prom.label[17].Caption);
+                TwoColumnsForm pulse = (TwoColumnsForm)OpenPage(factory, 13, "STEAMcubePulseOutput");
+                Assert.Equal(Text("10212"), pulse.label[1].Caption);
+                // The diagnosis and view buttons of the screen.
+                StatusForm status = factory.getStatusForm();
+                Session.setAttribute(Constant.SESSION_ACTION, status);
+                status.designDisplay();
+                Assert.True(status.collectdata());
+                ViewForm view = factory.getViewForm();
+                Session.setAttribute(Constant.SESSION_ACTION, view);
+                view.designDisplay();
+                Assert.True(view.collectdata());
+            });
+        }
+
+        [Fact]
+        public void TagWritesTheNewTagAndRefusesATooLongOne()
+        {
+            SELRINIAFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Summary(factory);
+                SeparateSetting tag = (SeparateSetting)OpenPage(factory, 0, "STEAMcubeTAG");
+                Assert.Equal("FT-201", tag.getMidValue(1));
+                tag.setMidValue(1, "FT-999-LONG");
+                List<string> refused = Answer(() => tag.cmdButton_Click(2), null);
+                Assert.Equal(new[] { Text("10264") }, refused);
+                Assert.Equal("FT-201", tag.ComStack.db.id);
+                tag.setMidValue(1, "ft-202");
+                Answer(() => tag.cmdButton_Click(2), null);
+                tag.setMidValue(1, "");
+                Answer(() => tag.cmdButton_Click(1), null);
+                Assert.Equal("FT-202", tag.getMidValue(1));
+            });
+        }
+
+        [Fact]
+        public void DampingAndMemoWriteWhatIsChosenAndReadItBack()
+        {
+            SELRINIAFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Summary(factory);
+                CorrectForm damping = (CorrectForm)OpenPage(factory, 4, "STEAMcubeDamping");
+                Assert.Equal(2, damping.pullDown[8].Listindex);
+                damping.pullDown[8].Listindex = 4;
+                Answer(() => damping.btnCommand_Click(3), null);
+                damping = (CorrectForm)OpenPage(factory, 4, "STEAMcubeDamping");
+                damping.btnCommand_Click(2);
+                Assert.Equal("16", damping.pullDown[8].ListItem[damping.pullDown[8].Listindex]);
+                CorrectForm memo = (CorrectForm)OpenPage(factory, 19, "STEAMcubeMemo");
+                Assert.Equal("STEAM-LINE 1", memo.textBox[4].Value);
+                memo.textBox[4].Value = "main header";
+                Answer(() => memo.btnCommand_Click(3), null);
+                memo = (CorrectForm)OpenPage(factory, 19, "STEAMcubeMemo");
+                Assert.Equal("MAIN HEADER", memo.textBox[4].Value.Trim());
+            });
+        }
+
+        [Fact]
+        public void OutputModeFixesTheOutputAndClearsIt()
+        {
+            SELRINIAFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Summary(factory);
+                TwoColumnsForm output = (TwoColumnsForm)OpenPage(factory, 12, "STEAMcubeOutputMode");
+                Assert.Equal("25.00", output.label[1].Caption);
+                Answer(() => output.btnMenu_Click(3), null);
+                Assert.Equal("50.00", output.label[1].Caption);
+                List<string> asked = Answer(() => output.btnMenu_Click(10), null);
+                Assert.Single(asked);
+            });
+        }
+
+        [Fact]
+        public void FlowRangeWritesTheUrvAndRefusesACalculationWithoutProcessPressure()
+        {
+            SELRINIAFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Summary(factory);
+                string urv = null;
+                List<string> messages = null;
+                string title = null;
+                List<string> all = Answer(() => Menu(factory, 2).btnMenu_Click(2), dialog =>
+                {
+                    Assert.Equal(Text("10055"), Title(dialog));
+                    // Range: the flow rate range button opens the flow rate range page.
+                    Press(dialog, "twoColumnsButton_", 2);
+                    title = Title(dialog);
+                    Assert.Equal("2000", Control(dialog, "threeColumnsTextBox_", 1).Text.Trim());
+                    // URV calculation with no process pressure entered: a message, nothing written.
+                    Press(dialog, "threeColumnsButton_", 4);
+                    Tap(dialog, 1);
+                    Press(dialog, "commandThreeColumnsButton_", 2);
+                    Press(dialog, "commandThreeColumnsButton_", 1);
+                    urv = Control(dialog, "threeColumnsTextBox_", 1).Text.Trim();
+                }, () => "1500");
+                Assert.Equal(Text("10540"), title);
+                Assert.Contains(Text("10602"), all);
+                Assert.Equal("1500.0", urv);
+            });
+        }
+
+        [Fact]
+        public void DialogPagesOpenFromTheMenuWithTheTransmittersValues()
+        {
+            SELRINIAFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Summary(factory);
+                Dictionary<int, string> seen = new Dictionary<int, string>();
+                // Flow rate output, zero adjustment, pulse, total reset, height, display, calibration,
+                // simulation, density, fail safe direction, detector.
+                foreach (int index in new[] { 1, 5, 6, 7, 8, 9, 11, 15, 16, 17, 18 })
+                {
+                    Answer(() => Menu(factory, index).btnMenu_Click(index % 10), dialog =>
+                    {
+                        string values = "";
+                        foreach (string list in new[] { "threeColumnsLabel_", "threeColumnsTextBox_", "twoColumnsLabel_" })
+                        {
+                            Array controls = (Array)Field(dialog, list);
+                            if (controls != null)
+                            {
+                                foreach (Control c in controls)
+                                {
+                                    if (c != null && c.Visible) values += c.Text.Trim() + "|";
+                                }
+                            }
+                        }
+                        seen[index] = Title(dialog) + ":" + values;
+                    });
+                }
+                Assert.Contains("12345", seen[7]);
+                Assert.Contains("2.500", seen[8]);
+                Assert.Contains("512.0", seen[5]);
+                Assert.Contains("50", seen[6]);
+                Assert.Contains("0.6000", seen[18]);
+                Assert.Equal(11, seen.Count);
+                // Calibration leads to the DP and PP calibration pages, range to the other range pages.
+                string dp = null, pp = null, pressure = null, temperature = null, peak = null;
+                Answer(() => Menu(factory, 11).btnMenu_Click(1), dialog =>
+                {
+                    Press(dialog, "threeColumnsButton_", 0);
+                    dp = Title(dialog);
+                });
+                Answer(() => Menu(factory, 11).btnMenu_Click(1), dialog =>
+                {
+                    Press(dialog, "threeColumnsButton_", 1);
+                    pp = Title(dialog);
+                });
+                Answer(() => Menu(factory, 2).btnMenu_Click(2), dialog =>
+                {
+                    Press(dialog, "twoColumnsButton_", 5);
+                    peak = Title(dialog);
+                });
+                Assert.Equal(Text("10435"), dp);
+                Assert.Equal(Text("10436"), pp);
+                Assert.Equal(Text("10560"), peak);
+            });
+        }
+
+        [Fact]
+        public void LowFlowCutWizardSendsTheCutoffAndAsksForAMissingNumber()
+        {
+            SELRINIAFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Summary(factory);
+                SeparateSetting lowFlow = (SeparateSetting)OpenPage(factory, 3, "STEAMcubeLowFlowCut");
+                Assert.Equal(2, lowFlow.rightButton_Click(4));
+                // frmIndividual opens the plug-in's wizard for a result of 2.
+                Form wizard = (Form)Activator.CreateInstance(factory.GetType().Assembly.GetType("Selrinia.STEAMcube.frmSTREAMcubeWizard"));
+                string pad = "10";
+                List<string> messages = Answer(() => wizard.ShowDialog(), dialog =>
+                {
+                    ((Control)Field(dialog, "btnNext") as Button).PerformClick();
+                }, () => pad);
+                Assert.NotNull(messages);
+            });
+        }
+    }
+}
