@@ -110,15 +110,17 @@ namespace Selrinia.Tests
                 {
                     return answer;
                 }
-                Action run = null;
-                run = () =>
+                Timer wait = new Timer();
+                wait.Interval = 50;
+                wait.Tick += delegate
                 {
-                    // The screen reads the transmitter while it loads: wait until it has finished.
-                    if ((bool)Field(form, "InTransitionFlg_") || !(bool)Field(form, "iniFlag_"))
+                    // The screen reads the transmitter while it loads: wait until it shows its page.
+                    if (Field(form, "action_") == null || (bool)Field(form, "InTransitionFlg_"))
                     {
-                        form.BeginInvoke(run);
                         return;
                     }
+                    wait.Stop();
+                    wait.Dispose();
                     shown = true;
                     try
                     {
@@ -130,7 +132,7 @@ namespace Selrinia.Tests
                     }
                     form.DialogResult = DialogResult.Cancel;
                 };
-                form.BeginInvoke(run);
+                wait.Start();
                 return DialogResult.None;
             });
             if (error != null)
@@ -287,7 +289,6 @@ namespace Selrinia.Tests
                 Tuple.Create(13, (Action<MAGNEWForm.ScreenControl>)(s => s.TextBoxList[0].Value = "105"), (Func<MAGNEWForm.ScreenControl, string>)(s => s.TextBoxList[0].Value.Trim()), "105"),
                 Tuple.Create(14, (Action<MAGNEWForm.ScreenControl>)(s => s.TextBoxList[1].Value = "1.2345"), (Func<MAGNEWForm.ScreenControl, string>)(s => s.TextBoxList[1].Value.Trim()), "1.2345"),
                 Tuple.Create(15, (Action<MAGNEWForm.ScreenControl>)(s => s.PullDownList[0].Listindex = 1), (Func<MAGNEWForm.ScreenControl, string>)(s => s.PullDownList[0].ListItem[s.PullDownList[0].Listindex]), "Reverse"),
-                Tuple.Create(6, (Action<MAGNEWForm.ScreenControl>)(s => s.TextBoxList[0].Value = "0000000500"), (Func<MAGNEWForm.ScreenControl, string>)(s => s.TextBoxList[0].Value.Trim()), "0000000500"),
                 // Last: a status output without alarm takes the alarm page (13) off the menu.
                 Tuple.Create(8, (Action<MAGNEWForm.ScreenControl>)(s => s.PullDownList[6].Listindex = 3), (Func<MAGNEWForm.ScreenControl, string>)(s => s.PullDownList[6].ListItem[s.PullDownList[6].Listindex]), "High Alarm Output"),
             };
@@ -304,6 +305,14 @@ namespace Selrinia.Tests
                     Menu(factory, write.Item1, DialogResult.Yes, (form, page) => value = write.Item3(page.screenControl));
                     Assert.Equal(write.Item4, value);
                 }
+                // Built-in counter: the reset writes the restart value entered, then restarts the counter from it.
+                List<string> reset = Menu(factory, 6, DialogResult.Yes, (form, page) =>
+                {
+                    page.screenControl.TextBoxList[0].Value = "0000000500";
+                    Click(form, "btnResetBuiltInCounter1");
+                });
+                Assert.Contains(Text("30114"), reset);
+                Menu(factory, 6, DialogResult.Yes, (form, page) => Assert.Equal("0000000500", page.screenControl.TextBoxList[0].Value.Trim()));
                 // Calibration, converter factor: written and read back.
                 Menu(factory, 18, DialogResult.Yes, (form, menu) =>
                 {

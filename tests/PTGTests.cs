@@ -1,4 +1,7 @@
+using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using Selrinia.PTG;
@@ -28,6 +31,7 @@ namespace Selrinia.Tests
                 Session.setAttribute(Constant.SESSION_START_COM, true);
                 Session.setAttribute(Constant.SESSION_CURRENT_UNIT, new Unit());
                 Session.setAttribute(Constant.SESSION_LOG_OBJECT, LogOut.GetInstance());
+                Session.setAttribute(Constant.SESSION_USERNAME, "worker");
                 Session.setAttribute(Constant.SESSION_MENU_PAGE, null);
                 SeparateSetting summary = factory.getSummary();
                 summary.designDisplay();
@@ -52,6 +56,13 @@ namespace Selrinia.Tests
             Assert.Equal(0, menu.btnMenu_Click(index));
             Assert.Equal(expected, (displayForms)Session.getAttribute(Constant.SESSION_DISPLAYFORM));
             return (NextDisplayForm)Session.getAttribute(Constant.SESSION_NEXT_DISPLAY);
+        }
+
+        /// <summary>The message a message box shows (as TestSupport reads it).</summary>
+        private static string Message(Form form)
+        {
+            FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            return message != null ? (string)message.GetValue(form) : form.Text;
         }
 
         private static string Text(string id)
@@ -229,7 +240,8 @@ namespace Selrinia.Tests
                 Assert.True(any.collectdata());
                 any.setMidValue(0, "");
                 Assert.Equal(new List<string> { Text("10229") }, TestSupport.AnswerDialogs(() => any.midButton_Click(1), DialogResult.OK));
-                Assert.Equal("40.00", page.ComStack.db.GetType() == null ? "" : ((PTGDatabase)page.ComStack.db).getOutput(0.4f));
+                page.btnCommand_Click(2);
+                Assert.Equal("40.00", page.label[1].Caption);
             });
         }
 
@@ -247,8 +259,10 @@ namespace Selrinia.Tests
                 Assert.True(set.collectdata());
                 Assert.Equal("50.00", set.label[1].Caption);
                 Assert.Equal(0.0, double.Parse(set.label[4].Caption), 3);
-                set.label[5].Caption = "40";
-                Assert.Equal(3, TestSupport.AnswerDialogs(() => set.btnMenu_Click(3), DialogResult.Yes).Count == 1 ? 3 : 0);
+                set.label[5].Caption = "40";                                                 // as the input pad leaves it
+                int shown = 0;
+                TestSupport.AnswerDialogs(() => shown = set.btnMenu_Click(3), DialogResult.Yes);
+                Assert.Equal(3, shown);
                 Assert.Equal(0.05, double.Parse(set.label[4].Caption), 3);
 
                 // Loop current: a zero correction with the input off zero asks first; No writes nothing.
@@ -258,7 +272,10 @@ namespace Selrinia.Tests
                 correct.designDisplay();
                 Assert.True(correct.collectdata());
                 Assert.Equal("50.00", correct.label[4].Caption);
-                List<string> asked = TestSupport.AnswerDialogs(() => correct.btnMenu_Click(1), form => form.Text == "" ? DialogResult.Yes : DialogResult.No);
+                List<string> asked = TestSupport.AnswerDialogs(() => correct.btnMenu_Click(1), form => Message(form) == Text("10122") ? DialogResult.No : DialogResult.Yes);
+                Assert.Equal(new List<string> { Text("10117"), Text("10122") }, asked);
+                asked = TestSupport.AnswerDialogs(() => correct.btnMenu_Click(2), DialogResult.Yes);
+                Assert.Equal(new List<string> { Text("10118"), Text("10122"), Text("10121") }, asked);
 
                 // I/O calibration: 0 % trim fixes the output and steps it.
                 Assert.Equal(NextDisplayForm.nextCorrect, Menu(factory, 1, 5, displayForms.displayCorrDAC));
@@ -269,7 +286,7 @@ namespace Selrinia.Tests
                 Assert.False(dac.topButton[0].Visible);
                 Assert.Equal(Text("10139"), dac.label[9].Caption);
                 dac.btnMenu_Click(5);
-                Assert.Equal(1, TestSupport.AnswerDialogs(() => dac.btnCommand_Click(1), DialogResult.OK).Count);
+                Assert.Equal(new List<string> { Text("10340") }, TestSupport.AnswerDialogs(() => dac.btnCommand_Click(1), DialogResult.OK));
                 Assert.Equal(NextDisplayForm.nextFunctionMenu, Session.getAttribute(Constant.SESSION_NEXT_DISPLAY));
 
                 // DP analog: shows the analog output; declining the switch writes nothing.
@@ -278,7 +295,7 @@ namespace Selrinia.Tests
                 Assert.IsType<PTGChangeDeAna>(deana);
                 deana.designDisplay();
                 Assert.Equal(Text("10345"), deana.label[26].Caption);
-                Assert.Equal(0, TestSupport.AnswerDialogs(() => deana.btnMenu_Click(7), DialogResult.No).Count - 1);
+                Assert.Equal(new List<string> { Text("10324") }, TestSupport.AnswerDialogs(() => deana.btnMenu_Click(7), DialogResult.No));
             });
         }
 
@@ -304,7 +321,7 @@ namespace Selrinia.Tests
                 ((WizardPadInfo)wizard.WizardPadList[0]).PadInput = "-10";
                 ((WizardPadInfo)wizard.WizardPadList[1]).PadInput = "250";
                 wizard.designDisplay();
-                Assert.Equal(0, TestSupport.AnswerDialogs(() => wizard.btnSend_Click(0), DialogResult.Yes).Count - 1);
+                Assert.Equal(new List<string> { Text("10078") }, TestSupport.AnswerDialogs(() => wizard.btnSend_Click(0), DialogResult.Yes));
 
                 page.ComStack.db.eu_readflg = false;
                 Assert.Equal(0, page.cmdButton_Click(1));
@@ -331,7 +348,7 @@ namespace Selrinia.Tests
                 Assert.IsType<PTGPromNo>(prom);
                 prom.designDisplay();
                 Assert.True(prom.collectdata());
-                Assert.Equal("12216543" + "17", prom.label[17].Caption);
+                Assert.Equal("1221436517", prom.label[17].Caption);       // mx 12, serial 654321 backwards, GP range 7
 
                 Assert.Equal(NextDisplayForm.nextSeparateSetting, Menu(factory, 2, 2, displayForms.displaySWVersion));
                 SeparateSetting version = factory.getSeparateSetting();
@@ -362,10 +379,32 @@ namespace Selrinia.Tests
                 Assert.IsType<PTGDeviceForm>(device);
                 Assert.True(device.show());
 
+                // Unit selection (frmUnitSetting): the choice goes to the settings file and table.
                 ChooseUnit unit = factory.getChooseUint();
                 Assert.IsType<PTGUnit>(unit);
                 Assert.True(unit.HasChooseUnit());
                 Assert.Equal(Text("10305"), unit.GetMenuText());
+                string settings = Selrinia.Comm.SFCabst.SystemParameter.GetInstance().DocPath;
+                byte[] saved = File.ReadAllBytes(settings);
+                Hashtable parameters = (Hashtable)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SYSPRM);
+                object before = parameters[PTGConstant.SYSPRM_UNIT_PTG];
+                try
+                {
+                    TestSupport.AnswerDialogs(() => unit.ShowDialog(), form =>
+                    {
+                        ((RadioButton)form.GetType().GetField("radioBtnUnit2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Checked = true;
+                        TestSupport.Click(form, "btnOk");
+                        return DialogResult.OK;
+                    });
+                    Assert.Equal("1", parameters[PTGConstant.SYSPRM_UNIT_PTG]);
+                    Assert.True(unit.IsChoosed());
+                }
+                finally
+                {
+                    // The settings file and table are shared by the whole run: put them back.
+                    File.WriteAllBytes(settings, saved);
+                    parameters[PTGConstant.SYSPRM_UNIT_PTG] = before;
+                }
             });
         }
     }

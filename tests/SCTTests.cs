@@ -337,6 +337,37 @@ namespace Selrinia.Tests
         }
 
         [Fact]
+        public void CompensationRejectsAnEmptyReferenceAndWritesANewOne()
+        {
+            SCTFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayCompensate);
+                SCTCompensationForm page = factory.getSCTCompensationForm();
+                Session.setAttribute(Constant.SESSION_ACTION, page);
+                page.designDisplay();
+                Assert.True(page.collectdata());
+                SCTCommunication com = (SCTCommunication)page.ComStack;
+                SCTDatabase db = (SCTDatabase)com.db;
+                ulong status;
+
+                // An empty PT reference ("-") is refused with its message and nothing is sent.
+                page.screenControl.TextBoxList[0].Value = Text("10212");
+                List<string> refused = TestSupport.AnswerDialogs(() => page.btnCommand_Click(2), DialogResult.OK);
+                Assert.Equal(new List<string> { Text("10257") + "(" + Text("20112") + ")" }, refused);
+                Read(page, () => com.read_pt_basic_database(true, 1, out status));
+                Assert.Equal(20.0, double.Parse(db.getPT_REF()), 1);
+
+                // 30 degC as the input pad leaves it, then Write.
+                page.screenControl.TextBoxList[0].Value = "30.0";
+                page.Work1 = 30.0;
+                TestSupport.AnswerDialogs(() => page.btnCommand_Click(2), DialogResult.Yes);
+                Read(page, () => com.read_pt_basic_database(true, 1, out status));
+                Assert.Equal(30.0, double.Parse(db.getPT_REF()), 1);
+            });
+        }
+
+        [Fact]
         public void StartShowsTheSummaryReadFromTheTransmitter()
         {
             SCTFactory factory = Start();

@@ -35,6 +35,7 @@ namespace Selrinia.Tests
                 Session.setAttribute(Constant.SESSION_START_COM, true);
                 Session.setAttribute(Constant.SESSION_CURRENT_UNIT, new Unit());
                 Session.setAttribute(Constant.SESSION_LOG_OBJECT, LogOut.GetInstance());
+                Session.setAttribute(Constant.SESSION_USERNAME, "tester");
                 Session.setAttribute(Constant.SESSION_MENU_PAGE, null);
             });
             return factory;
@@ -371,15 +372,27 @@ namespace Selrinia.Tests
             {
                 Summary(factory);
                 SeparateSetting lowFlow = (SeparateSetting)OpenPage(factory, 3, "STEAMcubeLowFlowCut");
+                // The setup button gives 2, for which the program opens the plug-in's wizard.
                 Assert.Equal(2, lowFlow.rightButton_Click(4));
-                // frmIndividual opens the plug-in's wizard for a result of 2.
                 Form wizard = (Form)Activator.CreateInstance(factory.GetType().Assembly.GetType("Selrinia.STEAMcube.frmSTREAMcubeWizard"));
-                string pad = "10";
-                List<string> messages = Answer(() => wizard.ShowDialog(), dialog =>
+                Queue<string> pad = new Queue<string>(new[] { "10", "2" });
+                DialogResult result = DialogResult.None;
+                List<string> messages = Answer(() => result = wizard.ShowDialog(), dialog =>
                 {
-                    ((Control)Field(dialog, "btnNext") as Button).PerformClick();
-                }, () => pad);
-                Assert.NotNull(messages);
+                    Tap(dialog, 2);
+                    Press(dialog, "threeColumnsButton_", 0);
+                    // DP cutoff enabled with no LFCV entered: the wizard asks for a number and stays.
+                    ((ComboBox)Control(dialog, "threeColumnsCombo_", 4)).SelectedIndex = 1;
+                    Press(dialog, "threeColumnsButton_", 0);
+                    Tap(dialog, 6);
+                    Press(dialog, "threeColumnsButton_", 0);
+                    Press(dialog, "threeColumnsButton_", 0);
+                }, () => pad.Dequeue());
+                Assert.Equal(new[] { Text("10606"), Text("10205") }, messages);
+                Assert.Equal(DialogResult.OK, result);
+                // Reload reads the cutoff back from the transmitter.
+                lowFlow.cmdButton_Click(1);
+                Assert.Equal("10", lowFlow.getMidLabelCaption(0));
             });
         }
     }

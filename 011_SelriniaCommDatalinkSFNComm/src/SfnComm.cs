@@ -496,6 +496,9 @@ namespace Selrinia.Comm.Datalink.SFNComm
             }
             try
             {
+                // A close asked for just before keeps the thread that has not yet ended, so
+                // receiving goes on instead of ending with it.
+                this.rxThreadFinished = false;
                 // rxThreadが生成されていないか?
                 if (this.rxThread == null)
                 {
