@@ -72,9 +72,11 @@ namespace Selrinia.Tests
             TestSupport.AnswerDialogs(() =>
             {
                 com.Open();
+                com.showProgress(2);
                 written = com.writeId(1, "PT-7", out status);
                 com.db.id = "";
                 read = com.readBasicDatabase(true, 1, out status);
+                com.closeProgress();
                 com.Close();
             }, DialogResult.OK);
             Assert.True(written && read);

@@ -460,12 +460,11 @@ namespace Selrinia.Tests
         }
 
         [Fact]
-        public void MistakesGiveTheirMessageAndWriteNothing()
+        public void AlarmRefusesAHighHighBelowTheLowLowAndWritesNothing()
         {
             MAGNEWFactory factory = Start();
             TestSupport.OnUiThread(() =>
             {
-                // High-high alarm below the low-low alarm.
                 List<string> told = Menu(factory, 13, DialogResult.OK, (form, page) =>
                 {
                     page.screenControl.TextBoxList[0].Value = "-20";
@@ -474,8 +473,15 @@ namespace Selrinia.Tests
                 Assert.Contains(Text("30205"), told);
                 Assert.DoesNotContain(Text("10078"), told);
                 Menu(factory, 13, DialogResult.OK, (form, page) => Assert.Equal("110", page.screenControl.TextBoxList[0].Value.Trim()));
+            });
+        }
 
-                // A tag of more than 8 characters.
+        [Fact]
+        public void TagRefusesMoreThanEightCharactersAndWritesNothing()
+        {
+            MAGNEWFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
                 Session.setAttribute(Constant.SESSION_TYPE_MENU, (int)FuncMenuType.typeAllFunction);
                 FunctionMenu menu = factory.getFunctionMenu();
                 menu.designDisplay();

@@ -58,7 +58,6 @@ namespace Selrinia.AVP
 
 		private void InitializeComponent()
 		{
-			System.Drawing.Font font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.lblText = new System.Windows.Forms.Label();
 			this.lblUser = new System.Windows.Forms.Label();
@@ -75,17 +74,17 @@ namespace Selrinia.AVP
 			this.panel1.Size = new System.Drawing.Size(240, 24);
 			this.panel1.Controls.Add(this.lblUser);
 			this.panel1.Controls.Add(this.lblText);
-			this.lblText.Font = font;
+			this.lblText.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
 			this.lblText.Location = new System.Drawing.Point(0, 8);
 			this.lblText.Size = new System.Drawing.Size(143, 16);
 			this.lblUser.Font = new System.Drawing.Font("Courier New", 9F, System.Drawing.FontStyle.Regular);
 			this.lblUser.Location = new System.Drawing.Point(140, 8);
 			this.lblUser.Size = new System.Drawing.Size(100, 16);
 			this.lblUser.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.lblKishu.Font = font;
+			this.lblKishu.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
 			this.lblKishu.Location = new System.Drawing.Point(0, 28);
 			this.lblKishu.Size = new System.Drawing.Size(120, 16);
-			this.lblTag.Font = font;
+			this.lblTag.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
 			this.lblTag.Location = new System.Drawing.Point(120, 28);
 			this.lblTag.Size = new System.Drawing.Size(120, 16);
 			this.timer1.Interval = 1;
@@ -115,7 +114,7 @@ namespace Selrinia.AVP
 			}
 			for (int i = 0; i < this.textBox_.Length; i++)
 			{
-				this.textBox_[i].Font = font;
+				this.textBox_[i].Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
 				this.textBox_[i].Size = new System.Drawing.Size(70, 19);
 				this.textBox_[i].TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 				this.textBox_[i].Visible = false;
@@ -153,7 +152,7 @@ namespace Selrinia.AVP
 			for (int i = 0; i < this.cmdButton_.Length; i++)
 			{
 				this.cmdButton_[i] = new System.Windows.Forms.Button();
-				this.cmdButton_[i].Font = font;
+				this.cmdButton_[i].Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
 				this.cmdButton_[i].Location = new System.Drawing.Point(i * 60, 242);
 				this.cmdButton_[i].Size = new System.Drawing.Size(60, 24);
 				this.cmdButton_[i].Visible = false;

@@ -128,7 +128,6 @@ namespace Selrinia.AVP
 
 		private void InitializeComponent()
 		{
-			System.Drawing.Font font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.lblText = new System.Windows.Forms.Label();
 			this.lblUser = new System.Windows.Forms.Label();
@@ -140,17 +139,17 @@ namespace Selrinia.AVP
 			this.panel1.Size = new System.Drawing.Size(240, 24);
 			this.panel1.Controls.Add(this.lblUser);
 			this.panel1.Controls.Add(this.lblText);
-			this.lblText.Font = font;
+			this.lblText.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
 			this.lblText.Location = new System.Drawing.Point(0, 8);
 			this.lblText.Size = new System.Drawing.Size(143, 16);
 			this.lblUser.Font = new System.Drawing.Font("Courier New", 9F, System.Drawing.FontStyle.Regular);
 			this.lblUser.Location = new System.Drawing.Point(140, 8);
 			this.lblUser.Size = new System.Drawing.Size(100, 16);
 			this.lblUser.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.lblKishu.Font = font;
+			this.lblKishu.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
 			this.lblKishu.Location = new System.Drawing.Point(0, 32);
 			this.lblKishu.Size = new System.Drawing.Size(120, 16);
-			this.lblTag.Font = font;
+			this.lblTag.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
 			this.lblTag.Location = new System.Drawing.Point(0, 48);
 			this.lblTag.Size = new System.Drawing.Size(120, 16);
 			this.timer1.Interval = 1;
@@ -161,7 +160,7 @@ namespace Selrinia.AVP
 			for (int i = 0; i < this.label_.Length; i++)
 			{
 				this.label_[i] = new System.Windows.Forms.Label();
-				this.label_[i].Font = font;
+				this.label_[i].Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
 				this.label_[i].Visible = false;
 				this.Controls.Add(this.label_[i]);
 			}
@@ -184,7 +183,7 @@ namespace Selrinia.AVP
 			for (int i = 0; i < this.button_.Length; i++)
 			{
 				this.button_[i] = new System.Windows.Forms.Button();
-				this.button_[i].Font = font;
+				this.button_[i].Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
 				this.button_[i].Location = buttonPos[i];
 				this.button_[i].Size = buttonSize[i];
 				this.button_[i].Visible = false;
@@ -197,7 +196,7 @@ namespace Selrinia.AVP
 			for (int i = 0; i < this.radioButton_.Length; i++)
 			{
 				this.radioButton_[i] = new System.Windows.Forms.RadioButton();
-				this.radioButton_[i].Font = font;
+				this.radioButton_[i].Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
 				this.radioButton_[i].Location = new System.Drawing.Point(4 + i * 120, 150);
 				this.radioButton_[i].Size = new System.Drawing.Size(112, 20);
 				this.radioButton_[i].Visible = false;
@@ -207,7 +206,7 @@ namespace Selrinia.AVP
 
 			// 角度調整プルダウン
 			this.comboBox_ = new System.Windows.Forms.ComboBox();
-			this.comboBox_.Font = font;
+			this.comboBox_.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
 			this.comboBox_.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboBox_.Location = new System.Drawing.Point(4, 172);
 			this.comboBox_.Size = new System.Drawing.Size(150, 20);
@@ -220,7 +219,7 @@ namespace Selrinia.AVP
 			for (int i = 0; i < this.textBox_.Length; i++)
 			{
 				this.textBox_[i] = new System.Windows.Forms.TextBox();
-				this.textBox_[i].Font = font;
+				this.textBox_[i].Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
 				this.textBox_[i].Location = new System.Drawing.Point(4 + i * 120, 196);
 				this.textBox_[i].Size = new System.Drawing.Size(112, 19);
 				this.textBox_[i].Visible = false;
@@ -232,7 +231,7 @@ namespace Selrinia.AVP
 			for (int i = 0; i < this.cmdButton_.Length; i++)
 			{
 				this.cmdButton_[i] = new System.Windows.Forms.Button();
-				this.cmdButton_[i].Font = font;
+				this.cmdButton_[i].Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
 				this.cmdButton_[i].Location = new System.Drawing.Point(i * 48, 268);
 				this.cmdButton_[i].Size = new System.Drawing.Size(48, 24);
 				this.cmdButton_[i].Visible = false;

@@ -778,8 +778,8 @@ namespace Selrinia.PTG.form
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displaySet);
             // Set, loop current, I/O calibration, damping, memo, analog, DE and program number
-            // open through the separate-setting form, while monitor, indicator, tag, range, SW
-            // version, sensor temperature and fail-safe go through the menu form.
+            // open through the correct form, while monitor, indicator, tag, range, SW version,
+            // sensor temperature and fail-safe go through the separate-setting form.
             session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextCorrect);
         }
 
@@ -816,7 +816,7 @@ namespace Selrinia.PTG.form
             //出力モード
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayOutputMode);
-            // Output mode is the only target routed through the command form.
+            // Output mode is the only target routed through the two-column form.
             session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextTwoColumns);
         }
 

@@ -255,8 +255,8 @@ namespace Selrinia.PTG.form
         private void prev()
         {
             SessionContext session = app_.getSession();
-            // Both session keys are set so the next screen shown is the setting screen, reached
-            // from the output mode screen.
+            // Both session keys are set so the next screen shown is the output mode screen this
+            // setting screen is reached from.
             session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayOutputMode);       //リレーアップ
             session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextTwoColumns);
         }
