@@ -368,6 +368,22 @@ namespace Selrinia.Tests
         }
 
         [Fact]
+        public void StatusShowsTheTransmittersStatusTexts()
+        {
+            SCTFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                // frmIndividual's diagnosis button shows the status page (frmStatus) from the factory.
+                StatusForm page = factory.getStatusForm();
+                Assert.IsType<SCTStatus>(page);
+                page.designDisplay();
+                Assert.True(page.collectdata());
+                // No status bit set: the one line is the "no error" text of STATUS/dstj_mv/status_us.csv.
+                Assert.Equal(new System.Collections.ArrayList { "No error" }, page.getStatus());
+            });
+        }
+
+        [Fact]
         public void StartShowsTheSummaryReadFromTheTransmitter()
         {
             SCTFactory factory = Start();

@@ -88,10 +88,10 @@ namespace Selrinia.Tests
 
         /// <summary>
         /// Answers what opens while the action runs: a message box with its affirmative button (or
-        /// the other one when no), the input pad with pad, and the plug-in's own dialog by handing it
+        /// the other one when no), the input pad with what pad gives for it, and the plug-in's own dialog by handing it
         /// to look once it has read the transmitter, then closing it. Returns the message texts.
         /// </summary>
-        private static List<string> Answer(Action action, Action<Form> look, Func<string> pad = null, bool no = false)
+        private static List<string> Answer(Action action, Action<Form> look, Func<frmInputPad, string> pad = null, bool no = false)
         {
             List<string> messages = new List<string>();
             List<Exception> errors = new List<Exception>();
@@ -100,7 +100,7 @@ namespace Selrinia.Tests
                 frmInputPad inputPad = form as frmInputPad;
                 if (inputPad != null)
                 {
-                    inputPad.inputValue = pad();
+                    inputPad.inputValue = pad(inputPad);
                     return DialogResult.OK;
                 }
                 FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -183,7 +183,7 @@ namespace Selrinia.Tests
             });
         }
 
-        [Fact(Skip = "Open: fails when the whole suite runs")]
+        [Fact]
         public void MenuOpensTheMonitorAndTheOtherProgramPagesWithTheTransmittersValues()
         {
             SELRINIAFactory factory = Start();
@@ -277,7 +277,7 @@ namespace Selrinia.Tests
             });
         }
 
-        [Fact(Skip = "Open: fails when the whole suite runs")]
+        [Fact]
         public void FlowRangeWritesTheUrvAndRefusesACalculationWithoutProcessPressure()
         {
             SELRINIAFactory factory = Start();
@@ -295,12 +295,12 @@ namespace Selrinia.Tests
                     title = Title(dialog);
                     Assert.Equal("2000", Control(dialog, "threeColumnsTextBox_", 1).Text.Trim());
                     // URV calculation with no process pressure entered: a message, nothing written.
-                    Press(dialog, "threeColumnsButton_", 4);
+                    Press(dialog, "threeColumnsButton_", 5);
                     Tap(dialog, 1);
                     Press(dialog, "commandThreeColumnsButton_", 2);
                     Press(dialog, "commandThreeColumnsButton_", 1);
                     urv = Control(dialog, "threeColumnsTextBox_", 1).Text.Trim();
-                }, () => "1500");
+                }, pad => "1500");
                 Assert.Equal(Text("10540"), title);
                 Assert.Contains(Text("10602"), all);
                 Assert.Equal("1500.0", urv);
@@ -365,7 +365,7 @@ namespace Selrinia.Tests
             });
         }
 
-        [Fact(Skip = "Open: fails now and then with a disposed form when the whole class runs")]
+        [Fact]
         public void LowFlowCutWizardSendsTheCutoffAndAsksForAMissingNumber()
         {
             SELRINIAFactory factory = Start();
@@ -376,7 +376,6 @@ namespace Selrinia.Tests
                 // The setup button gives 2, for which the program opens the plug-in's wizard.
                 Assert.Equal(2, lowFlow.rightButton_Click(4));
                 Form wizard = (Form)Activator.CreateInstance(factory.GetType().Assembly.GetType("Selrinia.STEAMcube.frmSTREAMcubeWizard"));
-                Queue<string> pad = new Queue<string>(new[] { "10", "2" });
                 DialogResult result = DialogResult.None;
                 List<string> messages = Answer(() => result = wizard.ShowDialog(), dialog =>
                 {
@@ -388,7 +387,7 @@ namespace Selrinia.Tests
                     Tap(dialog, 6);
                     Press(dialog, "threeColumnsButton_", 0);
                     Press(dialog, "threeColumnsButton_", 0);
-                }, () => pad.Dequeue());
+                }, pad => pad.Title == Text("10580") ? "10" : "2");
                 Assert.Equal(new[] { Text("10606"), Text("10205") }, messages);
                 Assert.Equal(DialogResult.OK, result);
                 // Reload reads the cutoff back from the transmitter.

@@ -52,11 +52,11 @@ namespace Selrinia.MAGNEW.form
 
 			if ( db_.DeviceType == (int)MAGNEWConstant.DEVICE.TYPE_2W )
 			{
-				// Button 0 is disabled for the DEVICE_MAGNEW type.
+				// Button 0 is disabled for the 2-wire type.
 				sc_.ButtonList[0].Enabled = false;       // Not having the 4-20mA calibration.
 			}
 
-			// In concentration mode button 1 is disabled.
+			// In DE mode button 1 (4-20 mA DAC calibration) is disabled.
 			if ( db_.getDEMode() == MAGNEWConstant.DE_MODE )
 			{
 				sc_.ButtonList[1].Enabled = false;
