@@ -77,7 +77,7 @@ namespace Selrinia.Tests
             return rm.GetString(id);
         }
 
-        [Fact(Skip = "Open: needs <Parameter name=\"unitPTG\" value=\"\" /> in CommPad.xml (Start reads it for a PTG)")]
+        [Fact]
         public void StartReachesTheMonitorWithTheTransmittersValues()
         {
             string copy = Path.Combine(Path.GetTempPath(), "stub-PTG-" + System.Guid.NewGuid().ToString("N") + ".txt");
@@ -234,7 +234,7 @@ namespace Selrinia.Tests
             });
         }
 
-        [Fact(Skip = "Open: needs the memo positions of 005 Constant.MemoColLabel (10, 12, 23, 24) and MemoColTxt (4, 5)")]
+        [Fact]
         public void MemoRefusesTooLongAndWritesNewMemosThatReadBack()
         {
             PTGFactory factory = Start();

@@ -299,7 +299,7 @@ namespace Selrinia.Tests
             });
         }
 
-        [Fact(Skip = "Open: fails in a clean clone")]
+        [Fact]
         public void UnitChoiceIsAskedOnceAndKeptInTheSettings()
         {
             SCTFactory factory = Start();

@@ -507,8 +507,8 @@ namespace Selrinia.Comm.SFCabst
 		/// <summary>
 		/// メモ画面のラベル・テキストボックス・コマンドボタンの番号
 		/// </summary>
-		public enum MemoColLabel { MEMO, MEMO2, MEMO3, MEMO4 }
-		public enum MemoColTxt { MEMO1, MEMO2 }
+		public enum MemoColLabel { MEMO = 10, MEMO2 = 12, MEMO3 = 23, MEMO4 = 24 }
+		public enum MemoColTxt { MEMO1 = 4, MEMO2 = 5 }
 		public enum MemoColCommandButton { UPDATE, STATICDISP, DYNAMICDISP, WRITE }
 
 		/// <summary>
