@@ -312,6 +312,14 @@ namespace Selrinia.Tests
                 });
                 Assert.Equal(new[] { "frmWizard", DeviceText("10057") }, wizard);
 
+                // A correction-type page (damping) fills only the pull-downs it uses; the others stay empty.
+                TestSupport.AnswerDialogs(() => Click(individual, "btnSetting"), DialogResult.Yes);
+                TestSupport.AnswerDialogs(() => Click(individual, "btnPre"), DialogResult.Yes);
+                Button damping = Get<Button[]>(individual, "funcMenu_").First(b => b.Visible && b.Text == DeviceText("10058"));
+                TestSupport.AnswerDialogs(() => damping.PerformClick(), DialogResult.Yes);
+                Assert.Equal(DeviceText("10058"), Get<Label>(individual, "lblText").Text);
+                Assert.Equal(10, Get<ComboBox[]>(individual, "correctCombo_")[8].Items.Count);
+
                 TestSupport.AnswerDialogs(() => Click(individual, "btnHome"), DialogResult.Yes);
                 CloseProgram(home);
             });

@@ -593,8 +593,8 @@ namespace Selrinia.Comm.SELRINIA
             for (int i = 0; i < this.correctCombo_.Length; i++)
             {
 				// アイテム数に変化ないなら処理いらない。
-				if(this.correctCombo_[i].Items.Count < correct.pullDown[i].Listindex
-					|| this.correctCombo_[i].Items.Count == 0){
+				if((this.correctCombo_[i].Items.Count < correct.pullDown[i].Listindex
+					|| this.correctCombo_[i].Items.Count == 0) && correct.pullDown[i].ListItem != null){
 					// リストアイテムを変える前にfocusがはずれSelectIndexChengedが発火していたので宣言をずらした。
 					this.correctCombo_[i].Items.Clear();
 					for( int j=0;j<correct.pullDown[i].ListItem.Length;++j ){
