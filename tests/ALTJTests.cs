@@ -55,19 +55,188 @@ namespace Selrinia.Tests
             return rm.GetString(id);
         }
 
+        private static T Get<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+        }
+
         [Fact]
-        public void StartShowsTheRangeReadFromTheTransmitter()
+        public void StartShowsTheMonitorAndEveryMenuEntryOpensItsPageOnTheIndividualScreen()
+        {
+            TestSupport.OnUiThread(() =>
+            {
+                string copy = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "stub-ALTJ-" + System.Guid.NewGuid().ToString("N") + ".txt");
+                System.IO.File.Copy(System.IO.Path.Combine(TestSupport.Devices, "ALTJ.txt"), copy);
+                System.Environment.SetEnvironmentVariable("STUB_DEVICE", copy);
+                Form home = TestSupport.OpenHome();
+                TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), d =>
+                {
+                    if (d.GetType().Name == "frmUser")
+                    {
+                        Get<TextBox>(d, "txtUser").Text = "altj";
+                        return DialogResult.OK;
+                    }
+                    return DialogResult.Yes;
+                });
+                Form individual = Get<Form>(home, "frm_");
+                // Output 0.5 and input 0.125 of URL 400 inH20 (unit list's first unit).
+                Assert.IsType<ALTJMonitor>(Get<FormBase>(individual, "action_"));
+                Assert.Equal(Text("10063"), Get<Label>(individual, "lblText").Text);
+                Assert.Equal("50.00", Get<Label>(individual, "lblMid1").Text);
+                Assert.Equal("LT-101", Get<Label>(individual, "lblTag").Text);
+
+                // All functions: thirteen entries over two pages, each opening its own page.
+                string[] ids = { "10054", "10055", "10058", "10063", "10066", "10138", "10064", "10065", "10062", "10060", "10068", "10069", "10073" };
+                for (int k = 0; k < ids.Length; k++)
+                {
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnSetting"), DialogResult.Yes);
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnAll"), DialogResult.Yes);
+                    if (k >= 10)
+                    {
+                        TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnCommand23"), DialogResult.Yes);
+                    }
+                    Button entry = Get<Button[]>(individual, "funcMenu_").Where(b => b.Visible).ElementAt(k % 10);
+                    Assert.Equal(Text(ids[k]), entry.Text);
+                    TestSupport.AnswerDialogs(() => entry.PerformClick(), DialogResult.Yes);
+                    Assert.Equal(Text(ids[k]), Get<Label>(individual, "lblText").Text);
+                }
+                // Home ends the session, as the program does; later tests start from a new one.
+                TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnHome"), DialogResult.Yes);
+                Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+            });
+        }
+
+        [Fact]
+        public void TagRefusesNineCharactersAndWritesANewTagThatReadsBack()
         {
             ALTJFactory factory = Start();
             TestSupport.OnUiThread(() =>
             {
-                SeparateSetting page = factory.getSummary();
+                Assert.Equal(displayForms.displayTag, Menu(factory, 1, 0));
+                SeparateSetting page = factory.getSeparateSetting();
                 page.designDisplay();
                 Assert.True(page.collectdata());
-                // URL 400 inH20 (type_range 00), shown in kPa (0.24908891 kPa per inH20).
-                Assert.Equal("kPa", page.getRightlValue(0));
-                Assert.Equal(99.6, double.Parse(page.getMidLabelCaption(3)), 1);
-                Assert.Equal("LT-101", page.ComStack.db.id);
+                Assert.Equal("LT-101", page.getMidValue(1));
+
+                page.setMidValue(1, "LT1234567");
+                Assert.Equal(new List<string> { Text("10264") }, TestSupport.AnswerDialogs(() => page.cmdButton_Click(2), DialogResult.OK));
+                page.setMidValue(1, "lt-202");
+                Assert.Equal(new List<string> { Text("10078") }, TestSupport.AnswerDialogs(() => page.cmdButton_Click(2), DialogResult.Yes));
+                page.ComStack.db.id = "";
+                TestSupport.AnswerDialogs(() => page.cmdButton_Click(1), DialogResult.Yes);
+                Assert.Equal("LT-202", page.getMidValue(1));
+            });
+        }
+
+        [Fact]
+        public void DampingWritesTheChosenTimeThatReadsBack()
+        {
+            ALTJFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Assert.Equal(displayForms.displayDamping, Menu(factory, 1, 2));
+                CorrectForm page = factory.getCorrectForm();
+                page.designDisplay();
+                Assert.True(page.collectdata());
+                Assert.Equal(0, page.pullDown[8].Listindex);
+
+                page.pullDown[8].Listindex = 5;
+                TestSupport.AnswerDialogs(() => page.btnCommand_Click(3), DialogResult.Yes);
+                page.pullDown[8].Listindex = 0;
+                TestSupport.AnswerDialogs(() => page.btnCommand_Click(2), DialogResult.Yes);
+                Assert.Equal(5, page.pullDown[8].Listindex);
+                Assert.Equal("2", page.pullDown[8].ListItem[5]);
+            });
+        }
+
+        [Fact]
+        public void OutputModeFixesTheOutputThatReadsBack()
+        {
+            ALTJFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Assert.Equal(displayForms.displayOutputMode, Menu(factory, 1, 4));
+                TwoColumnsForm page = factory.getTwoColumnsForm();
+                page.designDisplay();
+                Assert.True(page.collectdata());
+                Assert.Equal("50.00", page.label[1].Caption);
+
+                // Declined: nothing is sent.
+                TestSupport.AnswerDialogs(() => page.btnMenu_Click(2), DialogResult.No);
+                Assert.Equal("50.00", page.label[1].Caption);
+                TestSupport.AnswerDialogs(() => page.btnMenu_Click(2), DialogResult.Yes);
+                Assert.Equal("25.00", page.label[1].Caption);
+                TestSupport.AnswerDialogs(() => page.btnMenu_Click(10), DialogResult.Yes);
+            });
+        }
+
+        [Fact]
+        public void AdjustmentAndCalibrationSendTheirCommandsAndShowTheValues()
+        {
+            ALTJFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Assert.Equal(displayForms.displayAdjustment, Menu(factory, 1, 6));
+                CorrectForm adjust = factory.getCorrectForm();
+                adjust.designDisplay();
+                Assert.True(adjust.collectdata());
+                Assert.Equal(Text("10006"), adjust.label[10].Caption);
+                Assert.Equal(new List<string> { Text("10078") }, TestSupport.AnswerDialogs(() => adjust.btnMenu_Click(1), DialogResult.Yes));
+                Assert.Equal(new List<string> { Text("10078") }, TestSupport.AnswerDialogs(() => adjust.btnMenu_Click(2), DialogResult.Yes));
+
+                Assert.Equal(displayForms.displayCalibration, Menu(factory, 1, 7));
+                CorrectForm calib = factory.getCorrectForm();
+                calib.designDisplay();
+                Assert.True(calib.collectdata());
+                Assert.Equal(Text("10009"), calib.label[10].Caption);
+                for (int i = 1; i <= 3; i++)
+                {
+                    Assert.Equal(new List<string> { Text("10078") }, TestSupport.AnswerDialogs(() => calib.btnMenu_Click(i), DialogResult.Yes));
+                }
+            });
+        }
+
+        [Fact]
+        public void FailSafePromNoAndVersionShowTheBasicDatabase()
+        {
+            ALTJFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Menu(factory, 1, 9);
+                SeparateSetting failSafe = factory.getSeparateSetting();
+                failSafe.designDisplay();
+                Assert.True(failSafe.collectdata());
+                Assert.Equal(Text("10261"), failSafe.getMidLabelCaption(0));
+
+                Menu(factory, 2, 1);
+                SeparateSetting version = factory.getSeparateSetting();
+                version.designDisplay();
+                Assert.True(version.collectdata());
+                Assert.Equal("1.02", version.getMidLabelCaption(0));
+
+                Menu(factory, 2, 0);
+                CorrectForm prom = factory.getCorrectForm();
+                prom.designDisplay();
+                Assert.True(prom.collectdata());
+                // mx 00, serial 123456 (date 56, number 34, year-month 12), type 0 and 0.
+                Assert.Equal("0056341200", prom.label[17].Caption);
+            });
+        }
+
+        [Fact]
+        public void CurrentCalibrationFixesTheOutputStepsTheZeroAndClearsOnLeaving()
+        {
+            ALTJFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Assert.Equal(displayForms.display4_20mACalib, Menu(factory, 1, 5));
+                CorrectForm page = factory.getCorrectForm();
+                page.designDisplay();
+                TestSupport.AnswerDialogs(() => page.btnMenu_Click(1), DialogResult.OK);
+                Assert.False(page.topButton[0].Visible);
+                Assert.Equal(Text("10139"), page.label[9].Caption);
+                TestSupport.AnswerDialogs(() => page.btnMenu_Click(5), DialogResult.OK);
+                Assert.Equal(new List<string> { Text("10340") }, TestSupport.AnswerDialogs(() => Assert.Equal(1, page.btnCommand_Click(1)), DialogResult.OK));
             });
         }
 

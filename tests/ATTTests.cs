@@ -462,5 +462,72 @@ namespace Selrinia.Tests
                 }
             });
         }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        [Fact]
+        public void StartWithTheUnitChoiceOpensEveryMenuPageOnTheIndividualScreen()
+        {
+            TestSupport.Connect("ATT");
+            TestSupport.OnUiThread(() =>
+            {
+                Hashtable parameters = (Hashtable)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SYSPRM);
+                string before = (string)parameters[Constant.SYSPRM_UNIT_ATT];
+                Form home = TestSupport.OpenHome();
+                try
+                {
+                    // Start asks for the worker, two questions and (no unit set chosen yet) the unit set: the second one.
+                    List<string> dialogs = new List<string>();
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), dialog =>
+                    {
+                        dialogs.Add(dialog.GetType().Name);
+                        if (dialog.GetType().Name == "frmUser") Field<TextBox>(dialog, "txtUser").Text = "worker";
+                        if (dialog is frmTempUnitSetting)
+                        {
+                            Field<RadioButton>(dialog, "radioBtnUnit2").Checked = true;
+                            TestSupport.Click(dialog, "btnOk");
+                        }
+                        return dialog.GetType().Name == "frmUser" ? DialogResult.OK : DialogResult.Yes;
+                    });
+                    Assert.Contains("frmTempUnitSetting", dialogs);
+                    Assert.Equal("1", parameters[Constant.SYSPRM_UNIT_ATT]);
+                    Form individual = Field<Form>(home, "frm_");
+                    Assert.Equal("T/C-K", Field<Label[]>(individual, "midLabel_")[5].Text);
+                    Assert.Equal(4, Field<ComboBox[]>(individual, "rightCombo_")[1].Items.Count);
+
+                    // Every button of the all-functions menu, as a user presses it: setting, ALL, next page, the button.
+                    System.Type[] pages = {
+                        typeof(ATTTAG), typeof(ATTRange), typeof(ATTSensorType), typeof(ATTCjt), typeof(ATTMonitor),
+                        typeof(ATTOutputMode), typeof(ATTCorrectDAC), typeof(ATTSet), typeof(ATTCorrect), typeof(ATTMemo),
+                        typeof(ATTDamping), typeof(ATTFailSafeDir), typeof(ATTBurnOutDetect), typeof(ATTPVHighLow), typeof(ATTFilter),
+                        typeof(ATTSWVersion), typeof(ATTPromNo), typeof(ATTChangeDeAna), typeof(ATTDEConf) };
+                    for (int slot = 0; slot < pages.Length; slot++)
+                    {
+                        TestSupport.AnswerDialogs(() =>
+                        {
+                            TestSupport.Click(individual, "btnSetting");
+                            TestSupport.Click(individual, "btnAll");
+                            if (slot >= 10) TestSupport.Click(individual, "btnCommand23");
+                            Field<Button[]>(individual, "funcMenu_")[slot % 10].PerformClick();
+                        }, DialogResult.Yes);
+                        Assert.IsType(pages[slot], Field<FormBase>(individual, "action_"));
+                        if (slot == 0) Assert.Equal("TT-101", Field<TextBox[]>(individual, "midText_")[1].Text);
+                        if (slot == 2) Assert.Equal("T/C-K", Field<ComboBox[]>(individual, "correctCombo_")[11].Text);
+                        if (slot == 9) Assert.Equal("TANK-A01", Field<TextBox[]>(individual, "correctTextBox_")[4].Text);
+                        if (slot == 10) Assert.Equal("3.1", Field<ComboBox[]>(individual, "correctCombo_")[8].Text);
+                    }
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnHome"), DialogResult.Yes);
+                }
+                finally
+                {
+                    Selrinia.Comm.SFCabst.SystemParameter.GetInstance().writeUnitProperty(before, 2);
+                    parameters[Constant.SYSPRM_UNIT_ATT] = before;
+                    if (Session == null) Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+                }
+            });
+        }
     }
 }

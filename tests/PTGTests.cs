@@ -77,8 +77,12 @@ namespace Selrinia.Tests
             return rm.GetString(id);
         }
 
-        [Fact]
-        public void StartReachesTheMonitorWithTheTransmittersValues()
+        /// <summary>
+        /// Start on the home screen with a fresh copy of the transmitter: worker name, every safety question
+        /// answered Yes, the unit choice (first start in English) confirmed; returns the individual screen.
+        /// The unit choice is written to the settings file and table shared by the run: both are put back.
+        /// </summary>
+        private static Form StartOnTheIndividualScreen()
         {
             string copy = Path.Combine(Path.GetTempPath(), "stub-PTG-" + System.Guid.NewGuid().ToString("N") + ".txt");
             File.Copy(Path.Combine(TestSupport.Devices, "PTG.txt"), copy);
@@ -86,9 +90,6 @@ namespace Selrinia.Tests
             Form home = TestSupport.OpenHome();
             TestSupport.OnUiThread(() =>
             {
-                // Start: worker name, every safety question answered Yes, the unit choice (first start in English)
-                // confirmed; the summary of the transmitter opens. The unit choice is written to the settings file
-                // and table shared by the run: both are put back afterwards.
                 string settings = Selrinia.Comm.SFCabst.SystemParameter.GetInstance().DocPath;
                 byte[] saved = File.ReadAllBytes(settings);
                 Hashtable parameters = (Hashtable)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SYSPRM);
@@ -115,7 +116,29 @@ namespace Selrinia.Tests
                     File.WriteAllBytes(settings, saved);
                     parameters[PTGConstant.SYSPRM_UNIT_PTG] = before;
                 }
-                Form individual = Get<Form>(home, "frm_");
+            });
+            return Get<Form>(home, "frm_");
+        }
+
+        /// <summary>On the individual screen: the menu buttons, all functions, page, then button index of the function menu.</summary>
+        private static void OpenPage(Form individual, int page, int index)
+        {
+            TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnSetting"), DialogResult.Yes);
+            TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnAll"), DialogResult.Yes);
+            if (page == 2)
+            {
+                Get<Button[]>(individual, "commandButton2_")[1].PerformClick();
+            }
+            Button button = Get<Button[]>(individual, "funcMenu_")[index];
+            TestSupport.AnswerDialogs(() => button.PerformClick(), DialogResult.Yes);
+        }
+
+        [Fact]
+        public void StartReachesTheMonitorWithTheTransmittersValues()
+        {
+            Form individual = StartOnTheIndividualScreen();
+            TestSupport.OnUiThread(() =>
+            {
                 Assert.IsType<PTGSummary>(Get<FormBase>(individual, "action_"));
                 Assert.Equal("50.00", Get<Label[]>(individual, "midLabel_")[0].Text);
 
@@ -452,6 +475,38 @@ namespace Selrinia.Tests
                     File.WriteAllBytes(settings, saved);
                     parameters[PTGConstant.SYSPRM_UNIT_PTG] = before;
                 }
+            });
+        }
+
+        [Fact]
+        public void FunctionMenuPagesOpenOnTheIndividualScreenAndDampingWritesThere()
+        {
+            Form individual = StartOnTheIndividualScreen();
+            TestSupport.OnUiThread(() =>
+            {
+                // Every button of the all-functions menu (two pages) opens its page on the real screen.
+                System.Type[] pages =
+                {
+                    typeof(PTGTAG), typeof(PTGRange), typeof(PTGDamping), typeof(PTGMonitor), typeof(PTGOutputMode),
+                    typeof(PTGCorrectDAC), typeof(PTGSet), typeof(PTGCorrect), typeof(PTGMemo), typeof(PTGIndicator),
+                    typeof(PTGFailSafeDir), typeof(PTGPromNo), typeof(PTGSWVersion), typeof(PTGSensorTemp), typeof(PTGChangeDeAna), typeof(PTGDEConf)
+                };
+                for (int i = 0; i < pages.Length; i++)
+                {
+                    OpenPage(individual, i / 10 + 1, i % 10);
+                    FormBase page = Get<FormBase>(individual, "action_");
+                    Assert.IsType(pages[i], page);
+                    Assert.Equal(page.Title, Get<Label>(individual, "lblText").Text);
+                }
+
+                // Damping 1 s as read; 4 s chosen and written reads back when the page opens again.
+                OpenPage(individual, 1, 2);
+                ComboBox damping = Get<ComboBox[]>(individual, "correctCombo_")[8];
+                Assert.Equal("1", damping.Text);
+                damping.SelectedIndex = 6;
+                TestSupport.AnswerDialogs(() => Get<Button[]>(individual, "commandCorrectButton_")[2].PerformClick(), DialogResult.Yes);
+                OpenPage(individual, 1, 2);
+                Assert.Equal("4", Get<ComboBox[]>(individual, "correctCombo_")[8].Text);
             });
         }
     }

@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using Selrinia.SLX;
@@ -18,25 +21,48 @@ namespace Selrinia.Tests
             get { return Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getSession(); }
         }
 
-        /// <summary>Start as the home screen does after loading the plug-in: product, session, first summary.</summary>
+        private static T Get<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        private static Form individual_;
+
+        /// <summary>
+        /// Start on the real home screen with a fresh copy of stubs/devices/SLX.txt: worker name given, every
+        /// question answered Yes; the individual screen (frmIndividual) opens on the monitor page (SLXSummary).
+        /// </summary>
         private static SLXFactory Start()
         {
-            SLXFactory factory = (SLXFactory)TestSupport.Connect("SLX");
+            string copy = Path.Combine(Path.GetTempPath(), "stub-SLX-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.Copy(Path.Combine(TestSupport.Devices, "SLX.txt"), copy);
+            Environment.SetEnvironmentVariable("STUB_DEVICE", copy);
+            Form home = TestSupport.OpenHome();
             TestSupport.OnUiThread(() =>
             {
-                factory.createProduct();
-                Session.setAttribute(Constant.SESSION_FACTORY, factory);
-                Session.setAttribute(Constant.SESSION_CURRENT_UNIT, new Unit());
-                Session.setAttribute(Constant.SESSION_LOG_OBJECT, LogOut.GetInstance());
-                Session.setAttribute(Constant.SESSION_MENU_PAGE, null);
-                Session.setAttribute(Constant.SESSION_FIRST_DISP_SUMMARY1, true);
-                Session.setAttribute(Constant.SESSION_FIRST_DISP_SUMMARY2, true);
-                Session.setAttribute(Constant.SESSION_START_COM, true);
-                SeparateSetting summary = factory.getSummary();
-                summary.designDisplay();
-                Assert.True(summary.collectdata());
+                if (individual_ != null && individual_.Visible)
+                {
+                    // Pages a test opened through the factory changed the session under the screen: point it back at the page shown.
+                    FormBase shown = Get<FormBase>(individual_, "action_");
+                    Session.setAttribute(Constant.SESSION_NEXT_DISPLAY, shown is CorrectForm ? NextDisplayForm.nextCorrect
+                        : shown is TwoColumnsForm ? NextDisplayForm.nextTwoColumns
+                        : shown is SeparateSetting ? NextDisplayForm.nextSeparateSetting : NextDisplayForm.nextDeviceForm);
+                    TestSupport.AnswerDialogs(() => Get<Button>(individual_, "btnHome").PerformClick(), DialogResult.Yes);
+                }
+                TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), dialog =>
+                {
+                    if (dialog.GetType().Name == "frmUser")
+                    {
+                        Get<TextBox>(dialog, "txtUser").Text = "slx";
+                        return DialogResult.OK;
+                    }
+                    return DialogResult.Yes;
+                });
+                individual_ = Get<Form>(home, "frm_");
+                Assert.True(individual_.Visible);
+                Assert.IsType<SLXSummary>(Get<FormBase>(individual_, "action_"));
             });
-            return factory;
+            return (SLXFactory)Session.getAttribute(Constant.SESSION_FACTORY);
         }
 
         /// <summary>Opens the all-functions menu, presses button index on page (answering any dialog), returns the display chosen.</summary>
@@ -56,7 +82,7 @@ namespace Selrinia.Tests
             return rm.GetString(id);
         }
 
-        [Fact(Skip = "Open: SLXSummary.readData counts six progress steps against SLXConstant.FOUR_STEP; the bar goes past 100")]
+        [Fact]
         public void StartReachesTheMonitorWithTheTransmittersValues()
         {
             SLXFactory factory = Start();
@@ -73,10 +99,54 @@ namespace Selrinia.Tests
                 Assert.Equal(200.0, double.Parse(page.getMidLabelCaption(2)), 1);
                 Assert.Equal(1200.0, double.Parse(page.getMidLabelCaption(3)), 1);
                 Assert.Equal("LX-201", page.ComStack.db.id);
+                Assert.Equal("LX-201", Get<Label>(individual_, "lblTag").Text);
             });
         }
 
-        [Fact(Skip = "Open: SLXSummary.readData counts six progress steps against SLXConstant.FOUR_STEP; the bar goes past 100")]
+        /// <summary>
+        /// On the real individual screen: setting -> all functions -> each button of both menu pages opens its page
+        /// (or its wizard dialog), every question answered Cancel so nothing is written; the status button shows
+        /// the transmitter's status.
+        /// </summary>
+        [Fact]
+        public void EveryFunctionMenuButtonOpensItsPageOnTheIndividualScreen()
+        {
+            Start();
+            TestSupport.OnUiThread(() =>
+            {
+                List<string> status = TestSupport.AnswerDialogs(() => Get<Button>(individual_, "btnSindan").PerformClick(), DialogResult.OK);
+                Assert.Equal("frmStatus", status.Single());
+
+                List<string> failed = new List<string>();
+                for (int menuPage = 0; menuPage < 2; menuPage++)
+                {
+                    for (int i = 0; i < 10; i++)
+                    {
+                        TestSupport.AnswerDialogs(() => Get<Button>(individual_, "btnSetting").PerformClick(), DialogResult.Yes);
+                        TestSupport.AnswerDialogs(() => Get<Button>(individual_, "btnAll").PerformClick(), DialogResult.Yes);
+                        if (menuPage == 1)
+                        {
+                            TestSupport.AnswerDialogs(() => Get<Button[]>(individual_, "commandButton2_")[1].PerformClick(), DialogResult.Yes);
+                        }
+                        Button button = Get<Button[]>(individual_, "funcMenu_")[i];
+                        if (!button.Visible)
+                        {
+                            continue;
+                        }
+                        string caption = button.Text;
+                        List<string> dialogs = TestSupport.AnswerDialogs(() => button.PerformClick(), DialogResult.Cancel);
+                        FormBase page = Get<FormBase>(individual_, "action_");
+                        if (page is FunctionMenu && dialogs.Count == 0)
+                        {
+                            failed.Add(caption + ": " + page.GetType().Name + " " + Get<Label>(individual_, "lblText").Text);
+                        }
+                    }
+                }
+                Assert.True(failed.Count == 0, string.Join("; ", failed));
+            });
+        }
+
+        [Fact]
         public void TagRejectsTooLongAndWritesANewOneThatReadsBack()
         {
             SLXFactory factory = Start();
@@ -101,7 +171,7 @@ namespace Selrinia.Tests
             });
         }
 
-        [Fact(Skip = "Open: SLXSummary.readData counts six progress steps against SLXConstant.FOUR_STEP; the bar goes past 100")]
+        [Fact]
         public void RangeRejectsAnEmptyEntryAndWritesNewValuesThatReadBack()
         {
             SLXFactory factory = Start();
@@ -123,14 +193,16 @@ namespace Selrinia.Tests
                 page.setMidValue(1, "1500");
                 TestSupport.AnswerDialogs(() => page.cmdButton_Click(2), DialogResult.Yes);
                 ulong status;
+                page.ComStack.showProgress(1);
                 Assert.True(page.ComStack.readBasicDatabase(true, 1, out status));
+                page.ComStack.closeProgress();
                 SLXDatabase db = (SLXDatabase)page.ComStack.db;
                 Assert.Equal(100.0, db.getLRVDouble(db.Unit), 0);
                 Assert.Equal(1500.0, db.getURVDouble(db.Unit), 0);
             });
         }
 
-        [Fact(Skip = "Open: SLXSummary.readData counts six progress steps against SLXConstant.FOUR_STEP; the bar goes past 100")]
+        [Fact]
         public void SettingPagesOpenWithTheTransmittersValues()
         {
             SLXFactory factory = Start();
@@ -169,7 +241,7 @@ namespace Selrinia.Tests
             });
         }
 
-        [Fact(Skip = "Open: SLXSummary.readData counts six progress steps against SLXConstant.FOUR_STEP; the bar goes past 100")]
+        [Fact]
         public void SpecificGravityOpensFromItsMenuAndWritesANewValue()
         {
             SLXFactory factory = Start();
@@ -185,12 +257,14 @@ namespace Selrinia.Tests
                 TestSupport.AnswerDialogs(() => page.btnCommand_Click(2), DialogResult.Yes);
                 page.ComStack.db.gravity = new Selrinia.Comm.Datalink.SFNComm.FLP();
                 ulong status;
+                page.ComStack.showProgress(1);
                 Assert.True(((SLXCommunication)page.ComStack).read_gravity(true, 1, out status));
+                page.ComStack.closeProgress();
                 Assert.Equal(0.85, page.ComStack.db.gravity.FLP2Double(), 3);
             });
         }
 
-        [Fact(Skip = "Open: SLXSummary.readData counts six progress steps against SLXConstant.FOUR_STEP; the bar goes past 100")]
+        [Fact]
         public void OutputModeFixesTheOutputAndSetAnyValueRefusesAnEmptyEntry()
         {
             SLXFactory factory = Start();
@@ -212,7 +286,7 @@ namespace Selrinia.Tests
             });
         }
 
-        [Fact(Skip = "Open: SLXSummary.readData counts six progress steps against SLXConstant.FOUR_STEP; the bar goes past 100")]
+        [Fact]
         public void CalibrationWizardAndSupportOpenAsTheIndividualScreenOpensThem()
         {
             SLXFactory factory = Start();

@@ -6,9 +6,8 @@ namespace Selrinia.ALTJ
 {
     /// <summary>
     /// Factory for this model's screens. Every form it hands out after createProduct shares the
-    /// ALTJCommunication stored in com_ there. Screens of the function menu that this part holds
-    /// no class for (tag, damping, fail-safe direction, monitor, adjustment, calibration, output
-    /// mode, 4-20mA calibration, PROM No, SW version) are not built here.
+    /// ALTJCommunication stored in com_ there. Each screen of the function menu is built by the
+    /// get* method of the kind the menu names for it (NextDisplayForm).
     /// </summary>
     public class ALTJFactory : SELRINIAFactory
     {
@@ -85,11 +84,11 @@ namespace Selrinia.ALTJ
         }
 
         /// <summary>
-        /// The range screen is this model's first screen: it shows the range read from the device.
+        /// Start opens the monitor screen: output and input read from the device.
         /// </summary>
         public override SeparateSetting getSummary()
         {
-            SeparateSetting e = new form.ALTJRange();
+            SeparateSetting e = new form.ALTJMonitor();
             e.ComStack = com_;
             return e;
         }
@@ -102,6 +101,10 @@ namespace Selrinia.ALTJ
             {
                 case displayForms.displayRange: ss = new form.ALTJRange(); break;
                 case displayForms.displaySensorTemp: ss = new form.ALTJSensorTemp(); break;
+                case displayForms.dispalyMonitor: ss = new form.ALTJMonitor(); break;
+                case displayForms.displayTag: ss = new form.ALTJTAG(); break;
+                case displayForms.displayFailSafeDir: ss = new form.ALTJFailSafeDir(); break;
+                case displayForms.displaySWVersion: ss = new form.ALTJSWVersion(); break;
             }
             ss.ComStack = com_;
             return ss;
@@ -124,6 +127,11 @@ namespace Selrinia.ALTJ
             switch (df)
             {
                 case displayForms.displayMemo: cf = new form.ALTJMemo(); break;
+                case displayForms.displayDamping: cf = new form.ALTJDamping(); break;
+                case displayForms.displayAdjustment: cf = new form.ALTJAdjustment(); break;
+                case displayForms.displayCalibration: cf = new form.ALTJCalibration(); break;
+                case displayForms.display4_20mACalib: cf = new form.ALTJCorrectDAC(); break;
+                case displayForms.displayPromNo: cf = new form.ALTJPromNo(); break;
             }
             cf.ComStack = com_;
             return cf;
@@ -131,7 +139,14 @@ namespace Selrinia.ALTJ
 
         public override TwoColumnsForm getTwoColumnsForm()
         {
-            return null;
+            TwoColumnsForm tc = null;
+            displayForms df = (displayForms)app_.getSession().getAttribute(Constant.SESSION_DISPLAYFORM);
+            if (df == displayForms.displayOutputMode)
+            {
+                tc = new form.ALTJOutputMode();
+            }
+            tc.ComStack = com_;
+            return tc;
         }
 
         public override HighPressForm getHighPressForm()

@@ -52,7 +52,7 @@ namespace Selrinia.ATT.form
  
             // The initial selection is the inverse of the device flag, so a flag of 1 shows list
             // entry 0.
-            pullDown[11] = new ColControl("", "", 1, true, getOnOff(db.getSN_F()), items);
+            pullDown[11] = new ColControl("", "", 1, true, getIndex(), items);
           
             return true;
         }
@@ -71,12 +71,28 @@ namespace Selrinia.ATT.form
             return ret;
         }
 
+        /// <summary>
+        /// The list index that shows the device's setting (the sensor type page lists other items).
+        /// </summary>
+        protected virtual int getIndex()
+        {
+            return getOnOff(((ATTDatabase)comStack_.db).getSN_F());
+        }
+
+        /// <summary>
+        /// The configuration byte sent for the chosen list entry.
+        /// </summary>
+        protected virtual byte makeSn()
+        {
+            return ((ATTDatabase)comStack_.db).makeSn(getOnOff(pullDown[11].Listindex));
+        }
+
         public void DataSet()
         {
             ATTDatabase db = (ATTDatabase)comStack_.db;
             // Refreshes the pull-down from the database after a read, so the screen and the device
             // agree before checkChange runs again.
-            pullDown[11].Listindex = getOnOff(db.getSN_F());
+            pullDown[11].Listindex = getIndex();
         }
 
         public override bool collectdata()
@@ -132,7 +148,7 @@ namespace Selrinia.ATT.form
 
                 // The selection is inverted again before makeSn, so list index 0 goes to the
                 // device as flag 1.
-                byte sn = db.makeSn(getOnOff(pullDown[11].Listindex));
+                byte sn = makeSn();
 
                 // Writes the new config byte together with the current ft value from the database,
                 // so only the burnout bit is meant to change.
@@ -206,7 +222,7 @@ namespace Selrinia.ATT.form
         {
             bool flg = false;
             ATTDatabase db = (ATTDatabase)comStack_.db;
-            int sn_f = getOnOff(db.getSN_F());
+            int sn_f = getIndex();
 
             int change = pullDown[11].Listindex;
 

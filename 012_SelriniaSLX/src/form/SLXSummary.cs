@@ -387,18 +387,20 @@ namespace Selrinia.SLX.form
 			    if (comStack_.readOutput(1, out sts, out output) && comStack_.readInput(1, out sts, out input)) {
 			        bool readOk = true;
 			        // Gravity and mode are read only once per device, guarded by the database read
-			        // flags. Each step moves the progress bar on, out of the four steps shown.
+			        // flags. A skipped read still moves the progress bar on, out of the four steps shown.
 			        if (!db.gravity_readflg) {
 			            readOk = (comStack_ as SLXCommunication).read_gravity(false, 1, out sts);
+			        } else {
+			            comStack_.setProgressValue();
 			        }
 			        if (readOk) {
-			            comStack_.setProgressValue();
 			            if (!db.slx_mode_readflg) {
 			                readOk = (comStack_ as SLXCommunication).read_slx_mode(false, 1, out sts);
+			            } else {
+			                comStack_.setProgressValue();
 			            }
 			        }
 			        if (readOk) {
-			            comStack_.setProgressValue();
 			            // Clearing SESSION_START_COM makes later visits take the shorter two-read
 			            // path.
 			            session.setAttribute(Constant.SESSION_START_COM, false);
