@@ -139,7 +139,7 @@ namespace Selrinia.Tests
 
         private static object Field(object o, string name)
         {
-            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+            return o.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         /// <summary>A control of the dialog's layout, e.g. ("threeColumnsTextBox_", 1).</summary>
@@ -393,6 +393,51 @@ namespace Selrinia.Tests
                 // Reload reads the cutoff back from the transmitter.
                 lowFlow.cmdButton_Click(1);
                 Assert.Equal("10", lowFlow.getMidLabelCaption(0));
+            });
+        }
+
+        [Fact]
+        public void StartAndTheMenuReachEveryPageOnTheIndividualScreen()
+        {
+            TestSupport.Connect("STEAMcube");
+            TestSupport.OnUiThread(() =>
+            {
+                Form home = TestSupport.OpenHome();
+                TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), d =>
+                {
+                    if (d.GetType().Name != "frmUser") return DialogResult.Yes;
+                    ((TextBox)Field(d, "txtUser")).Text = "tester";
+                    return DialogResult.OK;
+                });
+                Form screen = (Form)Field(home, "frm_");
+                Assert.Equal("512.0", ((Label[])Field(screen, "midLabel_"))[1].Text.Trim());
+                // Each entry of the all-functions menu opens its own page, on the screen or as the plug-in's dialog.
+                List<string> titles = new List<string>();
+                Action<int> open = n =>
+                {
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(screen, "btnSetting"), DialogResult.Yes);
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(screen, "btnAll"), DialogResult.Yes);
+                    for (int page = 0; page < n / 10; page++) TestSupport.AnswerDialogs(() => ((Button[])Field(screen, "commandButton2_"))[1].PerformClick(), DialogResult.Yes);
+                    string title = null;
+                    Answer(() => ((Button[])Field(screen, "funcMenu_"))[n % 10].PerformClick(), dialog => title = Title(dialog));
+                    titles.Add(title ?? ((Label)Field(screen, "lblText")).Text);
+                };
+                for (int n = 21; n >= 0; n--) open(n);
+                Assert.DoesNotContain(Text("10053"), titles);
+                Assert.Equal(22, new HashSet<string>(titles).Count);
+                // The tag page (opened last) shows the tag in its box: a too long one is refused, a new one read back.
+                TextBox tag = ((TextBox[])Field(screen, "midText_"))[1];
+                Button[] commands = (Button[])Field(screen, "commandButton_");
+                Assert.Equal("FT-201", tag.Text);
+                tag.Text = "FT-999-LONG";
+                Assert.Equal(new[] { Text("10264") }, Answer(() => commands[2].PerformClick(), null));
+                tag.Text = "ft-202";
+                Answer(() => commands[2].PerformClick(), null);
+                commands[1].PerformClick();
+                Assert.Equal("FT-202", tag.Text);
+                // Home ends the session; the next test finds one as the home screen leaves it.
+                TestSupport.AnswerDialogs(() => TestSupport.Click(screen, "btnHome"), DialogResult.Yes);
+                Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
             });
         }
     }

@@ -208,7 +208,7 @@ namespace Selrinia.STEAMcube.form
         {
             this.title_ = rm.GetString("10054");
 
-            createRows(1, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.label);
+            createRows(1, "", RowSetting.ColControl.DataType.text, RowSetting.ColControl.DataType.label);
 
             // タグナンバー
             setTitle(0, rm.GetString("10084"));
