@@ -398,5 +398,83 @@ namespace Selrinia.Tests
                 Assert.Equal("FT-301", summary.ComStack.db.id.Trim());
             });
         }
+
+        private static T Field<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+        }
+
+        [Fact]
+        public void StartThenEveryAllFunctionsEntryOpensItsPageOnTheIndividualScreen()
+        {
+            string settings = Path.Combine(TestSupport.Bin, "CommPad.xml");
+            string saved = File.ReadAllText(settings);
+            try
+            {
+                TestSupport.OnUiThread(() =>
+                {
+                    string copy = Path.Combine(Path.GetTempPath(), "stub-SCT-" + Guid.NewGuid().ToString("N") + ".txt");
+                    File.Copy(Path.Combine(TestSupport.Devices, "SCT.txt"), copy);
+                    Environment.SetEnvironmentVariable("STUB_DEVICE", copy);
+                    Form home = TestSupport.OpenHome();
+                    // Start: worker name, the two questions, then the unit set of this model (OK keeps the first).
+                    string ok = ((ResourceManager)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SELRINIA_RESMNG)).GetString("00004");
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), dialog =>
+                    {
+                        if (dialog.GetType().Name == "frmUser")
+                        {
+                            Field<TextBox>(dialog, "txtUser").Text = "sct";
+                        }
+                        foreach (Control control in dialog.Controls)
+                        {
+                            if (dialog is frmUnitSetting && control is Button && control.Text == ok)
+                            {
+                                ((Button)control).PerformClick();
+                            }
+                        }
+                        return dialog.GetType().Name == "MessageBoxForm" ? DialogResult.Yes : DialogResult.OK;
+                    });
+                    Form individual = Field<Form>(home, "frm_");
+                    Assert.IsType<SCTSummary>(Field<FormBase>(individual, "action_"));
+
+                    // Setting -> all functions -> page -> entry: each enabled entry shows the page of its caption,
+                    // on the individual screen or in the SCT dialog (left with Back).
+                    int opened = 0;
+                    for (int entry = 0; entry < 24; entry++)
+                    {
+                        TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnSetting"), DialogResult.Yes);
+                        TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnAll"), DialogResult.Yes);
+                        for (int page = 0; page < entry / 10; page++)
+                        {
+                            Field<Button[]>(individual, "commandButton2_")[1].PerformClick();
+                        }
+                        Button button = Field<Button[]>(individual, "funcMenu_")[entry % 10];
+                        if (!button.Enabled)
+                        {
+                            continue;
+                        }
+                        string title = null;
+                        TestSupport.AnswerDialogs(() => button.PerformClick(), dialog =>
+                        {
+                            frmSCTIndividual sct = dialog as frmSCTIndividual;
+                            title = sct != null ? sct.Action.Title : title;
+                            return sct != null ? DialogResult.Cancel : DialogResult.Yes;
+                        });
+                        Assert.Equal(button.Text, title ?? Field<Label>(individual, "lblText").Text);
+                        opened++;
+                    }
+                    // PP range, PT range and DE output mode need DE mode; the transmitter is analog.
+                    Assert.Equal(21, opened);
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnHome"), DialogResult.Yes);
+                    // Home ended the session; a new one, as the home screen opens before Start, for the other tests.
+                    Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+                });
+            }
+            finally
+            {
+                File.WriteAllText(settings, saved);
+                ((System.Collections.Hashtable)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SYSPRM))["unitSCT"] = "";
+            }
+        }
     }
 }

@@ -499,10 +499,10 @@ namespace Selrinia.Comm.SFCabst
 		public const int PROGRESS_VALUE_1 = 1;
 
 		/// <summary>
-		/// ステータスのビット（番号は16進）：BIT00 = 0x0001、BIT10 = 0x10000（応答なし）
+		/// ステータスのビット：BIT00 = 0x0001、BIT10 = 0x0400（不正要求：設定されていないモードの解除）
 		/// </summary>
 		public const long BIT00 = 0x00000001L;
-		public const long BIT10 = 0x00010000L;
+		public const long BIT10 = 0x00000400L;
 
 		/// <summary>
 		/// メモ画面のラベル・テキストボックス・コマンドボタンの番号
