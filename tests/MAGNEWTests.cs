@@ -533,5 +533,56 @@ namespace Selrinia.Tests
                 Assert.Equal("No failure", (string)status.getStatus()[0]);
             });
         }
+            [Fact]
+        public void StartAndTheMenuReachEveryPageOnTheIndividualScreen()
+        {
+            TestSupport.Connect("MAGNEW");
+            TestSupport.OnUiThread(() =>
+            {
+                Form home = TestSupport.OpenHome();
+                TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), d =>
+                {
+                    if (d.GetType().Name != "frmUser") return DialogResult.Yes;
+                    ((TextBox)Field(d, "txtUser")).Text = "tester";
+                    return DialogResult.OK;
+                });
+                Form screen = (Form)Field(home, "frm_");
+                Assert.Equal("0000012345", ((Label[])Field(screen, "midLabel_"))[2].Text);
+                // Each entry of the all-functions menu the 4-wire model offers opens its own page, on the screen
+                // or in the plug-in's individual screen.
+                HashSet<string> pages = new HashSet<string>();
+                for (int n = 0; n < 27; n++)
+                {
+                    TestSupport.AnswerDialogs(() => Click(screen, "btnSetting"), DialogResult.Yes);
+                    TestSupport.AnswerDialogs(() => Click(screen, "btnAll"), DialogResult.Yes);
+                    for (int page = 0; page < n / 10; page++) TestSupport.AnswerDialogs(() => ((Button[])Field(screen, "commandButton2_"))[1].PerformClick(), DialogResult.Yes);
+                    Button entry = ((Button[])Field(screen, "funcMenu_"))[n % 10];
+                    if (!entry.Enabled) continue;
+                    object opened = null;
+                    TestSupport.AnswerDialogs(() => entry.PerformClick(), d =>
+                    {
+                        if (!(d is frmMAGNEWIndividual)) return DialogResult.Yes;
+                        Timer wait = new Timer();
+                        wait.Interval = 50;
+                        wait.Tick += delegate
+                        {
+                            if (Field(d, "action_") == null || (bool)Field(d, "InTransitionFlg_")) return;
+                            wait.Stop();
+                            wait.Dispose();
+                            opened = Field(d, "action_");
+                            d.DialogResult = DialogResult.Cancel;
+                        };
+                        wait.Start();
+                        return DialogResult.None;
+                    });
+                    pages.Add((opened ?? Field(screen, "action_")).GetType().Name);
+                }
+                Assert.Equal(25, pages.Count);
+                Assert.Contains("MAGNEWDEConf", pages);
+                // Home ends the session; the next test finds one as the home screen leaves it.
+                TestSupport.AnswerDialogs(() => Click(screen, "btnHome"), DialogResult.Yes);
+                Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+            });
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Resources;
 using System.Windows.Forms;
 using Selrinia.Comm.SFCabst;
@@ -364,6 +365,26 @@ namespace Selrinia.Tests
                 TestSupport.AnswerDialogs(() => page.btnCommand_Click(2), DialogResult.Yes);
                 Read(page, () => com.read_pt_basic_database(true, 1, out status));
                 Assert.Equal(30.0, double.Parse(db.getPT_REF()), 1);
+            });
+        }
+
+        [Fact]
+        public void EndingDPCalibrationTheTransmitterRefusesAsInvalidGoesOnWithoutAnError()
+        {
+            SCTFactory factory = Start();
+            // A transmitter not in DP calibration answers its clear (B7 48) with invalid request (000400).
+            string device = Environment.GetEnvironmentVariable("STUB_DEVICE");
+            File.WriteAllLines(device + ".b748", File.ReadAllLines(device).Where(line => !line.StartsWith("R B748")));
+            Environment.SetEnvironmentVariable("STUB_DEVICE", device + ".b748");
+            TestSupport.OnUiThread(() =>
+            {
+                Session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayDPCalibration);
+                SCTDPCalibrationForm page = factory.getSCTDPCalibrationForm();
+                Session.setAttribute(Constant.SESSION_ACTION, page);
+                int ret = -1;
+                List<string> texts = TestSupport.AnswerDialogs(() => ret = page.clearCalibMode(), DialogResult.OK);
+                Assert.Equal(new List<string> { Text("20056") }, texts);
+                Assert.Equal(0, ret);
             });
         }
 
