@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
@@ -361,7 +362,7 @@ namespace Selrinia.Tests
 
                 // The update history item opens this dialog on the history menu (its window is
                 // laid out and read as when it loads).
-                Session.setAttribute(Constant.SESSION_DISPLAYFORM, Enum.Parse(plugin.GetType("Selrinia.DSTJ.displayForms"), "displayHistoryMenu"));
+                Session.setAttribute(Constant.SESSION_DISPLAYFORM, Selrinia.GTX.displayForms.displayHistoryMenu);
                 Session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextHistoryMenu);
                 Form dialog = (Form)Activator.CreateInstance(plugin.GetType("Selrinia.DSTJ.frmHistoryIndividual"));
                 Call(dialog, "init_baseDisplay");
@@ -390,6 +391,66 @@ namespace Selrinia.Tests
                 Assert.Equal(new List<string> { Text("10352") }, TestSupport.AnswerDialogs(() => click("btnHisMenu1_Click"), DialogResult.OK));
                 Assert.Equal(Text("10346"), ((Label)field("lblText")).Text);
                 dialog.Dispose();
+            });
+        }
+
+        /// <summary>
+        /// Start on the home screen (worker, both questions answered), then every item of the all-functions menu on the real individual screen: each opens its page
+        /// with no message.
+        /// </summary>
+        [Fact]
+        public void AllFunctionsMenuOpensEachPageOnTheIndividualScreen()
+        {
+            TestSupport.OnUiThread(() =>
+            {
+                Func<object, string, object> get = (o, f) => o.GetType().GetField(f, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+                Action<object, string> click = (o, b) => ((Button)get(o, b)).PerformClick();
+                string copy = Path.Combine(Path.GetTempPath(), "stub-DSTJ-" + Guid.NewGuid().ToString("N") + ".txt");
+                File.Copy(Path.Combine(TestSupport.Devices, "DSTJ.txt"), copy);
+                Environment.SetEnvironmentVariable("STUB_DEVICE", copy);
+                // The port the earlier tests used is closed; a new one loads the fresh copy, as the program's start opens it.
+                SELRINIAFactory.closePort();
+                SELRINIAFactory.openPort();
+                Form home = TestSupport.OpenHome();
+                // The unit choice (asked once on US settings) is answered as Start() does, and not kept.
+                string settings = Path.Combine(TestSupport.Bin, "CommPad.xml");
+                string saved = File.ReadAllText(settings);
+                List<string> asked = TestSupport.AnswerDialogs(() => click(home, "btnStart"), d =>
+                {
+                    if (d.GetType().Name == "frmUser")
+                    {
+                        ((TextBox)get(d, "txtUser")).Text = "tester";
+                        return DialogResult.OK;
+                    }
+                    return d.GetType().Name == "frmUnitSetting" ? Press(d, "btnOk") : DialogResult.Yes;
+                });
+                File.WriteAllText(settings, saved);
+                Form individual = (Form)get(home, "frm_");
+                Assert.True(individual != null && individual.Visible, string.Join("|", asked));
+                Assert.Equal("DSTJSummary", get(individual, "action_").GetType().Name);
+
+                List<string> opened = new List<string>();
+                for (int item = 0; item < 19; item++)
+                {
+                    TestSupport.AnswerDialogs(() => click(individual, "btnSetting"), DialogResult.Yes);
+                    TestSupport.AnswerDialogs(() => click(individual, "btnAll"), DialogResult.Yes);
+                    if (item >= 10)
+                    {
+                        TestSupport.AnswerDialogs(() => ((Button[])get(individual, "commandButton2_"))[1].PerformClick(), DialogResult.Yes);
+                    }
+                    Button button = ((Button[])get(individual, "funcMenu_"))[item % 10];
+                    List<string> shown = TestSupport.AnswerDialogs(() => button.PerformClick(), DialogResult.OK);
+                    FormBase page = (FormBase)get(individual, "action_");
+                    Assert.Equal(page.Title, ((Label)get(individual, "lblText")).Text);
+                    opened.Add(page.GetType().Name + (shown.Count > 0 ? "!" + string.Join("|", shown) : ""));
+                }
+                Assert.Equal("DSTJTAG DSTJOutput DSTJRange DSTJDamping DSTJMonitor DSTJOutputMode DSTJCorrectDAC "
+                    + "DSTJSet DSTJCorrect DSTJMemo DSTJIndicator DSTJFailSafeDir DSTJOutputLimit DSTJRemoteSealMenu "
+                    + "DSTJPromNo DSTJSWVersion DSTJSensorTemp DSTJChangeDeAna DSTJDEConf", string.Join(" ", opened));
+
+                // Home ends the session; the next test finds one again, as when the home screen opened.
+                TestSupport.AnswerDialogs(() => click(individual, "btnHome"), DialogResult.Yes);
+                Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
             });
         }
     }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
@@ -59,10 +60,14 @@ namespace Selrinia.Tests
             return Menu(factory, page, index, form => DialogResult.Cancel);
         }
 
-        /// <summary>The page an individual screen (frmGTXIndividual, frmHistoryIndividual) shows.</summary>
-        private static FormBase Action(Form form)
+        /// <summary>
+        /// The page an individual screen (frmGTXIndividual, frmHistoryIndividual) showed, which it leaves in the
+        /// session. Read after the screen closed: its Paint handler pumps messages while it opens, so a dialog
+        /// answer can come before it has its page.
+        /// </summary>
+        private static FormBase Shown()
         {
-            return (FormBase)form.GetType().GetField("action_", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            return (FormBase)Session.getAttribute(Constant.SESSION_ACTION);
         }
 
         private static bool ReadAlarmConfiguration(FormBase page)
@@ -212,25 +217,66 @@ namespace Selrinia.Tests
             });
         }
 
-        [Fact(Skip = "Open: fails in a clean clone (a page comes back null)")]
+        [Fact]
         public void IndividualAndHistoryScreensOpenTheirPagesFromTheMenu()
         {
             GTXFactory factory = Start();
             TestSupport.OnUiThread(() =>
             {
-                FormBase shown = null;
-                Assert.Equal(displayForms.displayResponseTime, Menu(factory, 3, 0, form => { shown = Action(form); return DialogResult.Cancel; }));
-                Assert.IsType<GTXResponseTime>(shown);
-                Assert.Equal(Text("10398"), shown.Title);
+                Assert.Equal(displayForms.displayResponseTime, Menu(factory, 3, 0));
+                Assert.IsType<GTXResponseTime>(Shown());
+                Assert.Equal(Text("10398"), Shown().Title);
 
-                shown = null;
-                Assert.Equal(displayForms.displayProtection, Menu(factory, 3, 2, form => { shown = Action(form); return DialogResult.Cancel; }));
-                Assert.IsType<GTXProtection>(shown);
+                Assert.Equal(displayForms.displayProtection, Menu(factory, 3, 2));
+                Assert.IsType<GTXProtection>(Shown());
 
-                shown = null;
-                Menu(factory, 2, 9, form => { shown = Action(form); return DialogResult.Cancel; });
-                Assert.IsType<GTXHistoryMenu>(shown);
-                Assert.Equal(Text("10346"), shown.Title);
+                Menu(factory, 2, 9);
+                Assert.IsType<GTXHistoryMenu>(Shown());
+                Assert.Equal(Text("10346"), Shown().Title);
+            });
+        }
+
+        /// <summary>
+        /// Start on the home screen, then the monitor item of the all-functions menu on the
+        /// real individual screen: the page shows the transmitter's values in its own pressure unit.
+        /// </summary>
+        [Fact]
+        public void MonitorOpensOnTheIndividualScreenInTheTransmittersUnit()
+        {
+            TestSupport.OnUiThread(() =>
+            {
+                System.Func<object, string, object> get = (o, f) => o.GetType().GetField(f, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+                System.Action<object, string> click = (o, b) => ((Button)get(o, b)).PerformClick();
+                string copy = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "stub-GTX-" + System.Guid.NewGuid().ToString("N") + ".txt");
+                System.IO.File.Copy(System.IO.Path.Combine(TestSupport.Devices, "GTX.txt"), copy);
+                System.Environment.SetEnvironmentVariable("STUB_DEVICE", copy);
+                SELRINIAFactory.closePort();
+                SELRINIAFactory.openPort();
+                Form home = TestSupport.OpenHome();
+                TestSupport.AnswerDialogs(() => click(home, "btnStart"), d =>
+                {
+                    if (d.GetType().Name == "frmUser")
+                    {
+                        ((TextBox)get(d, "txtUser")).Text = "worker";
+                        return DialogResult.OK;
+                    }
+                    return DialogResult.Yes;
+                });
+                Form individual = (Form)get(home, "frm_");
+
+                TestSupport.AnswerDialogs(() => click(individual, "btnSetting"), DialogResult.Yes);
+                TestSupport.AnswerDialogs(() => click(individual, "btnAll"), DialogResult.Yes);
+                List<string> shown = TestSupport.AnswerDialogs(() => ((Button[])get(individual, "funcMenu_"))[4].PerformClick(), DialogResult.OK);
+                Assert.Empty(shown);
+                SeparateSetting page = Assert.IsType<GTXMonitor>(get(individual, "action_"));
+                GTXDatabase db = (GTXDatabase)page.ComStack.db;
+                Assert.Equal(db.getComboName(GTXConstant.APPLICATION_ACTUAL_PRESS_UNIT, db.meter_realunit), ((ComboBox[])get(individual, "rightCombo_"))[1].Text);
+                Assert.Equal("50.00", ((Label[])get(individual, "midLabel_"))[0].Text);
+                Assert.Equal(500.0, double.Parse(((Label[])get(individual, "midLabel_"))[3].Text), 1);
+
+                // Home ends the session; the next test finds one again, as when the home screen opened.
+                TestSupport.AnswerDialogs(() => click(individual, "btnHome"), DialogResult.Yes);
+                Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
             });
         }
     }

@@ -1,41 +1,19 @@
-using System.Resources;
-using System.Windows.Forms;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.form;
+using Selrinia.GTX.form;
 
 namespace Selrinia.DSTJ.form
 {
     /// <summary>
-    /// Device-level form for this device type. Its only specific behaviour is opening the
-    /// configuration manual.
+    /// デバイスフォーム（姉妹機種 GTX の画面を使い、説明書は DSTJ のもの）
     /// </summary>
-    public class DSTJDeviceForm : DeviceForm
+    public class DSTJDeviceForm : GTXDeviceForm
     {
-        public DSTJDeviceForm()
-            : base()
-        {
-        }
-
-        public override bool show()
-        {
-            return true;
-        }
-
-        public override bool collectdata()
-        {
-            return false;
-        }
-
-        public override bool designDisplay()
-        {
-            return false;
-        }
-
+        /// <summary>
+        /// マニュアル表示
+        /// </summary>
         public override void dispManual()
         {
-            string cf = getFilePath(Constant.DEVICE_DSTJ);
-
-            manualShow(cf, Constant.MANUAL_CONF);
+            manualShow(getFilePath(Constant.DEVICE_DSTJ), Constant.MANUAL_CONF);
         }
     }
 }

@@ -1128,7 +1128,7 @@ namespace Selrinia.GTX
 				filename = path + fileJp;
 			}
 
-			Assembly am = GetType().Assembly;
+			Assembly am = typeof(GTXDatabase).Assembly;
 			ResourceManager rm = new ResourceManager( ResourceInfo.getResourceName(), am);
 
 			ArrayList status_data = new ArrayList();

@@ -281,10 +281,10 @@ namespace Selrinia.GTX.form
 			SessionContext ssn   = app_.getSession();
 			Unit chgdUnit = (Unit)ssn.getAttribute(Constant.SESSION_CURRENT_UNIT);
 
-			// A session unit that is null or has no name falls back to the device default unit.
+			// A session unit that is null or has no name falls back to the device's own pressure unit.
 			if(chgdUnit == null || chgdUnit.selriniaName == null || "".Equals(chgdUnit.selriniaName))
 			{
-				defUnit		= sdb.getDefaultUnit();
+				defUnit		= sdb.getComboName(GTXConstant.APPLICATION_ACTUAL_PRESS_UNIT, sdb.meter_realunit);
 				unit		= getSelectUnit( defUnit );
 			}else{
 				unit		= chgdUnit;

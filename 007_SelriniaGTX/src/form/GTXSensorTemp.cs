@@ -25,6 +25,8 @@ namespace Selrinia.GTX.form
         private string[] units;
         /// <summary>入力単位インデックス</summary>
         private int index_ = -1;
+        /// <summary>単位系のシステムパラメータ名（姉妹機種はその機種の名前）</summary>
+        protected string unitParam_ = Constant.SYSPRM_UNIT_GTX;
 
         #endregion
 
@@ -267,7 +269,7 @@ namespace Selrinia.GTX.form
                 // selects the second unit.
                 if (language.Equals(Constant.PRM_LANG_US))
                 {
-                    unitGtx = (string)sysprm[Constant.SYSPRM_UNIT_GTX];
+                    unitGtx = (string)sysprm[unitParam_];
                     if (unitGtx != null && !"".Equals(unitGtx))
                     {
                         int temp = System.Convert.ToInt32(unitGtx);
