@@ -517,5 +517,60 @@ namespace Selrinia.Tests
                 unit.Dispose();
             });
         }
+            private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        [Fact]
+        public void StartOnTheHomeScreenShowsTheSummaryAndTheTagPageWritesOnTheScreen()
+        {
+            TestSupport.Connect("AVP");
+            string path = Selrinia.Comm.SFCabst.SystemParameter.GetInstance().DocPath;
+            string saved = System.IO.File.ReadAllText(path);
+            System.Collections.Hashtable sysprm = (System.Collections.Hashtable)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SYSPRM);
+            object unit = sysprm[AVPConstant.SYSPRM_UNIT_AVP];
+            try
+            {
+                TestSupport.OnUiThread(() =>
+                {
+                    // Start: the worker's name, the two questions, and this model's unit choice (OK).
+                    Form home = TestSupport.OpenHome();
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), dialog =>
+                    {
+                        if (dialog is frmAVPUnitSetting)
+                        {
+                            Field<Button>(dialog, "btnOk").PerformClick();
+                            return DialogResult.OK;
+                        }
+                        if (dialog.GetType().Name != "frmUser") return DialogResult.Yes;
+                        Field<TextBox>(dialog, "txtUser").Text = "worker";
+                        return DialogResult.OK;
+                    });
+                    Form screen = Field<Form>(home, "frm_");
+                    Assert.IsType<AVPSummary>(Field<FormBase>(screen, "action_"));
+                    Assert.Equal("12.00", Field<Label[]>(screen, "midLabel_")[0].Text);
+
+                    // The tag page from the all-functions menu, on the screen: a new tag is written and read back.
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(screen, "btnSetting"), DialogResult.Yes);
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(screen, "btnAll"), DialogResult.Yes);
+                    Field<Button[]>(screen, "funcMenu_")[0].PerformClick();
+                    TextBox tag = Field<TextBox[]>(screen, "midText_")[1];
+                    Button[] commands = Field<Button[]>(screen, "commandButton_");
+                    Assert.Equal("FV-101", tag.Text);
+                    tag.Text = "FV-202";
+                    TestSupport.AnswerDialogs(() => commands[2].PerformClick(), DialogResult.Yes);
+                    commands[1].PerformClick();
+                    Assert.Equal("FV-202", tag.Text);
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(screen, "btnHome"), DialogResult.Yes);
+                    Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+                });
+            }
+            finally
+            {
+                System.IO.File.WriteAllText(path, saved);
+                sysprm[AVPConstant.SYSPRM_UNIT_AVP] = unit;
+            }
+        }
     }
 }
