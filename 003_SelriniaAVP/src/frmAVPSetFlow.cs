@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Selrinia.AVP.form;
 using Selrinia.Comm.SFCabst;
-using Selrinia.Comm.SFCabst.form;
 
 namespace Selrinia.AVP
 {
@@ -11,42 +10,15 @@ namespace Selrinia.AVP
 	/// 流量特性設定画面です。AVPSetFlow の画面情報(screenControl)を表示し、
 	/// 操作を AVPSetFlow に渡します。
 	/// </summary>
-	public class frmAVPSetFlow : System.Windows.Forms.Form
+	public class frmAVPSetFlow : frmAVPBase
 	{
-		private Selrinia.Comm.SFCabst.ApplicationContext app_ = Selrinia.Comm.SFCabst.ApplicationContext.GetInstance();
 		private System.Resources.ResourceManager rm;
-		private SessionContext session_;
-		private AVPSetFlowForm action_;
-		private Form prev_;
-		private menuBase menuBase_ = new menuBase();
-		// 画面を閉じたときの戻り値(0：流量特性画面を再表示)
-		private int clickBtnCode_ = 0;
-		private bool InOperationFlg_ = false;
 
-		private System.Windows.Forms.Panel panel1;
-		private System.Windows.Forms.Label lblText;
-		private System.Windows.Forms.Label lblUser;
-		private System.Windows.Forms.Label lblKishu;
-		private System.Windows.Forms.Label lblTag;
 		private System.Windows.Forms.Button btnHome;
 		private System.Windows.Forms.Button btnSummary;
 		private System.Windows.Forms.Button btnSetting;
 		private System.Windows.Forms.Button btnView;
 		private System.Windows.Forms.Panel pnlGraph;
-		private System.Windows.Forms.Timer timer1;
-		private System.Windows.Forms.Label[] label_;
-		private System.Windows.Forms.TextBox[] textBox_;
-		private System.Windows.Forms.Button[] button_;
-		private System.Windows.Forms.Button[] cmdButton_;
-
-		/// <summary>
-		/// 押下されたボタンの戻り値
-		/// </summary>
-		public int ClickBtnCode
-		{
-			get { return clickBtnCode_; }
-			set { clickBtnCode_ = value; }
-		}
 
 		public frmAVPSetFlow()
 		{
@@ -58,67 +30,30 @@ namespace Selrinia.AVP
 
 		private void InitializeComponent()
 		{
-			this.panel1 = new System.Windows.Forms.Panel();
-			this.lblText = new System.Windows.Forms.Label();
-			this.lblUser = new System.Windows.Forms.Label();
-			this.lblKishu = new System.Windows.Forms.Label();
-			this.lblTag = new System.Windows.Forms.Label();
+			InitializeHeader(new System.Drawing.Point(0, 28), new System.Drawing.Point(120, 28));
 			this.btnHome = new System.Windows.Forms.Button();
 			this.btnSummary = new System.Windows.Forms.Button();
 			this.btnSetting = new System.Windows.Forms.Button();
 			this.btnView = new System.Windows.Forms.Button();
 			this.pnlGraph = new System.Windows.Forms.Panel();
-			this.timer1 = new System.Windows.Forms.Timer();
-
-			this.panel1.BackColor = System.Drawing.Color.DodgerBlue;
-			this.panel1.Size = new System.Drawing.Size(240, 24);
-			this.panel1.Controls.Add(this.lblUser);
-			this.panel1.Controls.Add(this.lblText);
-			this.lblText.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
-			this.lblText.Location = new System.Drawing.Point(0, 8);
-			this.lblText.Size = new System.Drawing.Size(143, 16);
-			this.lblUser.Font = new System.Drawing.Font("Courier New", 9F, System.Drawing.FontStyle.Regular);
-			this.lblUser.Location = new System.Drawing.Point(140, 8);
-			this.lblUser.Size = new System.Drawing.Size(100, 16);
-			this.lblUser.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.lblKishu.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
-			this.lblKishu.Location = new System.Drawing.Point(0, 28);
-			this.lblKishu.Size = new System.Drawing.Size(120, 16);
-			this.lblTag.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
-			this.lblTag.Location = new System.Drawing.Point(120, 28);
-			this.lblTag.Size = new System.Drawing.Size(120, 16);
-			this.timer1.Interval = 1;
-			this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
 
 			// ラベル 0～7 点の名称、8～15 単位、16～27 グラフの目盛り
 			// テキストボックス 0～7 入力値、8～15 出力値
-			this.label_ = new System.Windows.Forms.Label[28];
-			this.textBox_ = new System.Windows.Forms.TextBox[16];
-			for (int i = 0; i < this.label_.Length; i++)
-			{
-				this.label_[i] = new System.Windows.Forms.Label();
-				this.label_[i].Font = new System.Drawing.Font("ＭＳ ゴシック", 8F, System.Drawing.FontStyle.Regular);
-				this.label_[i].Visible = false;
-				this.Controls.Add(this.label_[i]);
-			}
+			this.label_ = newControls<System.Windows.Forms.Label>(28, 8F, null);
+			this.textBox_ = newControls<System.Windows.Forms.TextBox>(16, 9.75F, null);
 			for (int i = 0; i < 8; i++)
 			{
 				this.label_[i].Location = new System.Drawing.Point(0, 48 + i * 20);
 				this.label_[i].Size = new System.Drawing.Size(76, 18);
 				this.label_[i + 8].Location = new System.Drawing.Point(220, 48 + i * 20);
 				this.label_[i + 8].Size = new System.Drawing.Size(20, 18);
-				this.textBox_[i] = new System.Windows.Forms.TextBox();
 				this.textBox_[i].Location = new System.Drawing.Point(76, 48 + i * 20);
-				this.textBox_[i + 8] = new System.Windows.Forms.TextBox();
 				this.textBox_[i + 8].Location = new System.Drawing.Point(148, 48 + i * 20);
 			}
 			for (int i = 0; i < this.textBox_.Length; i++)
 			{
-				this.textBox_[i].Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
 				this.textBox_[i].Size = new System.Drawing.Size(70, 19);
 				this.textBox_[i].TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-				this.textBox_[i].Visible = false;
-				this.Controls.Add(this.textBox_[i]);
 			}
 			// グラフの目盛り：16～21 縦軸、22～27 横軸
 			for (int i = 0; i < 6; i++)
@@ -135,29 +70,19 @@ namespace Selrinia.AVP
 			this.pnlGraph.Paint += new System.Windows.Forms.PaintEventHandler(this.pnlGraph_Paint);
 
 			// メニューボタン
-			this.button_ = new System.Windows.Forms.Button[3];
+			this.button_ = newControls<System.Windows.Forms.Button>(3, 8F, new System.EventHandler(this.button_Click));
 			for (int i = 0; i < this.button_.Length; i++)
 			{
-				this.button_[i] = new System.Windows.Forms.Button();
-				this.button_[i].Font = new System.Drawing.Font("ＭＳ ゴシック", 8F, System.Drawing.FontStyle.Regular);
 				this.button_[i].Location = new System.Drawing.Point(i * 80, 216);
 				this.button_[i].Size = new System.Drawing.Size(80, 24);
-				this.button_[i].Visible = false;
-				this.button_[i].Click += new System.EventHandler(this.button_Click);
-				this.Controls.Add(this.button_[i]);
 			}
 
 			// コマンドボタン
-			this.cmdButton_ = new System.Windows.Forms.Button[4];
+			this.cmdButton_ = newControls<System.Windows.Forms.Button>(4, 9.75F, new System.EventHandler(this.cmdButton_Click));
 			for (int i = 0; i < this.cmdButton_.Length; i++)
 			{
-				this.cmdButton_[i] = new System.Windows.Forms.Button();
-				this.cmdButton_[i].Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
 				this.cmdButton_[i].Location = new System.Drawing.Point(i * 60, 242);
 				this.cmdButton_[i].Size = new System.Drawing.Size(60, 24);
-				this.cmdButton_[i].Visible = false;
-				this.cmdButton_[i].Click += new System.EventHandler(this.cmdButton_Click);
-				this.Controls.Add(this.cmdButton_[i]);
 			}
 
 			this.btnHome.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Bold);
@@ -177,19 +102,13 @@ namespace Selrinia.AVP
 			this.btnView.Size = new System.Drawing.Size(60, 24);
 			this.btnView.Click += new System.EventHandler(this.btnView_Click);
 
-			this.ClientSize = new System.Drawing.Size(240, 319);
 			this.Controls.Add(this.pnlGraph);
 			this.Controls.Add(this.btnHome);
 			this.Controls.Add(this.btnSummary);
 			this.Controls.Add(this.btnSetting);
 			this.Controls.Add(this.btnView);
-			this.Controls.Add(this.lblTag);
-			this.Controls.Add(this.lblKishu);
-			this.Controls.Add(this.panel1);
-			this.Text = "frmAVPSetFlow";
-			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
 			this.Load += new System.EventHandler(this.frmAVPSetFlow_Load);
-			this.Closed += new System.EventHandler(this.frmAVPSetFlow_Closed);
+			InitializeForm("frmAVPSetFlow");
 		}
 
 		private void frmAVPSetFlow_Load(object sender, System.EventArgs e)
@@ -199,69 +118,21 @@ namespace Selrinia.AVP
 			this.btnSummary.Text = rm.GetString("00071");
 			this.btnSetting.Text = rm.GetString("00076");
 			this.btnView.Text = rm.GetString("00077");
-
-			session_ = app_.getSession();
-			this.lblUser.Text = (string)session_.getAttribute(Constant.SESSION_USERNAME);
-			this.lblKishu.Text = (string)session_.getAttribute(Constant.SESSION_DEVICE);
-			OperateWindow.InitWindow2(0, 0, 240, 320);
-			prev_ = (Form)app_.getAttribute(Constant.APPLICATION_ACTIVEWINDOW);
-			app_.setAttribute(Constant.APPLICATION_ACTIVEWINDOW, this);
-
-			// 流量特性設定の画面処理を取得
-			AVPFactory factory = (AVPFactory)session_.getAttribute(Constant.SESSION_FACTORY);
-			action_ = factory.getAVPSetFlowForm();
-			action_.curForm = this;
-			action_.designDisplay();
-			this.lblText.Text = action_.Title;
-			this.lblTag.Text = action_.ComStack.db.id;
-
-			if (!action_.collectdata())
-			{
-				// 初期化失敗時はタイマーで閉じる。
-				timer1.Enabled = true;
-				return;
-			}
-			setScreen();
-		}
-
-		private void timer1_Tick(object sender, System.EventArgs e)
-		{
-			timer1.Enabled = false;
-			Close();
-		}
-
-		private void frmAVPSetFlow_Closed(object sender, System.EventArgs e)
-		{
-			// 元の画面を再表示する
-			app_.setAttribute(Constant.APPLICATION_ACTIVEWINDOW, prev_);
 		}
 
 		/// <summary>
+		/// 流量特性設定の画面処理を取得
+		/// </summary>
+		protected override AVPForm getAction(AVPFactory factory)
+		{
+			return factory.getAVPSetFlowForm();
+		}
+		/// <summary>
 		/// 画面情報(表示中のページ)をコントロールに表示する
 		/// </summary>
-		private void setScreen()
+		protected override void setScreen()
 		{
-			AVPForm.ScreenControl sc = action_.screenControl;
-			for (int i = 0; i < label_.Length; i++)
-			{
-				label_[i].Text = sc.LabelList[i].Value;
-				label_[i].Visible = sc.LabelList[i].Visible;
-			}
-			for (int i = 0; i < textBox_.Length; i++)
-			{
-				textBox_[i].Text = sc.TextBoxList[i].Value;
-				textBox_[i].Visible = sc.TextBoxList[i].Visible;
-			}
-			for (int i = 0; i < button_.Length; i++)
-			{
-				button_[i].Text = sc.ButtonList[i].Value;
-				button_[i].Visible = sc.ButtonList[i].Visible;
-			}
-			for (int i = 0; i < cmdButton_.Length; i++)
-			{
-				cmdButton_[i].Text = sc.CmdButtonList[i].Value;
-				cmdButton_[i].Visible = sc.CmdButtonList[i].Visible;
-			}
+			base.setScreen();
 			// グラフ表示中(privateEvent)はグラフを描く
 			pnlGraph.Visible = action_.privateEvent;
 			pnlGraph.Invalidate();
@@ -373,7 +244,7 @@ namespace Selrinia.AVP
 			}
 			InOperationFlg_ = true;
 			getScreen();
-			leave(action_.btnHome_Click(0), 2);
+			leave(((AVPSetFlowForm)action_).btnHome_Click(0), 2);
 		}
 
 		private void btnSummary_Click(object sender, System.EventArgs e)
@@ -384,7 +255,7 @@ namespace Selrinia.AVP
 			}
 			InOperationFlg_ = true;
 			getScreen();
-			leave(action_.btnSummary_Click(0), 3);
+			leave(((AVPSetFlowForm)action_).btnSummary_Click(0), 3);
 		}
 
 		private void btnSetting_Click(object sender, System.EventArgs e)
@@ -395,7 +266,7 @@ namespace Selrinia.AVP
 			}
 			InOperationFlg_ = true;
 			getScreen();
-			leave(action_.btnSetting_Click(0), 4);
+			leave(((AVPSetFlowForm)action_).btnSetting_Click(0), 4);
 		}
 
 		private void btnView_Click(object sender, System.EventArgs e)
@@ -406,7 +277,7 @@ namespace Selrinia.AVP
 			}
 			InOperationFlg_ = true;
 			getScreen();
-			leave(action_.btnView_Click(0), 5);
+			leave(((AVPSetFlowForm)action_).btnView_Click(0), 5);
 		}
 	}
 }
