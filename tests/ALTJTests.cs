@@ -125,6 +125,9 @@ namespace Selrinia.Tests
                 page.ComStack.db.id = "";
                 TestSupport.AnswerDialogs(() => page.cmdButton_Click(1), DialogResult.Yes);
                 Assert.Equal("LT-202", page.getMidValue(1));
+                // Non-Vol saves it: the transmitter answers that the write is done.
+                ResourceManager app = (ResourceManager)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SELRINIA_RESMNG);
+                Assert.Contains(app.GetString("00213"), TestSupport.AnswerDialogs(() => page.cmdButton_Click(3), DialogResult.Yes));
             });
         }
 

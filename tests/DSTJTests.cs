@@ -268,6 +268,11 @@ namespace Selrinia.Tests
                 Assert.Equal(0x0F, db.conf_damp);
                 Assert.Equal(10.0 / (400 * 0.24908891), db.lrv.FLP2Double(), 3);
                 Assert.Equal(40.0 / (400 * 0.24908891), db.span.FLP2Double(), 3);
+                // Reopened, the damping page reads the 2 s back with its own read.
+                Menu(factory, FuncMenuType.typeAllFunction, 1, 3);
+                CorrectForm reopened = factory.getCorrectForm();
+                Show(reopened);
+                Assert.Equal(5, reopened.pullDown[8].Listindex);
 
                 // Memo: line 1 of the title memo.
                 Menu(factory, FuncMenuType.typeAllFunction, 1, 9);

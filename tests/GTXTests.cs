@@ -152,6 +152,23 @@ namespace Selrinia.Tests
         }
 
         [Fact]
+        public void OutputModeFixesTheOutputThatReadsBack()
+        {
+            GTXFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Assert.Equal(displayForms.displayOutputMode, Menu(factory, 1, 5));
+                TwoColumnsForm page = factory.getTwoColumnsForm();
+                page.designDisplay();
+                Assert.True(page.collectdata());
+                Assert.Equal("50.00", page.label[1].Caption);
+                TestSupport.AnswerDialogs(() => page.btnMenu_Click(2), DialogResult.Yes);
+                Assert.Equal("25.00", page.label[1].Caption);
+                TestSupport.AnswerDialogs(() => page.btnMenu_Click(10), DialogResult.Yes);
+            });
+        }
+
+        [Fact]
         public void AlarmContactRefusesAHighBelowTheLowAndWritesNewLimits()
         {
             GTXFactory factory = Start();

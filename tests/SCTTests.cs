@@ -188,6 +188,10 @@ namespace Selrinia.Tests
                 page.ComStack.db.id = "";
                 Read(page, () => page.ComStack.readId(true, 1, out status));
                 Assert.Equal("FT-302", page.ComStack.db.id.Trim());
+                // The header and the page itself read it from the basic database.
+                page.ComStack.db.id = "";
+                Read(page, () => page.ComStack.readBasicDatabase(true, 1, out status));
+                Assert.Equal("FT-302", page.ComStack.db.id.Trim());
             });
         }
 
@@ -212,6 +216,9 @@ namespace Selrinia.Tests
                 SCTDatabase db = (SCTDatabase)page.ComStack.db;
                 Assert.Equal(10.0, db.getLRVDouble(db.Unit_DP), 1);
                 Assert.Equal(50.0, db.getURVDouble(db.Unit_DP), 1);
+                Read(page, () => page.ComStack.readBasicDatabase(true, 1, out status));
+                Assert.Equal(10.0, db.getLRVDouble(db.Unit_DP), 1);
+                Assert.Equal(50.0, db.getURVDouble(db.Unit_DP), 1);
             });
         }
 
@@ -228,6 +235,9 @@ namespace Selrinia.Tests
                 ulong status;
                 Read(page, () => page.ComStack.read_conf_damp(true, 1, out status));
                 // Code 0x12 (4 s); the conformity bit is kept.
+                Assert.Equal(0x92, page.ComStack.db.conf_damp);
+                page.ComStack.db.conf_damp = 0;
+                Read(page, () => page.ComStack.readBasicDatabase(true, 1, out status));
                 Assert.Equal(0x92, page.ComStack.db.conf_damp);
             });
         }

@@ -234,6 +234,13 @@ namespace Selrinia.Tests
                 tag.setMidValue(1, "");
                 Answer(() => tag.cmdButton_Click(1), null);
                 Assert.Equal("FT-202", tag.getMidValue(1));
+                // The header reads it from the basic database.
+                ulong status;
+                tag.ComStack.db.id = "";
+                tag.ComStack.showProgress(1);
+                Assert.True(tag.ComStack.readBasicDatabase(true, 1, out status));
+                tag.ComStack.closeProgress();
+                Assert.Equal("FT-202", tag.ComStack.db.id);
             });
         }
 
