@@ -373,6 +373,32 @@ namespace Selrinia.Tests
         }
 
         [Fact]
+        public void FailSafeDirectionWritesTheChosenDirectionThatReadsBack()
+        {
+            SELRINIAFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Summary(factory);
+                int before = -1, after = -1;
+                Answer(() => Menu(factory, 17).btnMenu_Click(7), dialog =>
+                {
+                    ComboBox direction = (ComboBox)Control(dialog, "twoColumnsCombo_", 0);
+                    before = direction.SelectedIndex;
+                    direction.SelectedIndex = 0;
+                    Press(dialog, "commandTwoColumnsButton_", 2);
+                });
+                Answer(() => Menu(factory, 17).btnMenu_Click(7), dialog =>
+                {
+                    Press(dialog, "commandTwoColumnsButton_", 1);
+                    after = ((ComboBox)Control(dialog, "twoColumnsCombo_", 0)).SelectedIndex;
+                });
+                // Closed fixed on the stand-in's data; drop neutral once written.
+                Assert.Equal(1, before);
+                Assert.Equal(0, after);
+            });
+        }
+
+        [Fact]
         public void LowFlowCutWizardSendsTheCutoffAndAsksForAMissingNumber()
         {
             SELRINIAFactory factory = Start();

@@ -11,6 +11,9 @@
  *   W <cmd> <read> <offset>  a write: the bytes after <cmd> go into the payload of R <read> at the
  *                            byte <offset> (each W line of the command is applied); the reply is
  *                            the first one's payload, as it now stands
+ *   W <cmd> <read> <offset> <bits>/<mask>  a write that sets the bits of <mask> in byte <offset> of
+ *                            R <read> to those of <bits> (hex): how the transmitter itself records
+ *                            a mode the command selects
  * The longest <cmd> that starts the frame wins. Writes last as long as the process.
  * STUB_CARD_VERSION gives the card version bytes (hex, default 0210: version "2.1").
  */
@@ -36,6 +39,7 @@ struct entry {
     unsigned char data[MAX_BYTES];   /* R: payload; W: the read command it writes into */
     int dataLength;
     int offset;
+    unsigned int bits, mask;         /* W: fixed bits to set (mask 0: the written bytes) */
 };
 
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
@@ -74,7 +78,9 @@ static void loadDevice(void)
     if (f == NULL) return;
     while (fgets(line, sizeof(line), f) != NULL && entryCount < MAX_ENTRIES) {
         struct entry *e = &entries[entryCount];
-        int offset = 0, fields = sscanf(line, "%3s %63s %1025s %d", kind, cmd, data, &offset);
+        int offset = 0, fields;
+        e->bits = e->mask = 0;
+        fields = sscanf(line, "%3s %63s %1025s %d %x/%x", kind, cmd, data, &offset, &e->bits, &e->mask);
         if (fields < 3 || (kind[0] != 'R' && kind[0] != 'W') || kind[1] != '\0') continue;
         e->kind = kind[0];
         e->cmdLength = hexBytes(cmd, e->cmd, sizeof(e->cmd));
@@ -129,7 +135,9 @@ static void command(const unsigned char *frame, int length)
             target = find('R', e->data, e->dataLength, 1);
             if (target == NULL) continue;
             if (e->offset + n > target->dataLength) n = target->dataLength - e->offset;
-            if (n > 0) memcpy(target->data + e->offset, frame + w->cmdLength, n);
+            if (e->mask != 0 && e->offset < target->dataLength)
+                target->data[e->offset] = (unsigned char)((target->data[e->offset] & ~e->mask) | (e->bits & e->mask));
+            else if (e->mask == 0 && n > 0) memcpy(target->data + e->offset, frame + w->cmdLength, n);
             if (first == NULL) first = target;
         }
         if (first == NULL) { reply(0, STATUS_INVREQ, NULL, 0); return; }
