@@ -733,7 +733,7 @@ namespace Selrinia.Comm.SELRINIA
 			// written back after the dialog closes.
 			FormBase bef = action_;
 
-			SLX.frmSLXWizard dispFrm = new SLX.frmSLXWizard();
+			frmWizardSetting dispFrm = new frmWizardSetting();
 
 			dispFrm.ShowDialog();
 
@@ -749,7 +749,7 @@ namespace Selrinia.Comm.SELRINIA
 		{
 			FormBase bef = action_;
 
-			SLX.frmSLXWizard dispFrm = new SLX.frmSLXWizard();
+			frmWizardSetting dispFrm = new frmWizardSetting();
 
 			dispFrm.ShowDialog();
 
