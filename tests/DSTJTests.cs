@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Selrinia.Comm.Datalink.SFNComm;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
+using Selrinia.Comm.SELRINIA;
 using Xunit;
 
 namespace Selrinia.Tests
@@ -394,63 +395,257 @@ namespace Selrinia.Tests
             });
         }
 
+        private static object Get(object o, string field)
+        {
+            return o.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void Click(object o, string button)
+        {
+            ((Button)Get(o, button)).PerformClick();
+        }
+
         /// <summary>
-        /// Start on the home screen (worker, both questions answered), then every item of the all-functions menu on the real individual screen: each opens its page
-        /// with no message.
+        /// Start on the home screen with a fresh copy of the transmitter (worker, both questions answered; the unit
+        /// choice asked once on US settings is answered as Start() does, and not kept): the individual screen.
+        /// </summary>
+        private static Form OpenIndividual()
+        {
+            string copy = Path.Combine(Path.GetTempPath(), "stub-DSTJ-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.Copy(Path.Combine(TestSupport.Devices, "DSTJ.txt"), copy);
+            Environment.SetEnvironmentVariable("STUB_DEVICE", copy);
+            Form home = TestSupport.OpenHome();
+            // The port the earlier tests used is closed; a new one loads the fresh copy, as the program's start opens it.
+            SELRINIAFactory.closePort();
+            SELRINIAFactory.openPort();
+            string settings = Path.Combine(TestSupport.Bin, "CommPad.xml");
+            string saved = File.ReadAllText(settings);
+            List<string> asked = TestSupport.AnswerDialogs(() => Click(home, "btnStart"), d =>
+            {
+                if (d.GetType().Name == "frmUser")
+                {
+                    ((TextBox)Get(d, "txtUser")).Text = "tester";
+                    return DialogResult.OK;
+                }
+                return d.GetType().Name == "frmUnitSetting" ? Press(d, "btnOk") : DialogResult.Yes;
+            });
+            File.WriteAllText(settings, saved);
+            Form individual = (Form)Get(home, "frm_");
+            Assert.True(individual != null && individual.Visible, string.Join("|", asked));
+            return individual;
+        }
+
+        /// <summary>Setting, all functions, item (0..18) of the menu's pages; gives the messages shown.</summary>
+        private static List<string> Item(Form individual, int item)
+        {
+            TestSupport.AnswerDialogs(() => Click(individual, "btnSetting"), DialogResult.Yes);
+            TestSupport.AnswerDialogs(() => Click(individual, "btnAll"), DialogResult.Yes);
+            if (item >= 10)
+            {
+                TestSupport.AnswerDialogs(() => ((Button[])Get(individual, "commandButton2_"))[1].PerformClick(), DialogResult.Yes);
+            }
+            Button button = ((Button[])Get(individual, "funcMenu_"))[item % 10];
+            return TestSupport.AnswerDialogs(() => button.PerformClick(), DialogResult.OK);
+        }
+
+        /// <summary>Home ends the session; the next test finds one again, as when the home screen opened.</summary>
+        private static void Home(Form individual)
+        {
+            TestSupport.AnswerDialogs(() => Click(individual, "btnHome"), DialogResult.Yes);
+            Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+        }
+
+        /// <summary>
+        /// Runs action; the wizard it opens is handed to steps once shown (and closed if still open after them),
+        /// every message is answered Yes, each input pad with the next of pads. Gives the messages shown.
+        /// </summary>
+        private static List<string> Wizard(Action action, Action<Form> steps, params string[] pads)
+        {
+            Queue<string> values = new Queue<string>(pads);
+            List<Exception> errors = new List<Exception>();
+            List<string> shown = TestSupport.AnswerDialogs(action, form =>
+            {
+                if (form is frmInputPad)
+                {
+                    ((frmInputPad)form).inputValue = values.Dequeue();
+                    return DialogResult.OK;
+                }
+                if (!form.GetType().Name.StartsWith("frmWizard"))
+                {
+                    return DialogResult.Yes;
+                }
+                Timer wait = new Timer();
+                wait.Interval = 100;
+                wait.Tick += delegate
+                {
+                    // frmWizardSetting reads the transmitter while it loads; it is driven once its page is shown.
+                    FieldInfo shown = form.GetType().GetField("selectFlg_", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (shown != null && !(bool)shown.GetValue(form))
+                    {
+                        return;
+                    }
+                    wait.Stop();
+                    try { steps(form); } catch (Exception e) { errors.Add(e); }
+                    if (form.Visible)
+                    {
+                        form.DialogResult = DialogResult.Cancel;
+                    }
+                };
+                wait.Start();
+                return DialogResult.None;
+            });
+            if (errors.Count > 0)
+            {
+                throw new TargetInvocationException(errors[0]);
+            }
+            return shown;
+        }
+
+        /// <summary>A control of frmWizardSetting's page layout, e.g. ("button_", 7).</summary>
+        private static Control Slot(Form wizard, string list, int index)
+        {
+            return (Control)((Array)Get(wizard, list)).GetValue(index);
+        }
+
+        /// <summary>Taps a text box of frmWizardSetting's page: the input pad opens.</summary>
+        private static void Tap(Form wizard, int index)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Slot(wizard, "textBox_", index), new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Start on the home screen, then every item of the all-functions menu on the real individual screen: each
+        /// opens its page with no message.
         /// </summary>
         [Fact]
         public void AllFunctionsMenuOpensEachPageOnTheIndividualScreen()
         {
             TestSupport.OnUiThread(() =>
             {
-                Func<object, string, object> get = (o, f) => o.GetType().GetField(f, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-                Action<object, string> click = (o, b) => ((Button)get(o, b)).PerformClick();
-                string copy = Path.Combine(Path.GetTempPath(), "stub-DSTJ-" + Guid.NewGuid().ToString("N") + ".txt");
-                File.Copy(Path.Combine(TestSupport.Devices, "DSTJ.txt"), copy);
-                Environment.SetEnvironmentVariable("STUB_DEVICE", copy);
-                // The port the earlier tests used is closed; a new one loads the fresh copy, as the program's start opens it.
-                SELRINIAFactory.closePort();
-                SELRINIAFactory.openPort();
-                Form home = TestSupport.OpenHome();
-                // The unit choice (asked once on US settings) is answered as Start() does, and not kept.
-                string settings = Path.Combine(TestSupport.Bin, "CommPad.xml");
-                string saved = File.ReadAllText(settings);
-                List<string> asked = TestSupport.AnswerDialogs(() => click(home, "btnStart"), d =>
-                {
-                    if (d.GetType().Name == "frmUser")
-                    {
-                        ((TextBox)get(d, "txtUser")).Text = "tester";
-                        return DialogResult.OK;
-                    }
-                    return d.GetType().Name == "frmUnitSetting" ? Press(d, "btnOk") : DialogResult.Yes;
-                });
-                File.WriteAllText(settings, saved);
-                Form individual = (Form)get(home, "frm_");
-                Assert.True(individual != null && individual.Visible, string.Join("|", asked));
-                Assert.Equal("DSTJSummary", get(individual, "action_").GetType().Name);
+                Form individual = OpenIndividual();
+                Assert.Equal("DSTJSummary", Get(individual, "action_").GetType().Name);
 
                 List<string> opened = new List<string>();
                 for (int item = 0; item < 19; item++)
                 {
-                    TestSupport.AnswerDialogs(() => click(individual, "btnSetting"), DialogResult.Yes);
-                    TestSupport.AnswerDialogs(() => click(individual, "btnAll"), DialogResult.Yes);
-                    if (item >= 10)
-                    {
-                        TestSupport.AnswerDialogs(() => ((Button[])get(individual, "commandButton2_"))[1].PerformClick(), DialogResult.Yes);
-                    }
-                    Button button = ((Button[])get(individual, "funcMenu_"))[item % 10];
-                    List<string> shown = TestSupport.AnswerDialogs(() => button.PerformClick(), DialogResult.OK);
-                    FormBase page = (FormBase)get(individual, "action_");
-                    Assert.Equal(page.Title, ((Label)get(individual, "lblText")).Text);
+                    List<string> shown = Item(individual, item);
+                    FormBase page = (FormBase)Get(individual, "action_");
+                    Assert.Equal(page.Title, ((Label)Get(individual, "lblText")).Text);
                     opened.Add(page.GetType().Name + (shown.Count > 0 ? "!" + string.Join("|", shown) : ""));
                 }
                 Assert.Equal("DSTJTAG DSTJOutput DSTJRange DSTJDamping DSTJMonitor DSTJOutputMode DSTJCorrectDAC "
                     + "DSTJSet DSTJCorrect DSTJMemo DSTJIndicator DSTJFailSafeDir DSTJOutputLimit DSTJRemoteSealMenu "
                     + "DSTJPromNo DSTJSWVersion DSTJSensorTemp DSTJChangeDeAna DSTJDEConf", string.Join(" ", opened));
+                Home(individual);
+            });
+        }
 
-                // Home ends the session; the next test finds one again, as when the home screen opened.
-                TestSupport.AnswerDialogs(() => click(individual, "btnHome"), DialogResult.Yes);
-                Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+        /// <summary>
+        /// Indicator page, wizard: engineering unit, the two limits on the pads, the summary, Send; the page reads
+        /// the new indicator setting back.
+        /// </summary>
+        [Fact]
+        public void IndicatorWizardWritesTheChoiceAndThePageReadsItBack()
+        {
+            TestSupport.OnUiThread(() =>
+            {
+                Form individual = OpenIndividual();
+                Item(individual, 10);
+                Label[] mid = (Label[])Get(individual, "midLabel_");
+                Assert.Equal(Text("10211"), mid[2].Text);
+                Assert.NotEqual("180", mid[4].Text);
+                Wizard(() => Click(individual, "btnRight6"), wizard =>
+                {
+                    ((RadioButton)Get(wizard, "rdo2")).Checked = true;
+                    Click(wizard, "btnNext");
+                    Click(wizard, "btnSend");
+                }, "-20", "180");
+                Assert.Equal(Text("10211"), mid[2].Text);
+                Assert.Equal(-20.0, double.Parse(mid[3].Text), 3);
+                Assert.Equal(180.0, double.Parse(mid[4].Text), 3);
+                Home(individual);
+            });
+        }
+
+        /// <summary>
+        /// Remote seal menu, Auto Range: Cancel on the way writes nothing; then every step to the end and Write;
+        /// the Range page shows the LRV and URV the wizard's last page showed.
+        /// </summary>
+        [Fact]
+        public void AutoRangeWritesTheNewRangeThatTheRangePageShows()
+        {
+            TestSupport.OnUiThread(() =>
+            {
+                Form individual = OpenIndividual();
+                Item(individual, 2);
+                TextBox[] range = (TextBox[])Get(individual, "midText_");
+                string[] before = { range[0].Text, range[1].Text };
+                Item(individual, 13);
+                Wizard(() => Click(individual, "btnCorr7"), wizard =>
+                {
+                    ((RadioButton)Slot(wizard, "radioButton_", 0)).Checked = true;
+                    ((Button)Slot(wizard, "button_", 7)).PerformClick();
+                    ((Button)Slot(wizard, "button_", 0)).PerformClick();
+                    Assert.False(wizard.Visible);
+                });
+                Item(individual, 2);
+                Assert.Equal(before, new[] { range[0].Text, range[1].Text });
+
+                string lrv = null, urv = null;
+                Item(individual, 13);
+                Wizard(() => Click(individual, "btnCorr7"), wizard =>
+                {
+                    ((RadioButton)Slot(wizard, "radioButton_", 0)).Checked = true;
+                    ((Button)Slot(wizard, "button_", 7)).PerformClick();
+                    for (int page = 1; page <= 5; page++)
+                    {
+                        if (page != 2)
+                        {
+                            Tap(wizard, 0);
+                        }
+                        ((Button)Slot(wizard, "button_", 1)).PerformClick();
+                    }
+                    lrv = Slot(wizard, "label_", 21).Text;
+                    urv = Slot(wizard, "label_", 23).Text;
+                    Assert.Equal(Slot(wizard, "pullDown_", 1).Text, Slot(wizard, "label_", 24).Text);
+                    ((Button)Slot(wizard, "button_", 7)).PerformClick();
+                    Assert.False(wizard.Visible);
+                }, "1", "254", "508", "254");
+                Item(individual, 2);
+                Assert.NotEqual(before, new[] { range[0].Text, range[1].Text });
+                Assert.Equal(double.Parse(lrv), double.Parse(range[0].Text), 2);
+                Assert.Equal(double.Parse(urv), double.Parse(range[1].Text), 2);
+                Home(individual);
+            });
+        }
+
+        /// <summary>
+        /// Remote seal menu, Set Output Value: the actual output 40 % typed on the pad, Input; the transmitter's
+        /// LRV moves by the output's difference (50 % to 40 %) of the span, as the Range page shows.
+        /// </summary>
+        [Fact]
+        public void SetOutputValueSetsTheOutputAndTheRangePageShowsIt()
+        {
+            TestSupport.OnUiThread(() =>
+            {
+                Form individual = OpenIndividual();
+                Item(individual, 2);
+                TextBox[] range = (TextBox[])Get(individual, "midText_");
+                double lrv = double.Parse(range[0].Text), urv = double.Parse(range[1].Text);
+                Item(individual, 13);
+                Wizard(() => Click(individual, "btnCorr8"), wizard =>
+                {
+                    Assert.Equal("50.00", Slot(wizard, "label_", 12).Text);
+                    Tap(wizard, 1);
+                    Assert.Equal("40", Slot(wizard, "textBox_", 1).Text.Trim());
+                    ((Button)Slot(wizard, "button_", 3)).PerformClick();
+                    ((Button)Slot(wizard, "button_", 5)).PerformClick();
+                    Assert.False(wizard.Visible);
+                }, "40");
+                Item(individual, 2);
+                Assert.Equal(lrv + 0.1 * (urv - lrv), double.Parse(range[0].Text), 2);
+                Assert.Equal(urv + 0.1 * (urv - lrv), double.Parse(range[1].Text), 2);
+                Home(individual);
             });
         }
     }

@@ -24,6 +24,9 @@ namespace Selrinia.Comm.SELRINIA
 		/// </summary>
 		private bool selectFlg_ = false;
 
+		// The progress display of a read or write greys out the active window's menu.
+		private menuBase menuBase_ = new menuBase();
+
 		private System.Windows.Forms.Panel panel1;
 		private System.Windows.Forms.Label lblTitle;
 		private System.Windows.Forms.Label lblUser;
@@ -54,6 +57,9 @@ namespace Selrinia.Comm.SELRINIA
 		public frmWizardSetting()
 		{
 			InitializeComponent();
+
+			// This attaches the shared menu to this form.
+			menuBase_.InitializeComponent(this);
 		}
 
 		private void InitializeComponent()
