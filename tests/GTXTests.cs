@@ -279,5 +279,51 @@ namespace Selrinia.Tests
                 Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
             });
         }
+
+        /// <summary>
+        /// Start on the home screen, the monitor item on the real individual screen, then Help: the help box
+        /// shows the monitor's text from bin/manual/gtx/manual_gtx_us.csv, its \n a line break.
+        /// </summary>
+        [Fact]
+        public void HelpOnTheMonitorShowsTheMonitorsText()
+        {
+            TestSupport.OnUiThread(() =>
+            {
+                System.Func<object, string, object> get = (o, f) => o.GetType().GetField(f, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+                System.Action<object, string> click = (o, b) => ((Button)get(o, b)).PerformClick();
+                string copy = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "stub-GTX-" + System.Guid.NewGuid().ToString("N") + ".txt");
+                System.IO.File.Copy(System.IO.Path.Combine(TestSupport.Devices, "GTX.txt"), copy);
+                System.Environment.SetEnvironmentVariable("STUB_DEVICE", copy);
+                Form home = TestSupport.OpenHome();
+                SELRINIAFactory.closePort();
+                SELRINIAFactory.openPort();
+                TestSupport.AnswerDialogs(() => click(home, "btnStart"), d =>
+                {
+                    if (d.GetType().Name == "frmUser")
+                    {
+                        ((TextBox)get(d, "txtUser")).Text = "worker";
+                        return DialogResult.OK;
+                    }
+                    return DialogResult.Yes;
+                });
+                Form individual = (Form)get(home, "frm_");
+                TestSupport.AnswerDialogs(() => click(individual, "btnSetting"), DialogResult.Yes);
+                TestSupport.AnswerDialogs(() => click(individual, "btnAll"), DialogResult.Yes);
+                TestSupport.AnswerDialogs(() => ((Button[])get(individual, "funcMenu_"))[4].PerformClick(), DialogResult.OK);
+                Assert.IsType<GTXMonitor>(get(individual, "action_"));
+
+                string help = null;
+                TestSupport.AnswerDialogs(() => click(individual, "btnHelp"), d =>
+                {
+                    help = ((TextBox)get(d, "txtMsg")).Text;
+                    return DialogResult.OK;
+                });
+                Assert.Equal("Monitor: shows the output and input read from the transmitter, with LRV and URV.\r\n"
+                    + "Auto Update reads them repeatedly until Stop; Back returns to the menu.", help);
+
+                TestSupport.AnswerDialogs(() => click(individual, "btnHome"), DialogResult.Yes);
+                Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+            });
+        }
     }
 }
