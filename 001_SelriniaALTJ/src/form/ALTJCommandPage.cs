@@ -90,12 +90,15 @@ namespace Selrinia.ALTJ.form
 		}
 
 		/// <summary>
-		/// 行 row (0: 上段, 1: 下段) に項目名と値を表示する
+		/// 行 row (0: 上段, 1: 下段) に項目名と値を、上部ボタンの下の行に表示する
 		/// </summary>
-		protected void setRow(int row, string title, string value)
+		/// <returns>ログ用の "項目名 値"</returns>
+		protected string setRow(int row, string title, string value)
 		{
-			label[10 + row * 2] = new ColControl(title, "", (int)ctll.LABEL, true, 0, null);
-			label[17 + row * 2] = new ColControl(value, "", (int)ctll.LABEL, true, 0, null);
+			int line = buttonIds_.Length + row;
+			label[10 + line] = new ColControl(title, "", (int)ctll.LABEL, true, 0, null);
+			label[17 + line] = new ColControl(value, "", (int)ctll.LABEL, true, 0, null);
+			return title + " " + value;
 		}
 
 		public override bool show() { return false; }
@@ -129,9 +132,7 @@ namespace Selrinia.ALTJ.form
 			{
 				ALTJDatabase db = (ALTJDatabase)comStack_.db;
 				string unit = " " + db.getUnitName(db.Unit, Constant.APPLICATION_UNITS);
-				setRow(0, rm.GetString("10006"), db.getLRV(db.Unit) + unit);
-				setRow(1, rm.GetString("10010"), db.getURV(db.Unit) + unit);
-				log.write_log(Title, label[10].Caption + " " + label[17].Caption + ", " + label[12].Caption + " " + label[19].Caption);
+				log.write_log(Title, setRow(0, rm.GetString("10006"), db.getLRV(db.Unit) + unit) + ", " + setRow(1, rm.GetString("10010"), db.getURV(db.Unit) + unit));
 			}
 			return ret;
 		}
@@ -176,8 +177,7 @@ namespace Selrinia.ALTJ.form
 			if (ret)
 			{
 				ALTJDatabase db = (ALTJDatabase)comStack_.db;
-				setRow(0, rm.GetString("10009"), db.getInput(db.Unit, inp) + " " + db.getUnitName(db.Unit, Constant.APPLICATION_UNITS));
-				log.write_log(Title, label[10].Caption + " " + label[17].Caption);
+				log.write_log(Title, setRow(0, rm.GetString("10009"), db.getInput(db.Unit, inp) + " " + db.getUnitName(db.Unit, Constant.APPLICATION_UNITS)));
 			}
 			return ret;
 		}
