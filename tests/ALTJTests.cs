@@ -49,6 +49,60 @@ namespace Selrinia.Tests
             return (displayForms)Session.getAttribute(Constant.SESSION_DISPLAYFORM);
         }
 
+        /// <summary>
+        /// Start as a user does (worker "altj", both questions Yes) with the stand-in on a fresh copy of the data
+        /// file, up to the monitor page of the individual screen.
+        /// </summary>
+        private static Form StartIndividual()
+        {
+            string copy = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "stub-ALTJ-" + System.Guid.NewGuid().ToString("N") + ".txt");
+            System.IO.File.Copy(System.IO.Path.Combine(TestSupport.Devices, "ALTJ.txt"), copy);
+            System.Environment.SetEnvironmentVariable("STUB_DEVICE", copy);
+            Form home = TestSupport.OpenHome();
+            TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), d =>
+            {
+                if (d.GetType().Name == "frmUser")
+                {
+                    Get<TextBox>(d, "txtUser").Text = "altj";
+                    return DialogResult.OK;
+                }
+                return DialogResult.Yes;
+            });
+            return Get<Form>(home, "frm_");
+        }
+
+        /// <summary>Home ends the session, as the program does; later tests start from a new one.</summary>
+        private static void Leave(Form individual)
+        {
+            TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnHome"), DialogResult.Yes);
+            Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+        }
+
+        /// <summary>The view page's list as the screen draws it: "title=data" a line.</summary>
+        private static List<string> ViewRows(Form individual)
+        {
+            object list = Get<object>(individual, "lvView");
+            List<string> rows = new List<string>();
+            foreach (object item in (System.Collections.ArrayList)list.GetType().GetProperty("Items").GetValue(list))
+            {
+                object data = ((System.Collections.ArrayList)item.GetType().GetProperty("SubItems").GetValue(item))[0];
+                rows.Add(item.GetType().GetProperty("Text").GetValue(item) + "=" + data.GetType().GetProperty("Text").GetValue(data));
+            }
+            return rows;
+        }
+
+        /// <summary>Diagnosis on the individual screen: the lines of the status dialog (frmStatus).</summary>
+        private static List<string> StatusLines(Form individual)
+        {
+            List<string> lines = new List<string>();
+            TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnSindan"), d =>
+            {
+                lines.AddRange(Get<ListBox>(d, "listBox1").Items.Cast<string>());
+                return DialogResult.OK;
+            });
+            return lines;
+        }
+
         private static string Text(string id)
         {
             ResourceManager rm = (ResourceManager)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
@@ -65,20 +119,7 @@ namespace Selrinia.Tests
         {
             TestSupport.OnUiThread(() =>
             {
-                string copy = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "stub-ALTJ-" + System.Guid.NewGuid().ToString("N") + ".txt");
-                System.IO.File.Copy(System.IO.Path.Combine(TestSupport.Devices, "ALTJ.txt"), copy);
-                System.Environment.SetEnvironmentVariable("STUB_DEVICE", copy);
-                Form home = TestSupport.OpenHome();
-                TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), d =>
-                {
-                    if (d.GetType().Name == "frmUser")
-                    {
-                        Get<TextBox>(d, "txtUser").Text = "altj";
-                        return DialogResult.OK;
-                    }
-                    return DialogResult.Yes;
-                });
-                Form individual = Get<Form>(home, "frm_");
+                Form individual = StartIndividual();
                 // Output 0.5 and input 0.125 of URL 400 inH20 (unit list's first unit).
                 Assert.IsType<ALTJMonitor>(Get<FormBase>(individual, "action_"));
                 Assert.Equal(Text("10063"), Get<Label>(individual, "lblText").Text);
@@ -100,9 +141,67 @@ namespace Selrinia.Tests
                     TestSupport.AnswerDialogs(() => entry.PerformClick(), DialogResult.Yes);
                     Assert.Equal(Text(ids[k]), Get<Label>(individual, "lblText").Text);
                 }
-                // Home ends the session, as the program does; later tests start from a new one.
-                TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnHome"), DialogResult.Yes);
-                Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+                Leave(individual);
+            });
+        }
+
+        [Fact]
+        public void ViewShowsTheTransmittersValues()
+        {
+            TestSupport.OnUiThread(() =>
+            {
+                Form individual = StartIndividual();
+                TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnView"), DialogResult.Yes);
+                Assert.IsType<ALTJView>(Get<FormBase>(individual, "action_"));
+                List<string> rows = ViewRows(individual);
+                Assert.Contains(Text("10082") + "=altj", rows);
+                Assert.Contains(Text("10084") + "=LT-101", rows);
+                Assert.Contains(Text("10010") + "=24.91 kPa", rows);
+                Assert.Contains(Text("10058") + "=0 s", rows);
+                Assert.Contains(Text("10008") + "=50.00 %", rows);
+                Assert.Contains(Text("10085") + "=No failure", rows);
+                Leave(individual);
+            });
+        }
+
+        [Fact]
+        public void DiagnosisShowsNoFailureAndTheFaultTheTransmitterReports()
+        {
+            TestSupport.OnUiThread(() =>
+            {
+                Form individual = StartIndividual();
+                Assert.Equal(new List<string> { "No failure" }, StatusLines(individual));
+
+                // The transmitter now reports a sensor failure (status byte 1, bit 0).
+                string fault = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "stub-ALTJ-" + System.Guid.NewGuid().ToString("N") + ".txt");
+                System.IO.File.WriteAllText(fault, System.IO.File.ReadAllText(System.Environment.GetEnvironmentVariable("STUB_DEVICE")).Replace("R 60 0000000000", "R 60 0001000000"));
+                System.Environment.SetEnvironmentVariable("STUB_DEVICE", fault);
+                Assert.Equal(new List<string> { "Critical failure", "  Sensor failure" }, StatusLines(individual));
+                Leave(individual);
+            });
+        }
+
+        [Fact]
+        public void AdjustmentAndCalibrationShowTheirFirstValueBesideItsTitleClearOfTheButtons()
+        {
+            TestSupport.OnUiThread(() =>
+            {
+                Form individual = StartIndividual();
+                string[,] pages = { { "10064", "10006", " 0.0000 kPa" }, { "10065", "10009", " 12.454 kPa" } };
+                for (int k = 0; k < 2; k++)
+                {
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnSetting"), DialogResult.Yes);
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnAll"), DialogResult.Yes);
+                    Button entry = Get<Button[]>(individual, "funcMenu_").Single(b => b.Visible && b.Text == Text(pages[k, 0]));
+                    TestSupport.AnswerDialogs(() => entry.PerformClick(), DialogResult.Yes);
+
+                    Label[] labels = Get<Label[]>(individual, "correctLabel_");
+                    Label title = labels.Single(l => l.Visible && l.Text == Text(pages[k, 1]));
+                    Label value = labels.Single(l => l.Visible && l != title && l.Top == title.Top);
+                    Assert.Equal(pages[k, 2], value.Text);
+                    Assert.DoesNotContain(Get<Button[]>(individual, "correctButton_"), b => b.Visible && (b.Bounds.IntersectsWith(title.Bounds) || b.Bounds.IntersectsWith(value.Bounds)));
+                }
+                Leave(individual);
             });
         }
 
@@ -180,7 +279,7 @@ namespace Selrinia.Tests
                 CorrectForm adjust = factory.getCorrectForm();
                 adjust.designDisplay();
                 Assert.True(adjust.collectdata());
-                Assert.Equal(Text("10006"), adjust.label[10].Caption);
+                Assert.Equal(Text("10006"), adjust.label[12].Caption);
                 Assert.Equal(new List<string> { Text("10078") }, TestSupport.AnswerDialogs(() => adjust.btnMenu_Click(1), DialogResult.Yes));
                 Assert.Equal(new List<string> { Text("10078") }, TestSupport.AnswerDialogs(() => adjust.btnMenu_Click(2), DialogResult.Yes));
 
@@ -188,7 +287,7 @@ namespace Selrinia.Tests
                 CorrectForm calib = factory.getCorrectForm();
                 calib.designDisplay();
                 Assert.True(calib.collectdata());
-                Assert.Equal(Text("10009"), calib.label[10].Caption);
+                Assert.Equal(Text("10009"), calib.label[13].Caption);
                 for (int i = 1; i <= 3; i++)
                 {
                     Assert.Equal(new List<string> { Text("10078") }, TestSupport.AnswerDialogs(() => calib.btnMenu_Click(i), DialogResult.Yes));

@@ -3,6 +3,8 @@ using System.Collections;
 
 using Selrinia.Comm.Datalink.SFNComm;		// SfnDatabase, FLP
 using Selrinia.Comm.SFCabst;					// Constant, Unit, UnitTemp
+using Selrinia.Comm.SFCabst.form;			// FormBase
+using Selrinia.PTG;							// PTGDatabase
 
 namespace Selrinia.ALTJ
 {
@@ -293,6 +295,19 @@ namespace Selrinia.ALTJ
 		public string getScratch4()
 		{
 			return System.Text.Encoding.ASCII.GetString(this.scratch4, 0, this.scratch4.Length);
+		}
+
+		/// <summary>
+		/// 状態の表示文字列。ステータスビットと文言は PTG と同じ (出力モードは status[1] の 0x08、
+		/// ALTJRange と同じ) なので、gs と status を PTG のデータベースに写してその組み立てを使う。
+		/// </summary>
+		/// <returns>状態文字列のリスト</returns>
+		public ArrayList getStatus(FormBase frm)
+		{
+			PTGDatabase ptg = new PTGDatabase();
+			ptg.gs = this.gs;
+			ptg.status = this.status;
+			return ptg.getStatus(frm);
 		}
 
 		/// <summary>

@@ -112,12 +112,16 @@ namespace Selrinia.ALTJ
 
         public override ViewForm getViewForm()
         {
-            return null;
+            ViewForm vf = new form.ALTJView();
+            vf.ComStack = com_;
+            return vf;
         }
 
         public override StatusForm getStatusForm()
         {
-            return null;
+            StatusForm sf = new form.ALTJStatus();
+            sf.ComStack = com_;
+            return sf;
         }
 
         public override CorrectForm getCorrectForm()

@@ -1,3 +1,5 @@
+using System.Collections;
+
 using Selrinia.Comm.SFCabst;
 using Selrinia.PTG.form;
 
@@ -24,6 +26,22 @@ namespace Selrinia.ALTJ.form
 		public override void dispManual()
 		{
 			manualShow(getFilePath(ALTJConstant.DEVICE_ALTJ), Constant.MANUAL_PROM);
+		}
+	}
+
+	/// <summary>
+	/// 診断(ALTJ): PTG の状態画面と同じく状態を読み、この機種のデータベースの状態 (PTG と同じビットと文言) を表示する。
+	/// </summary>
+	public class ALTJStatus : PTGStatus
+	{
+		public override ArrayList getStatus()
+		{
+			return ((ALTJDatabase)ComStack.db).getStatus(this);
+		}
+
+		public override void dispManual()
+		{
+			manualShow(getFilePath(ALTJConstant.DEVICE_ALTJ), Constant.MANUAL_STATUS);
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace Selrinia.ALTJ.form
 	/// </summary>
 	public class ALTJDamping : CorrectForm
 	{
-		private static readonly string[] TIMES = { "0", "0.16", "0.32", "0.48", "1", "2", "4", "8", "16", "32" };
+		internal static readonly string[] TIMES = { "0", "0.16", "0.32", "0.48", "1", "2", "4", "8", "16", "32" };
 		private ResourceManager rm;
 		private LogOut log;
 
