@@ -236,6 +236,50 @@ namespace Selrinia.Tests
             });
         }
 
+        private static T Get<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>
+        /// Start on the real home screen with a fresh copy of stubs/devices/GTX.txt (worker name given, every
+        /// question answered Yes); returns the individual screen (frmIndividual). Call on the UI thread.
+        /// </summary>
+        private static Form StartOnTheIndividualScreen()
+        {
+            string copy = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "stub-GTX-" + System.Guid.NewGuid().ToString("N") + ".txt");
+            System.IO.File.Copy(System.IO.Path.Combine(TestSupport.Devices, "GTX.txt"), copy);
+            System.Environment.SetEnvironmentVariable("STUB_DEVICE", copy);
+            SELRINIAFactory.closePort();
+            SELRINIAFactory.openPort();
+            Form home = TestSupport.OpenHome();
+            TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), d =>
+            {
+                if (d.GetType().Name == "frmUser")
+                {
+                    Get<TextBox>(d, "txtUser").Text = "worker";
+                    return DialogResult.OK;
+                }
+                return DialogResult.Yes;
+            });
+            return Get<Form>(home, "frm_");
+        }
+
+        /// <summary>On the individual screen: setting, all functions, then button index of the menu's first page.</summary>
+        private static void OpenPage(Form individual, int index)
+        {
+            TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnSetting"), DialogResult.Yes);
+            TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnAll"), DialogResult.Yes);
+            TestSupport.AnswerDialogs(() => Get<Button[]>(individual, "funcMenu_")[index].PerformClick(), DialogResult.OK);
+        }
+
+        /// <summary>Home ends the session; the next test finds one again, as when the home screen opened.</summary>
+        private static void End(Form individual)
+        {
+            TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnHome"), DialogResult.Yes);
+            Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+        }
+
         /// <summary>
         /// Start on the home screen, then the monitor item of the all-functions menu on the
         /// real individual screen: the page shows the transmitter's values in its own pressure unit.
@@ -245,38 +289,49 @@ namespace Selrinia.Tests
         {
             TestSupport.OnUiThread(() =>
             {
-                System.Func<object, string, object> get = (o, f) => o.GetType().GetField(f, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-                System.Action<object, string> click = (o, b) => ((Button)get(o, b)).PerformClick();
-                string copy = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "stub-GTX-" + System.Guid.NewGuid().ToString("N") + ".txt");
-                System.IO.File.Copy(System.IO.Path.Combine(TestSupport.Devices, "GTX.txt"), copy);
-                System.Environment.SetEnvironmentVariable("STUB_DEVICE", copy);
-                SELRINIAFactory.closePort();
-                SELRINIAFactory.openPort();
-                Form home = TestSupport.OpenHome();
-                TestSupport.AnswerDialogs(() => click(home, "btnStart"), d =>
-                {
-                    if (d.GetType().Name == "frmUser")
-                    {
-                        ((TextBox)get(d, "txtUser")).Text = "worker";
-                        return DialogResult.OK;
-                    }
-                    return DialogResult.Yes;
-                });
-                Form individual = (Form)get(home, "frm_");
-
-                TestSupport.AnswerDialogs(() => click(individual, "btnSetting"), DialogResult.Yes);
-                TestSupport.AnswerDialogs(() => click(individual, "btnAll"), DialogResult.Yes);
-                List<string> shown = TestSupport.AnswerDialogs(() => ((Button[])get(individual, "funcMenu_"))[4].PerformClick(), DialogResult.OK);
+                Form individual = StartOnTheIndividualScreen();
+                TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnSetting"), DialogResult.Yes);
+                TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnAll"), DialogResult.Yes);
+                List<string> shown = TestSupport.AnswerDialogs(() => Get<Button[]>(individual, "funcMenu_")[4].PerformClick(), DialogResult.OK);
                 Assert.Empty(shown);
-                SeparateSetting page = Assert.IsType<GTXMonitor>(get(individual, "action_"));
+                SeparateSetting page = Assert.IsType<GTXMonitor>(Get<FormBase>(individual, "action_"));
                 GTXDatabase db = (GTXDatabase)page.ComStack.db;
-                Assert.Equal(db.getComboName(GTXConstant.APPLICATION_ACTUAL_PRESS_UNIT, db.meter_realunit), ((ComboBox[])get(individual, "rightCombo_"))[1].Text);
-                Assert.Equal("50.00", ((Label[])get(individual, "midLabel_"))[0].Text);
-                Assert.Equal(500.0, double.Parse(((Label[])get(individual, "midLabel_"))[3].Text), 1);
+                Assert.Equal(db.getComboName(GTXConstant.APPLICATION_ACTUAL_PRESS_UNIT, db.meter_realunit), Get<ComboBox[]>(individual, "rightCombo_")[1].Text);
+                Assert.Equal("50.00", Get<Label[]>(individual, "midLabel_")[0].Text);
+                Assert.Equal(500.0, double.Parse(Get<Label[]>(individual, "midLabel_")[3].Text), 1);
+                End(individual);
+            });
+        }
 
-                // Home ends the session; the next test finds one again, as when the home screen opened.
-                TestSupport.AnswerDialogs(() => click(individual, "btnHome"), DialogResult.Yes);
-                Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+        /// <summary>
+        /// From Start, all functions, Set on the real individual screen: Write sends the unit chosen on the
+        /// screen, Read (asked first, as the choice differs) shows the transmitter's unit again, Back returns
+        /// to the menu.
+        /// </summary>
+        [Fact]
+        public void SetWritesReadsAndGoesBackThroughItsCommandButtons()
+        {
+            TestSupport.OnUiThread(() =>
+            {
+                Form individual = StartOnTheIndividualScreen();
+                OpenPage(individual, 7);
+                Assert.IsType<GTXSet>(Get<FormBase>(individual, "action_"));
+                Button[] command = Get<Button[]>(individual, "commandCorrectButton_");
+                ComboBox unit = Get<ComboBox[]>(individual, "correctCombo_")[1];
+                int written = (unit.SelectedIndex + 1) % unit.Items.Count;
+
+                unit.SelectedIndex = written;
+                Assert.Equal(new List<string> { Text("10078") }, TestSupport.AnswerDialogs(() => command[2].PerformClick(), DialogResult.Yes));
+                unit.SelectedIndex = (written + 1) % unit.Items.Count;
+                Assert.Equal(new List<string> { Text("10341") }, TestSupport.AnswerDialogs(() => command[1].PerformClick(), DialogResult.Yes));
+                // The screen keeps the list's choice (README, open); the page's unit label shows what was read.
+                Assert.Equal(unit.Items[written], Get<Label[]>(individual, "correctLabel_")[8].Text);
+                Assert.IsType<GTXSet>(Get<FormBase>(individual, "action_"));
+
+                unit.SelectedIndex = written;
+                Assert.Empty(TestSupport.AnswerDialogs(() => command[0].PerformClick(), DialogResult.Yes));
+                Assert.IsAssignableFrom<FunctionMenu>(Get<FormBase>(individual, "action_"));
+                End(individual);
             });
         }
     }

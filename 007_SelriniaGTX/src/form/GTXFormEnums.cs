@@ -57,13 +57,13 @@ namespace Selrinia.GTX.form
     public enum GTXDispButton
     {
         /// <summary>戻る</summary>
-        Back = 0,
+        Back = 1,
         /// <summary>呼出</summary>
-        Read = 1,
+        Read = 2,
         /// <summary>送信</summary>
-        Write = 2,
+        Write = 3,
         /// <summary>不揮発メモリへ登録</summary>
-        NonVol = 3,
+        NonVol = 4,
         /// <summary>戻り値：前のメニューへ</summary>
         Menu = 1
     }
