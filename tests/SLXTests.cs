@@ -146,6 +146,80 @@ namespace Selrinia.Tests
             });
         }
 
+        /// <summary>On the individual screen: setting, all functions, then button index of menu page 1 or 2.</summary>
+        private static void OpenPage(int menuPage, int index)
+        {
+            TestSupport.AnswerDialogs(() => Get<Button>(individual_, "btnSetting").PerformClick(), DialogResult.Yes);
+            TestSupport.AnswerDialogs(() => Get<Button>(individual_, "btnAll").PerformClick(), DialogResult.Yes);
+            if (menuPage == 2)
+            {
+                TestSupport.AnswerDialogs(() => Get<Button[]>(individual_, "commandButton2_")[1].PerformClick(), DialogResult.Yes);
+            }
+            TestSupport.AnswerDialogs(() => Get<Button[]>(individual_, "funcMenu_")[index].PerformClick(), DialogResult.Cancel);
+        }
+
+        /// <summary>
+        /// On the page shown, Read (the second command button) shows the transmitter's value in value label
+        /// again after it was cleared, and the page stays; Back (the first) returns to the menu.
+        /// </summary>
+        private static void ReadsAndGoesBack(int value)
+        {
+            CorrectForm page = Get<CorrectForm>(individual_, "action_");
+            Button[] command = Get<Button[]>(individual_, "commandCorrectButton_");
+            Label shown = Get<Label[]>(individual_, "correctLabel_")[value];
+            string read = shown.Text;
+            Assert.NotEqual("", read);
+            page.label[value].Caption = "";
+            shown.Text = "";
+            TestSupport.AnswerDialogs(() => command[1].PerformClick(), DialogResult.Yes);
+            Assert.Equal(read, shown.Text);
+            Assert.Same(page, Get<FormBase>(individual_, "action_"));
+
+            TestSupport.AnswerDialogs(() => command[0].PerformClick(), DialogResult.Yes);
+            Assert.IsAssignableFrom<FunctionMenu>(Get<FormBase>(individual_, "action_"));
+        }
+
+        [Fact]
+        public void SetReadsAndGoesBackThroughItsCommandButtons()
+        {
+            Start();
+            TestSupport.OnUiThread(() =>
+            {
+                OpenPage(1, 7);
+                Assert.IsType<SLXSet>(Get<FormBase>(individual_, "action_"));
+                ReadsAndGoesBack(1);
+            });
+        }
+
+        [Fact]
+        public void CalibrationReadsAndGoesBackThroughItsCommandButtons()
+        {
+            Start();
+            TestSupport.OnUiThread(() =>
+            {
+                OpenPage(1, 8);
+                Assert.IsType<SLXCorrect>(Get<FormBase>(individual_, "action_"));
+                ReadsAndGoesBack(SLXConstant.COL_NUM);
+            });
+        }
+
+        /// <summary>DAC correction: zero output set, Back asks to end it (OK) and returns to the menu.</summary>
+        [Fact]
+        public void DACCorrectionBackEndsTheOutputAndReturnsToTheMenu()
+        {
+            Start();
+            TestSupport.OnUiThread(() =>
+            {
+                OpenPage(2, 0);
+                SLXCorrectDAC page = Assert.IsType<SLXCorrectDAC>(Get<FormBase>(individual_, "action_"));
+                TestSupport.AnswerDialogs(() => Get<Button[]>(individual_, "correctButton_")[0].PerformClick(), DialogResult.OK);
+                Assert.False(page.topButton[0].Visible);
+                List<string> asked = TestSupport.AnswerDialogs(() => Get<Button[]>(individual_, "commandCorrectButton_")[0].PerformClick(), DialogResult.OK);
+                Assert.Equal(new List<string> { Text("10340") }, asked);
+                Assert.IsAssignableFrom<FunctionMenu>(Get<FormBase>(individual_, "action_"));
+            });
+        }
+
         [Fact]
         public void TagRejectsTooLongAndWritesANewOneThatReadsBack()
         {

@@ -71,15 +71,15 @@ namespace Selrinia.SLX
         // 補正画面：ButtonEnabled のサポートボタン位置
         public const int CORR_BTN_O = 3;
         // 補正画面：コマンドボタン番号
-        public const int BTN_COMMAND_RETURN = 0;    // 戻る
-        public const int BTN_COMMAND_AUTOSET = 1;   // 読込
-        public const int BTN_COMMAND_SELECT = 2;
-        public const int BTN_COMMAND_DETAIL = 3;
+        public const int BTN_COMMAND_RETURN = 1;    // 戻る
+        public const int BTN_COMMAND_AUTOSET = 2;   // 読込
+        public const int BTN_COMMAND_SELECT = 3;
+        public const int BTN_COMMAND_DETAIL = 4;
         // 補正画面：ボタンイベントの戻り値
         public const int BTN_DEFAULT = 0;
-        public const int BTN_HOME = 2;
-        // ホーム・ボタン押下時のインデックス
-        public const int BTN_HIST = 0;
+        // ホーム・ボタン押下時のインデックス（1 回目 0、戻す処理の 9）、戻り値にも使う
+        public const int BTN_HOME = 0;
+        public const int BTN_HIST = 9;
 
         // 補正画面：ラベル位置
         public const int COL_LB1 = 0;               // 現在値

@@ -17,7 +17,7 @@ namespace Selrinia.SLX.form
 		private const int DISPNORMAL = 0;
 		private const int DISPCHANGE = 1;
 		// BACKボタンのインデックス
-		private const int BACK_KEY = 0;
+		private const int BACK_KEY = 1;
 		// プログレス・バーの通信数
 		private const int NORMAL_ST_STEP = 1;
 		private const int NORMAL_ST_STEP_ONEMAP = 2;
