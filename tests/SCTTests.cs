@@ -425,6 +425,36 @@ namespace Selrinia.Tests
             return (T)form.GetType().GetField(field, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
         }
 
+        /// <summary>
+        /// Start on the real home screen with a fresh copy of stubs/devices/SCT.txt; returns the individual screen.
+        /// Call on the UI thread; the caller puts CommPad.xml and unitSCT back (Start keeps the unit set chosen).
+        /// </summary>
+        private static Form StartOnTheIndividualScreen()
+        {
+            string copy = Path.Combine(Path.GetTempPath(), "stub-SCT-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.Copy(Path.Combine(TestSupport.Devices, "SCT.txt"), copy);
+            Environment.SetEnvironmentVariable("STUB_DEVICE", copy);
+            Form home = TestSupport.OpenHome();
+            // Start: worker name, the two questions, then the unit set of this model (OK keeps the first).
+            string ok = ((ResourceManager)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SELRINIA_RESMNG)).GetString("00004");
+            TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), dialog =>
+            {
+                if (dialog.GetType().Name == "frmUser")
+                {
+                    Field<TextBox>(dialog, "txtUser").Text = "sct";
+                }
+                foreach (Control control in dialog.Controls)
+                {
+                    if (dialog is frmUnitSetting && control is Button && control.Text == ok)
+                    {
+                        ((Button)control).PerformClick();
+                    }
+                }
+                return dialog.GetType().Name == "MessageBoxForm" ? DialogResult.Yes : DialogResult.OK;
+            });
+            return Field<Form>(home, "frm_");
+        }
+
         [Fact]
         public void StartThenEveryAllFunctionsEntryOpensItsPageOnTheIndividualScreen()
         {
@@ -434,28 +464,7 @@ namespace Selrinia.Tests
             {
                 TestSupport.OnUiThread(() =>
                 {
-                    string copy = Path.Combine(Path.GetTempPath(), "stub-SCT-" + Guid.NewGuid().ToString("N") + ".txt");
-                    File.Copy(Path.Combine(TestSupport.Devices, "SCT.txt"), copy);
-                    Environment.SetEnvironmentVariable("STUB_DEVICE", copy);
-                    Form home = TestSupport.OpenHome();
-                    // Start: worker name, the two questions, then the unit set of this model (OK keeps the first).
-                    string ok = ((ResourceManager)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SELRINIA_RESMNG)).GetString("00004");
-                    TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), dialog =>
-                    {
-                        if (dialog.GetType().Name == "frmUser")
-                        {
-                            Field<TextBox>(dialog, "txtUser").Text = "sct";
-                        }
-                        foreach (Control control in dialog.Controls)
-                        {
-                            if (dialog is frmUnitSetting && control is Button && control.Text == ok)
-                            {
-                                ((Button)control).PerformClick();
-                            }
-                        }
-                        return dialog.GetType().Name == "MessageBoxForm" ? DialogResult.Yes : DialogResult.OK;
-                    });
-                    Form individual = Field<Form>(home, "frm_");
+                    Form individual = StartOnTheIndividualScreen();
                     Assert.IsType<SCTSummary>(Field<FormBase>(individual, "action_"));
 
                     // Setting -> all functions -> page -> entry: each enabled entry shows the page of its caption,
@@ -488,6 +497,46 @@ namespace Selrinia.Tests
                     Assert.Equal(21, opened);
                     TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnHome"), DialogResult.Yes);
                     // Home ended the session; a new one, as the home screen opens before Start, for the other tests.
+                    Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+                });
+            }
+            finally
+            {
+                File.WriteAllText(settings, saved);
+                ((System.Collections.Hashtable)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SYSPRM))["unitSCT"] = "";
+            }
+        }
+
+        /// <summary>
+        /// From Start, all functions, 4-20 mA calib on the real individual screen: with zero output set, Back asks to
+        /// end it (OK) and shows the page's first layout again; Back there returns to the menu.
+        /// </summary>
+        [Fact]
+        public void Calib4To20mABackEndsTheOutputThenReturnsToTheMenu()
+        {
+            string settings = Path.Combine(TestSupport.Bin, "CommPad.xml");
+            string saved = File.ReadAllText(settings);
+            try
+            {
+                TestSupport.OnUiThread(() =>
+                {
+                    Form individual = StartOnTheIndividualScreen();
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnSetting"), DialogResult.Yes);
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnAll"), DialogResult.Yes);
+                    TestSupport.AnswerDialogs(() => Field<Button[]>(individual, "funcMenu_")[8].PerformClick(), DialogResult.Yes);
+                    Assert.IsType<SCT4_20mACalib>(Field<FormBase>(individual, "action_"));
+                    Button back = Field<Button[]>(individual, "commandCorrectButton_")[0];
+                    Button zero = Field<Button[]>(individual, "correctButton_")[0];
+
+                    TestSupport.AnswerDialogs(() => zero.PerformClick(), DialogResult.OK);
+                    Assert.False(zero.Visible);
+                    Assert.Equal(new List<string> { Text("10340") }, TestSupport.AnswerDialogs(() => back.PerformClick(), DialogResult.OK));
+                    Assert.IsType<SCT4_20mACalib>(Field<FormBase>(individual, "action_"));
+                    Assert.True(zero.Visible);
+
+                    Assert.Empty(TestSupport.AnswerDialogs(() => back.PerformClick(), DialogResult.OK));
+                    Assert.IsAssignableFrom<FunctionMenu>(Field<FormBase>(individual, "action_"));
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnHome"), DialogResult.Yes);
                     Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
                 });
             }

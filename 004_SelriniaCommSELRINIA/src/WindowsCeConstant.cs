@@ -5,11 +5,11 @@ namespace Selrinia.Comm.SELRINIA
 	/// </summary>
 	public class WindowsCeConstant
 	{
-		/// <summary>画面処理の戻り値：処理をやめて画面をそのままにする（「変更を続行しますか」に「いいえ」）</summary>
-		public const int RET_ERR = 1;
+		/// <summary>画面処理の戻り値：画面をそのままにする（9 の呼出しで操作者が取り消した）</summary>
+		public const int RET_ERR = 2;
 
-		/// <summary>画面処理の戻り値：ホーム画面に戻る</summary>
-		public const int RET_HOME = 3;
+		/// <summary>画面処理の戻り値：画面が自分で処理した（1 回目の呼出し）／ホーム画面に戻る（9 の呼出し）／戻るで画面を作り直す（指令ボタン）</summary>
+		public const int RET_HOME = 1;
 
 		/// <summary>機種番号（Util.getModel）：THIN。この製品の機種表（0～9）にないため、どの機種とも一致しない</summary>
 		public const int THIN = 10;
