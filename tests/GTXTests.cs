@@ -250,9 +250,10 @@ namespace Selrinia.Tests
             string copy = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "stub-GTX-" + System.Guid.NewGuid().ToString("N") + ".txt");
             System.IO.File.Copy(System.IO.Path.Combine(TestSupport.Devices, "GTX.txt"), copy);
             System.Environment.SetEnvironmentVariable("STUB_DEVICE", copy);
+            Form home = TestSupport.OpenHome();
+            // The stand-in loads its data file when the port opens.
             SELRINIAFactory.closePort();
             SELRINIAFactory.openPort();
-            Form home = TestSupport.OpenHome();
             TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), d =>
             {
                 if (d.GetType().Name == "frmUser")
