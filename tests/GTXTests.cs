@@ -551,5 +551,37 @@ namespace Selrinia.Tests
                 Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
             });
         }
+
+        /// <summary>
+        /// From Start, all functions, Set on the real individual screen: Write sends the unit chosen on the
+        /// screen, Read (asked first, as the choice differs) shows the transmitter's unit again, Back returns
+        /// to the menu.
+        /// </summary>
+        [Fact]
+        public void SetWritesReadsAndGoesBackThroughItsCommandButtons()
+        {
+            TestSupport.OnUiThread(() =>
+            {
+                Form individual = OpenIndividual();
+                Item(individual, 7);
+                Assert.IsType<GTXSet>(Get(individual, "action_"));
+                Button[] command = (Button[])Get(individual, "commandCorrectButton_");
+                ComboBox unit = ((ComboBox[])Get(individual, "correctCombo_"))[1];
+                int written = (unit.SelectedIndex + 1) % unit.Items.Count;
+
+                unit.SelectedIndex = written;
+                Assert.Equal(new List<string> { Text("10078") }, TestSupport.AnswerDialogs(() => command[2].PerformClick(), DialogResult.Yes));
+                unit.SelectedIndex = (written + 1) % unit.Items.Count;
+                Assert.Equal(new List<string> { Text("10341") }, TestSupport.AnswerDialogs(() => command[1].PerformClick(), DialogResult.Yes));
+                // The screen keeps the list's choice (README, open); the page's unit label shows what was read.
+                Assert.Equal(unit.Items[written], ((Label[])Get(individual, "correctLabel_"))[8].Text);
+                Assert.IsType<GTXSet>(Get(individual, "action_"));
+
+                unit.SelectedIndex = written;
+                Assert.Empty(TestSupport.AnswerDialogs(() => command[0].PerformClick(), DialogResult.Yes));
+                Assert.IsAssignableFrom<FunctionMenu>(Get(individual, "action_"));
+                Home(individual);
+            });
+        }
     }
 }
