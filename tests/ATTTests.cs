@@ -529,5 +529,59 @@ namespace Selrinia.Tests
                 }
             });
         }
+
+        [Fact]
+        public void FromStartEveryButtonOfTheThreeMenusOpensThePageItsCaptionNames()
+        {
+            TestSupport.Connect("ATT");
+            TestSupport.OnUiThread(() =>
+            {
+                Hashtable parameters = (Hashtable)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SYSPRM);
+                string before = (string)parameters[Constant.SYSPRM_UNIT_ATT];
+                parameters[Constant.SYSPRM_UNIT_ATT] = "0";                    // a unit set chosen before: Start asks for none
+                Form home = TestSupport.OpenHome();
+                try
+                {
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), dialog =>
+                    {
+                        if (dialog.GetType().Name != "frmUser") return DialogResult.Yes;
+                        Field<TextBox>(dialog, "txtUser").Text = "worker";
+                        return DialogResult.OK;
+                    });
+                    Form individual = Field<Form>(home, "frm_");
+
+                    // Every shown button of preparation, maintenance and ALL as a user presses it: setting, the menu,
+                    // next page, the button. The page it opens carries the button's caption as its title.
+                    List<int> buttons = new List<int>();
+                    foreach (string menu in new[] { "btnPre", "btnMent", "btnAll" })
+                    {
+                        int slot = 0;
+                        for (string caption = ""; caption != null; slot++)
+                        {
+                            caption = null;
+                            TestSupport.AnswerDialogs(() =>
+                            {
+                                TestSupport.Click(individual, "btnSetting");
+                                TestSupport.Click(individual, menu);
+                                if (slot >= 10) TestSupport.Click(individual, "btnCommand23");
+                                Button button = Field<Button[]>(individual, "funcMenu_")[slot % 10];
+                                if (!button.Visible) return;
+                                caption = button.Text;
+                                button.PerformClick();
+                            }, DialogResult.Yes);
+                            if (caption != null) Assert.Equal(caption, Field<Label>(individual, "lblText").Text);
+                        }
+                        buttons.Add(slot - 1);
+                    }
+                    Assert.Equal(new List<int> { 9, 7, 19 }, buttons);
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnHome"), DialogResult.Yes);
+                }
+                finally
+                {
+                    parameters[Constant.SYSPRM_UNIT_ATT] = before;
+                    if (Session == null) Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+                }
+            });
+        }
     }
 }

@@ -417,28 +417,28 @@ namespace Selrinia.ATT.form
 					// 計器メニュー設定
 					title_ = res.GetString("20019");		// "準備"
 					// コマンドメニュー設定
-                    ButtonCaption = new String[]{   res.GetString("20001"),	// "ヘルプ"
-                                                    res.GetString("20003"),	// "枠外仕様"
-                                                    res.GetString("20005"),	// "枠外VER"
-                                                    res.GetString("20007"),	// "タグ"
-                                                    res.GetString("20008"),	// "レンジ"
-                                                    res.GetString("20002"),	// "機種CJ"
-                                                    res.GetString("20071"), // "ﾏﾆﾌｫｰﾙﾄﾞ有無"
-                                                    res.GetString("20072"), // "ﾓｼﾞｭｰﾙID"
-                                                    res.GetString("20006")  // "h_selriniaVER"
+                    ButtonCaption = new String[]{   res.GetString("10054"),	// "タグ"
+                                                    res.GetString("10032"),	// "計器範囲"
+                                                    res.GetString("10268"),	// "センサタイプ"
+                                                    res.GetString("10276"),	// "CJT-SV設定"
+                                                    res.GetString("20008"),	// "ダンピングタイム"
+                                                    res.GetString("10259"),	// "フェイルセーフ方向"
+                                                    res.GetString("10286"), // "バーンアウト検出"
+                                                    res.GetString("10062"), // "メモ"
+                                                    res.GetString("10063")  // "モニタ"
 					};
 					// Preparation buttons are all enabled. Only the menu type controls what
 					// appears here.
 					ButtonEnabled = new Boolean[]{
-													true,	// "ヘルプ"
-													true,	// "枠外仕様"
-													true,	// "枠外VER"
 													true,	// "タグ"
-													true,	// "レンジ"
-													true,	// "機種CJ"
-													true,	// "ﾏﾆﾌｫｰﾙﾄﾞ有無"
-													true,	// "ﾓｼﾞｭｰﾙID"
-													true	// "h_selriniaVER"
+													true,	// "計器範囲"
+													true,	// "センサタイプ"
+													true,	// "CJT-SV設定"
+													true,	// "ダンピングタイム"
+													true,	// "フェイルセーフ方向"
+													true,	// "バーンアウト検出"
+													true,	// "メモ"
+													true	// "モニタ"
 					};
 					// The empty middle text leaves the next-page button blank, because preparation
 					// has one page.
@@ -469,22 +469,22 @@ namespace Selrinia.ATT.form
 					// 計器メニュー設定
 					title_ = res.GetString("20020");		// "保守"
 					// コマンドメニュー設定
-					ButtonCaption = new String[]{   res.GetString("20009"),	// "ｽﾃｰﾀｽ"
-                                                    res.GetString("20011"),	// "設定"
-                                                    res.GetString("20012"),	// "電流値"
-                                                    res.GetString("20013"),	// "ｱﾅﾛｸﾞ出力ﾓｰﾄﾞ"
-                                                    res.GetString("10138"), // "ﾎﾟ2ﾝﾄ加算"
-                                                    res.GetString("20004"), // "ﾒｰｶ機種"
-                                                    res.GetString("20010")  // "ﾒﾓ"
+					ButtonCaption = new String[]{   res.GetString("10063"),	// "モニタ"
+                                                    res.GetString("10064"),	// "設定"
+                                                    res.GetString("10065"),	// "入力補正"
+                                                    res.GetString("10066"),	// "出力モード"
+                                                    res.GetString("10138"), // "ポイント加算"
+                                                    res.GetString("10062"), // "メモ"
+                                                    res.GetString("10282")  // "PV最高値/最低値"
 					};
 					ButtonEnabled = new Boolean[]{
-													true,	// "ｽﾃｰﾀｽ"
+													true,	// "モニタ"
 													true,	// "設定"
-													true,	// "電流値"
-													true,	// "ｱﾅﾛｸﾞ出力ﾓｰﾄﾞ"
+													true,	// "入力補正"
+													true,	// "出力モード"
 													true,	// "ポイント加算"
-													true,   // "メーカ機種"
-													true	// "ﾒﾓ"
+													true,   // "メモ"
+													true	// "PV最高値/最低値"
 					};
 					// Index 4 is the fifth maintenance caption. It is hidden when the database
 					// reports DE mode 1.
@@ -520,72 +520,60 @@ namespace Selrinia.ATT.form
 					// 計器メニュー設定
 					title_ = res.GetString("20021");		// "ALL"
 					// コマンドメニュー設定
-                    ButtonCaption = new String[]{   res.GetString("20001"),	// "ヘルプ"
-                                                    res.GetString("20003"),	// "枠外仕様"
-                                                    res.GetString("20005"),	// "枠外VER"
-                                                    res.GetString("20007"),	// "タグ"
-                                                    res.GetString("20008"),	// "レンジ"
-                                                    res.GetString("20002"),	// "機種CJ"
-                                                    res.GetString("20006"), // "h_selriniaVER"
-                                                    res.GetString("20071"), // "ﾏﾆﾌｷﾞｿｰﾙﾄﾞ有無"
-                                                    res.GetString("20072"), // "ﾓｼﾞｭｰﾙID"
-                                                    res.GetString("20009"),	// "ｽﾃｰﾀｽ"
-                                                    res.GetString("20011"),	// "設定"
-                                                    res.GetString("20012"),	// "電流値"
-                                                    res.GetString("20013"),	// "ｱﾅﾛｸﾞ出力ﾓｰﾄﾞ"
-                                                    res.GetString("20014"),	// "DAC補正"
-                                                    res.GetString("10138"), // "ﾎﾟ2ﾝﾄ加算"
-                                                    res.GetString("20010"), // "ﾒﾓ"
-                                                    res.GetString("20015"), // "ﾀﾞﾝﾋﾟﾝｸﾞﾀｲﾑ"
-                                                    res.GetString("20016"), // "ﾌｪｲﾙｾｰﾌ方向"
-                                                    res.GetString("20017"), // "ﾊﾞｰﾝｱｳﾄ検出"
-                                                    res.GetString("20018"), // "Hi/Lo出力"
-                                                    res.GetString("20022"), // "ﾌｨﾙﾀ"
-                                                    res.GetString("20023"), // "内部温度"
-                                                    res.GetString("20026"), // "解析ｰﾀ"
-                                                    res.GetString("20004") // "メーカ機種"
+                    ButtonCaption = new String[]{   res.GetString("10054"),	// "タグ"
+                                                    res.GetString("10032"),	// "計器範囲"
+                                                    res.GetString("10268"),	// "センサタイプ"
+                                                    res.GetString("10276"),	// "CJT-SV設定"
+                                                    res.GetString("10063"),	// "モニタ"
+                                                    res.GetString("10066"),	// "出力モード"
+                                                    res.GetString("10138"), // "ポイント加算"
+                                                    res.GetString("10064"), // "設定"
+                                                    res.GetString("10065"), // "入力補正"
+                                                    res.GetString("10062"),	// "メモ"
+                                                    res.GetString("20008"),	// "ダンピングタイム"
+                                                    res.GetString("10259"),	// "フェイルセーフ方向"
+                                                    res.GetString("10286"),	// "バーンアウト検出"
+                                                    res.GetString("10282"),	// "PV最高値/最低値"
+                                                    res.GetString("10290"), // "フィルタ"
+                                                    res.GetString("10069"), // "バージョン情報"
+                                                    res.GetString("10068"), // "プロムNo."
+                                                    res.GetString("10074"), // "ディーセンサアナログ出力設定"
+                                                    res.GetString("10075") // "DE接続編集"
                     };
 
-					// The last entry starts disabled, whatever the DE mode is.
 					ButtonEnabled = new Boolean[]{
-                                                    true,	// "ヘルプ"
-                                                    true,	// "枠外仕様"
-                                                    true,	// "枠外VER"
                                                     true,	// "タグ"
-                                                    true,	// "レンジ"
-                                                    true,	// "機種CJ"
-                                                    true,	// "h_selriniaVER"
-                                                    true,	// "ﾏﾆﾌｵｰﾙﾄﾞ有無"
-                                                    true,	// "ﾓｼﾞｭｰﾙID"
-                                                    true,	// "ｽﾃｰﾀｽ"
-													true,	// "設定"
-													true,	// "電流値"
-													true,	// "ｱﾅﾛｸﾞ出力ﾓｰﾄﾞ"
-													true,	// "DAC補正"
-													true,	// "ポイント加算"
-													true,	// "ﾒﾓ"
-													true,	// "ﾀﾞﾝﾋﾟﾝｸﾞﾀｲﾑ"
-													true,	// "ﾌｪｲﾙｾｰﾌ方向"
-													true,	// "ﾊﾞｰﾝｱｳﾄ検出"
-													true,	// "Hi/Lo出力"
-													true,	// "ﾌｨﾙﾀ"
-													true,    // "内部温度"
-													true,	// "解析ｰﾀ"
-                                                    false   // "DE接続編集"
+                                                    true,	// "計器範囲"
+                                                    true,	// "センサタイプ"
+                                                    true,	// "CJT-SV設定"
+                                                    true,	// "モニタ"
+                                                    true,	// "出力モード"
+                                                    true,	// "ポイント加算"
+                                                    true,	// "設定"
+                                                    true,	// "入力補正"
+                                                    true,	// "メモ"
+													true,	// "ダンピングタイム"
+													true,	// "フェイルセーフ方向"
+													true,	// "バーンアウト検出"
+													true,	// "PV最高値/最低値"
+													true,	// "フィルタ"
+													true,	// "バージョン情報"
+													true,	// "プロムNo."
+													true,	// "ディーセンサアナログ出力設定"
+                                                    true   // "DE接続編集"
 					};
-					// Index 16 is hidden under DE mode 1. It is addressed by position in the
-					// all-functions arrays, so it has to move together with any reordering of the
-					// captions.
+					// Index 6 (Point Add) is hidden under DE mode 1. It is addressed by position in
+					// the all-functions arrays, so it has to move together with any reordering of
+					// the captions.
 					if (objDB.getDEMode() == 1) 
 					{
 						// The same DE-mode rule as in the maintenance menu, applied at this menu's
 						// own index.
-						ButtonEnabled[16] = false;	// DE取扱い時はTB比較係数非表示
+						ButtonEnabled[6] = false;	// DE取扱い時はTB比較係数非表示
 					}
                     if (strLang.Equals(Constant.PRM_LANG_JP))
                     {
                         ButtonFont = new float[]{ 9.75f,9.75f,9.75f,9.75f,
-												  9.75f,9.75f,9.75f,9.75f,
 												  9.75f,9.75f,9.75f,9.75f,
 												  9.75f,9.75f,9.75f,9.75f,
 												  9.75f,9.75f,9.75f,9.75f,
@@ -595,7 +583,7 @@ namespace Selrinia.ATT.form
                     }
                     else if (strLang.Equals(Constant.PRM_LANG_US))
                     {
-						ButtonFont = new float[]{9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f};
+						ButtonFont = new float[]{9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f,9.75f};
                     }
 
 					// Unlike the other menus, both paging texts are filled, because this menu has
