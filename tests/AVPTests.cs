@@ -503,7 +503,7 @@ namespace Selrinia.Tests
                 FunctionMenu maintenance = factory.getFunctionMenu();
                 maintenance.designDisplay();
                 Assert.Equal(Text("10052"), maintenance.Title);
-                Assert.Equal(Text("10321"), maintenance.ButtonCaption[0]);
+                Assert.Equal(Text("10063"), maintenance.ButtonCaption[0]);
                 Assert.IsType<AVPMonitor>(Shown(() => maintenance.btnMenu_Click(0), DialogResult.Cancel));
 
                 DeviceForm device = Assert.IsType<AVPDeviceForm>(factory.getDeviceForm());
@@ -569,6 +569,65 @@ namespace Selrinia.Tests
             finally
             {
                 System.IO.File.WriteAllText(path, saved);
+                sysprm[AVPConstant.SYSPRM_UNIT_AVP] = unit;
+            }
+        }
+
+        [Fact]
+        public void FromStartEveryButtonOfTheAllMenuOpensThePageItsCaptionNames()
+        {
+            TestSupport.Connect("AVP");
+            System.Collections.Hashtable sysprm = (System.Collections.Hashtable)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SYSPRM);
+            object unit = sysprm[AVPConstant.SYSPRM_UNIT_AVP];
+            sysprm[AVPConstant.SYSPRM_UNIT_AVP] = "0";                  // a unit chosen before: Start asks for none
+            try
+            {
+                TestSupport.OnUiThread(() =>
+                {
+                    Form home = TestSupport.OpenHome();
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), dialog =>
+                    {
+                        if (dialog.GetType().Name != "frmUser") return DialogResult.Yes;
+                        Field<TextBox>(dialog, "txtUser").Text = "worker";
+                        return DialogResult.OK;
+                    });
+                    Form screen = Field<Form>(home, "frm_");
+                    // The setting mode, which offers every item of the menu.
+                    TestSupport.AnswerDialogs(() => { TestSupport.Click(screen, "btnSetting"); TestSupport.Click(screen, "btnSetMode"); }, DialogResult.Yes);
+
+                    // Every shown button as a user presses it: setting, ALL, next page, the button. The page it opens, on
+                    // the screen or in a screen of its own, carries the button's caption as its title.
+                    int shown = 0;
+                    for (int slot = 0; slot < 20; slot++)
+                    {
+                        string caption = null;
+                        Form own = null;
+                        TestSupport.AnswerDialogs(() =>
+                        {
+                            TestSupport.Click(screen, "btnSetting");
+                            TestSupport.Click(screen, "btnAll");
+                            if (slot >= 10) TestSupport.Click(screen, "btnCommand23");
+                            Button button = Field<Button[]>(screen, "funcMenu_")[slot % 10];
+                            if (!button.Visible) return;
+                            caption = button.Text;
+                            button.PerformClick();
+                        }, dialog =>
+                        {
+                            if (dialog.GetType().Assembly != typeof(AVPFactory).Assembly) return DialogResult.Yes;
+                            own = own ?? dialog;
+                            return DialogResult.Cancel;
+                        });
+                        if (caption == null) continue;
+                        Assert.Equal(caption, Field<Label>(own ?? screen, "lblText").Text);
+                        shown++;
+                    }
+                    Assert.Equal(17, shown);
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(screen, "btnHome"), DialogResult.Yes);
+                    Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+                });
+            }
+            finally
+            {
                 sysprm[AVPConstant.SYSPRM_UNIT_AVP] = unit;
             }
         }

@@ -363,16 +363,16 @@ namespace Selrinia.AVP.form
 				title_ = rm.GetString("10052");	//　メンテナンス
 				//--------------
 				base.ButtonCaption = new string[10] { 
-															rm.GetString("10321"),		//Ｎ：自主診断
+															rm.GetString("10063"),		//Ｊ：トラブルシューティング
 															rm.GetString("10314"),		//Ｂ：自動セットアップ
 															rm.GetString("10315"),		//Ｃ：ゼロ点・スパン点調整
-															rm.GetString("10322"),		//Ｏ：入力シミュレーション
-															rm.GetString("10323"),		//Ｐ：駆動シミュレーション
+															rm.GetString("10321"),		//Ｏ：入力シミュレーション
+															rm.GetString("10440"),		//Ｐ：駆動シミュレーション
 															rm.GetString("10325"),		//Ｑ：デバイス情報
-															rm.GetString("10324"),		//Ｒ：高精度入力較正
-															rm.GetString("10326"),		//Ｓ：トラベルセンサ較正
+															rm.GetString("10323"),		//Ｒ：高精度入力較正
+															rm.GetString("10324"),		//Ｓ：トラベルセンサ較正
 															rm.GetString("10062"),		//Ｉ：メモ
-															rm.GetString("10329")		//Ｔ：状態保存・リセット
+															rm.GetString("10389")		//定数の設定/機器校正
 														};
 				//--------------
 				base.ButtonEnabled = new bool[10] {	true, 
@@ -449,21 +449,21 @@ namespace Selrinia.AVP.form
 				base.ButtonCaption = new string[20] {	rm.GetString("10054"),		//Ａ：タグ情報
 														rm.GetString("10314"),		//Ｂ：自動セットアップ
 														rm.GetString("10315"),		//Ｃ：ゼロ点・スパン点調整
-														rm.GetString("10316"),		//Ｄ：バルブシステム
-														rm.GetString("10317"),		//Ｅ：制御動作設定
-														rm.GetString("10318"),		//Ｆ：入力帯設定
-														rm.GetString("10319"),		//Ｇ：流量計算
-														rm.GetString("10320"),		//Ｈ：トラベルカットオフ処理
+														rm.GetString("10342"),		//Ｄ：バルブシステム
+														rm.GetString("10359"),		//制御動作設定
+														rm.GetString("10350"),		//入力帯設定
+														rm.GetString("10452"),		//流量特性設定
+														rm.GetString("10356"),		//トラベルカットオフ
 														rm.GetString("10062"),		//Ｉ：メモ
 														rm.GetString("10063"),		//Ｊ：トラブルシューティング
-														rm.GetString("10321"),		//Ｎ：自主診断
-														rm.GetString("10322"),		//Ｏ：入力シミュレーション
-														rm.GetString("10323"),		//Ｐ：駆動シミュレーション
-														rm.GetString("10324"),		//Ｑ：高精度入力較正
+														rm.GetString("10321"),		//Ｏ：入力シミュレーション
+														rm.GetString("10440"),		//Ｐ：駆動シミュレーション
+														rm.GetString("10323"),		//Ｒ：高精度入力較正
+														rm.GetString("10324"),		//Ｓ：トラベルセンサ較正
 														"",
 														rm.GetString("10325"),		//Ｒ：デバイス情報
-														rm.GetString("10326"),		//Ｓ：トラベルセンサ較正
-														rm.GetString("10329"),		//Ｔ：状態保存・リセット
+														rm.GetString("10389"),		//定数の設定/機器校正
+														rm.GetString("10405"),		//I/O設定
 														"",
 														""
 													};
