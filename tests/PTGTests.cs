@@ -77,6 +77,9 @@ namespace Selrinia.Tests
             return rm.GetString(id);
         }
 
+        /// <summary>The choices the unit selection showed at the last start.</summary>
+        private static string[] unitChoices;
+
         /// <summary>
         /// Start on the home screen with a fresh copy of the transmitter: worker name, every safety question
         /// answered Yes, the unit choice (first start in English) confirmed; returns the individual screen.
@@ -104,6 +107,7 @@ namespace Selrinia.Tests
                                 Get<TextBox>(dialog, "txtUser").Text = "worker";
                                 return DialogResult.OK;
                             case "frmUnitSetting":
+                                unitChoices = new[] { "radioBtnUnit1", "radioBtnUnit2", "radioBtnUnit3" }.Select(n => Get<RadioButton>(dialog, n).Text).ToArray();
                                 TestSupport.Click(dialog, "btnOk");
                                 return DialogResult.OK;
                             default:
@@ -131,6 +135,13 @@ namespace Selrinia.Tests
             }
             Button button = Get<Button[]>(individual, "funcMenu_")[index];
             TestSupport.AnswerDialogs(() => button.PerformClick(), DialogResult.Yes);
+        }
+
+        [Fact]
+        public void StartAsksForTheUnitsByTheirNames()
+        {
+            StartOnTheIndividualScreen();
+            Assert.Equal(new[] { "kPa, MPa, degC", "mmH20, kgf/cm2, degC", "inH20, PSI, degF" }, unitChoices);
         }
 
         [Fact]

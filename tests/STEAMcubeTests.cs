@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
@@ -396,30 +397,70 @@ namespace Selrinia.Tests
             });
         }
 
+        /// <summary>Start from the home screen (worker name, every question Yes); returns the individual screen.</summary>
+        private static Form StartOnTheIndividualScreen()
+        {
+            TestSupport.Connect("STEAMcube");
+            Form home = TestSupport.OpenHome();
+            TestSupport.OnUiThread(() => TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), d =>
+            {
+                if (d.GetType().Name != "frmUser") return DialogResult.Yes;
+                ((TextBox)Field(d, "txtUser")).Text = "tester";
+                return DialogResult.OK;
+            }));
+            return (Form)Field(home, "frm_");
+        }
+
+        /// <summary>On the individual screen: the menu buttons, all functions, then entry n; a dialog it opens goes to look.</summary>
+        private static void OpenFromTheScreen(Form screen, int n, Action<Form> look)
+        {
+            TestSupport.AnswerDialogs(() => TestSupport.Click(screen, "btnSetting"), DialogResult.Yes);
+            TestSupport.AnswerDialogs(() => TestSupport.Click(screen, "btnAll"), DialogResult.Yes);
+            for (int page = 0; page < n / 10; page++) TestSupport.AnswerDialogs(() => ((Button[])Field(screen, "commandButton2_"))[1].PerformClick(), DialogResult.Yes);
+            Answer(() => ((Button[])Field(screen, "funcMenu_"))[n % 10].PerformClick(), look);
+        }
+
+        /// <summary>Home ends the session; the next test finds one as the home screen leaves it.</summary>
+        private static void GoHome(Form screen)
+        {
+            TestSupport.AnswerDialogs(() => TestSupport.Click(screen, "btnHome"), DialogResult.Yes);
+            Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+        }
+
+        [Fact]
+        public void DetectorLabelsEachValueByItsName()
+        {
+            Form screen = StartOnTheIndividualScreen();
+            TestSupport.OnUiThread(() =>
+            {
+                List<string> rows = new List<string>();
+                OpenFromTheScreen(screen, 18, dialog =>
+                {
+                    // The rows as laid out: the visible labels of each line, left to right.
+                    List<Label> labels = new List<Label>();
+                    foreach (Label l in (Label[])Field(dialog, "threeColumnsLabel_")) if (l.Visible && l.Text.Trim() != "") labels.Add(l);
+                    foreach (IGrouping<int, Label> row in labels.OrderBy(l => l.Left).GroupBy(l => l.Top).OrderBy(g => g.Key))
+                        rows.Add(string.Join("|", row.Select(l => l.Text.Trim())));
+                });
+                Assert.Equal("Flow coef. D|100.0|mm", rows[0]);
+                Assert.Equal("Flow coef. d|50.00|mm", rows[1]);
+                GoHome(screen);
+            });
+        }
+
         [Fact]
         public void StartAndTheMenuReachEveryPageOnTheIndividualScreen()
         {
-            TestSupport.Connect("STEAMcube");
+            Form screen = StartOnTheIndividualScreen();
             TestSupport.OnUiThread(() =>
             {
-                Form home = TestSupport.OpenHome();
-                TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), d =>
-                {
-                    if (d.GetType().Name != "frmUser") return DialogResult.Yes;
-                    ((TextBox)Field(d, "txtUser")).Text = "tester";
-                    return DialogResult.OK;
-                });
-                Form screen = (Form)Field(home, "frm_");
                 Assert.Equal("512.0", ((Label[])Field(screen, "midLabel_"))[1].Text.Trim());
                 // Each entry of the all-functions menu opens its own page, on the screen or as the plug-in's dialog.
                 List<string> titles = new List<string>();
                 Action<int> open = n =>
                 {
-                    TestSupport.AnswerDialogs(() => TestSupport.Click(screen, "btnSetting"), DialogResult.Yes);
-                    TestSupport.AnswerDialogs(() => TestSupport.Click(screen, "btnAll"), DialogResult.Yes);
-                    for (int page = 0; page < n / 10; page++) TestSupport.AnswerDialogs(() => ((Button[])Field(screen, "commandButton2_"))[1].PerformClick(), DialogResult.Yes);
                     string title = null;
-                    Answer(() => ((Button[])Field(screen, "funcMenu_"))[n % 10].PerformClick(), dialog => title = Title(dialog));
+                    OpenFromTheScreen(screen, n, dialog => title = Title(dialog));
                     titles.Add(title ?? ((Label)Field(screen, "lblText")).Text);
                 };
                 for (int n = 21; n >= 0; n--) open(n);
@@ -435,9 +476,7 @@ namespace Selrinia.Tests
                 Answer(() => commands[2].PerformClick(), null);
                 commands[1].PerformClick();
                 Assert.Equal("FT-202", tag.Text);
-                // Home ends the session; the next test finds one as the home screen leaves it.
-                TestSupport.AnswerDialogs(() => TestSupport.Click(screen, "btnHome"), DialogResult.Yes);
-                Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+                GoHome(screen);
             });
         }
     }
