@@ -442,8 +442,8 @@ namespace Selrinia.Tests
                     foreach (IGrouping<int, Label> row in labels.OrderBy(l => l.Left).GroupBy(l => l.Top).OrderBy(g => g.Key))
                         rows.Add(string.Join("|", row.Select(l => l.Text.Trim())));
                 });
-                Assert.Equal("Flow coef. D|100.0|mm", rows[0]);
-                Assert.Equal("Flow coef. d|50.00|mm", rows[1]);
+                Assert.Equal("FlowCoef D|100.0|mm", rows[0]);
+                Assert.Equal("FlowCoef d|50.00|mm", rows[1]);
                 GoHome(screen);
             });
         }
