@@ -429,7 +429,7 @@ namespace Selrinia.Tests
         /// Remote seal menu, Auto Range: Cancel on the way writes nothing; then every step to the end and Write;
         /// the Range page shows the LRV and URV the wizard's last page showed.
         /// </summary>
-        [Fact(Skip = "Open: after the wizard writes LRV and span (11), the GTX Range page and its Read still show the old range; the stand-in or the page path is not yet found")]
+        [Fact(Skip = "Open: GTXSummary (first commit) records APPLICATION_REMOTE_SEAL false whether the height reads or not, so the Remote Seal item stays disabled and the wizard never opens; passes once the flag is true")]
         public void AutoRangeWritesTheNewRangeThatTheRangePageShows()
         {
             TestSupport.OnUiThread(() =>
@@ -480,7 +480,7 @@ namespace Selrinia.Tests
         /// Remote seal menu, Set Output Value: the actual output 40 % typed on the pad, Input; the transmitter's
         /// LRV moves by the output's difference (50 % to 40 %) of the span, as the Range page shows.
         /// </summary>
-        [Fact(Skip = "Open: after the wizard writes LRV and span (11), the GTX Range page and its Read still show the old range; the stand-in or the page path is not yet found")]
+        [Fact(Skip = "Open: GTXSummary (first commit) records APPLICATION_REMOTE_SEAL false whether the height reads or not, so the Remote Seal item stays disabled and the wizard never opens; passes once the flag is true")]
         public void SetOutputValueSetsTheOutputAndTheRangePageShowsIt()
         {
             TestSupport.OnUiThread(() =>

@@ -120,7 +120,8 @@ namespace Selrinia.Comm.SELRINIA
 			for (int i = 0; i < button_.Length; i++)
 			{
 				button_[i] = new Button();
-				button_[i].Bounds = new Rectangle(buttonPos_[i, 0], buttonPos_[i, 1], buttonPos_[i, 2], 20);
+				// 24 high as the home and individual screens' buttons: Mono draws no caption whose line does not fit.
+				button_[i].Bounds = new Rectangle(buttonPos_[i, 0], buttonPos_[i, 1], buttonPos_[i, 2], 24);
 				button_[i].Click += new System.EventHandler(this.btn_Click);
 			}
 			foreach (Control[] list in new Control[][] { label_, textBox_, pullDown_, radioButton_, pictureBox_, button_ })
