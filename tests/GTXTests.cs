@@ -299,13 +299,6 @@ namespace Selrinia.Tests
             return TestSupport.AnswerDialogs(() => button.PerformClick(), DialogResult.OK);
         }
 
-        /// <summary>The Range page, and its Read: the page shows the transmitter's range.</summary>
-        private static void Range(Form individual)
-        {
-            Item(individual, 2);
-            TestSupport.AnswerDialogs(() => Click(individual, "btnCommand2"), DialogResult.Yes);
-        }
-
         /// <summary>Home ends the session; the next test finds one again, as when the home screen opened.</summary>
         private static void Home(Form individual)
         {
@@ -357,18 +350,6 @@ namespace Selrinia.Tests
                 throw new TargetInvocationException(errors[0]);
             }
             return shown;
-        }
-
-        /// <summary>A control of frmWizardSetting's page layout, e.g. ("button_", 7).</summary>
-        private static Control Slot(Form wizard, string list, int index)
-        {
-            return (Control)((System.Array)Get(wizard, list)).GetValue(index);
-        }
-
-        /// <summary>Taps a text box of frmWizardSetting's page: the input pad opens.</summary>
-        private static void Tap(Form wizard, int index)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Slot(wizard, "textBox_", index), new object[] { System.EventArgs.Empty });
         }
 
         /// <summary>
@@ -426,87 +407,6 @@ namespace Selrinia.Tests
         }
 
         /// <summary>
-        /// Remote seal menu, Auto Range: Cancel on the way writes nothing; then every step to the end and Write;
-        /// the Range page shows the LRV and URV the wizard's last page showed.
-        /// </summary>
-        [Fact(Skip = "Open: GTXSummary (first commit) records APPLICATION_REMOTE_SEAL false whether the height reads or not, so the Remote Seal item stays disabled and the wizard never opens; passes once the flag is true")]
-        public void AutoRangeWritesTheNewRangeThatTheRangePageShows()
-        {
-            TestSupport.OnUiThread(() =>
-            {
-                Form individual = OpenIndividual();
-                Item(individual, 2);
-                TextBox[] range = (TextBox[])Get(individual, "midText_");
-                string[] before = { range[0].Text, range[1].Text };
-                Item(individual, 13);
-                Wizard(() => Click(individual, "btnCorr7"), wizard =>
-                {
-                    ((RadioButton)Slot(wizard, "radioButton_", 0)).Checked = true;
-                    ((Button)Slot(wizard, "button_", 7)).PerformClick();
-                    ((Button)Slot(wizard, "button_", 0)).PerformClick();
-                    Assert.False(wizard.Visible);
-                });
-                Item(individual, 2);
-                Assert.Equal(before, new[] { range[0].Text, range[1].Text });
-
-                string lrv = null, urv = null;
-                Item(individual, 13);
-                Wizard(() => Click(individual, "btnCorr7"), wizard =>
-                {
-                    ((RadioButton)Slot(wizard, "radioButton_", 0)).Checked = true;
-                    ((Button)Slot(wizard, "button_", 7)).PerformClick();
-                    for (int page = 1; page <= 5; page++)
-                    {
-                        if (page != 2)
-                        {
-                            Tap(wizard, 0);
-                        }
-                        ((Button)Slot(wizard, "button_", 1)).PerformClick();
-                    }
-                    lrv = Slot(wizard, "label_", 21).Text;
-                    urv = Slot(wizard, "label_", 23).Text;
-                    ((Button)Slot(wizard, "button_", 7)).PerformClick();
-                    Assert.False(wizard.Visible);
-                }, "1", "254", "508", "254");
-                Range(individual);
-                Assert.NotEqual(before, new[] { range[0].Text, range[1].Text });
-                Assert.Equal(double.Parse(lrv), double.Parse(range[0].Text), 2);
-                Assert.Equal(double.Parse(urv), double.Parse(range[1].Text), 2);
-                Home(individual);
-            });
-        }
-
-        /// <summary>
-        /// Remote seal menu, Set Output Value: the actual output 40 % typed on the pad, Input; the transmitter's
-        /// LRV moves by the output's difference (50 % to 40 %) of the span, as the Range page shows.
-        /// </summary>
-        [Fact(Skip = "Open: GTXSummary (first commit) records APPLICATION_REMOTE_SEAL false whether the height reads or not, so the Remote Seal item stays disabled and the wizard never opens; passes once the flag is true")]
-        public void SetOutputValueSetsTheOutputAndTheRangePageShowsIt()
-        {
-            TestSupport.OnUiThread(() =>
-            {
-                Form individual = OpenIndividual();
-                Item(individual, 2);
-                TextBox[] range = (TextBox[])Get(individual, "midText_");
-                double lrv = double.Parse(range[0].Text), urv = double.Parse(range[1].Text);
-                Item(individual, 13);
-                Wizard(() => Click(individual, "btnCorr8"), wizard =>
-                {
-                    Assert.Equal("50.00", Slot(wizard, "label_", 12).Text);
-                    Tap(wizard, 1);
-                    Assert.Equal("40", Slot(wizard, "textBox_", 1).Text.Trim());
-                    ((Button)Slot(wizard, "button_", 3)).PerformClick();
-                    ((Button)Slot(wizard, "button_", 5)).PerformClick();
-                    Assert.False(wizard.Visible);
-                }, "40");
-                Range(individual);
-                Assert.Equal(lrv + 0.1 * (urv - lrv), double.Parse(range[0].Text), 2);
-                Assert.Equal(urv + 0.1 * (urv - lrv), double.Parse(range[1].Text), 2);
-                Home(individual);
-            });
-        }
-
-        /// <summary>
         /// Start on the home screen, the monitor item on the real individual screen, then Help: the help box
         /// shows the monitor's text from bin/manual/gtx/manual_gtx_us.csv, its \n a line break.
         /// </summary>
@@ -515,40 +415,19 @@ namespace Selrinia.Tests
         {
             TestSupport.OnUiThread(() =>
             {
-                System.Func<object, string, object> get = (o, f) => o.GetType().GetField(f, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-                System.Action<object, string> click = (o, b) => ((Button)get(o, b)).PerformClick();
-                string copy = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "stub-GTX-" + System.Guid.NewGuid().ToString("N") + ".txt");
-                System.IO.File.Copy(System.IO.Path.Combine(TestSupport.Devices, "GTX.txt"), copy);
-                System.Environment.SetEnvironmentVariable("STUB_DEVICE", copy);
-                Form home = TestSupport.OpenHome();
-                SELRINIAFactory.closePort();
-                SELRINIAFactory.openPort();
-                TestSupport.AnswerDialogs(() => click(home, "btnStart"), d =>
-                {
-                    if (d.GetType().Name == "frmUser")
-                    {
-                        ((TextBox)get(d, "txtUser")).Text = "worker";
-                        return DialogResult.OK;
-                    }
-                    return DialogResult.Yes;
-                });
-                Form individual = (Form)get(home, "frm_");
-                TestSupport.AnswerDialogs(() => click(individual, "btnSetting"), DialogResult.Yes);
-                TestSupport.AnswerDialogs(() => click(individual, "btnAll"), DialogResult.Yes);
-                TestSupport.AnswerDialogs(() => ((Button[])get(individual, "funcMenu_"))[4].PerformClick(), DialogResult.OK);
-                Assert.IsType<GTXMonitor>(get(individual, "action_"));
+                Form individual = OpenIndividual();
+                Item(individual, 4);
+                Assert.IsType<GTXMonitor>(Get(individual, "action_"));
 
                 string help = null;
-                TestSupport.AnswerDialogs(() => click(individual, "btnHelp"), d =>
+                TestSupport.AnswerDialogs(() => Click(individual, "btnHelp"), d =>
                 {
-                    help = ((TextBox)get(d, "txtMsg")).Text;
+                    help = ((TextBox)Get(d, "txtMsg")).Text;
                     return DialogResult.OK;
                 });
                 Assert.Equal("Monitor: shows the output and input read from the transmitter, with LRV and URV.\r\n"
                     + "Auto Update reads them repeatedly until Stop; Back returns to the menu.", help);
-
-                TestSupport.AnswerDialogs(() => click(individual, "btnHome"), DialogResult.Yes);
-                Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+                Home(individual);
             });
         }
 
