@@ -235,6 +235,19 @@ namespace Selrinia.Comm.SELRINIA
 		{
 			InitializeComponent();
 			menuBase_.InitializeComponent(this);
+			// No text box keeps the focus after the pad: the tapped box hands it to its panel now, and
+			// again (with the mouse, which Mono's tap takes once the pad has closed) at the end of the tap.
+			foreach (Form form in Application.OpenForms)
+			{
+				TextBox tapped = form.ActiveControl as TextBox;
+				if (tapped != null && tapped.Focused && tapped.Parent != form)
+				{
+					MouseEventHandler letGo = null;
+					letGo = delegate { tapped.MouseDown -= letGo; tapped.Capture = false; form.ActiveControl = tapped.Parent; };
+					tapped.MouseDown += letGo;
+					form.ActiveControl = tapped.Parent;
+				}
+			}
 		}
 
 		protected override void Dispose( bool disposing )
