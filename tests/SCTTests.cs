@@ -216,6 +216,43 @@ namespace Selrinia.Tests
         }
 
         [Fact]
+        public void RangeOpensTheInputPadOnceATapAndNotAgainWhenThePageTakesTheFocusBack()
+        {
+            SCTFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                FunctionMenu menu = Menu(factory, 2);
+                int pads = 0;
+                TextBox urv = null;
+                TestSupport.AnswerDialogs(() => menu.btnMenu_Click(2), form =>
+                {
+                    Selrinia.Comm.SELRINIA.frmInputPad pad = form as Selrinia.Comm.SELRINIA.frmInputPad;
+                    if (pad != null)
+                    {
+                        pads++;
+                        pad.inputValue = "30.00";
+                        return DialogResult.OK;
+                    }
+                    // The tap: the box gets the focus, then the page takes it back (as after a redraw).
+                    urv = (TextBox)typeof(frmSCTIndividual).GetField("txtMidRange2", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                    Timer tap = new Timer();
+                    tap.Interval = 100;
+                    tap.Tick += delegate
+                    {
+                        tap.Stop();
+                        urv.Focus();
+                        form.Focus();
+                        form.DialogResult = DialogResult.Cancel;
+                    };
+                    tap.Start();
+                    return DialogResult.None;
+                });
+                Assert.Equal(1, pads);
+                Assert.Equal("30.00", urv.Text.Trim());
+            });
+        }
+
+        [Fact]
         public void DampingWritesTheChosenFilterConstant()
         {
             SCTFactory factory = Start();
