@@ -440,72 +440,6 @@ namespace Selrinia.Tests
             return individual;
         }
 
-        /// <summary>Setting, all functions, item (0..18) of the menu's pages; gives the messages shown.</summary>
-        private static List<string> Item(Form individual, int item)
-        {
-            TestSupport.AnswerDialogs(() => Click(individual, "btnSetting"), DialogResult.Yes);
-            TestSupport.AnswerDialogs(() => Click(individual, "btnAll"), DialogResult.Yes);
-            if (item >= 10)
-            {
-                TestSupport.AnswerDialogs(() => ((Button[])Get(individual, "commandButton2_"))[1].PerformClick(), DialogResult.Yes);
-            }
-            Button button = ((Button[])Get(individual, "funcMenu_"))[item % 10];
-            return TestSupport.AnswerDialogs(() => button.PerformClick(), DialogResult.OK);
-        }
-
-        /// <summary>Home ends the session; the next test finds one again, as when the home screen opened.</summary>
-        private static void Home(Form individual)
-        {
-            TestSupport.AnswerDialogs(() => Click(individual, "btnHome"), DialogResult.Yes);
-            Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
-        }
-
-        /// <summary>
-        /// Runs action; the wizard it opens is handed to steps once shown (and closed if still open after them),
-        /// every message is answered Yes, each input pad with the next of pads. Gives the messages shown.
-        /// </summary>
-        private static List<string> Wizard(Action action, Action<Form> steps, params string[] pads)
-        {
-            Queue<string> values = new Queue<string>(pads);
-            List<Exception> errors = new List<Exception>();
-            List<string> shown = TestSupport.AnswerDialogs(action, form =>
-            {
-                if (form is frmInputPad)
-                {
-                    ((frmInputPad)form).inputValue = values.Dequeue();
-                    return DialogResult.OK;
-                }
-                if (!form.GetType().Name.StartsWith("frmWizard"))
-                {
-                    return DialogResult.Yes;
-                }
-                Timer wait = new Timer();
-                wait.Interval = 100;
-                wait.Tick += delegate
-                {
-                    // frmWizardSetting reads the transmitter while it loads; it is driven once its page is shown.
-                    FieldInfo shown = form.GetType().GetField("selectFlg_", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (shown != null && !(bool)shown.GetValue(form))
-                    {
-                        return;
-                    }
-                    wait.Stop();
-                    try { steps(form); } catch (Exception e) { errors.Add(e); }
-                    if (form.Visible)
-                    {
-                        form.DialogResult = DialogResult.Cancel;
-                    }
-                };
-                wait.Start();
-                return DialogResult.None;
-            });
-            if (errors.Count > 0)
-            {
-                throw new TargetInvocationException(errors[0]);
-            }
-            return shown;
-        }
-
         /// <summary>A control of frmWizardSetting's page layout, e.g. ("button_", 7).</summary>
         private static Control Slot(Form wizard, string list, int index)
         {
@@ -533,7 +467,7 @@ namespace Selrinia.Tests
                 List<string> opened = new List<string>();
                 for (int item = 0; item < 19; item++)
                 {
-                    List<string> shown = Item(individual, item);
+                    List<string> shown = TestSupport.MenuItem(individual, item);
                     FormBase page = (FormBase)Get(individual, "action_");
                     Assert.Equal(page.Title, ((Label)Get(individual, "lblText")).Text);
                     opened.Add(page.GetType().Name + (shown.Count > 0 ? "!" + string.Join("|", shown) : ""));
@@ -541,7 +475,7 @@ namespace Selrinia.Tests
                 Assert.Equal("DSTJTAG DSTJOutput DSTJRange DSTJDamping DSTJMonitor DSTJOutputMode DSTJCorrectDAC "
                     + "DSTJSet DSTJCorrect DSTJMemo DSTJIndicator DSTJFailSafeDir DSTJOutputLimit DSTJRemoteSealMenu "
                     + "DSTJPromNo DSTJSWVersion DSTJSensorTemp DSTJChangeDeAna DSTJDEConf", string.Join(" ", opened));
-                Home(individual);
+                TestSupport.Home(individual);
             });
         }
 
@@ -555,11 +489,11 @@ namespace Selrinia.Tests
             TestSupport.OnUiThread(() =>
             {
                 Form individual = OpenIndividual();
-                Item(individual, 10);
+                TestSupport.MenuItem(individual, 10);
                 Label[] mid = (Label[])Get(individual, "midLabel_");
                 Assert.Equal(Text("10211"), mid[2].Text);
                 Assert.NotEqual("180", mid[4].Text);
-                Wizard(() => Click(individual, "btnRight6"), wizard =>
+                TestSupport.Wizard(() => Click(individual, "btnRight6"), wizard =>
                 {
                     ((RadioButton)Get(wizard, "rdo2")).Checked = true;
                     Click(wizard, "btnNext");
@@ -568,7 +502,7 @@ namespace Selrinia.Tests
                 Assert.Equal(Text("10211"), mid[2].Text);
                 Assert.Equal(-20.0, double.Parse(mid[3].Text), 3);
                 Assert.Equal(180.0, double.Parse(mid[4].Text), 3);
-                Home(individual);
+                TestSupport.Home(individual);
             });
         }
 
@@ -582,23 +516,23 @@ namespace Selrinia.Tests
             TestSupport.OnUiThread(() =>
             {
                 Form individual = OpenIndividual();
-                Item(individual, 2);
+                TestSupport.MenuItem(individual, 2);
                 TextBox[] range = (TextBox[])Get(individual, "midText_");
                 string[] before = { range[0].Text, range[1].Text };
-                Item(individual, 13);
-                Wizard(() => Click(individual, "btnCorr7"), wizard =>
+                TestSupport.MenuItem(individual, 13);
+                TestSupport.Wizard(() => Click(individual, "btnCorr7"), wizard =>
                 {
                     ((RadioButton)Slot(wizard, "radioButton_", 0)).Checked = true;
                     ((Button)Slot(wizard, "button_", 7)).PerformClick();
                     ((Button)Slot(wizard, "button_", 0)).PerformClick();
                     Assert.False(wizard.Visible);
                 });
-                Item(individual, 2);
+                TestSupport.MenuItem(individual, 2);
                 Assert.Equal(before, new[] { range[0].Text, range[1].Text });
 
                 string lrv = null, urv = null;
-                Item(individual, 13);
-                Wizard(() => Click(individual, "btnCorr7"), wizard =>
+                TestSupport.MenuItem(individual, 13);
+                TestSupport.Wizard(() => Click(individual, "btnCorr7"), wizard =>
                 {
                     ((RadioButton)Slot(wizard, "radioButton_", 0)).Checked = true;
                     ((Button)Slot(wizard, "button_", 7)).PerformClick();
@@ -616,11 +550,11 @@ namespace Selrinia.Tests
                     ((Button)Slot(wizard, "button_", 7)).PerformClick();
                     Assert.False(wizard.Visible);
                 }, "1", "254", "508", "254");
-                Item(individual, 2);
+                TestSupport.MenuItem(individual, 2);
                 Assert.NotEqual(before, new[] { range[0].Text, range[1].Text });
                 Assert.Equal(double.Parse(lrv), double.Parse(range[0].Text), 2);
                 Assert.Equal(double.Parse(urv), double.Parse(range[1].Text), 2);
-                Home(individual);
+                TestSupport.Home(individual);
             });
         }
 
@@ -634,11 +568,11 @@ namespace Selrinia.Tests
             TestSupport.OnUiThread(() =>
             {
                 Form individual = OpenIndividual();
-                Item(individual, 2);
+                TestSupport.MenuItem(individual, 2);
                 TextBox[] range = (TextBox[])Get(individual, "midText_");
                 double lrv = double.Parse(range[0].Text), urv = double.Parse(range[1].Text);
-                Item(individual, 13);
-                Wizard(() => Click(individual, "btnCorr8"), wizard =>
+                TestSupport.MenuItem(individual, 13);
+                TestSupport.Wizard(() => Click(individual, "btnCorr8"), wizard =>
                 {
                     Assert.Equal("50.00", Slot(wizard, "label_", 12).Text);
                     Tap(wizard, 1);
@@ -647,10 +581,10 @@ namespace Selrinia.Tests
                     ((Button)Slot(wizard, "button_", 5)).PerformClick();
                     Assert.False(wizard.Visible);
                 }, "40");
-                Item(individual, 2);
+                TestSupport.MenuItem(individual, 2);
                 Assert.Equal(lrv + 0.1 * (urv - lrv), double.Parse(range[0].Text), 2);
                 Assert.Equal(urv + 0.1 * (urv - lrv), double.Parse(range[1].Text), 2);
-                Home(individual);
+                TestSupport.Home(individual);
             });
         }
     }

@@ -286,72 +286,6 @@ namespace Selrinia.Tests
             return (Form)Get(home, "frm_");
         }
 
-        /// <summary>Setting, all functions, item (0..19) of the menu's pages; gives the messages shown.</summary>
-        private static List<string> Item(Form individual, int item)
-        {
-            TestSupport.AnswerDialogs(() => Click(individual, "btnSetting"), DialogResult.Yes);
-            TestSupport.AnswerDialogs(() => Click(individual, "btnAll"), DialogResult.Yes);
-            if (item >= 10)
-            {
-                TestSupport.AnswerDialogs(() => ((Button[])Get(individual, "commandButton2_"))[1].PerformClick(), DialogResult.Yes);
-            }
-            Button button = ((Button[])Get(individual, "funcMenu_"))[item % 10];
-            return TestSupport.AnswerDialogs(() => button.PerformClick(), DialogResult.OK);
-        }
-
-        /// <summary>Home ends the session; the next test finds one again, as when the home screen opened.</summary>
-        private static void Home(Form individual)
-        {
-            TestSupport.AnswerDialogs(() => Click(individual, "btnHome"), DialogResult.Yes);
-            Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
-        }
-
-        /// <summary>
-        /// Runs action; the wizard it opens is handed to steps once its page is shown (and closed if still open
-        /// after them), every message is answered Yes, each input pad with the next of pads. Gives the messages.
-        /// </summary>
-        private static List<string> Wizard(System.Action action, System.Action<Form> steps, params string[] pads)
-        {
-            Queue<string> values = new Queue<string>(pads);
-            List<System.Exception> errors = new List<System.Exception>();
-            List<string> shown = TestSupport.AnswerDialogs(action, form =>
-            {
-                if (form is frmInputPad)
-                {
-                    ((frmInputPad)form).inputValue = values.Dequeue();
-                    return DialogResult.OK;
-                }
-                if (!form.GetType().Name.StartsWith("frmWizard"))
-                {
-                    return DialogResult.Yes;
-                }
-                Timer wait = new Timer();
-                wait.Interval = 100;
-                wait.Tick += delegate
-                {
-                    // frmWizardSetting reads the transmitter while it loads; it is driven once its page is shown.
-                    FieldInfo ready = form.GetType().GetField("selectFlg_", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (ready != null && !(bool)ready.GetValue(form))
-                    {
-                        return;
-                    }
-                    wait.Stop();
-                    try { steps(form); } catch (System.Exception e) { errors.Add(e); }
-                    if (form.Visible)
-                    {
-                        form.DialogResult = DialogResult.Cancel;
-                    }
-                };
-                wait.Start();
-                return DialogResult.None;
-            });
-            if (errors.Count > 0)
-            {
-                throw new TargetInvocationException(errors[0]);
-            }
-            return shown;
-        }
-
         /// <summary>
         /// Start on the home screen, then the monitor item of the all-functions menu on the
         /// real individual screen: the page shows the transmitter's values in its own pressure unit.
@@ -362,14 +296,14 @@ namespace Selrinia.Tests
             TestSupport.OnUiThread(() =>
             {
                 Form individual = OpenIndividual();
-                List<string> shown = Item(individual, 4);
+                List<string> shown = TestSupport.MenuItem(individual, 4);
                 Assert.Empty(shown);
                 SeparateSetting page = Assert.IsType<GTXMonitor>(Get(individual, "action_"));
                 GTXDatabase db = (GTXDatabase)page.ComStack.db;
                 Assert.Equal(db.getComboName(GTXConstant.APPLICATION_ACTUAL_PRESS_UNIT, db.meter_realunit), ((ComboBox[])Get(individual, "rightCombo_"))[1].Text);
                 Assert.Equal("50.00", ((Label[])Get(individual, "midLabel_"))[0].Text);
                 Assert.Equal(500.0, double.Parse(((Label[])Get(individual, "midLabel_"))[3].Text), 1);
-                Home(individual);
+                TestSupport.Home(individual);
             });
         }
 
@@ -383,11 +317,11 @@ namespace Selrinia.Tests
             TestSupport.OnUiThread(() =>
             {
                 Form individual = OpenIndividual();
-                Item(individual, 10);
+                TestSupport.MenuItem(individual, 10);
                 Label[] mid = (Label[])Get(individual, "midLabel_");
                 string[] before = mid.Take(6).Select(l => l.Text).ToArray();
                 List<string> steps = new List<string>();
-                Wizard(() => Click(individual, "btnRight7"), wizard =>
+                TestSupport.Wizard(() => Click(individual, "btnRight7"), wizard =>
                 {
                     while (((Button)Get(wizard, "btnNext")).Visible)
                     {
@@ -402,7 +336,7 @@ namespace Selrinia.Tests
                 // The display mode (second row) is read back as chosen.
                 Assert.Equal(Text("10208"), before[1]);
                 Assert.Equal(Text("10254"), mid[1].Text);
-                Home(individual);
+                TestSupport.Home(individual);
             });
         }
 
@@ -416,7 +350,7 @@ namespace Selrinia.Tests
             TestSupport.OnUiThread(() =>
             {
                 Form individual = OpenIndividual();
-                Item(individual, 4);
+                TestSupport.MenuItem(individual, 4);
                 Assert.IsType<GTXMonitor>(Get(individual, "action_"));
 
                 string help = null;
@@ -427,7 +361,7 @@ namespace Selrinia.Tests
                 });
                 Assert.Equal("Monitor: shows the output and input read from the transmitter, with LRV and URV.\r\n"
                     + "Auto Update reads them repeatedly until Stop; Back returns to the menu.", help);
-                Home(individual);
+                TestSupport.Home(individual);
             });
         }
 
@@ -442,7 +376,7 @@ namespace Selrinia.Tests
             TestSupport.OnUiThread(() =>
             {
                 Form individual = OpenIndividual();
-                Item(individual, 7);
+                TestSupport.MenuItem(individual, 7);
                 Assert.IsType<GTXSet>(Get(individual, "action_"));
                 Button[] command = (Button[])Get(individual, "commandCorrectButton_");
                 ComboBox unit = ((ComboBox[])Get(individual, "correctCombo_"))[1];
@@ -459,7 +393,7 @@ namespace Selrinia.Tests
                 unit.SelectedIndex = written;
                 Assert.Empty(TestSupport.AnswerDialogs(() => command[0].PerformClick(), DialogResult.Yes));
                 Assert.IsAssignableFrom<FunctionMenu>(Get(individual, "action_"));
-                Home(individual);
+                TestSupport.Home(individual);
             });
         }
     }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Selrinia.Comm.SELRINIA;
 using Selrinia.Comm.SFCabst;
 
 namespace Selrinia.Tests
@@ -122,6 +123,78 @@ namespace Selrinia.Tests
                 timer.Stop();
                 timer.Dispose();
             }
+        }
+
+        /// <summary>A field of a form (its controls are private), by name.</summary>
+        public static object Field(object o, string field)
+        {
+            return o.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>Setting, all functions, item (0..19) of the menu's pages on the individual screen; gives the messages shown.</summary>
+        public static List<string> MenuItem(Form individual, int item)
+        {
+            AnswerDialogs(() => Click(individual, "btnSetting"), DialogResult.Yes);
+            AnswerDialogs(() => Click(individual, "btnAll"), DialogResult.Yes);
+            if (item >= 10)
+            {
+                AnswerDialogs(() => ((Button[])Field(individual, "commandButton2_"))[1].PerformClick(), DialogResult.Yes);
+            }
+            Button button = ((Button[])Field(individual, "funcMenu_"))[item % 10];
+            return AnswerDialogs(() => button.PerformClick(), DialogResult.OK);
+        }
+
+        /// <summary>Home ends the session; the next test finds one again, as when the home screen opened.</summary>
+        public static void Home(Form individual)
+        {
+            AnswerDialogs(() => Click(individual, "btnHome"), DialogResult.Yes);
+            Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+        }
+
+        /// <summary>
+        /// Runs action; the wizard it opens is handed to steps once shown (and closed if still open after them),
+        /// every message is answered Yes, each input pad with the next of pads. Gives the messages shown.
+        /// </summary>
+        public static List<string> Wizard(Action action, Action<Form> steps, params string[] pads)
+        {
+            Queue<string> values = new Queue<string>(pads);
+            List<Exception> errors = new List<Exception>();
+            List<string> shown = AnswerDialogs(action, form =>
+            {
+                if (form is frmInputPad)
+                {
+                    ((frmInputPad)form).inputValue = values.Dequeue();
+                    return DialogResult.OK;
+                }
+                if (!form.GetType().Name.StartsWith("frmWizard"))
+                {
+                    return DialogResult.Yes;
+                }
+                System.Windows.Forms.Timer wait = new System.Windows.Forms.Timer();
+                wait.Interval = 100;
+                wait.Tick += delegate
+                {
+                    // frmWizardSetting reads the transmitter while it loads; it is driven once its page is shown.
+                    FieldInfo shown = form.GetType().GetField("selectFlg_", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (shown != null && !(bool)shown.GetValue(form))
+                    {
+                        return;
+                    }
+                    wait.Stop();
+                    try { steps(form); } catch (Exception e) { errors.Add(e); }
+                    if (form.Visible)
+                    {
+                        form.DialogResult = DialogResult.Cancel;
+                    }
+                };
+                wait.Start();
+                return DialogResult.None;
+            });
+            if (errors.Count > 0)
+            {
+                throw new TargetInvocationException(errors[0]);
+            }
+            return shown;
         }
 
         private static Thread ui_;
