@@ -235,15 +235,19 @@ namespace Selrinia.Comm.SELRINIA
 		{
 			InitializeComponent();
 			menuBase_.InitializeComponent(this);
-			// No text box keeps the focus after the pad: the tapped box hands it to its panel now, and
-			// again (with the mouse, which Mono's tap takes once the pad has closed) at the end of the tap.
+			// No text box keeps the focus after the pad: the tapped box hands it to its panel now, again
+			// when the rest of Mono's tap selects it once the pad has closed (which reaches the box's
+			// GotFocus where the page has taken the focus back), and with the mouse at the end of the tap.
 			foreach (Form form in Application.OpenForms)
 			{
 				TextBox tapped = form.ActiveControl as TextBox;
 				if (tapped != null && tapped.Focused && tapped.Parent != form)
 				{
+					EventHandler away = null;
 					MouseEventHandler letGo = null;
-					letGo = delegate { tapped.MouseDown -= letGo; tapped.Capture = false; form.ActiveControl = tapped.Parent; };
+					away = delegate { tapped.Enter -= away; form.ActiveControl = tapped.Parent; };
+					letGo = delegate { tapped.MouseDown -= letGo; tapped.Enter -= away; tapped.Capture = false; form.ActiveControl = tapped.Parent; };
+					tapped.Enter += away;
 					tapped.MouseDown += letGo;
 					form.ActiveControl = tapped.Parent;
 				}
