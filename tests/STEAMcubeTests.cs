@@ -374,6 +374,29 @@ namespace Selrinia.Tests
         }
 
         [Fact]
+        public void HeightOpensTheInputPadOnceATapThoughThePageRedrawsAndTakesTheFocusBack()
+        {
+            SELRINIAFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Summary(factory);
+                int pads = 0;
+                string height = null;
+                Answer(() => Menu(factory, 8).btnMenu_Click(8), dialog =>
+                {
+                    // The tap: the box takes the focus (the pad, then the page redraws and focuses
+                    // itself), then the rest of Mono's tap selects the box again.
+                    TextBox box = (TextBox)Control(dialog, "threeColumnsTextBox_", 1);
+                    box.Focus();
+                    box.Select();
+                    height = box.Text.Trim();
+                }, pad => { pads++; return "4.750"; });
+                Assert.Equal(1, pads);
+                Assert.Equal("4.750", height);
+            });
+        }
+
+        [Fact]
         public void FailSafeDirectionWritesTheChosenDirectionThatReadsBack()
         {
             SELRINIAFactory factory = Start();
