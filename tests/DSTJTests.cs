@@ -400,16 +400,6 @@ namespace Selrinia.Tests
             });
         }
 
-        private static object Get(object o, string field)
-        {
-            return o.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Click(object o, string button)
-        {
-            ((Button)Get(o, button)).PerformClick();
-        }
-
         /// <summary>
         /// Start on the home screen with a fresh copy of the transmitter (worker, both questions answered; the unit
         /// choice asked once on US settings is answered as Start() does, and not kept): the individual screen.
@@ -425,17 +415,17 @@ namespace Selrinia.Tests
             SELRINIAFactory.openPort();
             string settings = Path.Combine(TestSupport.Bin, "CommPad.xml");
             string saved = File.ReadAllText(settings);
-            List<string> asked = TestSupport.AnswerDialogs(() => Click(home, "btnStart"), d =>
+            List<string> asked = TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), d =>
             {
                 if (d.GetType().Name == "frmUser")
                 {
-                    ((TextBox)Get(d, "txtUser")).Text = "tester";
+                    ((TextBox)TestSupport.Field(d, "txtUser")).Text = "tester";
                     return DialogResult.OK;
                 }
                 return d.GetType().Name == "frmUnitSetting" ? Press(d, "btnOk") : DialogResult.Yes;
             });
             File.WriteAllText(settings, saved);
-            Form individual = (Form)Get(home, "frm_");
+            Form individual = (Form)TestSupport.Field(home, "frm_");
             Assert.True(individual != null && individual.Visible, string.Join("|", asked));
             return individual;
         }
@@ -443,7 +433,7 @@ namespace Selrinia.Tests
         /// <summary>A control of frmWizardSetting's page layout, e.g. ("button_", 7).</summary>
         private static Control Slot(Form wizard, string list, int index)
         {
-            return (Control)((Array)Get(wizard, list)).GetValue(index);
+            return (Control)((Array)TestSupport.Field(wizard, list)).GetValue(index);
         }
 
         /// <summary>Taps a text box of frmWizardSetting's page: the input pad opens.</summary>
@@ -462,14 +452,14 @@ namespace Selrinia.Tests
             TestSupport.OnUiThread(() =>
             {
                 Form individual = OpenIndividual();
-                Assert.Equal("DSTJSummary", Get(individual, "action_").GetType().Name);
+                Assert.Equal("DSTJSummary", TestSupport.Field(individual, "action_").GetType().Name);
 
                 List<string> opened = new List<string>();
                 for (int item = 0; item < 19; item++)
                 {
                     List<string> shown = TestSupport.MenuItem(individual, item);
-                    FormBase page = (FormBase)Get(individual, "action_");
-                    Assert.Equal(page.Title, ((Label)Get(individual, "lblText")).Text);
+                    FormBase page = (FormBase)TestSupport.Field(individual, "action_");
+                    Assert.Equal(page.Title, ((Label)TestSupport.Field(individual, "lblText")).Text);
                     opened.Add(page.GetType().Name + (shown.Count > 0 ? "!" + string.Join("|", shown) : ""));
                 }
                 Assert.Equal("DSTJTAG DSTJOutput DSTJRange DSTJDamping DSTJMonitor DSTJOutputMode DSTJCorrectDAC "
@@ -490,14 +480,14 @@ namespace Selrinia.Tests
             {
                 Form individual = OpenIndividual();
                 TestSupport.MenuItem(individual, 10);
-                Label[] mid = (Label[])Get(individual, "midLabel_");
+                Label[] mid = (Label[])TestSupport.Field(individual, "midLabel_");
                 Assert.Equal(Text("10211"), mid[2].Text);
                 Assert.NotEqual("180", mid[4].Text);
-                TestSupport.Wizard(() => Click(individual, "btnRight6"), wizard =>
+                TestSupport.Wizard(() => TestSupport.Click(individual, "btnRight6"), wizard =>
                 {
-                    ((RadioButton)Get(wizard, "rdo2")).Checked = true;
-                    Click(wizard, "btnNext");
-                    Click(wizard, "btnSend");
+                    ((RadioButton)TestSupport.Field(wizard, "rdo2")).Checked = true;
+                    TestSupport.Click(wizard, "btnNext");
+                    TestSupport.Click(wizard, "btnSend");
                 }, "-20", "180");
                 Assert.Equal(Text("10211"), mid[2].Text);
                 Assert.Equal(-20.0, double.Parse(mid[3].Text), 3);
@@ -517,10 +507,10 @@ namespace Selrinia.Tests
             {
                 Form individual = OpenIndividual();
                 TestSupport.MenuItem(individual, 2);
-                TextBox[] range = (TextBox[])Get(individual, "midText_");
+                TextBox[] range = (TextBox[])TestSupport.Field(individual, "midText_");
                 string[] before = { range[0].Text, range[1].Text };
                 TestSupport.MenuItem(individual, 13);
-                TestSupport.Wizard(() => Click(individual, "btnCorr7"), wizard =>
+                TestSupport.Wizard(() => TestSupport.Click(individual, "btnCorr7"), wizard =>
                 {
                     ((RadioButton)Slot(wizard, "radioButton_", 0)).Checked = true;
                     ((Button)Slot(wizard, "button_", 7)).PerformClick();
@@ -532,7 +522,7 @@ namespace Selrinia.Tests
 
                 string lrv = null, urv = null;
                 TestSupport.MenuItem(individual, 13);
-                TestSupport.Wizard(() => Click(individual, "btnCorr7"), wizard =>
+                TestSupport.Wizard(() => TestSupport.Click(individual, "btnCorr7"), wizard =>
                 {
                     ((RadioButton)Slot(wizard, "radioButton_", 0)).Checked = true;
                     ((Button)Slot(wizard, "button_", 7)).PerformClick();
@@ -569,10 +559,10 @@ namespace Selrinia.Tests
             {
                 Form individual = OpenIndividual();
                 TestSupport.MenuItem(individual, 2);
-                TextBox[] range = (TextBox[])Get(individual, "midText_");
+                TextBox[] range = (TextBox[])TestSupport.Field(individual, "midText_");
                 double lrv = double.Parse(range[0].Text), urv = double.Parse(range[1].Text);
                 TestSupport.MenuItem(individual, 13);
-                TestSupport.Wizard(() => Click(individual, "btnCorr8"), wizard =>
+                TestSupport.Wizard(() => TestSupport.Click(individual, "btnCorr8"), wizard =>
                 {
                     Assert.Equal("50.00", Slot(wizard, "label_", 12).Text);
                     Tap(wizard, 1);

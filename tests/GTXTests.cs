@@ -254,16 +254,6 @@ namespace Selrinia.Tests
             });
         }
 
-        private static object Get(object o, string field)
-        {
-            return o.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Click(object o, string button)
-        {
-            ((Button)Get(o, button)).PerformClick();
-        }
-
         /// <summary>Start on the home screen with a fresh copy of the transmitter (worker, both questions answered): the individual screen.</summary>
         private static Form OpenIndividual()
         {
@@ -274,16 +264,16 @@ namespace Selrinia.Tests
             // The port the earlier tests used is closed; a new one loads the fresh copy, as the program's start opens it.
             SELRINIAFactory.closePort();
             SELRINIAFactory.openPort();
-            TestSupport.AnswerDialogs(() => Click(home, "btnStart"), d =>
+            TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), d =>
             {
                 if (d.GetType().Name == "frmUser")
                 {
-                    ((TextBox)Get(d, "txtUser")).Text = "worker";
+                    ((TextBox)TestSupport.Field(d, "txtUser")).Text = "worker";
                     return DialogResult.OK;
                 }
                 return DialogResult.Yes;
             });
-            return (Form)Get(home, "frm_");
+            return (Form)TestSupport.Field(home, "frm_");
         }
 
         /// <summary>
@@ -298,11 +288,11 @@ namespace Selrinia.Tests
                 Form individual = OpenIndividual();
                 List<string> shown = TestSupport.MenuItem(individual, 4);
                 Assert.Empty(shown);
-                SeparateSetting page = Assert.IsType<GTXMonitor>(Get(individual, "action_"));
+                SeparateSetting page = Assert.IsType<GTXMonitor>(TestSupport.Field(individual, "action_"));
                 GTXDatabase db = (GTXDatabase)page.ComStack.db;
-                Assert.Equal(db.getComboName(GTXConstant.APPLICATION_ACTUAL_PRESS_UNIT, db.meter_realunit), ((ComboBox[])Get(individual, "rightCombo_"))[1].Text);
-                Assert.Equal("50.00", ((Label[])Get(individual, "midLabel_"))[0].Text);
-                Assert.Equal(500.0, double.Parse(((Label[])Get(individual, "midLabel_"))[3].Text), 1);
+                Assert.Equal(db.getComboName(GTXConstant.APPLICATION_ACTUAL_PRESS_UNIT, db.meter_realunit), ((ComboBox[])TestSupport.Field(individual, "rightCombo_"))[1].Text);
+                Assert.Equal("50.00", ((Label[])TestSupport.Field(individual, "midLabel_"))[0].Text);
+                Assert.Equal(500.0, double.Parse(((Label[])TestSupport.Field(individual, "midLabel_"))[3].Text), 1);
                 TestSupport.Home(individual);
             });
         }
@@ -318,19 +308,19 @@ namespace Selrinia.Tests
             {
                 Form individual = OpenIndividual();
                 TestSupport.MenuItem(individual, 10);
-                Label[] mid = (Label[])Get(individual, "midLabel_");
+                Label[] mid = (Label[])TestSupport.Field(individual, "midLabel_");
                 string[] before = mid.Take(6).Select(l => l.Text).ToArray();
                 List<string> steps = new List<string>();
-                TestSupport.Wizard(() => Click(individual, "btnRight7"), wizard =>
+                TestSupport.Wizard(() => TestSupport.Click(individual, "btnRight7"), wizard =>
                 {
-                    while (((Button)Get(wizard, "btnNext")).Visible)
+                    while (((Button)TestSupport.Field(wizard, "btnNext")).Visible)
                     {
-                        steps.Add(((Label)Get(wizard, "lblSubtitle")).Text);
+                        steps.Add(((Label)TestSupport.Field(wizard, "lblSubtitle")).Text);
                         // The process variable first, then the second choice (engineering unit) on the display mode.
-                        ((RadioButton)Get(wizard, steps.Count == 1 ? "rdo1" : "rdo2")).Checked = true;
-                        Click(wizard, "btnNext");
+                        ((RadioButton)TestSupport.Field(wizard, steps.Count == 1 ? "rdo1" : "rdo2")).Checked = true;
+                        TestSupport.Click(wizard, "btnNext");
                     }
-                    Click(wizard, "btnSend");
+                    TestSupport.Click(wizard, "btnSend");
                 }, "-20", "180");
                 Assert.Equal(new[] { Text("10242"), Text("10239") }, steps);
                 // The display mode (second row) is read back as chosen.
@@ -351,12 +341,12 @@ namespace Selrinia.Tests
             {
                 Form individual = OpenIndividual();
                 TestSupport.MenuItem(individual, 4);
-                Assert.IsType<GTXMonitor>(Get(individual, "action_"));
+                Assert.IsType<GTXMonitor>(TestSupport.Field(individual, "action_"));
 
                 string help = null;
-                TestSupport.AnswerDialogs(() => Click(individual, "btnHelp"), d =>
+                TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnHelp"), d =>
                 {
-                    help = ((TextBox)Get(d, "txtMsg")).Text;
+                    help = ((TextBox)TestSupport.Field(d, "txtMsg")).Text;
                     return DialogResult.OK;
                 });
                 Assert.Equal("Monitor: shows the output and input read from the transmitter, with LRV and URV.\r\n"
@@ -377,9 +367,9 @@ namespace Selrinia.Tests
             {
                 Form individual = OpenIndividual();
                 TestSupport.MenuItem(individual, 7);
-                Assert.IsType<GTXSet>(Get(individual, "action_"));
-                Button[] command = (Button[])Get(individual, "commandCorrectButton_");
-                ComboBox unit = ((ComboBox[])Get(individual, "correctCombo_"))[1];
+                Assert.IsType<GTXSet>(TestSupport.Field(individual, "action_"));
+                Button[] command = (Button[])TestSupport.Field(individual, "commandCorrectButton_");
+                ComboBox unit = ((ComboBox[])TestSupport.Field(individual, "correctCombo_"))[1];
                 int written = (unit.SelectedIndex + 1) % unit.Items.Count;
 
                 unit.SelectedIndex = written;
@@ -387,12 +377,12 @@ namespace Selrinia.Tests
                 unit.SelectedIndex = (written + 1) % unit.Items.Count;
                 Assert.Equal(new List<string> { Text("10341") }, TestSupport.AnswerDialogs(() => command[1].PerformClick(), DialogResult.Yes));
                 // The screen keeps the list's choice (README, open); the page's unit label shows what was read.
-                Assert.Equal(unit.Items[written], ((Label[])Get(individual, "correctLabel_"))[8].Text);
-                Assert.IsType<GTXSet>(Get(individual, "action_"));
+                Assert.Equal(unit.Items[written], ((Label[])TestSupport.Field(individual, "correctLabel_"))[8].Text);
+                Assert.IsType<GTXSet>(TestSupport.Field(individual, "action_"));
 
                 unit.SelectedIndex = written;
                 Assert.Empty(TestSupport.AnswerDialogs(() => command[0].PerformClick(), DialogResult.Yes));
-                Assert.IsAssignableFrom<FunctionMenu>(Get(individual, "action_"));
+                Assert.IsAssignableFrom<FunctionMenu>(TestSupport.Field(individual, "action_"));
                 TestSupport.Home(individual);
             });
         }
