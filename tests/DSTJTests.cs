@@ -430,18 +430,6 @@ namespace Selrinia.Tests
             return individual;
         }
 
-        /// <summary>A control of frmWizardSetting's page layout, e.g. ("button_", 7).</summary>
-        private static Control Slot(Form wizard, string list, int index)
-        {
-            return (Control)((Array)TestSupport.Field(wizard, list)).GetValue(index);
-        }
-
-        /// <summary>Taps a text box of frmWizardSetting's page: the input pad opens.</summary>
-        private static void Tap(Form wizard, int index)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Slot(wizard, "textBox_", index), new object[] { EventArgs.Empty });
-        }
-
         /// <summary>
         /// Start on the home screen, then every item of the all-functions menu on the real individual screen: each
         /// opens its page with no message.
@@ -512,9 +500,9 @@ namespace Selrinia.Tests
                 TestSupport.MenuItem(individual, 13);
                 TestSupport.Wizard(() => TestSupport.Click(individual, "btnCorr7"), wizard =>
                 {
-                    ((RadioButton)Slot(wizard, "radioButton_", 0)).Checked = true;
-                    ((Button)Slot(wizard, "button_", 7)).PerformClick();
-                    ((Button)Slot(wizard, "button_", 0)).PerformClick();
+                    ((RadioButton)TestSupport.Slot(wizard, "radioButton_", 0)).Checked = true;
+                    ((Button)TestSupport.Slot(wizard, "button_", 7)).PerformClick();
+                    ((Button)TestSupport.Slot(wizard, "button_", 0)).PerformClick();
                     Assert.False(wizard.Visible);
                 });
                 TestSupport.MenuItem(individual, 2);
@@ -524,20 +512,20 @@ namespace Selrinia.Tests
                 TestSupport.MenuItem(individual, 13);
                 TestSupport.Wizard(() => TestSupport.Click(individual, "btnCorr7"), wizard =>
                 {
-                    ((RadioButton)Slot(wizard, "radioButton_", 0)).Checked = true;
-                    ((Button)Slot(wizard, "button_", 7)).PerformClick();
+                    ((RadioButton)TestSupport.Slot(wizard, "radioButton_", 0)).Checked = true;
+                    ((Button)TestSupport.Slot(wizard, "button_", 7)).PerformClick();
                     for (int page = 1; page <= 5; page++)
                     {
                         if (page != 2)
                         {
-                            Tap(wizard, 0);
+                            TestSupport.Tap(wizard, 0);
                         }
-                        ((Button)Slot(wizard, "button_", 1)).PerformClick();
+                        ((Button)TestSupport.Slot(wizard, "button_", 1)).PerformClick();
                     }
-                    lrv = Slot(wizard, "label_", 21).Text;
-                    urv = Slot(wizard, "label_", 23).Text;
-                    Assert.Equal(Slot(wizard, "pullDown_", 1).Text, Slot(wizard, "label_", 24).Text);
-                    ((Button)Slot(wizard, "button_", 7)).PerformClick();
+                    lrv = TestSupport.Slot(wizard, "label_", 21).Text;
+                    urv = TestSupport.Slot(wizard, "label_", 23).Text;
+                    Assert.Equal(TestSupport.Slot(wizard, "pullDown_", 1).Text, TestSupport.Slot(wizard, "label_", 24).Text);
+                    ((Button)TestSupport.Slot(wizard, "button_", 7)).PerformClick();
                     Assert.False(wizard.Visible);
                 }, "1", "254", "508", "254");
                 TestSupport.MenuItem(individual, 2);
@@ -564,11 +552,11 @@ namespace Selrinia.Tests
                 TestSupport.MenuItem(individual, 13);
                 TestSupport.Wizard(() => TestSupport.Click(individual, "btnCorr8"), wizard =>
                 {
-                    Assert.Equal("50.00", Slot(wizard, "label_", 12).Text);
-                    Tap(wizard, 1);
-                    Assert.Equal("40", Slot(wizard, "textBox_", 1).Text.Trim());
-                    ((Button)Slot(wizard, "button_", 3)).PerformClick();
-                    ((Button)Slot(wizard, "button_", 5)).PerformClick();
+                    Assert.Equal("50.00", TestSupport.Slot(wizard, "label_", 12).Text);
+                    TestSupport.Tap(wizard, 1);
+                    Assert.Equal("40", TestSupport.Slot(wizard, "textBox_", 1).Text.Trim());
+                    ((Button)TestSupport.Slot(wizard, "button_", 3)).PerformClick();
+                    ((Button)TestSupport.Slot(wizard, "button_", 5)).PerformClick();
                     Assert.False(wizard.Visible);
                 }, "40");
                 TestSupport.MenuItem(individual, 2);

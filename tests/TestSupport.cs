@@ -197,6 +197,18 @@ namespace Selrinia.Tests
             return shown;
         }
 
+        /// <summary>A control of frmWizardSetting's page layout, e.g. ("button_", 7).</summary>
+        public static Control Slot(Form wizard, string list, int index)
+        {
+            return (Control)((Array)Field(wizard, list)).GetValue(index);
+        }
+
+        /// <summary>Taps a text box of frmWizardSetting's page: the input pad opens.</summary>
+        public static void Tap(Form wizard, int index)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Slot(wizard, "textBox_", index), new object[] { EventArgs.Empty });
+        }
+
         private static Thread ui_;
         private static readonly Queue<Action> work_ = new Queue<Action>();
 
