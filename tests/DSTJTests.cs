@@ -484,86 +484,18 @@ namespace Selrinia.Tests
             });
         }
 
-        /// <summary>
-        /// Remote seal menu, Auto Range: Cancel on the way writes nothing; then every step to the end and Write;
-        /// the Range page shows the LRV and URV the wizard's last page showed.
-        /// </summary>
+        /// <summary>Start, the remote seal menu, Auto Range (TestSupport.AutoRange).</summary>
         [Fact]
         public void AutoRangeWritesTheNewRangeThatTheRangePageShows()
         {
-            TestSupport.OnUiThread(() =>
-            {
-                Form individual = OpenIndividual();
-                TestSupport.MenuItem(individual, 2);
-                TextBox[] range = (TextBox[])TestSupport.Field(individual, "midText_");
-                string[] before = { range[0].Text, range[1].Text };
-                TestSupport.MenuItem(individual, 13);
-                TestSupport.Wizard(() => TestSupport.Click(individual, "btnCorr7"), wizard =>
-                {
-                    ((RadioButton)TestSupport.Slot(wizard, "radioButton_", 0)).Checked = true;
-                    ((Button)TestSupport.Slot(wizard, "button_", 7)).PerformClick();
-                    ((Button)TestSupport.Slot(wizard, "button_", 0)).PerformClick();
-                    Assert.False(wizard.Visible);
-                });
-                TestSupport.MenuItem(individual, 2);
-                Assert.Equal(before, new[] { range[0].Text, range[1].Text });
-
-                string lrv = null, urv = null;
-                TestSupport.MenuItem(individual, 13);
-                TestSupport.Wizard(() => TestSupport.Click(individual, "btnCorr7"), wizard =>
-                {
-                    ((RadioButton)TestSupport.Slot(wizard, "radioButton_", 0)).Checked = true;
-                    ((Button)TestSupport.Slot(wizard, "button_", 7)).PerformClick();
-                    for (int page = 1; page <= 5; page++)
-                    {
-                        if (page != 2)
-                        {
-                            TestSupport.Tap(wizard, 0);
-                        }
-                        ((Button)TestSupport.Slot(wizard, "button_", 1)).PerformClick();
-                    }
-                    lrv = TestSupport.Slot(wizard, "label_", 21).Text;
-                    urv = TestSupport.Slot(wizard, "label_", 23).Text;
-                    Assert.Equal(TestSupport.Slot(wizard, "pullDown_", 1).Text, TestSupport.Slot(wizard, "label_", 24).Text);
-                    ((Button)TestSupport.Slot(wizard, "button_", 7)).PerformClick();
-                    Assert.False(wizard.Visible);
-                }, "1", "254", "508", "254");
-                TestSupport.MenuItem(individual, 2);
-                Assert.NotEqual(before, new[] { range[0].Text, range[1].Text });
-                Assert.Equal(double.Parse(lrv), double.Parse(range[0].Text), 2);
-                Assert.Equal(double.Parse(urv), double.Parse(range[1].Text), 2);
-                TestSupport.Home(individual);
-            });
+            TestSupport.OnUiThread(() => TestSupport.AutoRange(OpenIndividual(), individual => TestSupport.MenuItem(individual, 13)));
         }
 
-        /// <summary>
-        /// Remote seal menu, Set Output Value: the actual output 40 % typed on the pad, Input; the transmitter's
-        /// LRV moves by the output's difference (50 % to 40 %) of the span, as the Range page shows.
-        /// </summary>
+        /// <summary>Start, the remote seal menu, Set Output Value (TestSupport.SetOutputValue).</summary>
         [Fact]
         public void SetOutputValueSetsTheOutputAndTheRangePageShowsIt()
         {
-            TestSupport.OnUiThread(() =>
-            {
-                Form individual = OpenIndividual();
-                TestSupport.MenuItem(individual, 2);
-                TextBox[] range = (TextBox[])TestSupport.Field(individual, "midText_");
-                double lrv = double.Parse(range[0].Text), urv = double.Parse(range[1].Text);
-                TestSupport.MenuItem(individual, 13);
-                TestSupport.Wizard(() => TestSupport.Click(individual, "btnCorr8"), wizard =>
-                {
-                    Assert.Equal("50.00", TestSupport.Slot(wizard, "label_", 12).Text);
-                    TestSupport.Tap(wizard, 1);
-                    Assert.Equal("40", TestSupport.Slot(wizard, "textBox_", 1).Text.Trim());
-                    ((Button)TestSupport.Slot(wizard, "button_", 3)).PerformClick();
-                    ((Button)TestSupport.Slot(wizard, "button_", 5)).PerformClick();
-                    Assert.False(wizard.Visible);
-                }, "40");
-                TestSupport.MenuItem(individual, 2);
-                Assert.Equal(lrv + 0.1 * (urv - lrv), double.Parse(range[0].Text), 2);
-                Assert.Equal(urv + 0.1 * (urv - lrv), double.Parse(range[1].Text), 2);
-                TestSupport.Home(individual);
-            });
+            TestSupport.OnUiThread(() => TestSupport.SetOutputValue(OpenIndividual(), individual => TestSupport.MenuItem(individual, 13)));
         }
     }
 }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
 using Selrinia.Comm.SELRINIA;
 using Selrinia.Comm.SFCabst;
 
@@ -207,6 +208,80 @@ namespace Selrinia.Tests
         public static void Tap(Form wizard, int index)
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Slot(wizard, "textBox_", index), new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Remote seal Auto Range on the individual screen, remoteSeal opening the remote seal menu: Cancel on the
+        /// way writes nothing; then every step to the end and Write; the Range page shows the LRV and URV the
+        /// wizard's last page showed.
+        /// </summary>
+        public static void AutoRange(Form individual, Action<Form> remoteSeal)
+        {
+        MenuItem(individual, 2);
+        TextBox[] range = (TextBox[])Field(individual, "midText_");
+        string[] before = { range[0].Text, range[1].Text };
+        remoteSeal(individual);
+        Wizard(() => Click(individual, "btnCorr7"), wizard =>
+        {
+            ((RadioButton)Slot(wizard, "radioButton_", 0)).Checked = true;
+            ((Button)Slot(wizard, "button_", 7)).PerformClick();
+            ((Button)Slot(wizard, "button_", 0)).PerformClick();
+            Assert.False(wizard.Visible);
+        });
+        MenuItem(individual, 2);
+        Assert.Equal(before, new[] { range[0].Text, range[1].Text });
+
+        string lrv = null, urv = null;
+        remoteSeal(individual);
+        Wizard(() => Click(individual, "btnCorr7"), wizard =>
+        {
+            ((RadioButton)Slot(wizard, "radioButton_", 0)).Checked = true;
+            ((Button)Slot(wizard, "button_", 7)).PerformClick();
+            for (int page = 1; page <= 5; page++)
+            {
+                if (page != 2)
+                {
+                    Tap(wizard, 0);
+                }
+                ((Button)Slot(wizard, "button_", 1)).PerformClick();
+            }
+            lrv = Slot(wizard, "label_", 21).Text;
+            urv = Slot(wizard, "label_", 23).Text;
+            Assert.Equal(Slot(wizard, "pullDown_", 1).Text, Slot(wizard, "label_", 24).Text);
+            ((Button)Slot(wizard, "button_", 7)).PerformClick();
+            Assert.False(wizard.Visible);
+        }, "1", "254", "508", "254");
+        MenuItem(individual, 2);
+        Assert.NotEqual(before, new[] { range[0].Text, range[1].Text });
+        Assert.Equal(double.Parse(lrv), double.Parse(range[0].Text), 2);
+        Assert.Equal(double.Parse(urv), double.Parse(range[1].Text), 2);
+        Home(individual);
+        }
+
+        /// <summary>
+        /// Remote seal Set Output Value, remoteSeal opening the remote seal menu: the actual output 40 % typed on
+        /// the pad, Input; the transmitter's LRV moves by the output's difference (50 % to 40 %) of the span, as the
+        /// Range page shows.
+        /// </summary>
+        public static void SetOutputValue(Form individual, Action<Form> remoteSeal)
+        {
+        MenuItem(individual, 2);
+        TextBox[] range = (TextBox[])Field(individual, "midText_");
+        double lrv = double.Parse(range[0].Text), urv = double.Parse(range[1].Text);
+        remoteSeal(individual);
+        Wizard(() => Click(individual, "btnCorr8"), wizard =>
+        {
+            Assert.Equal("50.00", Slot(wizard, "label_", 12).Text);
+            Tap(wizard, 1);
+            Assert.Equal("40", Slot(wizard, "textBox_", 1).Text.Trim());
+            ((Button)Slot(wizard, "button_", 3)).PerformClick();
+            ((Button)Slot(wizard, "button_", 5)).PerformClick();
+            Assert.False(wizard.Visible);
+        }, "40");
+        MenuItem(individual, 2);
+        Assert.Equal(lrv + 0.1 * (urv - lrv), double.Parse(range[0].Text), 2);
+        Assert.Equal(urv + 0.1 * (urv - lrv), double.Parse(range[1].Text), 2);
+        Home(individual);
         }
 
         private static Thread ui_;
