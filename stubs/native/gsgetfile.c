@@ -2,7 +2,9 @@
  * Stand-in for the file dialogs of gsgetfile. Without a CE shell there is no dialog: the file is
  * picked from the folder the caller gives (a CE path such as "\My Documents\CPadLog\"), as the
  * setting STUB_PICK_FILE names it, else the first file in name order that fits the filter. The
- * answer is the CE path, with backslashes, as the program writes its own paths.
+ * answer is the CE path, with backslashes, as the program writes its own paths. A user at the dialog
+ * cancels it when it opens again on a file already chosen: a caller that hands in a buffer holding a
+ * name (as the log screen's delete does when it reopens the dialog) gets Cancel.
  */
 #include <dirent.h>
 #include <fnmatch.h>
@@ -23,7 +25,7 @@ static int pick(const char *filter, char *file, unsigned int max, char *title, u
        is read from the brackets of its description. */
     if (open != NULL && close != NULL && close - open - 1 < (int)sizeof(pattern))
         snprintf(pattern, sizeof(pattern), "%.*s", (int)(close - open - 1), open + 1);
-    if (dir == NULL || strlen(dir) >= sizeof(unixDir)) return 0;
+    if (file[0] != '\0' || dir == NULL || strlen(dir) >= sizeof(unixDir)) return 0;
     for (i = 0; dir[i]; i++) unixDir[i] = dir[i] == '\\' ? '/' : dir[i];
     unixDir[i] = '\0';
     d = opendir(unixDir);
