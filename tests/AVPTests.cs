@@ -4,6 +4,7 @@ using System.Resources;
 using System.Windows.Forms;
 using Selrinia.AVP;
 using Selrinia.AVP.form;
+using Selrinia.Comm.SELRINIA;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.form;
 using Xunit;
@@ -187,23 +188,37 @@ namespace Selrinia.Tests
         }
 
         [Fact]
-        public void InputRangeWritesZeroAndSpanThatReadBack()
+        public void InputRangeOnTheScreenTakesNumbersThroughThePadAndRefusesALoneMinus()
         {
-            AVPFactory factory = Start();
-            TestSupport.OnUiThread(() =>
+            OnTheScreen(screen =>
             {
-                Assert.Empty(Menu(factory, 1, 5, form => DialogResult.Cancel));
-                SeparateSetting page = Assert.IsType<AVPInputRange>(Page(factory.getSeparateSetting()));
-                Assert.Equal(4.0, double.Parse(page.getMidValue(0)), 2);
-                Assert.Equal(20.0, double.Parse(page.getMidValue(1)), 2);
+                TestSupport.MenuItem(screen, 5);
+                TextBox[] range = Field<TextBox[]>(screen, "midText_");
+                Button[] commands = Field<Button[]>(screen, "commandButton_");
+                Assert.Equal(20.0, double.Parse(range[1].Text), 2);
 
-                page.setMidValue(0, "8");
-                page.setMidValue(1, "16");
-                TestSupport.AnswerDialogs(() => page.cmdButton_Click(2), DialogResult.Yes);
-                TestSupport.AnswerDialogs(() => page.cmdButton_Click(1), DialogResult.Yes);
-                Assert.Equal(8.0, double.Parse(page.getMidValue(0)), 2);
-                Assert.Equal(16.0, double.Parse(page.getMidValue(1)), 2);
-                Assert.Equal("12.00", page.getMidLabelCaption(5));
+                // A tap on a box opens the input pad; what is typed there is entered with its Enter.
+                System.Func<TextBox, string, List<string>> pad = (box, typed) =>
+                {
+                    List<string> said = new List<string>();
+                    TestSupport.AnswerDialogs(() => box.Focus(), form =>
+                    {
+                        if (!(form is frmInputPad)) return DialogResult.OK;
+                        Field<TextBox>(form, "txtOutput").Text = typed;
+                        said.AddRange(TestSupport.AnswerDialogs(() => TestSupport.Click(form, "btnEnter"), f => f is frmInputPad ? DialogResult.None : DialogResult.OK));
+                        return form.DialogResult == DialogResult.OK ? DialogResult.OK : DialogResult.Cancel;
+                    });
+                    return said;
+                };
+                ResourceManager rm = (ResourceManager)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SELRINIA_RESMNG);
+                Assert.Contains(rm.GetString("00116"), pad(range[0], "-"));
+                Assert.Equal(4.0, double.Parse(range[0].Text), 2);
+
+                Assert.Empty(pad(range[1], "12"));
+                TestSupport.AnswerDialogs(() => commands[2].PerformClick(), DialogResult.Yes);
+                commands[1].PerformClick();
+                Assert.Equal(4.0, double.Parse(range[0].Text), 2);
+                Assert.Equal(12.0, double.Parse(range[1].Text), 2);
             });
         }
 
@@ -573,13 +588,16 @@ namespace Selrinia.Tests
             }
         }
 
-        [Fact]
-        public void FromStartEveryButtonOfTheAllMenuOpensThePageItsCaptionNames()
+        /// <summary>
+        /// Start from the home screen as a user does (a unit chosen before: Start asks for none), the setting mode,
+        /// which offers every item of the menu; body gets the individual screen, then Home ends the session.
+        /// </summary>
+        private static void OnTheScreen(System.Action<Form> body)
         {
             TestSupport.Connect("AVP");
             System.Collections.Hashtable sysprm = (System.Collections.Hashtable)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SYSPRM);
             object unit = sysprm[AVPConstant.SYSPRM_UNIT_AVP];
-            sysprm[AVPConstant.SYSPRM_UNIT_AVP] = "0";                  // a unit chosen before: Start asks for none
+            sysprm[AVPConstant.SYSPRM_UNIT_AVP] = "0";
             try
             {
                 TestSupport.OnUiThread(() =>
@@ -592,44 +610,50 @@ namespace Selrinia.Tests
                         return DialogResult.OK;
                     });
                     Form screen = Field<Form>(home, "frm_");
-                    // The setting mode, which offers every item of the menu.
                     TestSupport.AnswerDialogs(() => { TestSupport.Click(screen, "btnSetting"); TestSupport.Click(screen, "btnSetMode"); }, DialogResult.Yes);
-
-                    // Every shown button as a user presses it: setting, ALL, next page, the button. The page it opens, on
-                    // the screen or in a screen of its own, carries the button's caption as its title.
-                    int shown = 0;
-                    for (int slot = 0; slot < 20; slot++)
-                    {
-                        string caption = null;
-                        Form own = null;
-                        TestSupport.AnswerDialogs(() =>
-                        {
-                            TestSupport.Click(screen, "btnSetting");
-                            TestSupport.Click(screen, "btnAll");
-                            if (slot >= 10) TestSupport.Click(screen, "btnCommand23");
-                            Button button = Field<Button[]>(screen, "funcMenu_")[slot % 10];
-                            if (!button.Visible) return;
-                            caption = button.Text;
-                            button.PerformClick();
-                        }, dialog =>
-                        {
-                            if (dialog.GetType().Assembly != typeof(AVPFactory).Assembly) return DialogResult.Yes;
-                            own = own ?? dialog;
-                            return DialogResult.Cancel;
-                        });
-                        if (caption == null) continue;
-                        Assert.Equal(caption, Field<Label>(own ?? screen, "lblText").Text);
-                        shown++;
-                    }
-                    Assert.Equal(17, shown);
-                    TestSupport.AnswerDialogs(() => TestSupport.Click(screen, "btnHome"), DialogResult.Yes);
-                    Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+                    body(screen);
+                    TestSupport.Home(screen);
                 });
             }
             finally
             {
                 sysprm[AVPConstant.SYSPRM_UNIT_AVP] = unit;
             }
+        }
+
+        [Fact]
+        public void FromStartEveryButtonOfTheAllMenuOpensThePageItsCaptionNames()
+        {
+            OnTheScreen(screen =>
+            {
+                // Every shown button as a user presses it: setting, ALL, next page, the button. The page it opens, on
+                // the screen or in a screen of its own, carries the button's caption as its title.
+                int shown = 0;
+                for (int slot = 0; slot < 20; slot++)
+                {
+                    string caption = null;
+                    Form own = null;
+                    TestSupport.AnswerDialogs(() =>
+                    {
+                        TestSupport.Click(screen, "btnSetting");
+                        TestSupport.Click(screen, "btnAll");
+                        if (slot >= 10) TestSupport.Click(screen, "btnCommand23");
+                        Button button = Field<Button[]>(screen, "funcMenu_")[slot % 10];
+                        if (!button.Visible) return;
+                        caption = button.Text;
+                        button.PerformClick();
+                    }, dialog =>
+                    {
+                        if (dialog.GetType().Assembly != typeof(AVPFactory).Assembly) return DialogResult.Yes;
+                        own = own ?? dialog;
+                        return DialogResult.Cancel;
+                    });
+                    if (caption == null) continue;
+                    Assert.Equal(caption, Field<Label>(own ?? screen, "lblText").Text);
+                    shown++;
+                }
+                Assert.Equal(17, shown);
+            });
         }
     }
 }

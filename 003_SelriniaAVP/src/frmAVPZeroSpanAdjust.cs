@@ -153,12 +153,14 @@ namespace Selrinia.AVP
 				this.textBox_[i].Size = new System.Drawing.Size(112, 19);
 			}
 
-			// コマンドボタン
+			// コマンドボタン：AVPZeroSpanAdjust の CmdButtonList(戻る、保存、戻る、読込、保存)の数。
+			// 他の画面と同じく 戻る、読込、保存 を 0、60、180 に置く(同じ文字の 2 と 4 は表示しない)
 			this.cmdButton_ = newControls<System.Windows.Forms.Button>(5, 9.75F, new System.EventHandler(this.cmdButton_Click));
+			int[] cmdButtonX = { 0, 180, 0, 60, 180 };
 			for (int i = 0; i < this.cmdButton_.Length; i++)
 			{
-				this.cmdButton_[i].Location = new System.Drawing.Point(i * 48, 268);
-				this.cmdButton_[i].Size = new System.Drawing.Size(48, 24);
+				this.cmdButton_[i].Location = new System.Drawing.Point(cmdButtonX[i], 268);
+				this.cmdButton_[i].Size = new System.Drawing.Size(60, 24);
 			}
 
 			InitializeForm("frmAVPZeroSpanAdjust");
@@ -207,6 +209,8 @@ namespace Selrinia.AVP
 			for (int i = 0; i < cmdButton_.Length; i++)
 			{
 				cmdButton_[i].Enabled = sc.CmdButtonList[i].Enabled;
+				// 前のボタンと同じ文字のボタンは表示しない
+				cmdButton_[i].Visible = sc.CmdButtonList[i].Visible && Array.FindIndex(sc.CmdButtonList, c => c.Value == sc.CmdButtonList[i].Value) == i;
 			}
 		}
 

@@ -117,8 +117,8 @@ namespace Selrinia.AVP.form
 
             // Row numbers are shared with setMidValue and getTitle elsewhere. Rows 0 and 1 are the
             // editable range, 4 holds the right button, and 5 and 6 show the live input.
-            base.createRows(0, rm.GetString("10351"), RowSetting.ColControl.DataType.text, RowSetting.ColControl.DataType.label);
-            base.createRows(1, rm.GetString("10352"), RowSetting.ColControl.DataType.text, RowSetting.ColControl.DataType.label);
+            base.createRows(0, rm.GetString("10351"), RowSetting.ColControl.DataType.numtext, RowSetting.ColControl.DataType.label);
+            base.createRows(1, rm.GetString("10352"), RowSetting.ColControl.DataType.numtext, RowSetting.ColControl.DataType.label);
             base.createRows(4, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button);
 
             base.setRightLabelCaption(0, rm.GetString("10336"));    // 「mA」
@@ -283,8 +283,8 @@ namespace Selrinia.AVP.form
 
                 ulong retAdrs;
                 // Span is sent as upper minus lower, not as the upper value itself. For example, 4
-                // and 20 on screen go out as zero 4 and span 16. Either field failing double.Parse
-                // throws here, after the progress dialog is already open.
+                // and 20 on screen go out as zero 4 and span 16. Both fields hold numbers, as only the
+                // input pad fills them.
                 double span = double.Parse(this.getMidValue(1)) - double.Parse(this.getMidValue(0));
                 if (com.write_input_zero_span(1, double.Parse(this.getMidValue(0)), span, out retAdrs))
                 {
