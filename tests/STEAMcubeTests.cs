@@ -404,17 +404,25 @@ namespace Selrinia.Tests
             {
                 Summary(factory);
                 int before = -1, after = -1;
+                List<object> shown = new List<object>();
                 Answer(() => Menu(factory, 17).btnMenu_Click(7), dialog =>
                 {
                     ComboBox direction = (ComboBox)Control(dialog, "twoColumnsCombo_", 0);
                     before = direction.SelectedIndex;
+                    shown.Add(direction.Text);
                     direction.SelectedIndex = 0;
+                    shown.Add(direction.Text);
                     Press(dialog, "commandTwoColumnsButton_", 2);
+                    shown.Add(direction.Text);
                 });
                 Answer(() => Menu(factory, 17).btnMenu_Click(7), dialog =>
                 {
                     Press(dialog, "commandTwoColumnsButton_", 1);
-                    after = ((ComboBox)Control(dialog, "twoColumnsCombo_", 0)).SelectedIndex;
+                    ComboBox direction = (ComboBox)Control(dialog, "twoColumnsCombo_", 0);
+                    after = direction.SelectedIndex;
+                    shown.Add(direction.Text);
+                    // The box shows the direction read, chosen, written and read back, as the handheld's drop-down list does.
+                    Assert.Equal(new[] { direction.Items[1], direction.Items[0], direction.Items[0], direction.Items[0] }, shown);
                 });
                 // Closed fixed on the stand-in's data; drop neutral once written.
                 Assert.Equal(1, before);

@@ -48,6 +48,7 @@ namespace Selrinia.MAGNEW
 			//計装器とのComboBox整合設定
 			for (int i = 0; i < comboBoxList.Length; i++)
 			{
+				comboBoxList[i].DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 				//Listが存在するなら削除する
 				if (comboBoxList[i].Items.Count > 0)
 				{

@@ -2602,6 +2602,7 @@ namespace Selrinia.STEAMcube
 
             for (int i = 0; i < comboBoxList.Length; i++)
             {
+                comboBoxList[i].DropDownStyle = ComboBoxStyle.DropDownList;
                 //クリア
                 if (comboBoxList[i].Items.Count > 0)
                 {
@@ -2663,8 +2664,8 @@ namespace Selrinia.STEAMcube
                             comboBoxList[i].Items.Add(device_rm.GetString("10212"));
                             comboBoxList[i].SelectedIndex = 0;
                         }
-                        // A non-null Value replaces the displayed text after the selection has
-                        // been made.
+                        // A non-null Value that names an item selects it after the selection has
+                        // been made; other text leaves the drop-down list showing its choice.
                         wstr = actComboBoxList[i].Value;
                         if (wstr != null && !wstr.Equals(comboBoxList[i].Text))
                         {

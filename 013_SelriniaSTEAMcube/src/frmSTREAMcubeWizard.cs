@@ -1579,6 +1579,7 @@ namespace Selrinia.STEAMcube
             for (int i = 0; i < comboBoxList.Length; i++)
             {
 
+				comboBoxList[i].DropDownStyle = ComboBoxStyle.DropDownList;
 				if (comboBoxList[i].Items.Count > 0)
 				{
 					comboBoxList[i].Items.Clear();
