@@ -593,5 +593,99 @@ namespace Selrinia.Tests
                 ((System.Collections.Hashtable)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SYSPRM))["unitSCT"] = "";
             }
         }
+
+        /// <summary>
+        /// From Start on the real individual screen: Setting, all functions, entry (0..23); steps run in the SCT dialog it opens
+        /// (closed if still open after them; nested messages are answered by steps), then after on the individual screen, Home.
+        /// </summary>
+        private static void InSCTDialog(int entry, Action<frmSCTIndividual> steps, Action<Form> after = null)
+        {
+            string settings = Path.Combine(TestSupport.Bin, "CommPad.xml");
+            string saved = File.ReadAllText(settings);
+            try
+            {
+                TestSupport.OnUiThread(() =>
+                {
+                    Form individual = StartOnTheIndividualScreen();
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnSetting"), DialogResult.Yes);
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnAll"), DialogResult.Yes);
+                    if (entry >= 10)
+                    {
+                        Field<Button[]>(individual, "commandButton2_")[1].PerformClick();
+                    }
+                    Exception error = null;
+                    TestSupport.AnswerDialogs(() => Field<Button[]>(individual, "funcMenu_")[entry % 10].PerformClick(), form =>
+                    {
+                        frmSCTIndividual dialog = form as frmSCTIndividual;
+                        if (dialog != null)
+                        {
+                            Timer wait = new Timer { Interval = 100 };
+                            wait.Tick += delegate
+                            {
+                                // The page reads the transmitter while it loads; it is driven once loaded.
+                                if (Field<bool>(dialog, "InTransitionFlg_"))
+                                {
+                                    return;
+                                }
+                                wait.Stop();
+                                try { steps(dialog); } catch (Exception e) { error = e; }
+                                if (dialog.Visible)
+                                {
+                                    dialog.DialogResult = DialogResult.Cancel;
+                                }
+                            };
+                            wait.Start();
+                        }
+                        return DialogResult.None;
+                    });
+                    if (error != null)
+                    {
+                        throw new System.Reflection.TargetInvocationException(error);
+                    }
+                    if (after != null)
+                    {
+                        after(individual);
+                    }
+                    TestSupport.Home(individual);
+                });
+            }
+            finally
+            {
+                File.WriteAllText(settings, saved);
+                ((System.Collections.Hashtable)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SYSPRM))["unitSCT"] = "";
+            }
+        }
+
+        /// <summary>Dummy Input, Next: page 2; Prev shows page 1 again, and Setting then leaves the dialog for the menu.</summary>
+        [Fact]
+        public void DummyInputPage2PrevShowsPage1AndSettingThenOpensTheMenu()
+        {
+            InSCTDialog(4, dialog =>
+            {
+                TestSupport.Click(dialog, "btnDummyInput2");
+                Assert.IsType<SCTDummyInput2>(dialog.Action);
+                TestSupport.Click(dialog, "btnComDummyInput2_1");
+                Assert.IsType<SCTDummyInput>(dialog.Action);
+                TestSupport.Click(dialog, "btnSetting");
+                Assert.False(dialog.Visible);
+            }, individual => Assert.IsType<SCTConf>(Field<FormBase>(individual, "action_")));
+        }
+
+        /// <summary>Calibration, PP Calibration (Yes: the transmitter is in PP calibration); Back asks to end it: No stays, Yes ends it and leaves.</summary>
+        [Fact]
+        public void PPCalibrationBackEndsTheModeOnYesAndStaysOnNo()
+        {
+            InSCTDialog(10, dialog =>
+            {
+                TestSupport.AnswerDialogs(() => TestSupport.Click(dialog, "btnCalibration2"), DialogResult.Yes);
+                SCTDatabase db = (SCTDatabase)dialog.Action.ComStack.db;
+                Assert.Equal(0x02, db.status2[1] & 0x02);
+                Assert.Equal(new List<string> { Text("20062") }, TestSupport.AnswerDialogs(() => TestSupport.Click(dialog, "btnComPPCalibration1"), DialogResult.No));
+                Assert.IsType<SCTPPCalibration>(dialog.Action);
+                TestSupport.AnswerDialogs(() => TestSupport.Click(dialog, "btnComPPCalibration1"), DialogResult.Yes);
+                Assert.IsType<SCTCalibration>(dialog.Action);
+                Assert.Equal(0, db.status2[1] & 0x02);
+            });
+        }
     }
 }

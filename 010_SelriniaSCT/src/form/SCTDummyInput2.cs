@@ -123,7 +123,7 @@ namespace Selrinia.SCT.form
         /// Cmd Button(Back Button) Click Action.
         /// </summary>
         /// <param name="index">Selected menu position</param>
-        /// <returns>(not use)</returns>
+        /// <returns>1: redisplay</returns>
         public override int btnCommand_Click(int index)
         {
             int result = index;
@@ -135,7 +135,7 @@ namespace Selrinia.SCT.form
                     break;
             }
 
-            return 0;
+            return 1;
         }
 
         /// <summary>

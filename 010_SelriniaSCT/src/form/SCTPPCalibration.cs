@@ -742,8 +742,7 @@ namespace Selrinia.SCT.form
             // 通信データベース取得・再設定
             db_ = (SCTDatabase)comStack_.db;
 
-            // The result is compared with OK.
-            if (CommonCommand.QuestionMessage(rm_.GetString("20062"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2) == DialogResult.OK)
+            if (CommonCommand.QuestionMessage(rm_.GetString("20062"), "", MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 log_.write_log(Title, rm_.GetString("20062") + ", " + rm_.GetString("10232"));
 
