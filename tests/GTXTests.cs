@@ -331,6 +331,61 @@ namespace Selrinia.Tests
         }
 
         /// <summary>
+        /// Output page, wizard: override, conformal damping On, the summary, Send; the page reads back conformal
+        /// damping on and no low-flow cutoff.
+        /// </summary>
+        [Fact]
+        public void OutputWizardSendsConformalOnAndThePageReadsItBack()
+        {
+            TestSupport.OnUiThread(() =>
+            {
+                Form individual = OpenIndividual();
+                TestSupport.MenuItem(individual, 1);
+                Label[] mid = (Label[])TestSupport.Field(individual, "midLabel_");
+                Assert.Equal(Text("10208"), mid[0].Text);
+                TestSupport.Wizard(() => TestSupport.Click(individual, "btnRight5"), wizard =>
+                {
+                    ((RadioButton)TestSupport.Field(wizard, "rdo2")).Checked = true;
+                    TestSupport.Click(wizard, "btnNext");
+                    ((RadioButton)TestSupport.Field(wizard, "rdo1")).Checked = true;
+                    TestSupport.Click(wizard, "btnNext");
+                    TestSupport.Click(wizard, "btnSend");
+                    Assert.False(wizard.Visible);
+                });
+                Assert.Equal(Text("10254"), mid[0].Text);
+                Assert.Equal(Text("10213"), mid[1].Text);
+                TestSupport.Home(individual);
+            });
+        }
+
+        /// <summary>
+        /// Indicator page, wizard: Actual Pressure, the summary, Send; the page reads back Actual Pressure in the
+        /// transmitter's pressure unit (kPa), and the Range page still shows its values in kPa.
+        /// </summary>
+        [Fact]
+        public void IndicatorWizardActualPressureKeepsThePressureUnit()
+        {
+            TestSupport.OnUiThread(() =>
+            {
+                Form individual = OpenIndividual();
+                TestSupport.MenuItem(individual, 10);
+                TestSupport.Wizard(() => TestSupport.Click(individual, "btnRight7"), wizard =>
+                {
+                    ((RadioButton)TestSupport.Field(wizard, "rdo2")).Checked = true;
+                    TestSupport.Click(wizard, "btnNext");
+                    TestSupport.Click(wizard, "btnSend");
+                    Assert.False(wizard.Visible);
+                });
+                Assert.Equal(Text("10461"), ((Label[])TestSupport.Field(individual, "midLabel_"))[2].Text);
+                Assert.Equal("kPa", ((Label[])TestSupport.Field(individual, "rightLabel_"))[2].Text);
+                TestSupport.MenuItem(individual, 2);
+                Assert.Equal("kPa", ((ComboBox[])TestSupport.Field(individual, "rightCombo_"))[0].Text);
+                Assert.Equal(500.0, double.Parse(((TextBox[])TestSupport.Field(individual, "midText_"))[1].Text), 1);
+                TestSupport.Home(individual);
+            });
+        }
+
+        /// <summary>
         /// The View page and its Show, which reads the remote seal's height (the summary leaves the remote seal
         /// off), then the all-functions menu's Remote Seal item.
         /// </summary>

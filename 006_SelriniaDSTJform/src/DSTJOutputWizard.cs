@@ -452,8 +452,8 @@ namespace Selrinia.DSTJ.form
         /// <summary>
         /// Writes conformal damping first, then the low-flow cutoff only when software version is
         /// 50 or higher. The progress count matches the number of writes. The deadband percent is
-        /// sent as a fraction, e.g. "5" becomes 0.05. double.Parse throws on an empty caption 2,
-        /// which setFormInfo can leave when conformal damping is off.
+        /// sent as a fraction, e.g. "5" becomes 0.05. Caption 2's texts 10212 and 10213 (conformal
+        /// damping on) carry no deadband, which is sent as 0.
         /// </summary>
         private bool sendConfDamp(
             byte conf_damp,
@@ -461,7 +461,7 @@ namespace Selrinia.DSTJ.form
         {
             double low_flow_len = 0;
 
-            if (!rm.GetString("10212").Equals(MidLabelCaption2))
+            if (!rm.GetString("10212").Equals(MidLabelCaption2) && !rm.GetString("10213").Equals(MidLabelCaption2))
             {
                 low_flow_len = (double.Parse(MidLabelCaption2) / 100);
             }

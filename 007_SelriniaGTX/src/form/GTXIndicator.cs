@@ -247,7 +247,7 @@ namespace Selrinia.GTX.form
 			}
 			setMidLabelCaption(2,strPvType);
 			setRightLabelCaption(2,strPvUnit);
-			db.DispUnit = strPvType;
+			db.DispUnit = strPvUnit;
 
 			// 測定値の下限
 			strPvLo = rm.GetString("10212");

@@ -477,8 +477,8 @@ namespace Selrinia.GTX.form
 
                 if (MidLabelCaption2.Equals(rm.GetString("10461")))
                 {
-                    // Mode "10461" also sends the pressure unit code looked up from DispUnit.
-                    byte pressUnit = db.getComboCode(GTXConstant.APPLICATION_ACTUAL_PRESS_UNIT, db.DispUnit);
+                    // Mode "10461" also sends the transmitter's pressure unit code (meter_realunit).
+                    byte pressUnit = db.meter_realunit;
                     ok = com.write_real_pressure_unit(1, pressUnit, out size);
                 }
                 else
