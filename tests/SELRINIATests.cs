@@ -251,6 +251,35 @@ namespace Selrinia.Tests
         }
 
         [Fact]
+        public void DeleteLogsDeletesThePickedLogOnYesAndKeepsItOnNo()
+        {
+            TestSupport.OnUiThread(() =>
+            {
+                Form home = OpenHome(new List<string>());
+                string name = "old-" + Guid.NewGuid().ToString("N") + ".txt";
+                string file = @"\My Documents\CPadLog\" + name;
+                Directory.CreateDirectory(@"\My Documents\CPadLog");
+                File.WriteAllText(file, "old log");
+                Environment.SetEnvironmentVariable("STUB_PICK_FILE", name);
+                try
+                {
+                    // After No the picker reopens on the same name, and the stand-in answers Cancel.
+                    MenuItem delete = Get<MenuItem>(home, "menuItem12");
+                    Assert.Equal(new[] { Text("00201") }, TestSupport.AnswerDialogs(() => delete.PerformClick(), DialogResult.No));
+                    Assert.True(File.Exists(file));
+                    TestSupport.AnswerDialogs(() => delete.PerformClick(), DialogResult.Yes);
+                    Assert.False(File.Exists(file));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("STUB_PICK_FILE", null);
+                    File.Delete(file);
+                }
+                CloseProgram(home);
+            });
+        }
+
+        [Fact]
         public void StartOpensTheMonitorPageAndNoReturnsHome()
         {
             TestSupport.OnUiThread(() =>

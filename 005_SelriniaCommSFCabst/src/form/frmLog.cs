@@ -371,7 +371,7 @@ namespace Selrinia.Comm.SFCabst.form
 
 					ArrayList arrList = new ArrayList();
 					string str = lpstrFile.ToString();
-					string f = lpstrFile.ToString(0, 1024);
+					string f = str.PadRight(1024, '\0');
 
 					string[] p = f.Split('\0');
 					// A result equal to the bare folder path, with no trailing backslash, is read
