@@ -467,13 +467,13 @@ namespace Selrinia.Tests
             return (Form)Field(home, "frm_");
         }
 
-        /// <summary>On the individual screen: the menu buttons, all functions, then entry n; a dialog it opens goes to look.</summary>
-        private static void OpenFromTheScreen(Form screen, int n, Action<Form> look)
+        /// <summary>On the individual screen: the menu buttons, all functions, then entry n; a dialog it opens goes to look (as Answer).</summary>
+        private static List<string> OpenFromTheScreen(Form screen, int n, Action<Form> look, Func<frmInputPad, string> pad = null, bool no = false)
         {
             TestSupport.AnswerDialogs(() => TestSupport.Click(screen, "btnSetting"), DialogResult.Yes);
             TestSupport.AnswerDialogs(() => TestSupport.Click(screen, "btnAll"), DialogResult.Yes);
             for (int page = 0; page < n / 10; page++) TestSupport.AnswerDialogs(() => ((Button[])Field(screen, "commandButton2_"))[1].PerformClick(), DialogResult.Yes);
-            Answer(() => ((Button[])Field(screen, "funcMenu_"))[n % 10].PerformClick(), look);
+            return Answer(() => ((Button[])Field(screen, "funcMenu_"))[n % 10].PerformClick(), look, pad, no);
         }
 
         /// <summary>Home ends the session; the next test finds one as the home screen leaves it.</summary>
@@ -500,6 +500,40 @@ namespace Selrinia.Tests
                 });
                 Assert.Equal("FlowCoef D|100.0|mm", rows[0]);
                 Assert.Equal("FlowCoef d|50.00|mm", rows[1]);
+                GoHome(screen);
+            });
+        }
+
+        /// <summary>
+        /// Detector, C factor: a tap (the box takes the focus, then the rest of Mono's tap selects it) asks once
+        /// whether to send, though Mono gives the focus back to the box when the question closes; No leaves the
+        /// value, Yes and the pad's number is written (Write) and read back (Read).
+        /// </summary>
+        [Fact]
+        public void CFactorAsksOnceATapAndWritesTheNumberThatReadsBack()
+        {
+            Form screen = StartOnTheIndividualScreen();
+            TestSupport.OnUiThread(() =>
+            {
+                string left = null, read = null;
+                Action<Form> tap = dialog =>
+                {
+                    TextBox box = ((TextBox[])Field(dialog, "threeColumnsTextBox_")).Single(t => t.Visible);
+                    box.Focus();
+                    box.Select();
+                    left = box.Text.Trim();
+                };
+                Assert.Equal(new[] { Text("10490") }, OpenFromTheScreen(screen, 18, tap, null, true));
+                Assert.Equal("0.6000", left);
+                List<string> asked = OpenFromTheScreen(screen, 18, dialog =>
+                {
+                    tap(dialog);
+                    Press(dialog, "commandThreeColumnsButton_", 2);
+                    Press(dialog, "commandThreeColumnsButton_", 1);
+                    read = ((TextBox[])Field(dialog, "threeColumnsTextBox_")).Single(t => t.Visible).Text.Trim();
+                }, pad => "0.725");
+                Assert.Equal(new[] { Text("10490"), Text("10205") }, asked);
+                Assert.Equal("0.7250", read);
                 GoHome(screen);
             });
         }

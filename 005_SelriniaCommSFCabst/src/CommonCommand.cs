@@ -217,6 +217,7 @@ namespace Selrinia.Comm.SFCabst
 			}
 
 			// 画面にメッセージを表示する
+			Selrinia.Comm.SELRINIA.frmInputPad.leaveTappedBox();
 			DialogResult res = MessageBox.Show( msgStr,
 				cControls_rm.GetString("00026"),
 				MessageBoxButtons.YesNo,

@@ -235,21 +235,31 @@ namespace Selrinia.Comm.SELRINIA
 		{
 			InitializeComponent();
 			menuBase_.InitializeComponent(this);
-			// No text box keeps the focus after the pad: the tapped box hands it to its panel now, again
-			// when the rest of Mono's tap selects it once the pad has closed (which reaches the box's
-			// GotFocus where the page has taken the focus back), and with the mouse at the end of the tap.
+			leaveTappedBox();
+		}
+
+		/// <summary>
+		/// No text box keeps the focus after the pad or a question asked when it was tapped (Mono gives the
+		/// focus back to it, and its GotFocus opens them again): the tapped box hands it to its panel (the
+		/// form's first control where the box sits straight on the form) now, again when the rest of Mono's
+		/// tap selects it once the pad has closed (which reaches the box's GotFocus where the page has taken
+		/// the focus back), and with the mouse at the end of the tap. The pad's own box keeps it.
+		/// </summary>
+		public static void leaveTappedBox()
+		{
 			foreach (Form form in Application.OpenForms)
 			{
 				TextBox tapped = form.ActiveControl as TextBox;
-				if (tapped != null && tapped.Focused && tapped.Parent != form)
+				if (tapped != null && tapped.Focused && !(form is frmInputPad))
 				{
+					Control panel = tapped.Parent != form ? tapped.Parent : form.Controls[0];
 					EventHandler away = null;
 					MouseEventHandler letGo = null;
-					away = delegate { tapped.Enter -= away; form.ActiveControl = tapped.Parent; };
-					letGo = delegate { tapped.MouseDown -= letGo; tapped.Enter -= away; tapped.Capture = false; form.ActiveControl = tapped.Parent; };
+					away = delegate { tapped.Enter -= away; form.ActiveControl = panel; };
+					letGo = delegate { tapped.MouseDown -= letGo; tapped.Enter -= away; tapped.Capture = false; form.ActiveControl = panel; };
 					tapped.Enter += away;
 					tapped.MouseDown += letGo;
-					form.ActiveControl = tapped.Parent;
+					form.ActiveControl = panel;
 				}
 			}
 		}
