@@ -484,32 +484,11 @@ namespace Selrinia.Tests
             });
         }
 
-        /// <summary>
-        /// Output page, wizard: override, conformal damping On, the summary, Send; the page reads back conformal
-        /// damping on and no low-flow cutoff.
-        /// </summary>
+        /// <summary>Start, Output page, wizard with conformal damping On (TestSupport.OutputWizardConformalOn).</summary>
         [Fact]
         public void OutputWizardSendsConformalOnAndThePageReadsItBack()
         {
-            TestSupport.OnUiThread(() =>
-            {
-                Form individual = OpenIndividual();
-                TestSupport.MenuItem(individual, 1);
-                Label[] mid = (Label[])TestSupport.Field(individual, "midLabel_");
-                Assert.Equal(Text("10208"), mid[0].Text);
-                TestSupport.Wizard(() => TestSupport.Click(individual, "btnRight5"), wizard =>
-                {
-                    ((RadioButton)TestSupport.Field(wizard, "rdo2")).Checked = true;
-                    TestSupport.Click(wizard, "btnNext");
-                    ((RadioButton)TestSupport.Field(wizard, "rdo1")).Checked = true;
-                    TestSupport.Click(wizard, "btnNext");
-                    TestSupport.Click(wizard, "btnSend");
-                    Assert.False(wizard.Visible);
-                });
-                Assert.Equal(Text("10254"), mid[0].Text);
-                Assert.Equal(Text("10213"), mid[1].Text);
-                TestSupport.Home(individual);
-            });
+            TestSupport.OnUiThread(() => TestSupport.OutputWizardConformalOn(OpenIndividual()));
         }
 
         /// <summary>Start, the remote seal menu, Auto Range (TestSupport.AutoRange).</summary>

@@ -505,6 +505,47 @@ namespace Selrinia.Tests
         [Fact]
         public void StartThenEveryAllFunctionsEntryOpensItsPageOnTheIndividualScreen()
         {
+            OnTheIndividualScreen(individual =>
+            {
+                Assert.IsType<SCTSummary>(Field<FormBase>(individual, "action_"));
+
+                // Setting -> all functions -> page -> entry: each enabled entry shows the page of its caption,
+                // on the individual screen or in the SCT dialog (left with Back).
+                int opened = 0;
+                for (int entry = 0; entry < 24; entry++)
+                {
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnSetting"), DialogResult.Yes);
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnAll"), DialogResult.Yes);
+                    for (int page = 0; page < entry / 10; page++)
+                    {
+                        Field<Button[]>(individual, "commandButton2_")[1].PerformClick();
+                    }
+                    Button button = Field<Button[]>(individual, "funcMenu_")[entry % 10];
+                    if (!button.Enabled)
+                    {
+                        continue;
+                    }
+                    string title = null;
+                    TestSupport.AnswerDialogs(() => button.PerformClick(), dialog =>
+                    {
+                        frmSCTIndividual sct = dialog as frmSCTIndividual;
+                        title = sct != null ? sct.Action.Title : title;
+                        return sct != null ? DialogResult.Cancel : DialogResult.Yes;
+                    });
+                    Assert.Equal(button.Text, title ?? Field<Label>(individual, "lblText").Text);
+                    opened++;
+                }
+                // PP range, PT range and DE output mode need DE mode; the transmitter is analog.
+                Assert.Equal(21, opened);
+            });
+        }
+
+        /// <summary>
+        /// From Start on the real individual screen (the SCT unit chosen, then forgotten again for the other tests):
+        /// steps, then Home.
+        /// </summary>
+        private static void OnTheIndividualScreen(Action<Form> steps)
+        {
             string settings = Path.Combine(TestSupport.Bin, "CommPad.xml");
             string saved = File.ReadAllText(settings);
             try
@@ -512,39 +553,8 @@ namespace Selrinia.Tests
                 TestSupport.OnUiThread(() =>
                 {
                     Form individual = StartOnTheIndividualScreen();
-                    Assert.IsType<SCTSummary>(Field<FormBase>(individual, "action_"));
-
-                    // Setting -> all functions -> page -> entry: each enabled entry shows the page of its caption,
-                    // on the individual screen or in the SCT dialog (left with Back).
-                    int opened = 0;
-                    for (int entry = 0; entry < 24; entry++)
-                    {
-                        TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnSetting"), DialogResult.Yes);
-                        TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnAll"), DialogResult.Yes);
-                        for (int page = 0; page < entry / 10; page++)
-                        {
-                            Field<Button[]>(individual, "commandButton2_")[1].PerformClick();
-                        }
-                        Button button = Field<Button[]>(individual, "funcMenu_")[entry % 10];
-                        if (!button.Enabled)
-                        {
-                            continue;
-                        }
-                        string title = null;
-                        TestSupport.AnswerDialogs(() => button.PerformClick(), dialog =>
-                        {
-                            frmSCTIndividual sct = dialog as frmSCTIndividual;
-                            title = sct != null ? sct.Action.Title : title;
-                            return sct != null ? DialogResult.Cancel : DialogResult.Yes;
-                        });
-                        Assert.Equal(button.Text, title ?? Field<Label>(individual, "lblText").Text);
-                        opened++;
-                    }
-                    // PP range, PT range and DE output mode need DE mode; the transmitter is analog.
-                    Assert.Equal(21, opened);
-                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnHome"), DialogResult.Yes);
-                    // Home ended the session; a new one, as the home screen opens before Start, for the other tests.
-                    Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+                    steps(individual);
+                    TestSupport.Home(individual);
                 });
             }
             finally
@@ -561,37 +571,24 @@ namespace Selrinia.Tests
         [Fact]
         public void Calib4To20mABackEndsTheOutputThenReturnsToTheMenu()
         {
-            string settings = Path.Combine(TestSupport.Bin, "CommPad.xml");
-            string saved = File.ReadAllText(settings);
-            try
+            OnTheIndividualScreen(individual =>
             {
-                TestSupport.OnUiThread(() =>
-                {
-                    Form individual = StartOnTheIndividualScreen();
-                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnSetting"), DialogResult.Yes);
-                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnAll"), DialogResult.Yes);
-                    TestSupport.AnswerDialogs(() => Field<Button[]>(individual, "funcMenu_")[8].PerformClick(), DialogResult.Yes);
-                    Assert.IsType<SCT4_20mACalib>(Field<FormBase>(individual, "action_"));
-                    Button back = Field<Button[]>(individual, "commandCorrectButton_")[0];
-                    Button zero = Field<Button[]>(individual, "correctButton_")[0];
+                TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnSetting"), DialogResult.Yes);
+                TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnAll"), DialogResult.Yes);
+                TestSupport.AnswerDialogs(() => Field<Button[]>(individual, "funcMenu_")[8].PerformClick(), DialogResult.Yes);
+                Assert.IsType<SCT4_20mACalib>(Field<FormBase>(individual, "action_"));
+                Button back = Field<Button[]>(individual, "commandCorrectButton_")[0];
+                Button zero = Field<Button[]>(individual, "correctButton_")[0];
 
-                    TestSupport.AnswerDialogs(() => zero.PerformClick(), DialogResult.OK);
-                    Assert.False(zero.Visible);
-                    Assert.Equal(new List<string> { Text("10340") }, TestSupport.AnswerDialogs(() => back.PerformClick(), DialogResult.OK));
-                    Assert.IsType<SCT4_20mACalib>(Field<FormBase>(individual, "action_"));
-                    Assert.True(zero.Visible);
+                TestSupport.AnswerDialogs(() => zero.PerformClick(), DialogResult.OK);
+                Assert.False(zero.Visible);
+                Assert.Equal(new List<string> { Text("10340") }, TestSupport.AnswerDialogs(() => back.PerformClick(), DialogResult.OK));
+                Assert.IsType<SCT4_20mACalib>(Field<FormBase>(individual, "action_"));
+                Assert.True(zero.Visible);
 
-                    Assert.Empty(TestSupport.AnswerDialogs(() => back.PerformClick(), DialogResult.OK));
-                    Assert.IsAssignableFrom<FunctionMenu>(Field<FormBase>(individual, "action_"));
-                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnHome"), DialogResult.Yes);
-                    Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
-                });
-            }
-            finally
-            {
-                File.WriteAllText(settings, saved);
-                ((System.Collections.Hashtable)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SYSPRM))["unitSCT"] = "";
-            }
+                Assert.Empty(TestSupport.AnswerDialogs(() => back.PerformClick(), DialogResult.OK));
+                Assert.IsAssignableFrom<FunctionMenu>(Field<FormBase>(individual, "action_"));
+            });
         }
 
         /// <summary>
@@ -600,60 +597,48 @@ namespace Selrinia.Tests
         /// </summary>
         private static void InSCTDialog(int entry, Action<frmSCTIndividual> steps, Action<Form> after = null)
         {
-            string settings = Path.Combine(TestSupport.Bin, "CommPad.xml");
-            string saved = File.ReadAllText(settings);
-            try
+            OnTheIndividualScreen(individual =>
             {
-                TestSupport.OnUiThread(() =>
+                TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnSetting"), DialogResult.Yes);
+                TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnAll"), DialogResult.Yes);
+                if (entry >= 10)
                 {
-                    Form individual = StartOnTheIndividualScreen();
-                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnSetting"), DialogResult.Yes);
-                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnAll"), DialogResult.Yes);
-                    if (entry >= 10)
+                    Field<Button[]>(individual, "commandButton2_")[1].PerformClick();
+                }
+                Exception error = null;
+                TestSupport.AnswerDialogs(() => Field<Button[]>(individual, "funcMenu_")[entry % 10].PerformClick(), form =>
+                {
+                    frmSCTIndividual dialog = form as frmSCTIndividual;
+                    if (dialog != null)
                     {
-                        Field<Button[]>(individual, "commandButton2_")[1].PerformClick();
-                    }
-                    Exception error = null;
-                    TestSupport.AnswerDialogs(() => Field<Button[]>(individual, "funcMenu_")[entry % 10].PerformClick(), form =>
-                    {
-                        frmSCTIndividual dialog = form as frmSCTIndividual;
-                        if (dialog != null)
+                        Timer wait = new Timer { Interval = 100 };
+                        wait.Tick += delegate
                         {
-                            Timer wait = new Timer { Interval = 100 };
-                            wait.Tick += delegate
+                            // The page reads the transmitter while it loads; it is driven once loaded.
+                            if (Field<bool>(dialog, "InTransitionFlg_"))
                             {
-                                // The page reads the transmitter while it loads; it is driven once loaded.
-                                if (Field<bool>(dialog, "InTransitionFlg_"))
-                                {
-                                    return;
-                                }
-                                wait.Stop();
-                                try { steps(dialog); } catch (Exception e) { error = e; }
-                                if (dialog.Visible)
-                                {
-                                    dialog.DialogResult = DialogResult.Cancel;
-                                }
-                            };
-                            wait.Start();
-                        }
-                        return DialogResult.None;
-                    });
-                    if (error != null)
-                    {
-                        throw new System.Reflection.TargetInvocationException(error);
+                                return;
+                            }
+                            wait.Stop();
+                            try { steps(dialog); } catch (Exception e) { error = e; }
+                            if (dialog.Visible)
+                            {
+                                dialog.DialogResult = DialogResult.Cancel;
+                            }
+                        };
+                        wait.Start();
                     }
-                    if (after != null)
-                    {
-                        after(individual);
-                    }
-                    TestSupport.Home(individual);
+                    return DialogResult.None;
                 });
-            }
-            finally
-            {
-                File.WriteAllText(settings, saved);
-                ((System.Collections.Hashtable)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SYSPRM))["unitSCT"] = "";
-            }
+                if (error != null)
+                {
+                    throw new System.Reflection.TargetInvocationException(error);
+                }
+                if (after != null)
+                {
+                    after(individual);
+                }
+            });
         }
 
         /// <summary>Dummy Input, Next: page 2; Prev shows page 1 again, and Setting then leaves the dialog for the menu.</summary>

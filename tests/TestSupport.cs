@@ -284,6 +284,30 @@ namespace Selrinia.Tests
         Home(individual);
         }
 
+        /// <summary>
+        /// Output page, wizard: override, conformal damping On, the summary, Send; the page reads back conformal
+        /// damping on and no low-flow cutoff.
+        /// </summary>
+        public static void OutputWizardConformalOn(Form individual)
+        {
+        System.Resources.ResourceManager rm = (System.Resources.ResourceManager)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
+        MenuItem(individual, 1);
+        Label[] mid = (Label[])Field(individual, "midLabel_");
+        Assert.Equal(rm.GetString("10208"), mid[0].Text);
+        Wizard(() => Click(individual, "btnRight5"), wizard =>
+        {
+            ((RadioButton)Field(wizard, "rdo2")).Checked = true;
+            Click(wizard, "btnNext");
+            ((RadioButton)Field(wizard, "rdo1")).Checked = true;
+            Click(wizard, "btnNext");
+            Click(wizard, "btnSend");
+            Assert.False(wizard.Visible);
+        });
+        Assert.Equal(rm.GetString("10254"), mid[0].Text);
+        Assert.Equal(rm.GetString("10213"), mid[1].Text);
+        Home(individual);
+        }
+
         private static Thread ui_;
         private static readonly Queue<Action> work_ = new Queue<Action>();
 
