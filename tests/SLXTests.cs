@@ -180,14 +180,29 @@ namespace Selrinia.Tests
         }
 
         [Fact]
-        public void SetReadsAndGoesBackThroughItsCommandButtons()
+        public void SetWritesAnyValueReadsItBackAndGoesBackThroughItsCommandButtons()
         {
             Start();
             TestSupport.OnUiThread(() =>
             {
                 OpenPage(1, 7);
                 Assert.IsType<SLXSet>(Get<FormBase>(individual_, "action_"));
-                ReadsAndGoesBack(1);
+                // Set Any Value at output 0.5: 30 moves LRV 0.1 of 2000 mm to 0.2, then 45 to 0.225 (450 mm).
+                foreach (string entry in new[] { "30", "45" })
+                {
+                    TestSupport.AnswerDialogs(() => Get<Button[]>(individual_, "correctButton_")[2].PerformClick(), form =>
+                    {
+                        Selrinia.Comm.SELRINIA.frmInputPad pad = form as Selrinia.Comm.SELRINIA.frmInputPad;
+                        if (pad == null)
+                        {
+                            return DialogResult.Yes;
+                        }
+                        pad.inputValue = entry;
+                        return DialogResult.OK;
+                    });
+                }
+                Assert.Equal(450.0, double.Parse(Get<Label[]>(individual_, "correctLabel_")[4].Text), 1);
+                ReadsAndGoesBack(4);
             });
         }
 

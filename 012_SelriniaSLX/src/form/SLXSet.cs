@@ -21,7 +21,7 @@ namespace Selrinia.SLX.form
 		// プログレス・バーの通信数
 		private const int NORMAL_ST_STEP = 1;
 		private const int NORMAL_ST_STEP_ONEMAP = 2;
-		private const int CORRECT_INIT_DISP_STEP = 2;
+		private const int CORRECT_INIT_DISP_STEP = 4;
 		// プログレス・バーの100%
 		private const int PROGRESS_MAX_VALUE = 100;
 		private LogOut log;
