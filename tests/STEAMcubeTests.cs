@@ -269,19 +269,31 @@ namespace Selrinia.Tests
             });
         }
 
+        /// <summary>Output Mode on the individual screen: 50 % fixes the output, any value (typed on the pad, Enter) sends it, Clear asks once.</summary>
         [Fact]
         public void OutputModeFixesTheOutputAndClearsIt()
         {
-            SELRINIAFactory factory = Start();
+            Form screen = StartOnTheIndividualScreen();
             TestSupport.OnUiThread(() =>
             {
-                Summary(factory);
-                TwoColumnsForm output = (TwoColumnsForm)OpenPage(factory, 12, "STEAMcubeOutputMode");
-                Assert.Equal("25.00", output.label[1].Caption);
-                Answer(() => output.btnMenu_Click(3), null);
-                Assert.Equal("50.00", output.label[1].Caption);
-                List<string> asked = Answer(() => output.btnMenu_Click(10), null);
-                Assert.Single(asked);
+                OpenFromTheScreen(screen, 12, null);
+                Label[] shown = (Label[])Field(screen, "twoColumnsLabel_");
+                Assert.Equal("25.00", shown[1].Text.Trim());
+                Answer(() => TestSupport.Click(screen, "btn2Col3"), null);
+                Assert.Equal("50.00", shown[1].Text.Trim());
+                foreach (string value in new[] { "30", "60" })
+                {
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(screen, "btn2Col6"), d =>
+                    {
+                        if (!(d is frmInputPad)) return DialogResult.Yes;
+                        ((TextBox)Field(d, "txtOutput")).Text = value;
+                        TestSupport.Click(d, "btnEnter");
+                        return d.DialogResult == DialogResult.OK ? DialogResult.OK : DialogResult.Cancel;
+                    });
+                    Assert.Equal(value + ".00", shown[1].Text.Trim());
+                }
+                Assert.Single(Answer(() => TestSupport.Click(screen, "btn2Col10"), null));
+                GoHome(screen);
             });
         }
 

@@ -1504,7 +1504,7 @@ namespace Selrinia.Comm.SELRINIA
 						}
 						return;
 					}
-					else if( adjustment != null &&  !adjustment.Equals("") && Util.getModel() == 9 )
+					else if( adjustment != null &&  adjustment.Equals(d_rm.GetString("10437")) && Util.getModel() == 9 )
 					{
 						setSTEAMcubeInputData();
 					}
@@ -1917,8 +1917,7 @@ namespace Selrinia.Comm.SELRINIA
 			System.Resources.ResourceManager d_rm = (System.Resources.ResourceManager)app_.getAttribute(Selrinia.Comm.SFCabst.Constant.APPLICATION_DEVICE_RESMNG);
 			LogOut log = LogOut.GetInstance();
 			
-			// Only the adjustment matching resource 10437 asks for confirmation. Any other
-			// adjustment leaves the dialog open with the text untouched.
+			// Only the adjustment matching resource 10437 (Pulse Output Select) asks for confirmation.
 			if (this.Adjustment.Equals(d_rm.GetString("10437")))
 			{
 				string msg = String.Format(d_rm.GetString("10519") + d_rm.GetString("10161"), this.txtOutput.Text + d_rm.GetString("10201") ).ToString();
