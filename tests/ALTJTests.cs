@@ -384,6 +384,23 @@ namespace Selrinia.Tests
         }
 
         [Fact]
+        public void RangeShowsTheOutputItsIOButtonReadsClearOfTheButton()
+        {
+            TestSupport.OnUiThread(() =>
+            {
+                Form individual = StartIndividual();
+                TestSupport.MenuItem(individual, 1);
+                Assert.Equal(Text("10032"), Get<Label>(individual, "lblText").Text);
+                TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnRight6"), DialogResult.Yes);
+                Label output = Get<Label>(individual, "lblMid6");
+                Button button = Get<Button>(individual, "btnRight6");
+                Assert.Equal("50.00", output.Text);
+                Assert.True(button.Visible && !button.Bounds.IntersectsWith(output.Bounds));
+                Leave(individual);
+            });
+        }
+
+        [Fact]
         public void RangeWizardRejectsAnEmptyRangeAndWritesTheCalculatedOne()
         {
             ALTJFactory factory = Start();

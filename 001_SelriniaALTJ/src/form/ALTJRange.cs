@@ -613,7 +613,7 @@ namespace Selrinia.ALTJ.form {
 			// ボタン画面行
 			base.createRows( 4, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button ); 	//ボタン
 			//LRV SPAN 設定行
-			base.createRows( 5, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.longButton ); 	//ボタン
+			base.createRows( 5, "", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button ); 	//ボタン
 
 			// 初期値を設置
 			base.setRightValue( 0, slct );
