@@ -240,7 +240,7 @@ namespace Selrinia.ATT.form
             setTitle(3, rm.GetString("10034"));  
             setRightLabelCaption(3, unitTemp_.selriniaName);
 
-            setRightValue(4, rm.GetString("10077")); //不揮発メモリ保存
+            setRightValue(4, rm.GetString("10077")); //入出力確認
 
             setTitle(5, rm.GetString("10008"));  //出力
             setRightLabelCaption(5, rm.GetString("10013"));  //mA
