@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Selrinia.AVP.form;
 using Selrinia.Comm.SFCabst;
+using Selrinia.Comm.SELRINIA;
 
 namespace Selrinia.AVP
 {
@@ -54,6 +55,8 @@ namespace Selrinia.AVP
 			{
 				this.textBox_[i].Size = new System.Drawing.Size(70, 19);
 				this.textBox_[i].TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+				this.textBox_[i].ReadOnly = true;
+				this.textBox_[i].Click += new System.EventHandler(this.textBox_Click);
 			}
 			// グラフの目盛り：16～21 縦軸、22～27 横軸
 			for (int i = 0; i < 6; i++)
@@ -148,6 +151,28 @@ namespace Selrinia.AVP
 			{
 				sc.TextBoxList[i].Value = textBox_[i].Text;
 			}
+		}
+
+		/// <summary>
+		/// 点の値は入力パッドで入力する(frmAVPIndividual.showInputPad と同じく、その点のタイトル、モード、上下限値で)
+		/// </summary>
+		private void textBox_Click(object sender, System.EventArgs e)
+		{
+			TextBox box = (TextBox)sender;
+			AVPForm.ColControl col = action_.screenControl.TextBoxList[Array.IndexOf(textBox_, box)];
+			frmInputPad inputpad = new frmInputPad();
+			inputpad.Title = col.InputPadTitle;
+			inputpad.Midashi = lblText.Text;
+			inputpad.User = lblUser.Text;
+			inputpad.inputMode = col.InputPadMode;
+			inputpad.Kagenti = Convert.ToDouble(col.InputPadMin);
+			inputpad.Zyougenti = Convert.ToDouble(col.InputPadMax);
+			inputpad.Genzaiti = Check.checkIsNumeric(box.Text.Trim()) ? Double.Parse(box.Text.Trim()) : -9999999999.0;
+			if (inputpad.ShowDialog() == DialogResult.OK)
+			{
+				box.Text = inputpad.inputValue;
+			}
+			inputpad.Dispose();
 		}
 
 		/// <summary>
