@@ -187,6 +187,56 @@ namespace Selrinia.Tests
             });
         }
 
+        /// <summary>Runs action, answering only the message boxes it shows (the screens open under them stay); gives their texts.</summary>
+        private static List<string> Messages(System.Action action, DialogResult answer)
+        {
+            List<string> said = new List<string>();
+            TestSupport.AnswerDialogs(action, form =>
+            {
+                if (form.GetType().Assembly != typeof(Form).Assembly) return DialogResult.None;
+                said.Add((string)TestSupport.Field(form, "msgbox_text"));
+                return answer;
+            });
+            return said;
+        }
+
+        /// <summary>
+        /// Runs action (messages before it answered Yes); the screen T it opens goes to work once shown (it reads the
+        /// transmitter while it loads), then is closed. The screens open before it, and what opens under it, are left alone.
+        /// </summary>
+        private static void OnScreen<T>(System.Action action, System.Action<T> work) where T : Form
+        {
+            T screen = null;
+            TestSupport.AnswerDialogs(action, form =>
+            {
+                if (screen != null || !(form is T)) return screen == null && form.GetType().Assembly == typeof(Form).Assembly ? DialogResult.Yes : DialogResult.None;
+                screen = (T)form;
+                Timer shown = new Timer { Interval = 100, Enabled = true };
+                shown.Tick += delegate
+                {
+                    if (!(bool)typeof(Form).GetField("shown_raised", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen)) return;
+                    shown.Dispose();
+                    work(screen);
+                    screen.DialogResult = DialogResult.Cancel;
+                };
+                return DialogResult.None;
+            });
+        }
+
+        /// <summary>A tap (open) opens the input pad; typed is entered with its Enter. Gives the messages shown.</summary>
+        private static List<string> Pad(System.Action open, string typed)
+        {
+            List<string> said = new List<string>();
+            TestSupport.AnswerDialogs(open, form =>
+            {
+                if (!(form is frmInputPad)) return DialogResult.None;
+                Field<TextBox>(form, "txtOutput").Text = typed;
+                said.AddRange(Messages(() => TestSupport.Click(form, "btnEnter"), DialogResult.OK));
+                return form.DialogResult == DialogResult.OK ? DialogResult.OK : DialogResult.Cancel;
+            });
+            return said;
+        }
+
         [Fact]
         public void InputRangeOnTheScreenTakesNumbersThroughThePadAndRefusesALoneMinus()
         {
@@ -197,24 +247,11 @@ namespace Selrinia.Tests
                 Button[] commands = Field<Button[]>(screen, "commandButton_");
                 Assert.Equal(20.0, double.Parse(range[1].Text), 2);
 
-                // A tap on a box opens the input pad; what is typed there is entered with its Enter.
-                System.Func<TextBox, string, List<string>> pad = (box, typed) =>
-                {
-                    List<string> said = new List<string>();
-                    TestSupport.AnswerDialogs(() => box.Focus(), form =>
-                    {
-                        if (!(form is frmInputPad)) return DialogResult.OK;
-                        Field<TextBox>(form, "txtOutput").Text = typed;
-                        said.AddRange(TestSupport.AnswerDialogs(() => TestSupport.Click(form, "btnEnter"), f => f is frmInputPad ? DialogResult.None : DialogResult.OK));
-                        return form.DialogResult == DialogResult.OK ? DialogResult.OK : DialogResult.Cancel;
-                    });
-                    return said;
-                };
                 ResourceManager rm = (ResourceManager)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SELRINIA_RESMNG);
-                Assert.Contains(rm.GetString("00116"), pad(range[0], "-"));
+                Assert.Contains(rm.GetString("00116"), Pad(() => range[0].Focus(), "-"));
                 Assert.Equal(4.0, double.Parse(range[0].Text), 2);
 
-                Assert.Empty(pad(range[1], "12"));
+                Assert.Empty(Pad(() => range[1].Focus(), "12"));
                 TestSupport.AnswerDialogs(() => commands[2].PerformClick(), DialogResult.Yes);
                 commands[1].PerformClick();
                 Assert.Equal(4.0, double.Parse(range[0].Text), 2);
@@ -252,7 +289,7 @@ namespace Selrinia.Tests
         }
 
         [Fact]
-        public void UserFlowCharacteristicShowsItsPointsAndSendsNewOnes()
+        public void UserFlowCharacteristicShowsItsPointsAndItsGraph()
         {
             AVPFactory factory = Start();
             TestSupport.OnUiThread(() =>
@@ -266,17 +303,48 @@ namespace Selrinia.Tests
                 Assert.Equal(15.0, double.Parse(page.screenControl.TextBoxList[1].Value), 2);
                 Assert.Equal(15.0, double.Parse(page.screenControl.TextBoxList[9].Value), 2);
 
-                page.screenControl.TextBoxList[9].Value = "20";
-                TestSupport.AnswerDialogs(() => page.btnCommand_Click(3), DialogResult.Yes);
-                TestSupport.AnswerDialogs(() => page.btnCommand_Click(2), DialogResult.Yes);
-                Assert.Equal(20.0, double.Parse(page.screenControl.TextBoxList[9].Value), 2);
-                Assert.Equal(0.2, ((AVPDatabase)page.ComStack.db).cnv_out[1].FLP2Double(), 3);
-
                 // The graph view, then back to the points.
                 page.btnMenu_Click(3);
                 Assert.True(page.screenControl.LabelList[16].Visible);
                 page.btnCommand_Click(1);
                 Assert.True(page.screenControl.TextBoxList[0].Visible);
+            });
+        }
+
+        [Fact]
+        public void UserFlowPointsOnTheScreenTakeOnlyThePadAndBothPagesWriteAndReadBack()
+        {
+            OnTheScreen(screen =>
+            {
+                List<string> seen = new List<string>();
+                OnScreen<frmAVPIndividual>(() =>
+                {
+                    TestSupport.Click(screen, "btnSetting");
+                    TestSupport.Click(screen, "btnAll");
+                    Field<Button[]>(screen, "funcMenu_")[6].PerformClick();
+                }, page =>
+                {
+                    Field<ComboBox>(page, "cmbBoxFlow1").SelectedIndex = 3;                     // user defined
+                    OnScreen<frmAVPSetFlow>(() => Field<Button>(page, "btnFlow1").PerformClick(), flow =>
+                    {
+                        TextBox[] points = Field<TextBox[]>(flow, "textBox_");
+                        Button[] menu = Field<Button[]>(flow, "button_");
+                        Button[] commands = Field<Button[]>(flow, "cmdButton_");
+                        System.Action<TextBox> tap = box => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { System.EventArgs.Empty });
+                        seen.Add(points[9].ReadOnly + " " + points[9].Text);
+                        seen.AddRange(Pad(() => tap(points[9]), "20000"));
+                        seen.AddRange(Pad(() => tap(points[9]), "20"));
+                        menu[0].PerformClick();                                                 // points 8 to 15
+                        seen.AddRange(Pad(() => tap(points[10]), "33"));
+                        Messages(() => commands[2].PerformClick(), DialogResult.Yes);
+                        Messages(() => commands[1].PerformClick(), DialogResult.Yes);
+                        seen.Add(points[10].Text);
+                        menu[0].PerformClick();
+                        seen.Add(points[9].Text);
+                    });
+                });
+                ResourceManager rm = (ResourceManager)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SELRINIA_RESMNG);
+                Assert.Equal(new List<string> { "True 15.00", rm.GetString("00117"), "33.00", "20.00" }, seen);
             });
         }
 
