@@ -151,12 +151,12 @@ namespace Selrinia.ATT.form
             //PV
             string curPVSetting = "";
             int pv = db.getPVType();
-            // Only values 0 to 3 are treated as list positions; anything else clears the selection
+            // Only values 0 to 2 are treated as list positions; anything else clears the selection
             // so the send button refuses it.
-            if (pv < 4)
+            if (pv < 3)
             {
-                // The PV list built in designDisplay has three entries, so a value of 3 passes
-                // this check yet has no list item to display.
+                // The PV list built in designDisplay has three entries, one for each value that
+                // passes this check.
                 this.pullDown[5].Listindex = db.getPVType();
                 curPVSetting = this.pullDown[5].ListItem[this.pullDown[5].Listindex].ToString();
             }
@@ -257,8 +257,7 @@ namespace Selrinia.ATT.form
             //リスト情報定義
             string[] fsmode = new string[] {"B/O Low", "B/O High", "LKG", "FSO, B/O Low", "FSO, B/O High", "FSO, LKG"};
             string[] atmpfmt = new string[] { rm.GetString("10157"), rm.GetString("10158") };
-            // Three PV entries; DataSet accepts raw values up to 3, which leaves one value without
-            // an entry.
+            // Three PV entries; DataSet accepts raw values up to 2, one for each entry.
             string[] pvmode = new string[] { rm.GetString("10318"), rm.GetString("10319"), rm.GetString("10320") };
             
             //ラベルコントロール初期化
