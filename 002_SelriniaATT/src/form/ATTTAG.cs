@@ -63,7 +63,7 @@ namespace Selrinia.ATT.form
 				// SON
 				if(checkInput() == true)
 				{
-					writeTag(getMidValue(1).ToUpper());
+					writeTag(getMidValue(1).ToUpper().Trim());
 				}
 				break;
 			case 3:
