@@ -63,7 +63,7 @@ namespace Selrinia.AVP
 			// at this point.
 			Hashtable ht = (Hashtable)ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SYSPRM);
  
-			if(ht != null)
+			if(ht != null && ht[Constant.SYSPRM_LANG] != null)
 			{
 				lang = (string)ht[Constant.SYSPRM_LANG];
 			}
@@ -88,10 +88,10 @@ namespace Selrinia.AVP
 			XmlElement topElement = xDoc.DocumentElement;
 
 			// 「UnitList」を取得
-			foreach(XmlElement element in topElement.ChildNodes){
+			foreach(XmlElement element in topElement.SelectNodes("*")){
 
-				// Child nodes are cast to XmlElement in the foreach, so a comment or text node
-				// directly under the root throws InvalidCastException.
+				// Only element children are visited, so comment or text nodes directly under the
+				// root are ignored.
 				if(element.LocalName.Equals("UnitListJP")){
 					unitListJP = setUnitList(element);
 				}else if(element.LocalName.Equals("UnitListUS")){
@@ -103,9 +103,10 @@ namespace Selrinia.AVP
 				}
 			}
 
-			// lang is read again here without the null check above, so a missing system-parameter
-			// table throws at this point.
-			lang = (string)ht[Constant.SYSPRM_LANG];
+			// lang is read again here with the same check as above, so a missing system-parameter
+			// table or language key keeps the default.
+			if(ht != null && ht[Constant.SYSPRM_LANG] != null)
+				lang = (string)ht[Constant.SYSPRM_LANG];
 			// A language other than JP or US stores nothing, and any lists stored earlier stay as
 			// they are.
 			if(lang.Equals(Constant.PRM_LANG_JP)){
@@ -130,7 +131,7 @@ namespace Selrinia.AVP
 			Unit unit = null;
 
 			//ユニットのリストを作成する
-			foreach(XmlElement element1 in element.ChildNodes){
+			foreach(XmlElement element1 in element.SelectNodes("*")){
 
 				//attributes
 				XmlAttributeCollection attrs = element1.Attributes;
@@ -163,7 +164,7 @@ namespace Selrinia.AVP
 			UnitTemp unitTemp = null;
 
 			//ユニットのリストを作成する
-			foreach(XmlElement element1 in element.ChildNodes){
+			foreach(XmlElement element1 in element.SelectNodes("*")){
 
 				//attributes
 				XmlAttributeCollection attrs = element1.Attributes;
