@@ -308,7 +308,7 @@ namespace Selrinia.AVP.form
 		/// </summary>
 		private bool dispBack()
 		{
-			bool ret = true ;
+			bool ret = false ;
 
 			if( clearOutputMode() == true )
 			{
