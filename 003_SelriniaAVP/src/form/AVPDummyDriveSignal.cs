@@ -552,9 +552,8 @@ namespace Selrinia.AVP.form
 
 			ulong errcode;
 			AVPCommunication stack =  (AVPCommunication)comStack_;
-			// setOutput takes its value from label 11, which designDisplay never sets, so it stays
-			// the base form's initial empty string unless something else fills it.
-			string val = sc.LabelList[11].Value;
+			// setOutput takes its value from the entry text box, which holds the entered percent.
+			string val = sc.TextBoxList[0].Value;
 
 			if (val != null && !"".Equals(val))
 			{
