@@ -491,7 +491,7 @@ namespace Selrinia.AVP.form{
 			ulong fc;
 			double input;
 			float val;
-			string str = sc.LabelList[11].Value;
+			string str = sc.TextBoxList[0].Value;
 			AVPCommunication com = (AVPCommunication)comStack_;
 
 			if(str != null && !"".Equals(str)){
