@@ -537,9 +537,9 @@ namespace Selrinia.AVP.form
 			float value;
 			AVPCommunication com = (AVPCommunication)comStack_;
 			
-			// The typed value is taken from LabelList[11] as a percentage text. Null or empty text
+			// The typed value is taken from TextBoxList[0] as a percentage text. Null or empty text
 			// sends nothing and returns false.
-			string ret = sc.LabelList[11].Value;
+			string ret = sc.TextBoxList[0].Value;
 			if (ret != null && "".Equals(ret) == false)
 			{
 				// The percentage is turned into a fraction, so an entry of 40 sends 0.4.
