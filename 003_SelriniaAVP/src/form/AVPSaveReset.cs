@@ -136,8 +136,8 @@ namespace Selrinia.AVP.form
 			// ボタン（本体（ハンマ））
 			sc.ButtonList[0] = new ColControl(true, true, 0, rm.GetString("10390"), 0, null, false, "0");		// ユーザーデータ保存(&U)
 			sc.ButtonList[1] = new ColControl(true, true, 0, rm.GetString("10391"), 0, null, false, "0");		// 定数と機器校正値のリセット(&C)
-			// The third button is created with its first flag off, unlike the first two.
-			sc.ButtonList[2] = new ColControl(false, true, 0, rm.GetString("10392"), 0, null, false, "0");		// 初期データを回復(&I)
+			// The third button is created with its first flag on, like the first two.
+			sc.ButtonList[2] = new ColControl(true, true, 0, rm.GetString("10392"), 0, null, false, "0");		// 初期データを回復(&I)
 			// コマンドボタン（戻る）
 			sc.CmdButtonList[0] = new ColControl(true, true, 1, rm.GetString("10038"), 0, null, false, "0");		// 10038:コマンドボタン【閉じる】
 			// Command button index 3 is the help entry. It is reached in btnCommand_Click as index
