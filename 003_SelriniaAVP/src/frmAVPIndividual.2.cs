@@ -135,7 +135,7 @@ namespace Selrinia.AVP
 					// SESSION_NEXT_DISPLAY, so the form is rebuilt from the start for the new
 					// screen, and the screen's own show step and second setup pass are skipped
 					// here.
-					initialize();
+					result = initialize();
 				}
 				else
 				{
