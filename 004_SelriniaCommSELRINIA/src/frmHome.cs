@@ -844,9 +844,8 @@ namespace Selrinia.Comm.SELRINIA
             foreach (CFCard rec in cards)
 			{
                 // Prefix match: a card record matches when the ID starts with its selriniaName, and the
-                // first match in list order wins. A record longer than the ID makes Substring
-                // throw ArgumentOutOfRangeException.
-                if (rec.selriniaName.Equals(name.Substring(0, (rec.selriniaName).Length)))
+                // first match in list order wins. A record longer than the ID is skipped.
+                if (name.Length >= (rec.selriniaName).Length && rec.selriniaName.Equals(name.Substring(0, (rec.selriniaName).Length)))
 				{
 					card = rec;
 					break;
