@@ -106,7 +106,7 @@ namespace Selrinia.Comm.SELRINIA
 				// the transition flag itself.
 				if (!nextDisplay.Equals(snextDisplay))
 				{
-					initialize();
+					retValue = initialize();
 				}
 				else
 				{
