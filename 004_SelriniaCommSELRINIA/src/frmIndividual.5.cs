@@ -1110,9 +1110,9 @@ namespace Selrinia.Comm.SELRINIA
 		{
 			// The separator is drawn at y 65 across the full 240-pixel-wide window set up in
 			// init_baseDisplay, and 246 reaches past the right edge.
-			Graphics g = CreateGraphics();
-			Pen p = new Pen(Color.Black);
-			g.DrawLine(p, 0, 65, 246, 65);
+			Graphics g = e.Graphics;
+			using (Pen p = new Pen(Color.Black))
+				g.DrawLine(p, 0, 65, 246, 65);
 
 			// Until initialisation is done, pending messages are pumped and the input-panel button
 			// is hidden on each paint.
