@@ -32,6 +32,7 @@ namespace Selrinia.Comm.SELRINIA
             int retVal = 0;
             // The timer is stopped before runTimerProc_ is checked, so no new tick can start. If a
             // tick is already running, the click is dropped and the timer stays stopped.
+            bool timerEnabled = timer1.Enabled;
             timer1.Enabled = false;
             if (runTimerProc_)
             {
@@ -150,6 +151,11 @@ namespace Selrinia.Comm.SELRINIA
                 else if (retVal == WindowsCeConstant.RET_ERR)
                 {
                     // エラー発生。
+                    //タイマーイベントを再開する
+                    if (timerEnabled)
+                    {
+                        timer1.Enabled = timerEnabled;
+                    }
                 }
                 else
                 {
