@@ -644,8 +644,8 @@ namespace Selrinia.Comm.SFCabst.com
             mode_ = rxmsg.XMode;
 
             // When the session flag SESSION_COM_ERR is false, errors are not shown to the user.
-            // Device status and BUSY results then count toward progress and return false, without
-            // closing the window.
+            // Device status, BUSY, timeout and communication errors then count toward progress and
+            // return false, without closing the window.
             if (noResetErr == true)
             {
                 //機器ステータスエラーの場合
@@ -736,7 +736,9 @@ namespace Selrinia.Comm.SFCabst.com
             else
             {
                 // 機器ステータスエラーの場合
-                if ((rxmsg.RxResult == RX_DEVICE_STATUS) || (rxmsg.RxResult == RX_BUSY))
+                if ((rxmsg.RxResult == RX_DEVICE_STATUS) || (rxmsg.RxResult == RX_BUSY) ||
+                    (rxmsg.RxResult == RX_TIMEOUT) || (rxmsg.RxResult == RX_COMERR) ||
+                    (rxmsg.RxResult == RX_COMERR_DATA))
                 {
                     setProgressValue();
                     result = false;
