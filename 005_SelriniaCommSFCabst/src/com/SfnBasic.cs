@@ -447,7 +447,7 @@ namespace Selrinia.Comm.SFCabst.com
             int j;
             for (j = 0; j < SIZE_TAG; j++)
             {
-                if (id.Length > j)
+                if (bs.Length > j)
                 {
                     cmd.cmd[j + 1] = (byte)(bs[j] & 0xff);
                 }
