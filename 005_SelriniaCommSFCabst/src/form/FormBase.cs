@@ -246,9 +246,8 @@ namespace Selrinia.Comm.SFCabst.form
             FileStream fs;
             try
             {
-                // FileMode.Open without a FileAccess asks for read and write, so a read-only or
-                // locked file lands in the catch.
-                fs = File.Open(fileName, FileMode.Open);
+                // Opened for reading only; a file locked by another process lands in the catch.
+                fs = File.Open(fileName, FileMode.Open, FileAccess.Read);
             }
             catch
             {
