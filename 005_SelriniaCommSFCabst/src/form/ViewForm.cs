@@ -247,8 +247,9 @@ namespace Selrinia.Comm.SFCabst.form
 			{
 				sr = new StreamReader(fileName, StringUtil.encode()) ;
 
-				// The comparison list is rebuilt from the file on every load attempt.
-				compList_.Clear();
+				// The comparison list is built from the file and replaces the old one only when
+				// the file is accepted.
+				ArrayList newCompList = new ArrayList();
 
 				String line;
 				Boolean deviceCheck = false ;
@@ -277,7 +278,7 @@ namespace Selrinia.Comm.SFCabst.form
 						{
 							data = data.Replace("@", ",");
 						}
-						compList_.Add(new ViewList((string) words[0], data, "", false));
+						newCompList.Add(new ViewList((string) words[0], data, "", false));
 					}
 					else
 					{
@@ -298,6 +299,7 @@ namespace Selrinia.Comm.SFCabst.form
 				{
 					return false ;
 				}
+				compList_ = newCompList ;
 				compare(compList_) ;
 				// ArrayList.Clone is shallow, so viewList and compList share the same ViewList
 				// items, and their chg flags are shared too.
