@@ -417,11 +417,11 @@ namespace Selrinia.Comm.SFCabst.form
 							if( (arrList[con].Equals(path))		||
 								(arrList[con].Equals(openFileName)) )
 							{
-								// Only the matching path is dropped, so the rest of a
+								// Only the matching paths are dropped, so the rest of a
 								// multi-selection can still be deleted after confirmation.
 								arrList.RemoveRange( (con) , 1 );
 								delFile = false;
-								break;
+								con--;
 							}
 						}
 					}
