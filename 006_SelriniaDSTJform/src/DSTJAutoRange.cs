@@ -701,12 +701,16 @@ namespace Selrinia.DSTJ.form
                        + ", " + rm.GetString("10010") + ":" + valueURV + SC6.PullDownList[1].ListItem[SC6.PullDownList[1].Listindex]
                     );
                 }
+                else
+                {
+                    return false;
+                }
 
                 // The unit name is taken by the same index that sets db.Unit, so getSelectUnit
                 // finds the Unit whose name matches this list entry.
                 string LANG_NAME = SC6.PullDownList[1].ListItem[densityIdx];
 
-                // Runs even when collectdata3 fails, so the session unit changes whether or not
+                // Runs only after collectdata3 succeeds, so the session unit changes only when
                 // the range was written.
                 setDBUnit(densityIdx, LANG_NAME);                    
             }
