@@ -830,7 +830,7 @@ namespace Selrinia.DSTJ.form
             this.BeforeUnit = db.Unit;
 
             //レンジ
-            range_ = sessionunit.selriniaMultiplier;
+            range_ = units.selriniaMultiplier;
 
             //タイトル
             title_ = rm.GetString("10032");
