@@ -194,7 +194,7 @@ namespace Selrinia.GTX
                 }
             }
             //指定された言語が日本なら日本用を登録
-            lang = (string)wkSysprm[Constant.SYSPRM_LANG];
+            lang = wkSysprm != null ? (string)wkSysprm[Constant.SYSPRM_LANG] : lang;
             // Only Japanese and US are handled; for any other language the unit, temperature,
             // response time, alarm and protect lists are not stored at all.
             if (lang.Equals(Constant.PRM_LANG_JP))
