@@ -162,9 +162,13 @@ namespace Selrinia.GTX.form
 
                     case 1:
                     {
-                        // Convert.ToSingle throws on text that does not parse, such as "-". The
-                        // check relies on an active limit's box never holding "-" while the stored
-                        // mode matches.
+                        // Convert.ToSingle throws on text that does not parse, such as "-". An
+                        // active limit's box holding "-" counts as a change and is not parsed.
+                        if ("-".Equals(this.screenControl.TextBoxList[2].Value.Trim()))
+                        {
+                            flag = true;
+                            break;
+                        }
                         str = this.getTemp(0, Convert.ToSingle(this.screenControl.TextBoxList[2].Value.Trim()), index);
                         if (this.displayValue(this.db_.alm_tmplo.FLP2Double()) != str)
                         {
@@ -174,6 +178,11 @@ namespace Selrinia.GTX.form
                     }
                     case 2:
                     {
+                        if ("-".Equals(this.screenControl.TextBoxList[3].Value.Trim()))
+                        {
+                            flag = true;
+                            break;
+                        }
                         str2 = this.getTemp(0, Convert.ToSingle(this.screenControl.TextBoxList[3].Value.Trim()), index);
                         if (this.displayValue(this.db_.alm_tmphi.FLP2Double()) != str2)
                         {
@@ -183,6 +192,11 @@ namespace Selrinia.GTX.form
                     }
                     case 3:
                     {
+                        if ("-".Equals(this.screenControl.TextBoxList[2].Value.Trim()) || "-".Equals(this.screenControl.TextBoxList[3].Value.Trim()))
+                        {
+                            flag = true;
+                            break;
+                        }
                         str = this.getTemp(0, Convert.ToSingle(this.screenControl.TextBoxList[2].Value.Trim()), index);
                         if (this.displayValue(this.db_.alm_tmplo.FLP2Double()) != str)
                         {
