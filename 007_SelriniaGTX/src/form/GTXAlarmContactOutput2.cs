@@ -329,6 +329,8 @@ namespace Selrinia.GTX.form
 
                 if (ret)
                 {
+                    session_.setAttribute(GTXConstant.SESSION_ALM_CONF, this.alm_);
+                    session_.setAttribute(GTXConstant.SESSION_CONDITION, this.condition_);
                     this.setData();
                     this.setContactOutputStatus();
                     this.setButtonCondition();
@@ -448,6 +450,8 @@ namespace Selrinia.GTX.form
                     // The result line is logged only when both the command and the read-back
                     // succeed; a failure leaves the screen unchanged with no result entry.
                     log_.write_log(this.Title, strL);
+                    session_.setAttribute(GTXConstant.SESSION_ALM_CONF, this.alm_);
+                    session_.setAttribute(GTXConstant.SESSION_CONDITION, this.condition_);
                     this.setData();
                     this.setContactOutputStatus();
                     this.setButtonCondition();
@@ -487,6 +491,8 @@ namespace Selrinia.GTX.form
                 if (ret)
                 {
                     log_.write_log(this.Title, rm_.GetString("10435"));
+                    session_.setAttribute(GTXConstant.SESSION_ALM_CONF, this.alm_);
+                    session_.setAttribute(GTXConstant.SESSION_CONDITION, this.condition_);
                     this.setData();
                     this.setContactOutputStatus();
                     this.setButtonCondition();
