@@ -661,7 +661,7 @@ namespace Selrinia.GTX.form
                 span = (urvValue - lrvValue) / unitMulti / db.url.FLP2Double();
 
                 // The log entry is written only when both the range and the unit writes succeed. A
-                // failure leaves result true, so the wizard still closes.
+                // failure sets result to false, so the wizard stays open.
                 if (collectdata3(lrv, span) == true)
                 {
                     write_log(
@@ -676,6 +676,10 @@ namespace Selrinia.GTX.form
                         + rm.GetString("10006") + ":" + lrvStr + " " + page6.PullDownList[1].ListItem[page6.PullDownList[1].Listindex] + ", " 
                         + rm.GetString("10010") + ":" + urvStr + " " + page6.PullDownList[1].ListItem[page6.PullDownList[1].Listindex]
                         );
+                }
+                else
+                {
+                    result = false;
                 }
             }
             else
