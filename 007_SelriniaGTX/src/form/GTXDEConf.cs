@@ -116,9 +116,9 @@ namespace Selrinia.GTX.form
 
             string pvTypeStr = "";
             int pvType = db.getPVType();
-            // Types 4 and above have no entry in the list, so the selection is cleared and the log
+            // Types 3 and above have no entry in the list, so the selection is cleared and the log
             // shows an empty type.
-            if (pvType < 4)
+            if (pvType < 3)
             {
                 pullDown[5].Listindex = db.getPVType();
                 pvTypeStr = pullDown[5].ListItem[pullDown[5].Listindex].ToString();
