@@ -229,8 +229,8 @@ namespace Selrinia.GTX.form
 						comStack_.setProgressValue();	// # 13 
 						comStack_.setProgressValue();	// # 14 
 
-						//read OD1
-						if (comStack_.readOutput(1, out status, out ot))
+						//read OD1 (only once the modes are cleared)
+						if (retValue && comStack_.readOutput(1, out status, out ot))
 						{
 							//read PR1
 							if (comStack_.readInput(1, out status, out inp))
