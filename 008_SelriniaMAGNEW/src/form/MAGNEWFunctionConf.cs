@@ -504,14 +504,14 @@ namespace Selrinia.MAGNEW.form
 							break;
 						//Remote Level設定
 						case 2:
-							// The BCD value is built even when the preset will not be sent.
-							byte[] write_val = db_.getBCDToByte(sc_.TextBoxList[2].Value.Trim());
-							// This tests the preset label's Enabled flag, while viewPresetValue
-							// toggles only the text box.
-							if(!sc_.LabelList[2].Enabled){
+							// The BCD value is built only when the preset will be sent.
+							// This tests the preset text box's Enabled flag, which viewPresetValue
+							// toggles.
+							if(!sc_.TextBoxList[2].Enabled){
 								comStack_.setProgressValue();
 							}
 							else{
+								byte[] write_val = db_.getBCDToByte(sc_.TextBoxList[2].Value.Trim());
 								ret = com_.write_preset_value(1,write_val,out mRetransCnt);
 							}
 							break;
