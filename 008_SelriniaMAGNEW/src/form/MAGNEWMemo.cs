@@ -310,8 +310,8 @@ namespace Selrinia.MAGNEW.form
             tagNo2 = db.getScratch3() + scratch2;
 
             // 取得した値を画面に表示
-            textBox[4].Value = tagNo1.TrimEnd();
-            textBox[5].Value = tagNo2.TrimEnd();
+            textBox[4].Value = tagNo1.Replace("\0", "").TrimEnd();
+            textBox[5].Value = tagNo2.Replace("\0", "").TrimEnd();
 
             WriteLog();
         }
