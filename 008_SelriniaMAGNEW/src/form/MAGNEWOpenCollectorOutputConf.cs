@@ -110,6 +110,7 @@ namespace Selrinia.MAGNEW.form
 
                 if (isSuccess)
                 {
+                    db_.func_set[2] = openCollector[2];
                     writeLog();
                 }
             }
@@ -127,9 +128,9 @@ namespace Selrinia.MAGNEW.form
         /// <returns>送信するオープンコレクタ出力設定</returns>
         private byte[] editOpenCollector()
         {
-            // This is the cached array itself, so byte 2 changes in the database even if the write
-            // then fails. After that, preCheck compares against the new value.
-            byte[] openCollector = db_.func_set;
+            // This is a copy of the cached array, so byte 2 changes in the database only after the
+            // write succeeds. After that, preCheck compares against the new value.
+            byte[] openCollector = (byte[])db_.func_set.Clone();
             openCollector[2] = db_.getComboCode(MAGNEWConstant.APPLICATION_OPEN_COLLECTOR, sc_.PullDownList[1].Listindex);
             return openCollector;
         }
