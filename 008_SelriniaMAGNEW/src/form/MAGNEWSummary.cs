@@ -314,6 +314,15 @@ namespace Selrinia.MAGNEW.form
 					/* 出力ログを記録する。 */
 					errorMsg = errorMsg.Replace(",", "@");
 					this.writeLog(errorMsg + ", " + rm_.GetString("10232"));
+
+					// プログレス終了
+					comStack_.closeProgress();
+
+					// ホームボタンと同様の処理を実行する
+					homeNoMsg();
+
+					// 処理を抜ける。
+					return retub;
 				}
 				else
 				{
