@@ -63,10 +63,10 @@ namespace Selrinia.MAGNEW.form
                     // Writing needs no preCheck: the edited value is the one being written.
                     if (checkInput())
                     {
-                        // The value is upper-cased again here because checkInput only validated an
-                        // upper-cased, trimmed copy; note the written value is not trimmed, so
-                        // surrounding spaces reach writeId.
-                        writeTag(getMidValue(1).ToUpper());
+                        // The value is upper-cased and trimmed again here because checkInput only
+                        // validated an upper-cased, trimmed copy, so the written value is the one
+                        // that was validated.
+                        writeTag(getMidValue(1).ToUpper().Trim());
                     }
                     break;
             }
