@@ -183,9 +183,10 @@ namespace Selrinia.MAGNEW
 		{
 			// This draws the divider at y 65 from x 0 to 246 on a Graphics from CreateGraphics
 			// rather than e.Graphics, on every paint.
-			Graphics g = CreateGraphics();
-			Pen p = new Pen(Color.Black);
-			g.DrawLine(p, 0, 65, 246, 65);
+			using (Graphics g = CreateGraphics())
+			using (Pen p = new Pen(Color.Black)) {
+				g.DrawLine(p, 0, 65, 246, 65);
+			}
 			Application.DoEvents();
 			
 			// The SIP button is turned off on every paint, not just the first.
