@@ -113,7 +113,10 @@ namespace Selrinia.PTG
 
              // Lists are published only for JP or US. Any other language leaves the stored
              // attributes as they were.
-             PRM_LANG = (String)teble[Constant.SYSPRM_LANG];
+             if (teble != null)
+             {
+                 PRM_LANG = (String)teble[Constant.SYSPRM_LANG];
+             }
              if (PRM_LANG.Equals(Constant.PRM_LANG_JP))
              {
                app_.setAttribute(Constant.APPLICATION_UNITS, unitListJP);
