@@ -15,6 +15,7 @@ namespace Selrinia.PTG.form
     {
         ResourceManager rm;
         LogOut log;
+        private bool outModeCleared;
         public PTGCorrectDAC() : base()
         {
             rm = (ResourceManager)app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
@@ -154,7 +155,10 @@ namespace Selrinia.PTG.form
                         {
                             log.write_log(Title, rm.GetString("10340") + ", " + rm.GetString("10232"));
                             prevMenu2();
-                            ret = 1;
+                            if (outModeCleared)
+                            {
+                                ret = 1;
+                            }
                         }
                         else
                         {
@@ -174,12 +178,16 @@ namespace Selrinia.PTG.form
         }
 
         /// <summary>
-        /// Clears the fixed-output mode before navigating. The next screen is set even when
-        /// clearing fails, because the result of clrOutMode is ignored.
+        /// Clears the fixed-output mode before navigating. The next screen is set only when
+        /// clearing succeeds.
         /// </summary>
         protected void prevMenu2()
         {
-            clrOutMode();
+            outModeCleared = clrOutMode();
+            if (!outModeCleared)
+            {
+                return;
+            }
             SessionContext sctx = app_.getSession();
             sctx.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
         }
