@@ -104,10 +104,10 @@ namespace Selrinia.PTG.form
             pullDown[3].Listindex = db.getFSMode();
             pullDown[4].Listindex = db.getDEFormat();
             string pv = "";
-            // Only codes below 4 are used as list positions, although the list has three entries.
+            // Only codes below 3 are used as list positions, matching the three list entries.
             // Otherwise there is no selection and the PV text in the log stays empty.
             int pvIndex = db.getPVType();
-            if (pvIndex < 4)
+            if (pvIndex < 3)
             {
                 pullDown[5].Listindex = db.getPVType();
                 pv = pullDown[5].ListItem[pullDown[5].Listindex].ToString();
