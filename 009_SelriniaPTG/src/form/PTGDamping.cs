@@ -271,12 +271,16 @@ namespace Selrinia.PTG.form
                         break;
                 }
                 date1 = (byte)(date + date1);
-                comStack_.write_conf_damping(1, date1, out errorcode);
+                bool written = comStack_.write_conf_damping(1, date1, out errorcode);
                 // The flag is set even when the write fails. From then on, change checks use the
                 // cached byte instead of pullDownIndex.
                 writeFlg = true;
                 comStack_.closeProgress();
-                log.write_log(Title, Title + " " + pullDown[8].ListItem[index] + " " + rm.GetString("10238"));
+                // A failed write is reported by the communication stack (comm_exec).
+                if (written)
+                {
+                    log.write_log(Title, Title + " " + pullDown[8].ListItem[index] + " " + rm.GetString("10238"));
+                }
             }
             else
             {
