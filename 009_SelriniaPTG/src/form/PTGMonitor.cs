@@ -300,6 +300,7 @@ namespace Selrinia.PTG.form
             {
                 unitName = db.getDefaultUnit();
                 slctUnit = getSelectUnit(unitName);
+                ssctx.setAttribute(Constant.SESSION_CURRENT_UNIT, slctUnit);
             }
             else
             {
