@@ -507,6 +507,7 @@ namespace Selrinia.PTG.form
             {
                 _state = ptgdb.getDefaultUnit();
                 _unit = this.getSelectUnit(_state);
+                _session.setAttribute(Constant.SESSION_CURRENT_UNIT, _unit);
             }
             else
             {
