@@ -184,8 +184,7 @@ namespace Selrinia.PTG.form
         {
             bool ret = false;
 
-            // An empty input shows an error and sends nothing; text that is not a number makes
-            // double.Parse throw.
+            // An empty input or text that is not a number shows an error and sends nothing.
             if (getMidValue(0).Equals(""))
             {
                 // 値を入力して下さい。
@@ -196,7 +195,13 @@ namespace Selrinia.PTG.form
                 ulong code;
                 double val;
                 // The input is a percentage; for example 25 is sent as 0.25.
-                val = double.Parse(getMidValue(0)) / 100;
+                if (!double.TryParse(getMidValue(0), out val))
+                {
+                    // 値を入力して下さい。
+                    CommonCommand.ErrorMessage(rm_.GetString("10229"), "");
+                    return ret;
+                }
+                val = val / 100;
                 comStack_.showProgress(1);
                 if (comStack_.set_output_mode(1, val, out code))
                 {
