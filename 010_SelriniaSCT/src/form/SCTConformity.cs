@@ -130,10 +130,14 @@ namespace Selrinia.SCT.form
 					SCTConstant.ADDRESS,
 					out exist_slave) == true)
 				{
-					// The progress window is closed only on a successful read; on failure it is
-					// left to prevMenu and the caller.
+					// The progress window is closed after the read whether it succeeds or
+					// fails.
 					comStack_.closeProgress();
                     ret = true;
+				}
+				else
+				{
+					comStack_.closeProgress();
 				}
 			}
             else
