@@ -486,7 +486,8 @@ namespace Selrinia.SCT.form
 		{
 			ulong exist_slave;
 			double lfcm_value= 0;
-			if(!(rm.GetString(SCTConstant.CAPTION_10212).Equals(MidLabelCaption2)))
+			if(!(rm.GetString(SCTConstant.CAPTION_10212).Equals(MidLabelCaption2)) &&
+				!(rm.GetString(SCTConstant.CAPTION_10213).Equals(MidLabelCaption2)))
 			{
 				// The caption must parse as a number in the current culture or double.Parse
 				// throws; for example, "5" is sent as 0.05.
