@@ -835,8 +835,7 @@ namespace Selrinia.SCT.form
                 bool bCleared = true;
 
                 // Unlike clearPV1 and clearPV2, the error-discard flags here are reset inside the
-                // branches. When the output 3 read fails after a clear counted as done, the flags
-                // are not reset.
+                // branches.
                 if (!com_.clr_pt_output_mode(1, out key))
                 {
                     if (com_.ThrowErrFlg)
@@ -858,6 +857,9 @@ namespace Selrinia.SCT.form
                     //出力３値読込
                     if (!com_.read_pt_output(true, 1, out key, out ot_pt_))
                     {
+                        //ｴﾗｰ廃棄解除
+                        com_.JudgeErrFlg = false;
+                        com_.ThrowState = null;
                         iRet = 2;
                     }
                     else
