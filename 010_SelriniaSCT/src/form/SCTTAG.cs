@@ -72,9 +72,8 @@ namespace Selrinia.SCT.form
 				case 2:								//計器へ書込み
 					if (checkInput())
 					{
-						// The ID is sent in upper case; checkInput validates the same upper-cased,
-						// trimmed text, but the text passed here is not trimmed.
-						writeTag(base.getMidValue(1).ToUpper());
+						// The ID is sent in upper case and trimmed, the same text checkInput validates.
+						writeTag(base.getMidValue(1).ToUpper().Trim());
 					}
 					break;
 				case 3:
