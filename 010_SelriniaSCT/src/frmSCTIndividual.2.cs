@@ -279,8 +279,8 @@ namespace Selrinia.SCT
 				else
 				{
 					// Another page was requested while loading, so the whole setup runs again for
-					// it. ret here stays true whatever that nested call returns.
-					initialize();
+					// it. ret takes whatever that nested call returns.
+					ret = initialize();
 				}
 
 				this.Update();
