@@ -304,10 +304,13 @@ namespace Selrinia.Comm.Datalink.SFNComm
                             this.m_sendtime = System.DateTime.MinValue;
                             // Header layout, all hex: 2 chars of mode byte, 6 chars of status, 8
                             // chars of length, then 2 chars per payload byte. A message shorter
-                            // than 16 chars throws here, which ends the thread through the catch.
-                            m_xmode = Convert.ToByte(m_rxmsg.ToString(0, 2), 16) & 0x3;
-                            m_rxstatus = Convert.ToUInt32(m_rxmsg.ToString(2, 6), 16);
-                            m_rxmsgsize = Convert.ToInt32(m_rxmsg.ToString(8, 8), 16);
+                            // than 16 chars skips this parse and fails the size check below.
+                            if (m_rxmsg.Length >= 16)
+                            {
+                                m_xmode = Convert.ToByte(m_rxmsg.ToString(0, 2), 16) & 0x3;
+                                m_rxstatus = Convert.ToUInt32(m_rxmsg.ToString(2, 6), 16);
+                                m_rxmsgsize = Convert.ToInt32(m_rxmsg.ToString(8, 8), 16);
+                            }
 
                             // CommAbort命令により中断
                             if (this.m_rxAborted)
