@@ -3502,6 +3502,8 @@ public class SfnDatabase
 	{
 		status = db.status;
 		sv = db.sv;
+		gs = db.gs;
+		cs = db.cs;
 		de_conf1 = db.de_conf1;
 		de_conf2 = db.de_conf2;
 		de_conf3 = db.de_conf3;
