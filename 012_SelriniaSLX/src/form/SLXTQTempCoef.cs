@@ -301,14 +301,17 @@ namespace Selrinia.SLX.form
             {
                 log_.write_log(Title, rm_.GetString("10078") + ", " + rm_.GetString("10079"));
 
+                // T・Q温度換算係数設定操作
+                // double.TryParse uses the current culture. Text it cannot parse ends the write
+                // here, before the progress display is opened.
+                if (!double.TryParse(sc_.TextBoxList[0].Value.Trim(), out double coef))
+                {
+                    return false;
+                }
+
                 // プログレスを表示する
                 comStack_.showProgress(1);
 
-                // T・Q温度換算係数設定操作
-                double coef = double.Parse(sc_.TextBoxList[0].Value.Trim());
-                // double.Parse uses the current culture and throws FormatException on text it
-                // cannot parse. That would happen here, after the progress display is already
-                // open.
                 rtn = com_.write_coef_tq(1, coef, out ulong errcode);
 
                 // プログレスを終了する
