@@ -1298,9 +1298,9 @@ namespace Selrinia.STEAMcube {
 			Boolean ret = comm_exec (tx, out status);
 			if (ret){
 				db_.gs   = Convert.ToByte (rxmsg.RxMsg.ToString (16,2), 16);
-				// Reads 3 bytes (6 characters) but takes the checksum from 34, unlike
+				// Reads 8 bytes (16 characters) and takes the checksum from 34, unlike
 				// read_status2, which uses 24.
-				db_.status3 = sfncomm.ConvertStrToBytesNums (rxmsg.RxMsg.ToString (18,6));
+				db_.status3 = sfncomm.ConvertStrToBytesNums (rxmsg.RxMsg.ToString (18,2*8));
 				db_.status3_readflg = true;
 				db_.cs = Convert.ToByte (rxmsg.RxMsg.ToString (34,2), 16);
 			}
