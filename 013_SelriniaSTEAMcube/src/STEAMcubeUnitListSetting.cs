@@ -113,7 +113,7 @@ namespace Selrinia.STEAMcube
             XmlElement root = doc.DocumentElement;
 
             //ドキュメントの要素を順次取得
-            foreach (XmlElement element in root.ChildNodes)
+            foreach (XmlElement element in root.SelectNodes("*"))
             {
                 if (element.LocalName.Equals(STEAMcubeConstant.UNITLIST_DP_JP))
                 {
@@ -227,11 +227,10 @@ namespace Selrinia.STEAMcube
 					cmb_lowflow_comb_us = setComboList(element);
 				}
             }
-            // The language is read again here without a null check on sysprm, so this line needs
-            // the system parameter table to be present even though the earlier read allowed it to
-            // be missing. If the language matches neither JP nor US, no lists are stored at all
-            // and the method still returns true.
-            sysprm_lang = (string)sysprm[Constant.SYSPRM_LANG];
+            // The language is read again here, falling back to JP when the system parameter table
+            // or its language entry is missing. If the language matches neither JP nor US, no
+            // lists are stored at all and the method still returns true.
+            sysprm_lang = (sysprm != null ? (string)sysprm[Constant.SYSPRM_LANG] : null) ?? Constant.PRM_LANG_JP;
             // Exactly one language's lists are published under shared keys, so screens read the
             // same key whatever the language is. The two branches must keep the same set of keys
             // in step.
@@ -283,7 +282,7 @@ namespace Selrinia.STEAMcube
             // An entry with a missing or empty name is skipped silently. Once an entry has a name,
             // its numeric attributes must all be present and parseable, or Parse throws and the
             // whole Load call fails.
-            foreach (XmlElement element_tmp in element.ChildNodes)
+            foreach (XmlElement element_tmp in element.SelectNodes("*"))
             {
                 XmlAttributeCollection attrs = element_tmp.Attributes;
                 String dispName = getAttribute(attrs, "name");
@@ -314,7 +313,7 @@ namespace Selrinia.STEAMcube
             ArrayList unitList = new ArrayList();
             UnitTemp unitInfo = null;
 
-            foreach (XmlElement element_tmp in element.ChildNodes)
+            foreach (XmlElement element_tmp in element.SelectNodes("*"))
             {
                 XmlAttributeCollection attrs = element_tmp.Attributes;
                 String dispName = getAttribute(attrs, "name");
@@ -363,7 +362,7 @@ namespace Selrinia.STEAMcube
             ArrayList unitList = new ArrayList();
             ComboInfo comboInfo = null;
 
-            foreach (XmlElement element_tmp in element.ChildNodes)
+            foreach (XmlElement element_tmp in element.SelectNodes("*"))
             {
                 XmlAttributeCollection attrs = element_tmp.Attributes;
                 String dispName = getAttribute(attrs, "name");
