@@ -57,10 +57,10 @@ namespace Selrinia.STEAMcube.form
                 wk = temp;
             }
             //データベースの値はインデックスで持っていないので
+            this.pullDownIndex = -1;
             for (int i = 0; i < 6; i++)
             {
-                // When no entry matches, pullDownIndex keeps its previous value. That value is -1
-                // until a match has been found.
+                // When no entry matches, pullDownIndex stays -1.
                 byte data = damping[i];
                 if (wk == data)
                 {
@@ -293,7 +293,11 @@ namespace Selrinia.STEAMcube.form
                 // 0x92.
                 wk = (byte)(temp + wk);
 
-                comStack_.write_conf_damping(1, wk, out err);
+                if (comStack_.write_conf_damping(1, wk, out err) == false)
+                {
+                    comStack_.closeProgress();
+                    return;
+                }
 
                 // From here on, preCheck uses checkChange1 instead of checkChange.
                 writeFlg = true;
