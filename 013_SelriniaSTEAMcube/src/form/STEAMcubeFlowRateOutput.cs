@@ -632,12 +632,16 @@ namespace Selrinia.STEAMcube.form
             // device's current code back unchanged.
             flow_total_unit = db_.flow_total_unit;
             flow_value_unit = db_.flow_value_unit;
-            if (this.sc_.PullDownList[1].ListItem != null)
+            if (this.sc_.PullDownList[1].ListItem != null
+                && this.sc_.PullDownList[1].Listindex >= 0
+                && this.sc_.PullDownList[1].Listindex < this.sc_.PullDownList[1].ListItem.Length)
             {
                 string sUnit = this.sc_.PullDownList[1].ListItem[this.sc_.PullDownList[1].Listindex];
                 totalUnit = db_.getUnitInfo(STEAMcubeConstant.APPLICATION_UNITS_FLOW_TOTAL, sUnit);
             }
-            if (this.sc_.PullDownList[2].ListItem != null)
+            if (this.sc_.PullDownList[2].ListItem != null
+                && this.sc_.PullDownList[2].Listindex >= 0
+                && this.sc_.PullDownList[2].Listindex < this.sc_.PullDownList[2].ListItem.Length)
             {
                 string sUnit = this.sc_.PullDownList[2].ListItem[this.sc_.PullDownList[2].Listindex];
                 flowUnit = db_.getUnitInfo(STEAMcubeConstant.APPLICATION_UNITS_FLOW_VALUE, sUnit);
