@@ -757,13 +757,15 @@ namespace Selrinia.STEAMcube.form {
             // device LRV and span before the write.
             getData(out val_input, out val_output);
             comStack_.showProgress(3);
-            // The input and output read back after the write are discarded; the screen values come
-            // from setData, which reads the database again.
+            // The input and output read back after the write are kept in ip_ and ot_; the range
+            // values come from setData, which reads the database again.
             if (com_.write_pp_lrvspan(1, val_input, val_output, out resCode)) {
                 // Input
                 if (com_.read_pp_input(false, 1, out resCode, out conInput)) {
                     // Output
                     if (com_.read_pp_output(false, 1, out resCode, out conOutput)) {
+                        ip_ = conInput;
+                        ot_ = conOutput;
                         ret = true;
                     }
                 }
