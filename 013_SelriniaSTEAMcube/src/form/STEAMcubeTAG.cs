@@ -65,8 +65,8 @@ namespace Selrinia.STEAMcube.form
                 case 2: // 書込
                     if (checkInput())
                     {
-                        // The tag is written in upper case, the same form checkInput validates.
-                        writeTag(getMidValue(1).ToUpper());
+                        // The tag is written upper-cased and trimmed, the same form checkInput validates.
+                        writeTag(getMidValue(1).ToUpper().Trim());
                     }
                     break;
 
@@ -324,8 +324,8 @@ namespace Selrinia.STEAMcube.form
             
             // タグチェック、デバイスIDチェック
             string msg = "";
-            // The check uses the upper-cased, trimmed value. The write uses the upper-cased value
-            // without trimming.
+            // The check uses the upper-cased, trimmed value. The write uses the same upper-cased,
+            // trimmed value.
             string data = getMidValue(1).ToUpper().Trim();
             string errChar = null;
 
