@@ -265,10 +265,8 @@ namespace Selrinia.STEAMcube.form
         /// 画面にデータを設定する。
         /// </summary>
         /// <param name="flow_total">積算値</param>
-        private void setData(float flow_total)
+        private void setData(int flow_total)
         {
-            // The integer total arrives as a float and is shown through ToString, so the current
-            // culture controls its formatting.
             sc_.LabelList[7].Value = flow_total.ToString();
             sc_.LabelList[14].Value = db_.getUnitName_FlowTotal();
         }
