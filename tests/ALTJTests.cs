@@ -165,6 +165,43 @@ namespace Selrinia.Tests
         }
 
         [Fact]
+        public void ViewKeepsTheLoadedFileWhenAnotherIsRefused()
+        {
+            TestSupport.OnUiThread(() =>
+            {
+                Form individual = StartIndividual();
+                TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnView"), DialogResult.Yes);
+                ResourceManager sel = (ResourceManager)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SELRINIA_RESMNG);
+                string model = sel.GetString("00096") + "," + Session.getAttribute(Constant.SESSION_DEVICE);
+                string id = System.Guid.NewGuid().ToString("N");
+                string dir = @"\My Documents\CPadViewAltj\";
+                System.IO.Directory.CreateDirectory(dir);
+                // A saved view, then a file without the header line, which the load refuses.
+                System.IO.File.WriteAllLines(dir + "good-" + id + ".txt", new[] { sel.GetString("00094"), model, Text("10084") + ",LT-OLD" });
+                System.IO.File.WriteAllLines(dir + "bad-" + id + ".txt", new[] { "Notes", model, Text("10084") + ",LT-BAD" });
+                try
+                {
+                    System.Environment.SetEnvironmentVariable("STUB_PICK_FILE", "good-" + id + ".txt");
+                    TestSupport.Click(individual, "btnCommand32");
+                    System.Environment.SetEnvironmentVariable("STUB_PICK_FILE", "bad-" + id + ".txt");
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnCommand32"), DialogResult.OK);
+                    // Back to the transmitter's values and again to the loaded file: its column shows the first file.
+                    TestSupport.Click(individual, "btnCommand34");
+                    TestSupport.Click(individual, "btnCommand34");
+                    ViewForm view = Get<ViewForm>(individual, "action_");
+                    Assert.Contains(view.viewList.Cast<ViewForm.ViewList>(), v => v.Title == Text("10084") && v.Data == "LT-OLD");
+                }
+                finally
+                {
+                    System.Environment.SetEnvironmentVariable("STUB_PICK_FILE", null);
+                    System.IO.File.Delete(dir + "good-" + id + ".txt");
+                    System.IO.File.Delete(dir + "bad-" + id + ".txt");
+                }
+                Leave(individual);
+            });
+        }
+
+        [Fact]
         public void DiagnosisShowsNoFailureAndTheFaultTheTransmitterReports()
         {
             TestSupport.OnUiThread(() =>
