@@ -1074,9 +1074,10 @@ namespace Selrinia.AVP
 			AVPDummyInputSignalForm	targetObj = (AVPDummyInputSignalForm)this.action_;	    	//ダミー入力信号フォームのインスタンス取得
 			
 			// The input pad is opened for the first text box with its screenControl entry before
-			// the action runs, so the value to be set is entered before btnMenu_Click(6) acts on
-			// it.
+			// the action runs, and the box is copied back into screenControl, so the value to be
+			// set is entered before btnMenu_Click(6) acts on it.
 			showInputPad(outputModetex1, targetObj.screenControl.TextBoxList[0]);			//IMEオフ	
+			getDataOutputMode();
 			
 			int result = targetObj.btnMenu_Click(6);										//ﾎﾞﾀﾝのActionメソッドを実行して結果取得
 
