@@ -115,12 +115,12 @@ namespace Selrinia.AVP
 			System.Drawing.Graphics grp;
 			System.Drawing.Pen p;
 			
-			// Drawing goes through a new Graphics from CreateGraphics rather than e.Graphics;
-			// neither it nor the pen is disposed.
-			grp = this.CreateGraphics();
+			// Drawing goes through the paint's own e.Graphics; the pen is disposed once drawn.
+			grp = e.Graphics;
 			p = new System.Drawing.Pen(System.Drawing.Color.Black);
 			// Separator line at y = 65 across a 246-pixel width.
 			grp.DrawLine(p, 0, 65, 246, 65);
+			p.Dispose();
 			// DoEvents lets other queued messages run while this paint handler is still executing.
 			System.Windows.Forms.Application.DoEvents();
 			
