@@ -49,12 +49,13 @@ namespace Selrinia.AVP
 		}
 		private void frmAVPAutoSetup_Paint(object sender, PaintEventArgs e)
 		{
-			Graphics g = CreateGraphics();
+			Graphics g = e.Graphics;
 			Pen p = new Pen(Color.Black);
 			
 			// DrawRectangle covers one pixel more than the given width and height, so subtracting
 			// two keeps the frame inside the borderless form.
 			g.DrawRectangle(p, 0,0,Width-2,Height-2);
+			p.Dispose();
 		}
 	}
 }
