@@ -192,6 +192,7 @@ namespace Selrinia.Comm.SELRINIA
             }
 
             int retVal = 0;
+            bool timerEnabled = timer1.Enabled;
             timer1.Enabled = false;
             if (runTimerProc_)
             {
@@ -292,6 +293,11 @@ namespace Selrinia.Comm.SELRINIA
                 else if (retVal == WindowsCeConstant.RET_ERR)
                 {
                     // エラー発生。
+                    //タイマーイベントを再開する
+                    if (timerEnabled)
+                    {
+                        timer1.Enabled = timerEnabled;
+                    }
                 }
                 else
                 {
