@@ -411,6 +411,27 @@ namespace Selrinia.Tests
         }
 
         [Fact]
+        public void InputSimulationOnTheScreenSendsThePercentTypedOnThePad()
+        {
+            OnTheScreen(screen =>
+            {
+                string shown = null;
+                OnScreen<frmAVPIndividual>(() =>
+                {
+                    TestSupport.Click(screen, "btnSetting");
+                    TestSupport.Click(screen, "btnAll");
+                    TestSupport.Click(screen, "btnCommand23");
+                    Field<Button[]>(screen, "funcMenu_")[0].PerformClick();             // O: input simulation
+                }, page =>
+                {
+                    Pad(() => Field<Button>(page, "duInputbut6").PerformClick(), "40");
+                    shown = Field<Label[]>(page, "dummyInputLabel_")[1].Text;
+                });
+                Assert.Equal("40.00", shown);
+            });
+        }
+
+        [Fact]
         public void TravelSensorCalibrationOpensTheDummyOutputAndTheOutputCorrection()
         {
             AVPFactory factory = Start();
