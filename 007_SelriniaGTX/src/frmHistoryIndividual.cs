@@ -353,6 +353,7 @@ namespace Selrinia.GTX
 			// timer1
 			// 
 			this.timer1.Interval = 1000;
+			this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
 			// 
 			// pnlZeroCalibInside
 			// 
@@ -522,6 +523,8 @@ namespace Selrinia.GTX
 			
 			//区切り線の表示
 			g.DrawLine(pen, 0,65,246,65);
+			pen.Dispose();
+			g.Dispose();
 			Application.DoEvents();
 			
 			SIPControl.setSipButton(false);
