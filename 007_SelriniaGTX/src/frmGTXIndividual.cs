@@ -516,6 +516,8 @@ namespace Selrinia.GTX
             Graphics g = CreateGraphics();
             Pen drawPen = new Pen(Color.Black);
             g.DrawLine(drawPen, 0, 65, 246, 65);
+            drawPen.Dispose();
+            g.Dispose();
 
             //sipが開いている可能性があるため、明示的に呼び出し
             Application.DoEvents();
