@@ -203,6 +203,41 @@ namespace Selrinia.Tests
         }
 
         [Fact]
+        public void AlarmContactTemperatureModeOffAndBackAsksBeforeLeaving()
+        {
+            GTXFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayAlarmContactOutput);
+                Session.setAttribute(GTXConstant.SESSION_FIRST_DISP_ALARM_CONTACT_OUTPUT1, true);
+                GTXAlarmContactOutput page = factory.getAlarmContactOutput();
+                page.designDisplay();
+                Assert.True(page.collectdata());
+                GTXDatabase db = (GTXDatabase)page.ComStack.db;
+                int off = 0, low = 0;
+                for (int i = 0; i < page.screenControl.PullDownList[1].ListItem.Length; i++)
+                {
+                    byte code = db.getComboCode(GTXConstant.APPLICATION_OUTPUT_ALARM_LIST, i);
+                    if (code == 0) off = i;
+                    if (code == 1) low = i;
+                }
+                // Store a low temperature alarm, then switch the mode off and back to it.
+                page.screenControl.PullDownList[1].Listindex = low;
+                page.selectChange(1);
+                page.screenControl.TextBoxList[2].Value = "-10";
+                TestSupport.AnswerDialogs(() => page.btnCommand_Click(2), DialogResult.Yes);
+                Assert.Equal(1, db.alm_tcnf);
+                page.screenControl.PullDownList[1].Listindex = off;
+                page.selectChange(1);
+                page.screenControl.PullDownList[1].Listindex = low;
+                page.selectChange(1);
+
+                List<string> asked = TestSupport.AnswerDialogs(() => Assert.Equal(0, page.btnMenu_Click(0)), DialogResult.No);
+                Assert.Equal(new List<string> { Text("10165") }, asked);
+            });
+        }
+
+        [Fact]
         public void MenuPagesOpenWithTheTransmittersValues()
         {
             GTXFactory factory = Start();
