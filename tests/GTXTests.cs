@@ -238,6 +238,25 @@ namespace Selrinia.Tests
         }
 
         [Fact]
+        public void DEConfigurationOpensForAValueTypeItDoesNotList()
+        {
+            GTXFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                Session.setAttribute(Constant.SESSION_DISPLAYFORM, displayForms.displayDEConf);
+                CorrectForm page = factory.getCorrectForm();
+                page.designDisplay();
+                // The transmitter reports value type 3 (the low two bits of de_conf1).
+                ulong status;
+                page.ComStack.showProgress(1);
+                Assert.True(page.ComStack.write_de_conf(1, 0x03, out status));
+                page.ComStack.closeProgress();
+                Assert.True(page.collectdata());
+                Assert.Equal(-1, page.pullDown[5].Listindex);
+            });
+        }
+
+        [Fact]
         public void MenuPagesOpenWithTheTransmittersValues()
         {
             GTXFactory factory = Start();
