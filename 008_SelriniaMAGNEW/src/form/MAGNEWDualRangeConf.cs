@@ -282,7 +282,7 @@ namespace Selrinia.MAGNEW.form
 				if(sc_.LabelList[0].Enabled)
 				{
 					// 値
-					byte[] data = db_.alarm_conf;
+					byte[] data = (byte[])db_.alarm_conf.Clone();
 					//ヒステリシス
 					data[1] = db_.getComboCode(MAGNEWConstant.APPLICATION_HYSTERESIS, sc_.PullDownList[0].Listindex);
 					// Only byte 1 of the stored alarm block is replaced; the other bytes are sent
