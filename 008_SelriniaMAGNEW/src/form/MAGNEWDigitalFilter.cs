@@ -401,12 +401,14 @@ namespace Selrinia.MAGNEW.form
                     //通信処理
                     if (com_.write_average(0x01, data1, out retSumCheck))
                     {
+                        db_.average = data1;
                         //スパイクカット処理情報の入力データ取得
                         byte[] data2 = getSpikeValue();
 
                         //通信処理
                         if (com_.write_auto_spike_cut(0x01, data2, out retSumCheck))
                         {
+                            db_.spike_cut = data2;
                             // Result is true only when all three writes succeeded.
                             result = true;
                         }
@@ -441,7 +443,7 @@ namespace Selrinia.MAGNEW.form
         {
             // Starts from the last averaging bytes read from the device. Bytes 1 and 2 keep their
             // stored values unless the mode is Mobile.
-            byte[] data = db_.average;
+            byte[] data = (byte[])db_.average.Clone();
 
             //平均化形態
             data[0] = db_.getComboCode(MAGNEWConstant.APPLICATION_AVERAGE, sc_.PullDownList[1].Listindex);
@@ -481,7 +483,7 @@ namespace Selrinia.MAGNEW.form
         {
             // Byte 1 is the method code. Bytes 2..5 are changed only for the Level method, and the
             // other bytes keep their stored values.
-            byte[] data = db_.spike_cut;
+            byte[] data = (byte[])db_.spike_cut.Clone();
 
             //スパイクカット方法
             data[1] = db_.getComboCode(MAGNEWConstant.APPLICATION_SPIKE_CUT, sc_.PullDownList[3].Listindex);
