@@ -306,6 +306,9 @@ namespace Selrinia.Tests
                     Menu(factory, write.Item1, DialogResult.Yes, (form, page) => value = write.Item3(page.screenControl));
                     Assert.Equal(write.Item4, value);
                 }
+                // The function settings, written without the preset built-in function, leave the preset value alone.
+                MAGNEWDatabase db = (MAGNEWDatabase)factory.ComStack.db;
+                Assert.Equal("0000001000", db.getByteToBCD(db.preset_val));
                 // Built-in counter: the reset writes the restart value entered, then restarts the counter from it.
                 List<string> reset = Menu(factory, 6, DialogResult.Yes, (form, page) =>
                 {
@@ -474,6 +477,29 @@ namespace Selrinia.Tests
                 Assert.Contains(Text("30205"), told);
                 Assert.DoesNotContain(Text("10078"), told);
                 Menu(factory, 13, DialogResult.OK, (form, page) => Assert.Equal("110", page.screenControl.TextBoxList[0].Value.Trim()));
+            });
+        }
+
+        [Fact]
+        public void StartStopsAtAFourWireTransmitterWithFirmwareBelowTheSupportedOne()
+        {
+            TestSupport.Connect("MAGNEW");
+            // Firmware 5.5 (sw_ver 55): the 4-wire model is supported from 6.0.
+            string copy = Path.Combine(Path.GetTempPath(), "stub-MAGNEW55-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllLines(copy, File.ReadAllLines(Environment.GetEnvironmentVariable("STUB_DEVICE")).Select(l => l.StartsWith("R 00 ") ? l.Replace("2020620000", "2020550000") : l));
+            Environment.SetEnvironmentVariable("STUB_DEVICE", copy);
+            TestSupport.OnUiThread(() =>
+            {
+                Form home = TestSupport.OpenHome();
+                List<string> told = TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), d =>
+                {
+                    if (d.GetType().Name != "frmUser") return DialogResult.Yes;
+                    ((TextBox)Field(d, "txtUser")).Text = "tester";
+                    return DialogResult.OK;
+                });
+                Assert.Contains(string.Format(Text("30307"), "6.0"), told);
+                Assert.NotEqual("0000012345", ((Label[])Field((Form)Field(home, "frm_"), "midLabel_"))[2].Text);
+                Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
             });
         }
 
