@@ -265,6 +265,14 @@ namespace Selrinia.Tests
                 de.pullDown[3].Listindex = 0;
                 TestSupport.AnswerDialogs(() => de.btnCommand_Click(2), DialogResult.Yes);
                 Assert.Equal(2, de.pullDown[3].Listindex);
+
+                // PV type code 3 ("undefined") read from the transmitter shows no PV choice.
+                ulong code;
+                de.ComStack.showProgress(1);
+                Assert.True(de.ComStack.write_de_conf(1, 0x03, out code));
+                de.ComStack.closeProgress();
+                TestSupport.AnswerDialogs(() => de.btnCommand_Click(2), DialogResult.Yes);
+                Assert.Equal(-1, de.pullDown[5].Listindex);
             });
         }
 
@@ -321,6 +329,8 @@ namespace Selrinia.Tests
                 Assert.True(any.collectdata());
                 any.setMidValue(0, "");
                 Assert.Equal(new List<string> { Text("10229") }, TestSupport.AnswerDialogs(() => any.midButton_Click(1), DialogResult.OK));
+                any.setMidValue(0, "abc");
+                Assert.Equal(new List<string> { Text("10229") }, TestSupport.AnswerDialogs(() => any.midButton_Click(1), DialogResult.OK));
                 page.btnCommand_Click(2);
                 Assert.Equal("40.00", page.label[1].Caption);
             });
@@ -367,6 +377,16 @@ namespace Selrinia.Tests
                 Assert.False(dac.topButton[0].Visible);
                 Assert.Equal(Text("10139"), dac.label[9].Caption);
                 dac.btnMenu_Click(5);
+                // A transmitter that refuses the clear (no 87 reply) keeps the screen in trim mode.
+                string device = System.Environment.GetEnvironmentVariable("STUB_DEVICE");
+                string refusing = device + ".no87.txt";
+                File.WriteAllLines(refusing, File.ReadAllLines(device).Where(l => !l.StartsWith("R 87 ")));
+                System.Environment.SetEnvironmentVariable("STUB_DEVICE", refusing);
+                int left = -1;
+                Assert.Contains(Text("10340"), TestSupport.AnswerDialogs(() => left = dac.btnCommand_Click(1), DialogResult.OK));
+                System.Environment.SetEnvironmentVariable("STUB_DEVICE", device);
+                Assert.Equal(0, left);
+                Assert.Equal(NextDisplayForm.nextCorrect, Session.getAttribute(Constant.SESSION_NEXT_DISPLAY));
                 Assert.Equal(new List<string> { Text("10340") }, TestSupport.AnswerDialogs(() => dac.btnCommand_Click(1), DialogResult.OK));
                 Assert.Equal(NextDisplayForm.nextFunctionMenu, Session.getAttribute(Constant.SESSION_NEXT_DISPLAY));
 
