@@ -192,6 +192,12 @@ namespace Selrinia.Tests
                 page.ComStack.db.id = "";
                 Read(page, () => page.ComStack.readBasicDatabase(true, 1, out status));
                 Assert.Equal("FT-302", page.ComStack.db.id.Trim());
+
+                // An eight-character tag typed after a space is written as checked, without the space.
+                page.setMidValue(1, " FT-30201");
+                TestSupport.AnswerDialogs(() => page.cmdButton_Click(2), DialogResult.Yes);
+                Read(page, () => page.ComStack.readId(true, 1, out status));
+                Assert.Equal("FT-30201", page.ComStack.db.id);
             });
         }
 
@@ -344,6 +350,27 @@ namespace Selrinia.Tests
                 // The mode label frmIndividual shows: DP calibration (bit 0 of the second status byte).
                 Assert.Equal(Text("20072"), SCTDatabase.getStatusMode(new byte[] { 0x00, 0x01, 0x00 }));
                 Assert.Equal("", SCTDatabase.getStatusMode(page.ComStack.db.status2));
+            });
+        }
+
+        [Fact]
+        public void ConformityWizardSendsTheLFCutoffModeWithConformalDampingOn()
+        {
+            SCTFactory factory = Start();
+            TestSupport.OnUiThread(() =>
+            {
+                SeparateSetting page = (SeparateSetting)OpenPage(factory, 1);
+                page.rightButton_Click(4);
+                WizardController wizard = factory.getWizard();
+                // LF cutoff mode (10246), conformal damping On (10248), then Send on the summary: no cutoff value to send.
+                ((WizardCombo)wizard.WizardObject).SelectedValue = Text("10246");
+                wizard.btnNext_Click(wizard.page);
+                ((WizardComboPicture)wizard.WizardObject).SelectedValue = Text("10248");
+                wizard.btnNext_Click(wizard.page);
+                TestSupport.AnswerDialogs(() => wizard.btnSend_Click(0), DialogResult.Yes);
+                ulong status;
+                Read(page, () => page.ComStack.readLowflowCutoff(true, 1, out status));
+                Assert.Equal(0xFF, page.ComStack.db.lfcm);
             });
         }
 
