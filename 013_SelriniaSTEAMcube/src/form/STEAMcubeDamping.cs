@@ -211,6 +211,7 @@ namespace Selrinia.STEAMcube.form
 
             byte wk = temp;
             //データベースの値はインデックスで持っていないので
+            this.pullDownIndex1 = -1;
             for (int i = 0; i < 6; i++)
             {
                 byte data = damping[i];
