@@ -386,6 +386,23 @@ namespace Selrinia.Tests
         }
 
         [Fact]
+        public void TotalizedValueShowsAnEightDigitTotalInFull()
+        {
+            SELRINIAFactory factory = Start();
+            // The transmitter has totalized 12,345,678 kg (a copy of its data file with that total).
+            string device = Environment.GetEnvironmentVariable("STUB_DEVICE");
+            System.IO.File.WriteAllText(device + ".2.txt", System.IO.File.ReadAllText(device).Replace("R 2E70 003D0000303900", "R 2E70 003D00BC614E00"));
+            Environment.SetEnvironmentVariable("STUB_DEVICE", device + ".2.txt");
+            TestSupport.OnUiThread(() =>
+            {
+                Summary(factory);
+                string total = null;
+                Answer(() => Menu(factory, 7).btnMenu_Click(7), dialog => total = Control(dialog, "threeColumnsLabel_", 7).Text.Trim());
+                Assert.Equal("12345678", total);
+            });
+        }
+
+        [Fact]
         public void HeightOpensTheInputPadOnceATapThoughThePageRedrawsAndTakesTheFocusBack()
         {
             SELRINIAFactory factory = Start();
