@@ -62,11 +62,11 @@ namespace Selrinia.AVP.form
                     break;
 
                 case 2:
-                    // The typed ID is validated, upper-cased and written. checkInput trims it, but
-                    // the value written here is not trimmed.
+                    // The typed ID is validated, upper-cased, trimmed as checkInput trims it, and
+                    // written.
                     if (this.checkInput())
                     {
-                        this.writeTag(base.getMidValue(1).ToUpper());
+                        this.writeTag(base.getMidValue(1).ToUpper().Trim());
                     }
                     break;
 
