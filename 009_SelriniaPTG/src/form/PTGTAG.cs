@@ -80,9 +80,8 @@ namespace Selrinia.PTG.form
 			{
 				if ( checkInput() )
 				{
-					// checkInput validates a trimmed copy, but the value written here is the
-					// untrimmed upper-case text.
-					writeTag( base.getMidValue( 1 ).ToUpper() );
+					// The ID is written upper-cased and trimmed, the same text checkInput validates.
+					writeTag( base.getMidValue( 1 ).ToUpper().Trim() );
 				}
 			}
 			// NON VOL
