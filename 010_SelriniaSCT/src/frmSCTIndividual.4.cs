@@ -105,6 +105,8 @@ namespace Selrinia.SCT
 			Graphics graphics = CreateGraphics();
 			Pen pen = new Pen(Color.Black);
 			graphics.DrawLine(pen, 0, 65, 246, 65);
+			pen.Dispose();
+			graphics.Dispose();
 			// Pending messages are handled before the input-panel button is hidden.
 			Application.DoEvents();
 			SIPControl.setSipButton(flag: false);
