@@ -1524,6 +1524,8 @@ namespace Selrinia.STEAMcube
             Graphics g = this.CreateGraphics();
             Pen newGcPen = new Pen(Color.Black);
             g.DrawLine(newGcPen, 0, 65, 246, 65);
+            newGcPen.Dispose();
+            g.Dispose();
             Application.DoEvents();
             SIPControl.setSipButton(false);
             iniFlag_ = true;
