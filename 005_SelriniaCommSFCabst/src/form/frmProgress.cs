@@ -133,6 +133,8 @@ namespace Selrinia.Comm.SFCabst.form
             // DrawRectangle covers one pixel more than the given width and height. On the 184 x
             // 104 form the border runs from (0,0) to (182,102) inclusive.
             gr.DrawRectangle(p, 0, 0, this.Width - 2, this.Height - 2);
+            p.Dispose();
+            gr.Dispose();
 
             Application.DoEvents();	
 			SIPControl.setSipButton(false);	
