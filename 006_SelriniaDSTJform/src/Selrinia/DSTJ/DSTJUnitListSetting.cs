@@ -88,7 +88,7 @@ namespace Selrinia.DSTJ
             XmlElement rootEl = xmldoc.DocumentElement;
             // Each list defaults to empty, so a section missing from the file publishes an empty
             // list rather than null.
-            foreach (XmlElement childNode in rootEl.ChildNodes) {
+            foreach (XmlElement childNode in rootEl.SelectNodes("*")) {
                 if(childNode.LocalName.Equals("UnitListJP"))
                 {
                     jpUnitList = setUnitList(childNode);
@@ -141,7 +141,7 @@ namespace Selrinia.DSTJ
             ArrayList unitList = new ArrayList();
             Unit unit = null;
 
-            foreach (XmlElement childNode in element.ChildNodes) {
+            foreach (XmlElement childNode in element.SelectNodes("*")) {
                  XmlAttributeCollection attrColl = (XmlAttributeCollection) childNode.Attributes;
 
                 string cName = getAttribute(attrColl, "name");
@@ -171,7 +171,7 @@ namespace Selrinia.DSTJ
             ArrayList unitList = new ArrayList();
             UnitTemp  unit = null;
 
-            foreach (XmlElement childNode in element.ChildNodes) {
+            foreach (XmlElement childNode in element.SelectNodes("*")) {
                  XmlAttributeCollection attrColl = (XmlAttributeCollection) childNode.Attributes;
                 
                 string cName = getAttribute(attrColl, "name");
