@@ -103,9 +103,9 @@ namespace Selrinia.GTX
             }
 
             XmlElement root = doc.DocumentElement;
-            // Casting each child to XmlElement throws if the root contains comments or text nodes;
+            // Only element children are visited, so comments or text nodes are skipped;
             // unknown element names are ignored.
-            foreach (XmlElement node in root.ChildNodes)
+            foreach (XmlElement node in root.SelectNodes("*"))
             {
                 //単位　日本
                 if (node.LocalName.Equals("UnitListJP"))
@@ -235,7 +235,7 @@ namespace Selrinia.GTX
         {
             var result = new ArrayList();
             Unit info = null;
-            foreach (XmlElement node in element.ChildNodes)
+            foreach (XmlElement node in element.SelectNodes("*"))
             {
                 var attr = node.Attributes;
                 string no = this.getAttribute(attr, "name");
@@ -256,7 +256,7 @@ namespace Selrinia.GTX
         {
             var result = new ArrayList();
             UnitTemp info = null;
-            foreach (XmlElement node in element.ChildNodes)
+            foreach (XmlElement node in element.SelectNodes("*"))
             {
                 var attr = node.Attributes;
                 string no = this.getAttribute(attr, "name");
@@ -279,7 +279,7 @@ namespace Selrinia.GTX
         {
             var result = new ArrayList();
             ComboInfo info = null;
-            foreach (XmlElement node in element.ChildNodes)
+            foreach (XmlElement node in element.SelectNodes("*"))
             {
                 var attr = node.Attributes;
                 string no = this.getAttribute(attr, "name");
@@ -303,7 +303,7 @@ namespace Selrinia.GTX
         {
             var result = new ArrayList();
             ComboInfoMultiText info = null;
-            foreach (XmlElement node in element.ChildNodes)
+            foreach (XmlElement node in element.SelectNodes("*"))
             {
                 var attr = node.Attributes;
                 string no = this.getAttribute(attr, "name");
