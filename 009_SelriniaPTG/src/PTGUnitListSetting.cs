@@ -91,7 +91,7 @@ namespace Selrinia.PTG
 
             //設定データを生成
             //Unitの単位データを格納
-            foreach (XmlElement xeElement in xeRoot.ChildNodes)
+            foreach (XmlElement xeElement in xeRoot.SelectNodes("*"))
             {
                 if (xeElement.LocalName.Equals("UnitListJP"))
                 {
@@ -139,7 +139,7 @@ namespace Selrinia.PTG
         {
             ArrayList retList = new ArrayList();
             Unit unit = null;
-            foreach (XmlElement child in element.ChildNodes)
+            foreach (XmlElement child in element.SelectNodes("*"))
             {
                 XmlAttributeCollection attrs = child.Attributes;
                 // An entry is kept only when its name attribute is present and non-empty.
@@ -175,7 +175,7 @@ namespace Selrinia.PTG
         {
             ArrayList retList = new ArrayList();
             UnitTemp unitTemp = null;
-            foreach (XmlElement child in element.ChildNodes)
+            foreach (XmlElement child in element.SelectNodes("*"))
             {
                 XmlAttributeCollection attrs = child.Attributes;
                 if (getAttribute(attrs, "name") == null)
