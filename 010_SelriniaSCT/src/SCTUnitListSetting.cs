@@ -99,7 +99,7 @@ namespace Selrinia.SCT
 			XmlElement	root = xml.DocumentElement;
 
 			//<root>の子要素全てに対するループ
-			foreach(XmlElement element in root.ChildNodes) {
+			foreach(XmlElement element in root.SelectNodes("*")) {
 				if(element.LocalName.Equals(SCTConstant.UNITLIST_DP_JP)) {
 					unit_listDpJp = setUnitList(element);
 				} 
@@ -163,7 +163,7 @@ namespace Selrinia.SCT
 			ArrayList unit_list = new ArrayList ();
 			Unit unit = null;
 
-			foreach(XmlElement child_element in element.ChildNodes) {
+			foreach(XmlElement child_element in element.SelectNodes("*")) {
 				XmlAttributeCollection attrs = child_element.Attributes;
 				string name = getAttribute(attrs, "name");
 				if(name != null && name.Length != 0) {
@@ -186,7 +186,7 @@ namespace Selrinia.SCT
 			ArrayList unit_list = new ArrayList ();
 			UnitTemp unit = null;
 
-			foreach(XmlElement child_element in element.ChildNodes) {
+			foreach(XmlElement child_element in element.SelectNodes("*")) {
 				XmlAttributeCollection attrs = child_element.Attributes;
 				string name = getAttribute(attrs, "name");
 				if(name != null && name.Length != 0) {
@@ -209,7 +209,7 @@ namespace Selrinia.SCT
 			ArrayList unit_list = new ArrayList ();
 			UnitEU unit = null;
 
-			foreach(XmlElement child_element in element.ChildNodes) {
+			foreach(XmlElement child_element in element.SelectNodes("*")) {
 				XmlAttributeCollection attrs = child_element.Attributes;
 				string name = getAttribute(attrs, "name");
 				if(name != null && name.Length != 0) {
