@@ -144,10 +144,9 @@ namespace Selrinia.MAGNEW
 			}
 
 			XmlElement root = xmlDoc.DocumentElement;
-			// Each child is cast to XmlElement, so a comment or text node directly under the root
-			// throws instead of being skipped. A section name that appears twice keeps only its
-			// last occurrence.
-			foreach (XmlElement elm in root.ChildNodes)
+			// Only element children are visited, so a comment or text node directly under the root
+			// is skipped. A section name that appears twice keeps only its last occurrence.
+			foreach (XmlElement elm in root.SelectNodes("*"))
 			{
 				if (elm.LocalName.Equals(MAGNEWConstant.UNITLIST_PEU_JP))
 				{
@@ -381,7 +380,7 @@ namespace Selrinia.MAGNEW
 			UnitInfo info = null;
 			XmlAttributeCollection attrs = null;
 			string name = null;
-			foreach (XmlElement elm in element.ChildNodes)
+			foreach (XmlElement elm in element.SelectNodes("*"))
 			{
 				attrs = elm.Attributes;
 				name = getAttribute(attrs, "name");
@@ -414,7 +413,7 @@ namespace Selrinia.MAGNEW
 			ComboInfo info = null;
 			XmlAttributeCollection attrs = null;
 			string name = null;
-			foreach (XmlElement elm in element.ChildNodes)
+			foreach (XmlElement elm in element.SelectNodes("*"))
 			{
 				attrs = elm.Attributes;
 				name = getAttribute(attrs, "name");
