@@ -156,9 +156,15 @@ namespace Selrinia.GTX.form
             else
             {
                 ulong errcode;
-                // Percent is converted to a fraction, so for example 25 becomes 0.25. double.Parse
-                // throws on non-numeric text, and the value is not range-checked here.
-                double setval = double.Parse(getMidValue(0)) / 100.0f;
+                // Percent is converted to a fraction, so for example 25 becomes 0.25. Non-numeric
+                // text shows the same error as an empty entry; the value is not range-checked here.
+                double setval;
+                if (!double.TryParse(getMidValue(0), out setval))
+                {
+                    CommonCommand.ErrorMessage(rm_.GetString("10229"), "");
+                    return ret;
+                }
+                setval = setval / 100.0f;
                 comStack_.showProgress(1);
                 if (comStack_.set_output_mode(1, setval, out errcode))
                 {
