@@ -269,12 +269,16 @@ namespace Selrinia.GTX.form
                 // Adding the values is the same as a bitwise OR here, because the kept bit and the
                 // codes up to 0x1B never overlap.
                 w_data = (byte)(cnf_ressp1 + w_data);
-                comStack_.write_conf_damping(1, w_data, out flag);
+                bool written = comStack_.write_conf_damping(1, w_data, out flag);
                 // Set even if the write call fails. From then on preCheck compares against the
                 // database through checkChange1.
                 writeFlg = true;
                 comStack_.closeProgress();
-                log.write_log(Title, label[9].Caption + " " + this.pullDown[8].ListItem[getIndex] + " " + rm.GetString("10238"));
+                // A failed write is reported by the communication stack (comm_exec).
+                if (written)
+                {
+                    log.write_log(Title, label[9].Caption + " " + this.pullDown[8].ListItem[getIndex] + " " + rm.GetString("10238"));
+                }
             }
             else
                 log.write_log(Title, rm.GetString("10078") + ", " + rm.GetString("10080"));
