@@ -17,6 +17,7 @@ namespace Selrinia.DSTJ.form
 		/// compare label[9] against these same strings to decide zero or span.
 		/// </summary>
 		private ResourceManager rm = null;
+		private bool outModeCleared;
 
 		private LogOut log = null;
 
@@ -179,7 +180,10 @@ namespace Selrinia.DSTJ.form
 						{
 							log.write_log(Title, rm.GetString("10340") + ", " + rm.GetString("10232"));
 							prevMenu2();
-							ret = 1;
+							if (outModeCleared)
+							{
+								ret = 1;
+							}
 						}
 						else
 						{
@@ -205,9 +209,12 @@ namespace Selrinia.DSTJ.form
 
 		protected void prevMenu2()
 		{
-			// The clear result is ignored, so navigation continues even if the device keeps the
-			// forced mode.
-			clrOutMode();
+			// The next screen is set only when the forced mode is cleared.
+			outModeCleared = clrOutMode();
+			if (!outModeCleared)
+			{
+				return;
+			}
 
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
