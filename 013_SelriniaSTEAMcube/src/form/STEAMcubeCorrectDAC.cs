@@ -15,6 +15,7 @@ namespace Selrinia.STEAMcube.form
     {
         private ResourceManager rm;      // 文字列取得用
         LogOut log;                     // ログ出力用
+        private bool outModeCleared;
 
         public STEAMcubeCorrectDAC()
         {
@@ -163,7 +164,10 @@ namespace Selrinia.STEAMcube.form
                     {
                         log.write_log(Title, rm.GetString("10340") + ", " + rm.GetString("10232"));
                         prevMenu2();
-                        ret = 1;
+                        if (outModeCleared)
+                        {
+                            ret = 1;
+                        }
                     }
                     else
                     {
@@ -192,9 +196,13 @@ namespace Selrinia.STEAMcube.form
         /// </summary>
         protected void prevMenu2()
         {
-            // The output mode is cleared before the next form is set. The result of clrOutMode is
-            // ignored, so the move happens even if clearing fails.
-            clrOutMode();
+            // The output mode is cleared before the next form is set, and only when clearing
+            // succeeds.
+            outModeCleared = clrOutMode();
+            if (!outModeCleared)
+            {
+                return;
+            }
 
             SessionContext sCnt = app_.getSession();
             sCnt.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
