@@ -319,7 +319,7 @@ namespace Selrinia.Comm.SELRINIA
             FileStream file;
             try
             {
-                file = File.Open(fileName, FileMode.Open);
+                file = File.Open(fileName, FileMode.Open, FileAccess.Read);
             }
             catch
             {
