@@ -56,11 +56,11 @@ namespace Selrinia.SLX.form
                     break;
 
                 case 2:			// 入力値設定
-                    // The entry is validated before writing, and only its uppercased form is sent
-                    // to the device.
+                    // The entry is validated before writing, and its uppercased, trimmed form is
+                    // sent to the device.
                     if (checkInput())
                     {
-                        writeTag(getMidValue(1).ToUpper());
+                        writeTag(getMidValue(1).ToUpper().Trim());
                     }
                     break;
             }
@@ -310,8 +310,7 @@ namespace Selrinia.SLX.form
         {
             bool result = false;
             string message = "";            // エラーメッセージ
-            // Validation runs on the trimmed, uppercased value. The value actually written is
-            // uppercased but not trimmed.
+            // Validation runs on the trimmed, uppercased value, the same value that is written.
             string Value = getMidValue(1).ToUpper().Trim();          // ﾕｰｻﾞﾀｸﾞ
             string invalidChars = null;
 
