@@ -428,11 +428,14 @@ namespace Selrinia.SLX.form
 		private bool writeStatus()
 		{
 			bool bret = false;
-			comStack_.showProgress(1);
 			double gravity;
-			// Text that is not a number makes double.Parse throw after showProgress has opened. No
-			// closeProgress is reached on that path.
-			getData(out gravity);
+			// Text that is not a number ends the write here, before the progress display is
+			// opened.
+			if (!double.TryParse(screenControl_.TextBoxList[0].Value, out gravity))
+			{
+				return bret;
+			}
+			comStack_.showProgress(1);
 			ulong seqNo = 0;
 			if (com_.write_gravity(1, gravity, out seqNo))
 			{
