@@ -210,6 +210,13 @@ namespace Selrinia.Tests
                 page.ComStack.db.id = "";
                 TestSupport.AnswerDialogs(() => page.cmdButton_Click(1), DialogResult.Yes);
                 Assert.Equal("TT-777", page.getMidValue(1));
+
+                // A leading space is not written, so all eight characters the check accepted are.
+                page.setMidValue(1, " TT-12345");
+                TestSupport.AnswerDialogs(() => page.cmdButton_Click(2), DialogResult.Yes);
+                page.ComStack.db.id = "";
+                TestSupport.AnswerDialogs(() => page.cmdButton_Click(1), DialogResult.Yes);
+                Assert.Equal("TT-12345", page.getMidValue(1));
             });
         }
 
