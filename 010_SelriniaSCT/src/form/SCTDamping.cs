@@ -339,14 +339,17 @@ namespace Selrinia.SCT.form
 						break;
 				}
 				damp = (byte)(bit + tmp);
-                // The result of the write is not checked, so writeFlg is set and the change is
-                // logged even when the device refused it.
-                comStack_.write_conf_damping(SCTConstant.ADDRESS, damp, out exist_slave);
+                // writeFlg is set even when the device refused the write; the change is logged
+                // only when it was written (comm_exec reports a failure).
+                bool written = comStack_.write_conf_damping(SCTConstant.ADDRESS, damp, out exist_slave);
 				writeFlg = true;
 				comStack_.closeProgress();
-				log.write_log(Title,rm.GetString(SCTConstant.CAPTION_10237)+
-					SCTConstant.STRING_SPACE + pullDown[8].ListItem[select_num] + SCTConstant.STRING_SPACE +
-					rm.GetString(SCTConstant.CAPTION_10238));
+				if (written)
+				{
+					log.write_log(Title,rm.GetString(SCTConstant.CAPTION_10237)+
+						SCTConstant.STRING_SPACE + pullDown[8].ListItem[select_num] + SCTConstant.STRING_SPACE +
+						rm.GetString(SCTConstant.CAPTION_10238));
+				}
 			}
 			else
 			{
