@@ -378,12 +378,16 @@ namespace Selrinia.SLX.form
 				//----------------------
 				// 減衰力設定
 				//----------------------
-                comStack_.write_conf_damping(SLXConstant.DEV_SOFTWARE_1, (byte)(data + setData), out retCode);
+                bool written = comStack_.write_conf_damping(SLXConstant.DEV_SOFTWARE_1, (byte)(data + setData), out retCode);
 
-				// Set whether or not the write succeeded, because retCode is not checked.
+				// Set whether or not the write succeeded; the change is logged only when it was
+				// written (comm_exec reports a failure).
 				this.writeFlg = true;
 				comStack_.closeProgress();
-				this.log.write_log(Title, label[9].Caption + " " + pullDown[8].ListItem[push] + " " + rm.GetString("10238"));
+				if (written)
+				{
+					this.log.write_log(Title, label[9].Caption + " " + pullDown[8].ListItem[push] + " " + rm.GetString("10238"));
+				}
 			}
 			else	//No
 			{
