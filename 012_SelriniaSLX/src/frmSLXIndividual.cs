@@ -856,6 +856,8 @@ namespace Selrinia.SLX
             Graphics g = this.CreateGraphics();
             Pen pen = new Pen(Color.Black);
             g.DrawLine(pen, 0, 65, 246, 65);
+            pen.Dispose();
+            g.Dispose();
             // Lets pending messages run before the soft input panel button is turned off. iniFlag_
             // becomes true after the first paint and stays true.
             Application.DoEvents();
