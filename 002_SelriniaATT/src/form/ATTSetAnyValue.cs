@@ -75,14 +75,15 @@ namespace Selrinia.ATT.form
 			{
 				return 0;
 			}
-			if (getMidValue(0).Equals(""))
+			double val;
+			if (getMidValue(0).Equals("") || !double.TryParse(getMidValue(0), out val))
 			{
 				CommonCommand.ErrorMessage(rm_.GetString("10229"), "");
 				return 0;
 			}
 			ulong code;
 			comStack_.showProgress(1);
-			bool ret = comStack_.set_output_mode(1, double.Parse(getMidValue(0)) / 100, out code);
+			bool ret = comStack_.set_output_mode(1, val / 100, out code);
 			comStack_.closeProgress();
 			if (ret)
 			{
