@@ -202,8 +202,14 @@ namespace Selrinia.SLX.form
             {
                 ulong seqno = 0;
                 // The entry is in percent and is sent as a fraction, so an entry of 50 goes out as
-                // 0.5. Non-numeric text makes double.Parse throw.
-                double longValue = double.Parse(getMidValue(0)) / 100;
+                // 0.5. Non-numeric text shows the same error as an empty entry.
+                double longValue;
+                if (!double.TryParse(getMidValue(0), out longValue))
+                {
+                    CommonCommand.ErrorMessage(rm_.GetString("10229"), "");
+                    return false;
+                }
+                longValue = longValue / 100;
 
                 // Every showProgress is paired with closeProgress. That close runs whether the
                 // device call succeeds or fails.
