@@ -81,7 +81,7 @@ namespace Selrinia.ATT
 			}
 
 			XmlElement top = document.DocumentElement;
-			foreach (XmlElement mainElement in top.ChildNodes)
+			foreach (XmlElement mainElement in top.SelectNodes("*"))
 			{
 				if (mainElement.LocalName.Equals("UnitListJP"))
 				{
@@ -128,7 +128,7 @@ namespace Selrinia.ATT
 			Unit      unitrecord = null;
 			XmlAttributeCollection attrs;
 			string name;
-			foreach (XmlElement listElement in element.ChildNodes)
+			foreach (XmlElement listElement in element.SelectNodes("*"))
 			{
 				attrs = listElement.Attributes;
 				name = getAttribute(attrs, "name");
@@ -156,7 +156,7 @@ namespace Selrinia.ATT
 			UnitTemp  unitrecord = null;
 			XmlAttributeCollection attrs;
 			string name;
-			foreach (XmlElement listElement in element.ChildNodes)
+			foreach (XmlElement listElement in element.SelectNodes("*"))
 			{
 				attrs = listElement.Attributes;
 				name = getAttribute(attrs, "name");
