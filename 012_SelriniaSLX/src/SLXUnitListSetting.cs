@@ -107,7 +107,7 @@ namespace Selrinia.SLX
 			XmlElement root = xmldom.DocumentElement;
 
 			// 日本語モードと英語モードを読み込む
-			foreach(XmlElement child in root.ChildNodes)
+			foreach(XmlElement child in root.SelectNodes("*"))
 			{
 				// Element names are matched exactly, and a repeated element replaces the list read
 				// from the earlier one.
@@ -192,7 +192,7 @@ namespace Selrinia.SLX
 			Unit unit = null;
 
 			// <UnitList langj=“”></UnitList>エレメント取得
-			foreach(XmlElement child in element.ChildNodes)
+			foreach(XmlElement child in element.SelectNodes("*"))
 			{
 				XmlAttributeCollection attrs = child.Attributes;
 				//コード、名称取得
@@ -226,7 +226,7 @@ namespace Selrinia.SLX
 			UnitTemp unit = null;
 
 			// <UnitList langj=“”></UnitList>エレメント取得
-			foreach(XmlElement child in element.ChildNodes)
+			foreach(XmlElement child in element.SelectNodes("*"))
 			{
 				XmlAttributeCollection attrs = child.Attributes;
 				//コード、名称取得
@@ -284,7 +284,7 @@ namespace Selrinia.SLX
             ComboInfo comboInfo = null;
 
             // <ComboList langj=“”></ComboList>エレメント取得
-            foreach (XmlElement child in element.ChildNodes)
+            foreach (XmlElement child in element.SelectNodes("*"))
             {
                 XmlAttributeCollection attrs = child.Attributes;
                 //コード、名称取得
