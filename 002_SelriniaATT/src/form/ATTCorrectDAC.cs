@@ -19,6 +19,7 @@ namespace Selrinia.ATT.form
         #region プリイベント処理
         private System.Resources.ResourceManager rm;
         private Selrinia.Comm.SFCabst.LogOut log;
+        private bool outModeCleared;
 
         /// <summary>
         /// コンストラクタ
@@ -187,9 +188,12 @@ namespace Selrinia.ATT.form
                         {
                             log.write_log(this.Title, rm.GetString("20104") + ", " + rm.GetString("10232"));
                             // prevMenu2 clears output mode before returning to the correction
-                            // menu. The result of the clear does not stop the return.
+                            // menu. A failed clear keeps the page open.
                             prevMenu2();
-                            ret = 1;
+                            if (outModeCleared)
+                            {
+                                ret = 1;
+                            }
                         }
                         else
                             log.write_log(this.Title, rm.GetString("20104") + ", " + rm.GetString("10175"));
@@ -221,7 +225,11 @@ namespace Selrinia.ATT.form
         /// </summary>
         protected void prevMenu2()
         {
-            clrOutMode();
+            outModeCleared = clrOutMode();
+            if (!outModeCleared)
+            {
+                return;
+            }
             SessionContext session = app_.getSession();
             session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
 
