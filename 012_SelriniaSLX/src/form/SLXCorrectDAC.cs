@@ -13,6 +13,7 @@ namespace Selrinia.SLX.form
 	{
 		/// <summary>リソースマネージャ</summary>
 		private ResourceManager rm;
+		private bool outModeCleared;
 		/// <summary>ログ書込オブジェクト</summary>
 		private LogOut			log;
 		/// <summary>
@@ -241,9 +242,11 @@ namespace Selrinia.SLX.form
 							// 	終了動作ログ
 							log.write_log(Title, rm.GetString("10340") + ", " + rm.GetString("10232"));
 							// The output mode is cleared before leaving; the main menu is set as
-							// the next screen even if the clear fails.
+							// the next screen only when the clear succeeds.
 							this.prevMenu2();
-							ret = (int)SLXConstant.BTN_COMMAND_RETURN;
+							if(outModeCleared){
+								ret = (int)SLXConstant.BTN_COMMAND_RETURN;
+							}
 						}
 						else{
 							log.write_log(Title, rm.GetString("10340") + ", " + rm.GetString("10175"));
@@ -272,7 +275,10 @@ namespace Selrinia.SLX.form
 		protected void prevMenu2(){
 			//正常終了した場合、確定操作を解除しメインメニューへ戻る
 			//処理終了時操作量解除設定
-			this.clrOutMode();
+			outModeCleared = this.clrOutMode();
+			if(!outModeCleared){
+				return;
+			}
 			SessionContext session = app_.getSession();
 			session.setAttribute(Constant.SESSION_NEXT_DISPLAY, NextDisplayForm.nextFunctionMenu);
 		}
