@@ -255,7 +255,7 @@ namespace Selrinia.Comm.SELRINIA
                     SeparateSetting action = (SeparateSetting)action_;
                     // On model 8, screens with either of these two titles keep their label fonts
                     // as they are.
-                    if (Util.getModel() == 8) // Bug.0009825
+                    if (Util.getModel() == 8)
                     {
                         if (action.Title.Equals(resMng.GetString("10001")) || action.Title.Equals(resMng.GetString("10063")))
                         {
@@ -1231,7 +1231,7 @@ namespace Selrinia.Comm.SELRINIA
                     // leaving. This switch also covers SeparateSettingLot, which the first switch
                     // does not.
                     if (v_titl.Equals(resMng.GetString("00203"))
-                        || v_titl.Equals(resMng.GetString("00226"))) // Bug.0009825
+                        || v_titl.Equals(resMng.GetString("00226")))
                     {
                         switch (backDispKind)
                         {

@@ -138,7 +138,6 @@ namespace Selrinia.GTX.form
 			}
 			else if ( gtxdb.conf_damp >= GTXConstant.CON_DAMP_NANBUN )
 			{
-				// #13890
 				if(gtxdb.sw_ver <= GTXConstant.SW_VER_130_PSQ)
 				{
 					// 1.3.0以下はOFF固定
@@ -188,7 +187,6 @@ namespace Selrinia.GTX.form
 			}
 			else if ( gtxdb.conf_damp >= GTXConstant.CON_DAMP_NANBUN )
 			{
-				// #13890
 				if(gtxdb.sw_ver <= GTXConstant.SW_VER_130_PSQ)
 				{
 					// 1.3.0以下はOFF固定
@@ -227,7 +225,6 @@ namespace Selrinia.GTX.form
 			}
 			else if ( gtxdb.conf_damp >= GTXConstant.CON_DAMP_NANBUN )
 			{
-				// #13890
 				if(gtxdb.sw_ver <= GTXConstant.SW_VER_130_PSQ)
 				{
 					// 1.3.0以下はLinear固定
