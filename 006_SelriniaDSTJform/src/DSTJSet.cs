@@ -86,7 +86,7 @@ namespace Selrinia.DSTJ.form
 
         public override bool collectdata()
         {
-            ResourceManager jslm = (System.Resources.ResourceManager)app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
+            ResourceManager rm = (System.Resources.ResourceManager)app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
             DSTJDatabase db = (DSTJDatabase)comStack_.db;
             bool ret = false;
             bool deviceSetOut = false;
@@ -112,10 +112,10 @@ namespace Selrinia.DSTJ.form
                         // must agree to clear it or the read counts as failed.
                         if ((val1 & eff_mask2) == eff_mask2)
                         {
-                            if (CommonCommand.QuestionMessage(jslm.GetString("10319"), "", MessageBoxDefaultButton.Button2)
+                            if (CommonCommand.QuestionMessage(rm.GetString("10319"), "", MessageBoxDefaultButton.Button2)
                                 == DialogResult.Yes)
                             {
-                                log.write_log(Title, jslm.GetString("10319") + ", " + jslm.GetString("10079"));
+                                log.write_log(Title, rm.GetString("10319") + ", " + rm.GetString("10079"));
                                 if (comStack_.clr_output_mode(1, out code))
                                 {
                                     deviceSetOut = true;
@@ -130,7 +130,7 @@ namespace Selrinia.DSTJ.form
                             }
                             else
                             {
-                                log.write_log(Title, jslm.GetString("10319") + ", " + jslm.GetString("10080"));
+                                log.write_log(Title, rm.GetString("10319") + ", " + rm.GetString("10080"));
                                 // These branches make no second device call, so progress is moved
                                 // to 100 by hand before the dialog closes.
                                 comStack_.setProgressValue(100);
@@ -164,7 +164,7 @@ namespace Selrinia.DSTJ.form
             {
                 // The mode-cleared message is written only after the progress dialog closes, and
                 // only when the clear succeeded.
-                log.write_log(Title, jslm.GetString("10227"));
+                log.write_log(Title, rm.GetString("10227"));
             }
 
             if (ret == true)
@@ -228,13 +228,13 @@ namespace Selrinia.DSTJ.form
             LogOut log = LogOut.GetInstance();
 
             //ゼロ点調整開始
-            ResourceManager jslm = (System.Resources.ResourceManager)app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
+            ResourceManager rm = (System.Resources.ResourceManager)app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
             ulong codeo;
             bool result = false;
-            if (CommonCommand.QuestionMessage(jslm.GetString("10130"), "", MessageBoxDefaultButton.Button2) ==
+            if (CommonCommand.QuestionMessage(rm.GetString("10130"), "", MessageBoxDefaultButton.Button2) ==
                 DialogResult.Yes)
             {
-                log.write_log(Title, jslm.GetString("10130") + ", " + jslm.GetString("10079"));
+                log.write_log(Title, rm.GetString("10130") + ", " + rm.GetString("10079"));
                 //ゼロ点調整を実行
                 comStack_.showProgress(1);
                 // When set_lrv fails, this returns before closeProgress, so the progress dialog is
@@ -243,17 +243,17 @@ namespace Selrinia.DSTJ.form
                 { return false; }
                 comStack_.closeProgress();
 
-                log.write_log(Title, jslm.GetString("10134"));
+                log.write_log(Title, rm.GetString("10134"));
                 //設定データを表示しますか？
-                if (CommonCommand.QuestionMessage(jslm.GetString("10132"), "", MessageBoxDefaultButton.Button2) ==
+                if (CommonCommand.QuestionMessage(rm.GetString("10132"), "", MessageBoxDefaultButton.Button2) ==
                     DialogResult.Yes)
                 {
-                    log.write_log(Title, jslm.GetString("10342") + ", " + jslm.GetString("10079"));
+                    log.write_log(Title, rm.GetString("10342") + ", " + rm.GetString("10079"));
                     result = collectdata2();
                 }
                 else
                 {
-                    log.write_log(Title, jslm.GetString("10342") + ", " + jslm.GetString("10080"));
+                    log.write_log(Title, rm.GetString("10342") + ", " + rm.GetString("10080"));
                     // Declining to show the new data still counts as success, as does cancelling
                     // the adjustment.
                     result = true;
@@ -261,7 +261,7 @@ namespace Selrinia.DSTJ.form
             }
             else
             {
-                log.write_log(Title, jslm.GetString("10130") + ", " + jslm.GetString("10080"));
+                log.write_log(Title, rm.GetString("10130") + ", " + rm.GetString("10080"));
                 result = true;
             }
 
@@ -274,39 +274,39 @@ namespace Selrinia.DSTJ.form
         /// <returns></returns>
         private bool setUrv()
         {
-            ResourceManager jslm = (System.Resources.ResourceManager)app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
+            ResourceManager rm = (System.Resources.ResourceManager)app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
             LogOut log = LogOut.GetInstance();
             //スパン調整開始
             ulong codeo;
             bool result = false;
 
-            if (CommonCommand.QuestionMessage(jslm.GetString("10131"), "",
+            if (CommonCommand.QuestionMessage(rm.GetString("10131"), "",
                 MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
-                log.write_log(title_, jslm.GetString("10131") + ", " + jslm.GetString("10079"));
+                log.write_log(title_, rm.GetString("10131") + ", " + rm.GetString("10079"));
                 comStack_.showProgress(1);
                 // Like setLrv, a failed set_span returns with the progress dialog still open.
                 if (!comStack_.set_span(1, out codeo))
                 { return false; }
                 comStack_.closeProgress();
 
-                log.write_log(Title, jslm.GetString("10135"));
+                log.write_log(Title, rm.GetString("10135"));
                 //設定データを表示しますか？
-                if (CommonCommand.QuestionMessage(jslm.GetString("10132"), "", MessageBoxDefaultButton.Button2) ==
+                if (CommonCommand.QuestionMessage(rm.GetString("10132"), "", MessageBoxDefaultButton.Button2) ==
                     DialogResult.Yes)
                 {
-                    log.write_log(title_, jslm.GetString("10342") + ", " + jslm.GetString("10079"));
+                    log.write_log(title_, rm.GetString("10342") + ", " + rm.GetString("10079"));
                     result = collectdata2();
                 }
                 else
                 {
-                    log.write_log(title_, jslm.GetString("10342") + ", " + jslm.GetString("10080"));
+                    log.write_log(title_, rm.GetString("10342") + ", " + rm.GetString("10080"));
                     result = true;
                 }
             }
             else
             {
-                log.write_log(title_, jslm.GetString("10131") + ", " + jslm.GetString("10080"));
+                log.write_log(title_, rm.GetString("10131") + ", " + rm.GetString("10080"));
                 return result;
             }
 
@@ -319,7 +319,7 @@ namespace Selrinia.DSTJ.form
         /// <returns></returns>
         private bool setOutput()
         {
-            ResourceManager jslm = (System.Resources.ResourceManager)app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
+            ResourceManager rm = (System.Resources.ResourceManager)app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
             LogOut log = LogOut.GetInstance();
             bool result = false;
             ulong code;
@@ -344,7 +344,7 @@ namespace Selrinia.DSTJ.form
                         output_ = refer;
                         if (Math.Abs(refer) >= 1.9997)
                         {
-                            CommonCommand.ErrorMessage(jslm.GetString("10321"), "");
+                            CommonCommand.ErrorMessage(rm.GetString("10321"), "");
                             inRange = false;
                         }
                     }
@@ -365,17 +365,17 @@ namespace Selrinia.DSTJ.form
 
             if (result)
             {
-                log.write_log(Title, jslm.GetString("10136"));
+                log.write_log(Title, rm.GetString("10136"));
                 //設定データを表示しますか？
-                if (CommonCommand.QuestionMessage(jslm.GetString("10132"), "", MessageBoxDefaultButton.Button2) ==
+                if (CommonCommand.QuestionMessage(rm.GetString("10132"), "", MessageBoxDefaultButton.Button2) ==
                     DialogResult.Yes)
                 {
-                    log.write_log(title_, jslm.GetString("10342") + ", " + jslm.GetString("10079"));
+                    log.write_log(title_, rm.GetString("10342") + ", " + rm.GetString("10079"));
                     result = collectdata2();
                 }
                 else
                 {
-                    log.write_log(title_, jslm.GetString("10342") + ", " + jslm.GetString("10080"));
+                    log.write_log(title_, rm.GetString("10342") + ", " + rm.GetString("10080"));
                     // Unlike zero and span adjustment, declining to view the data returns false,
                     // so the menu does not move to screen 3.
                     result = false;
@@ -417,21 +417,21 @@ namespace Selrinia.DSTJ.form
                 }
             }
             //タイトル
-            ResourceManager jslm = (System.Resources.ResourceManager)app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
-            title_ = jslm.GetString("10064");
-            topButton[0] = new ColControl(jslm.GetString("10127"), "", 1, true, 0, null);
-            topButton[1] = new ColControl(jslm.GetString("10128"), "", 1, true, 0, null);
-            topButton[2] = new ColControl(jslm.GetString("10129"), "", 1, true, 0, null);
+            ResourceManager rm = (System.Resources.ResourceManager)app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
+            title_ = rm.GetString("10064");
+            topButton[0] = new ColControl(rm.GetString("10127"), "", 1, true, 0, null);
+            topButton[1] = new ColControl(rm.GetString("10128"), "", 1, true, 0, null);
+            topButton[2] = new ColControl(rm.GetString("10129"), "", 1, true, 0, null);
             ButtonEnabled = new bool[] { true, true, true, true, true, true, true, true, true, true, true, true, true };
-            commandButton[0] = new ColControl(jslm.GetString("10038"), "", 1, true, 0, null);
-            commandButton[1] = new ColControl(jslm.GetString("10039"), "", 1, true, 0, null);
-            commandButton[3] = new ColControl(jslm.GetString("10041"), "", 1, true, 0, null);
-            label[0] = new ColControl(jslm.GetString("10008"), "", 0, true, 0, null);
+            commandButton[0] = new ColControl(rm.GetString("10038"), "", 1, true, 0, null);
+            commandButton[1] = new ColControl(rm.GetString("10039"), "", 1, true, 0, null);
+            commandButton[3] = new ColControl(rm.GetString("10041"), "", 1, true, 0, null);
+            label[0] = new ColControl(rm.GetString("10008"), "", 0, true, 0, null);
             label[1] = new ColControl("", "", 2, true, 0, null);
-            label[2] = new ColControl(jslm.GetString("10013"), "", 0, true, 0, null);
-            label[3] = new ColControl(jslm.GetString("10006"), "", 0, true, 0, null);
+            label[2] = new ColControl(rm.GetString("10013"), "", 0, true, 0, null);
+            label[3] = new ColControl(rm.GetString("10006"), "", 0, true, 0, null);
             label[4] = new ColControl("", "", 2, true, 0, null);
-            label[6] = new ColControl(jslm.GetString("10010"), "", 0, true, 0, null);
+            label[6] = new ColControl(rm.GetString("10010"), "", 0, true, 0, null);
             label[7] = new ColControl("", "", 2, true, 0, null);
             label[8] = new ColControl("", "", 0, true, 0, null);
             // The drop-down starts at the database's current unit index, so the item list and
@@ -544,7 +544,7 @@ namespace Selrinia.DSTJ.form
         /// <returns></returns>
         private bool checkBack()
         {
-            ResourceManager jslm = (System.Resources.ResourceManager)app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
+            ResourceManager rm = (System.Resources.ResourceManager)app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
             DSTJDatabase db = (DSTJDatabase)comStack_.db;
             bool ret = true;
 
@@ -555,10 +555,10 @@ namespace Selrinia.DSTJ.form
             // checkBack in the fixed output screen.
             if ((val1 & eff_mask) == eff_mask)
             {
-                if (CommonCommand.QuestionMessage(jslm.GetString("10315"), "", MessageBoxDefaultButton.Button2) ==
+                if (CommonCommand.QuestionMessage(rm.GetString("10315"), "", MessageBoxDefaultButton.Button2) ==
                     DialogResult.Yes)
                 {
-                    log.write_log(title_, jslm.GetString("10315") + ", " + jslm.GetString("10079"));
+                    log.write_log(title_, rm.GetString("10315") + ", " + rm.GetString("10079"));
                     ulong code;
                     comStack_.showProgress(1);
                     if (comStack_.clr_output_mode(1, out code) == false)
@@ -569,12 +569,12 @@ namespace Selrinia.DSTJ.form
 
                     if (ret)
                     {
-                        log.write_log(Title, jslm.GetString("10227"));
+                        log.write_log(Title, rm.GetString("10227"));
                     }
                 }
                 else
                 {
-                    log.write_log(title_, jslm.GetString("10315") + ", " + jslm.GetString("10080"));
+                    log.write_log(title_, rm.GetString("10315") + ", " + rm.GetString("10080"));
                     ret = true;
                 }
             }
