@@ -122,8 +122,8 @@ namespace Selrinia.DSTJ.form
 
         public override void dispManual()
         {
-            string cf = getFilePath(Constant.DEVICE_DSTJ);
-            manualShow(cf, Constant.MANUAL_FAIL_SAFE_DIR);
+            string path = getFilePath(Constant.DEVICE_DSTJ);
+            manualShow(path, Constant.MANUAL_FAIL_SAFE_DIR);
         }
 
         #region --- 未使用 ---

@@ -32,9 +32,9 @@ namespace Selrinia.ALTJ.form
 
         public override void dispManual()
         {
-            string cf = getFilePath(ALTJConstant.DEVICE_ALTJ);
+            string path = getFilePath(ALTJConstant.DEVICE_ALTJ);
 
-            manualShow(cf, Constant.MANUAL_CONF);
+            manualShow(path, Constant.MANUAL_CONF);
         }
     }
 }

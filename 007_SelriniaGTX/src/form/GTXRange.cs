@@ -473,8 +473,8 @@ namespace Selrinia.GTX.form
         /// </summary>
         public override void dispManual()
         {
-            string deviceName = this.getFilePath(Constant.DEVICE_GTX);
-            manualShow(deviceName, Constant.MANUAL_RANGE);
+            string path = this.getFilePath(Constant.DEVICE_GTX);
+            manualShow(path, Constant.MANUAL_RANGE);
         }
         /// <summary>
         /// Timerによる関数の実行

@@ -105,8 +105,8 @@ namespace Selrinia.GTX.form
         /// </summary>
         public override void dispManual()
         {
-            String deviceName = this.getFilePath(Constant.DEVICE_GTX);
-            manualShow(deviceName, Constant.MANUAL_REMOTE);
+            String path = this.getFilePath(Constant.DEVICE_GTX);
+            manualShow(path, Constant.MANUAL_REMOTE);
         }
         
         /// <summary>

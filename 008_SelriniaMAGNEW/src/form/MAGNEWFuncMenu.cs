@@ -42,7 +42,7 @@ namespace Selrinia.MAGNEW.form
         {
             // The chapter stays empty when typeMenu_ is none of the three menu types, and
             // manualShow is still called with it.
-            string device = getFilePath(MAGNEWConstant.DEVICE_MAGNEW);
+            string path = getFilePath(MAGNEWConstant.DEVICE_MAGNEW);
             string chapter = "";
             switch ((FuncMenuType)typeMenu_)
             {
@@ -56,7 +56,7 @@ namespace Selrinia.MAGNEW.form
                     chapter = MAGNEWConstant.MANUAL_ALL_FUNC;
                     break;
             }
-            manualShow(device, chapter);
+            manualShow(path, chapter);
         }
 
         /// <summary>

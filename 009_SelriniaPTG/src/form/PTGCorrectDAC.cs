@@ -38,8 +38,8 @@ namespace Selrinia.PTG.form
 
         public override void dispManual()
         {
-            string echm = getFilePath(PTGConstant.DEVICE_PTG);
-            manualShow(echm, Constant.MANUAL_CORRDAC);
+            string path = getFilePath(PTGConstant.DEVICE_PTG);
+            manualShow(path, Constant.MANUAL_CORRDAC);
         }
 
         public override bool designDisplay()

@@ -203,9 +203,9 @@ namespace Selrinia.PTG.form
 
         public override void dispManual()
         {
-            string cf = getFilePath(PTGConstant.DEVICE_PTG);
+            string path = getFilePath(PTGConstant.DEVICE_PTG);
 
-            manualShow(cf, Constant.MANUAL_DECONF);
+            manualShow(path, Constant.MANUAL_DECONF);
         }
 
         private bool fncSend()

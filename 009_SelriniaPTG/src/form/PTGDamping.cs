@@ -291,9 +291,9 @@ namespace Selrinia.PTG.form
 
         public override void dispManual()
         {
-            string cf = getFilePath(PTGConstant.DEVICE_PTG);
+            string path = getFilePath(PTGConstant.DEVICE_PTG);
 
-            base.manualShow(cf, Constant.MANUAL_DAMPING);
+            base.manualShow(path, Constant.MANUAL_DAMPING);
         }
 
         public override int selectChange(int index)

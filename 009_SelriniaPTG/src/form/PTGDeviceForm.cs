@@ -33,9 +33,9 @@ namespace Selrinia.PTG.form
 
         public override void dispManual()
         {
-            string cf = getFilePath(PTGConstant.DEVICE_PTG);
+            string path = getFilePath(PTGConstant.DEVICE_PTG);
 
-            manualShow(cf, Constant.MANUAL_CONF);
+            manualShow(path, Constant.MANUAL_CONF);
         }
     }
 }

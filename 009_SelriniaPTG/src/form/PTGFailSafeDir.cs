@@ -122,8 +122,8 @@ namespace Selrinia.PTG.form
 
         public override void dispManual()
         {
-            string cf = getFilePath(PTGConstant.DEVICE_PTG);
-            manualShow(cf, Constant.MANUAL_FAIL_SAFE_DIR);
+            string path = getFilePath(PTGConstant.DEVICE_PTG);
+            manualShow(path, Constant.MANUAL_FAIL_SAFE_DIR);
         }
 
         #region --- 未使用 ---

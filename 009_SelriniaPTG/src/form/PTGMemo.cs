@@ -309,9 +309,9 @@ namespace Selrinia.PTG.form
         /// </summary>
         public override void dispManual()
         {
-            string prd = getFilePath(PTGConstant.DEVICE_PTG);
+            string path = getFilePath(PTGConstant.DEVICE_PTG);
 
-            manualShow(prd, Constant.MANUAL_MEMO);
+            manualShow(path, Constant.MANUAL_MEMO);
         }
 
 

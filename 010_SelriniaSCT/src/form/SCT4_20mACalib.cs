@@ -43,8 +43,8 @@ namespace Selrinia.SCT.form{
 		/// Opens the 4–20 mA calibration page of the manual for the SCT device type.
 		/// </summary>
 		public override void dispManual(){
-			string sDeviceTypeVersion = getFilePath(SCTConstant.DEVICE_SCT);
-			base.manualShow(sDeviceTypeVersion, SCTConstant.MANUAL_4_20MA_CALIB);
+			string path = getFilePath(SCTConstant.DEVICE_SCT);
+			base.manualShow(path, SCTConstant.MANUAL_4_20MA_CALIB);
 		}
 
 		/// <summary>

@@ -96,8 +96,8 @@ namespace Selrinia.SCT.form{
 
 		//手動表示
 		public override void dispManual(){
-			string sDeviceTypeVersion = getFilePath(SCTConstant.DEVICE_SCT);
-			manualShow(sDeviceTypeVersion, SCTConstant.MANUAL_ADJUSTMENT);
+			string path = getFilePath(SCTConstant.DEVICE_SCT);
+			manualShow(path, SCTConstant.MANUAL_ADJUSTMENT);
 		}
 
 		public override bool collectdata(){

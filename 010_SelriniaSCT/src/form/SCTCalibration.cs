@@ -95,8 +95,8 @@ namespace Selrinia.SCT.form{
 
 		//手動表示
 		public override void dispManual(){
-			string sDeviceTypeVersion = getFilePath(SCTConstant.DEVICE_SCT);
-			manualShow(sDeviceTypeVersion, SCTConstant.MANUAL_CALIBRATION);
+			string path = getFilePath(SCTConstant.DEVICE_SCT);
+			manualShow(path, SCTConstant.MANUAL_CALIBRATION);
 		}
 
 		public override bool collectdata(){

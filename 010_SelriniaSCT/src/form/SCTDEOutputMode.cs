@@ -347,8 +347,8 @@ namespace Selrinia.SCT.form
         /// </summary>
         public override void dispManual()
         {
-            String awkFile = getFilePath(SCTConstant.DEVICE_SCT);
-            base.manualShow(awkFile, SCTConstant.MANUAL_DE_OUTPUT_MODE);
+            String path = getFilePath(SCTConstant.DEVICE_SCT);
+            base.manualShow(path, SCTConstant.MANUAL_DE_OUTPUT_MODE);
         }
 
         /// <summary>

@@ -202,8 +202,8 @@ namespace Selrinia.SCT.form
 		/// </summary>
 		public override void dispManual()
 		{
-			string deviceName = base.getFilePath(SCTConstant.DEVICE_SCT);
-			base.manualShow(deviceName, SCTConstant.MANUAL_SW_VERSION);				// マニュアル表示
+			string path = base.getFilePath(SCTConstant.DEVICE_SCT);
+			base.manualShow(path, SCTConstant.MANUAL_SW_VERSION);				// マニュアル表示
 		}
 
 		private void writeLog()

@@ -378,8 +378,8 @@ namespace Selrinia.SCT.form
 		/// </summary>
 		public override void dispManual()
 		{
-			string deviceName = base.getFilePath(SCTConstant.DEVICE_SCT);
-			base.manualShow(deviceName, SCTConstant.MANUAL_TAG);				// マニュアル表示
+			string path = base.getFilePath(SCTConstant.DEVICE_SCT);
+			base.manualShow(path, SCTConstant.MANUAL_TAG);				// マニュアル表示
 		}
 
 		/// <summary>

@@ -97,8 +97,8 @@ namespace Selrinia.SCT.form
 		/// </summary>
 		public override void dispManual()
 		{
-			string deviceName = base.getFilePath(SCTConstant.DEVICE_SCT);
-			base.manualShow(deviceName, SCTConstant.MANUAL_UNIT_CONF);				// 単位設定
+			string path = base.getFilePath(SCTConstant.DEVICE_SCT);
+			base.manualShow(path, SCTConstant.MANUAL_UNIT_CONF);				// 単位設定
 		}
 		/*画面デザイン*/
 		/// <summary>

@@ -162,8 +162,8 @@ namespace Selrinia.SLX.form
 		/// </summary>
 		public override void dispManual()
 		{
-			string basename = this.getFilePath( Selrinia.Comm.SFCabst.Constant.DEVICE_SLX );
-			this.manualShow(basename, Selrinia.Comm.SFCabst.Constant.MANUAL_CORRECT);
+			string path = this.getFilePath( Selrinia.Comm.SFCabst.Constant.DEVICE_SLX );
+			this.manualShow(path, Selrinia.Comm.SFCabst.Constant.MANUAL_CORRECT);
 		}
 
 

@@ -661,8 +661,8 @@ namespace Selrinia.SLX.form
 		/// マニュアル表示
 		/// </summary>
 		public override void dispManual(){
-			string	type	= getFilePath(Constant.DEVICE_SLX);
-			manualShow(type, Constant.MANUAL_CORRECT);
+			string	path	= getFilePath(Constant.DEVICE_SLX);
+			manualShow(path, Constant.MANUAL_CORRECT);
 		}
 		/// <summary>
 		/// log出力

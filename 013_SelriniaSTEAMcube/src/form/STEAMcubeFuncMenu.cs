@@ -20,7 +20,7 @@ namespace Selrinia.STEAMcube.form {
         /// マニュアルダウンロードを選択した場合の処理。
         /// </summary>
         public override void dispManual() {
-            String pdfName = getFilePath(Constant.DEVICE_STEAMcube);
+            String path = getFilePath(Constant.DEVICE_STEAMcube);
             String pageFlag = "";
 
             // The manual page follows the menu type loaded from the session in designDisplay; any
@@ -47,7 +47,7 @@ namespace Selrinia.STEAMcube.form {
             }
             // The same manual file serves all three menus, and only the page marker differs
             // between them.
-            manualShow(pdfName, pageFlag);
+            manualShow(path, pageFlag);
         }
 
         /// <summary>

@@ -137,8 +137,8 @@ namespace Selrinia.STEAMcube.form {
         /// マニュアルダウンロードを選択した場合の処理。
         /// </summary>
         public override void dispManual() {
-            String pdfName = getFilePath(Constant.DEVICE_STEAMcube);
-            manualShow(pdfName, STEAMcubeConstant.MANUAL_HEIGHT);
+            String path = getFilePath(Constant.DEVICE_STEAMcube);
+            manualShow(path, STEAMcubeConstant.MANUAL_HEIGHT);
         }
 
         public override int btnHome_Click(int index) {
