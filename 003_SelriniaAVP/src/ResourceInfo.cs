@@ -2,7 +2,7 @@ namespace Selrinia.AVP
 {
 	using System;
 	using System.Collections;
-	using SFNComm = Selrinia.Comm.SFCabst;
+	using SFCabst = Selrinia.Comm.SFCabst;
 
 	/// <summary>
 	/// クラス名：リソース情報                                                                 <br />
@@ -32,17 +32,17 @@ namespace Selrinia.AVP
 			string rec_file_name = "";
 
 			//  システムパラメータに保持している言語情報を取得
-			Hashtable prmDictionary = (Hashtable)SFNComm.ApplicationContext.GetInstance().getAttribute(SFNComm.Constant.APPLICATION_SYSPRM);
+			Hashtable prmDictionary = (Hashtable)SFCabst.ApplicationContext.GetInstance().getAttribute(SFCabst.Constant.APPLICATION_SYSPRM);
 			// The cast assumes the language entry is a string and present; a missing entry gives
 			// null and the Equals call below throws.
-			string LangType = (string)prmDictionary[SFNComm.Constant.SYSPRM_LANG];
+			string LangType = (string)prmDictionary[SFCabst.Constant.SYSPRM_LANG];
 			// Only the Japanese and US language codes are matched; any other value falls through
 			// and leaves the name empty.
-			if (LangType.Equals(SFNComm.Constant.PRM_LANG_JP))
+			if (LangType.Equals(SFCabst.Constant.PRM_LANG_JP))
 			{
 				rec_file_name = "Selrinia.AVP.AVPResJpn";		//	日本語の場合
 			}
-			else if (LangType.Equals(SFNComm.Constant.PRM_LANG_US))
+			else if (LangType.Equals(SFCabst.Constant.PRM_LANG_US))
 			{
 				rec_file_name = "Selrinia.AVP.AVPResEng";		//	英語の場合
 			}
