@@ -120,7 +120,7 @@ namespace Selrinia.AVP.form {
 			this.comStack_.showProgress(1);
 			// Progress must be closed whatever the result, so the read result is only stored here
 			// and acted on after closeProgress.
-			if (com_.read_travel_cut_off((bool)true, (byte)1, out retvalue)) {
+			if (com_.read_travel_cut_off(true, (byte)1, out retvalue)) {
 				rtn = true;
 			}
 			this.comStack_.closeProgress();
@@ -141,7 +141,7 @@ namespace Selrinia.AVP.form {
 
 			// 通信
 			comStack_.showProgress(1);
-			if (com_.read_travel_cut_off((bool)true, (byte)1, out retvalue)) {
+			if (com_.read_travel_cut_off(true, (byte)1, out retvalue)) {
 				rtn = true;
 			}
 			comStack_.closeProgress();

@@ -96,7 +96,7 @@ namespace Selrinia.AVP.form
 				// 通信処理
 				comStack_.showProgress(1);
 				ulong retvalue;
-				if (com.read_positioner_conf((bool)true, (byte)1, out retvalue)) {
+				if (com.read_positioner_conf(true, (byte)1, out retvalue)) {
 					rtn = true;
 				}
 				comStack_.closeProgress();
@@ -198,7 +198,7 @@ namespace Selrinia.AVP.form
 			// 通信処理
 			comStack_.showProgress(1);
 			ulong retvalue;
-			if (com.read_positioner_conf((bool)true, (byte)1, out retvalue)) {
+			if (com.read_positioner_conf(true, (byte)1, out retvalue)) {
 				rtn = true;
 			}
 			comStack_.closeProgress();

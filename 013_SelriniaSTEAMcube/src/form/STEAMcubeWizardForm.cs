@@ -91,9 +91,9 @@ namespace Selrinia.STEAMcube.form
 			{
 				// Eight rows of 4 labels each gives 32 labels. All start with the first flag false
 				// and empty text.
-				sc.LabelList[i] = new STEAMcubeForm.ColControl((Boolean) false, (Boolean) true, 
+				sc.LabelList[i] = new STEAMcubeForm.ColControl(false, true, 
 					(int) 0, "", (int) 0, (string[]) null, 
-					(Boolean) false, "1", "", "",
+					false, "1", "", "",
 					"", "", (float) 0.0);
 			}
 			
@@ -106,9 +106,9 @@ namespace Selrinia.STEAMcube.form
 			for (int i = 0; i < sc.PullDownList.Length; i++)
 			{
 				// Eight rows of 2 combo boxes each gives 16, with no list items yet.
-				sc.PullDownList[i] = new STEAMcubeForm.ColControl((Boolean) false, (Boolean) true,
+				sc.PullDownList[i] = new STEAMcubeForm.ColControl(false, true,
 					(int) 0, "", (int) 0, (string[]) null, 
-					(Boolean) false, "1", "", "",
+					false, "1", "", "",
 					"", "", (float) 0.0);
 			}
 
@@ -122,9 +122,9 @@ namespace Selrinia.STEAMcube.form
 			{
 				// One text box per row gives 8. Text boxes differ from labels and combos only in
 				// the third argument, 2.
-				sc.TextBoxList[i] = new STEAMcubeForm.ColControl((Boolean) false, (Boolean) true,
+				sc.TextBoxList[i] = new STEAMcubeForm.ColControl(false, true,
 					(int) 2, "", (int) 0, (string[]) null, 
-					(Boolean) false, "1", "", "",
+					false, "1", "", "",
 					"", "", (float) 0.0);
 			}
 
@@ -134,9 +134,9 @@ namespace Selrinia.STEAMcube.form
 			for (int i = 0; i < sc.ButtonList.Length; i++)
 			{
 				// Two buttons per page, independent of the eight-row layout.
-				sc.ButtonList[i] = new STEAMcubeForm.ColControl((Boolean) false, (Boolean) true,
+				sc.ButtonList[i] = new STEAMcubeForm.ColControl(false, true,
 					(int) 0, "", (int) 0, (string[]) null, 
-					(Boolean) false, "1", "", "",
+					false, "1", "", "",
 					"", "", (float) 0.0);
 			}
 			// The page is returned blank. Subclasses replace or adjust entries by index, so they
