@@ -55,22 +55,22 @@ namespace Selrinia.SCT
 
                     // The three screen buttons form a column at x 40, 168 wide, on a 24 px pitch
                     // (y 5, 29, 53), so each 20 px button leaves a 4 px gap.
-                    this.btnAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnAdjustment1.Location = new System.Drawing.Point(40, 5);
                     this.btnAdjustment1.Size = new System.Drawing.Size(168, 20);
                     this.btnAdjustment1.Click += new System.EventHandler(this.btnAdjustment1_Click);
 
-                    this.btnAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnAdjustment2.Location = new System.Drawing.Point(40, 29);
                     this.btnAdjustment2.Size = new System.Drawing.Size(168, 20);
                     this.btnAdjustment2.Click += new System.EventHandler(this.btnAdjustment2_Click);
 
-                    this.btnAdjustment3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnAdjustment3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnAdjustment3.Location = new System.Drawing.Point(40, 53);
                     this.btnAdjustment3.Size = new System.Drawing.Size(168, 20);
                     this.btnAdjustment3.Click += new System.EventHandler(this.btnAdjustment3_Click);
 
-                    this.btnComAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // The command buttons run along the bottom row at y 172, in 60 px slots at x
                     // 0, 60, 120 and 180 across the 240 px width. This screen uses only the first
                     // and last slot.
@@ -78,7 +78,7 @@ namespace Selrinia.SCT
                     this.btnComAdjustment1.Size = new System.Drawing.Size(60, 24);
                     this.btnComAdjustment1.Click += new System.EventHandler(this.btnComAdjustment1_Click);
 
-                    this.btnComAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComAdjustment2.Location = new System.Drawing.Point(180, 172);
                     this.btnComAdjustment2.Size = new System.Drawing.Size(60, 24);
                     this.btnComAdjustment2.Click += new System.EventHandler(this.btnComAdjustment2_Click);
@@ -146,12 +146,12 @@ namespace Selrinia.SCT
 
                     // The two screen buttons reuse the top rows of the adjustment layout (x 40, y
                     // 5 and 29). That leaves rows from y 80 for the value grid.
-                    this.btnDPAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnDPAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnDPAdjustment1.Location = new System.Drawing.Point(40, 5);
                     this.btnDPAdjustment1.Size = new System.Drawing.Size(168, 20);
                     this.btnDPAdjustment1.Click += new System.EventHandler(this.btnDPAdjustment1_Click);
 
-                    this.btnDPAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnDPAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnDPAdjustment2.Location = new System.Drawing.Point(40, 29);
                     this.btnDPAdjustment2.Size = new System.Drawing.Size(168, 20);
                     this.btnDPAdjustment2.Click += new System.EventHandler(this.btnDPAdjustment2_Click);
@@ -159,63 +159,63 @@ namespace Selrinia.SCT
                     // The labels form a 3 × 3 grid. The columns start at x 0, 80 and 168 and the
                     // rows at y 80, 104 and 128, 24 px apart. The middle column is right-aligned
                     // so the numbers line up.
-                    this.lblDPAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDPAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDPAdjustment1.Location = new System.Drawing.Point(0, 80);
                     this.lblDPAdjustment1.Size = new System.Drawing.Size(80, 16);
 
                     // This label alone drops to 8 pt when the OS language matches the US constant,
                     // and it is also 2 px wider than its neighbours (82 instead of 80). Both
                     // changes help its longer text fit in the first column.
-                    this.lblDPAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", Constant.PRM_LANG_US.Equals(StringUtil.GetOsLanguage()) ? 8 : 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDPAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", Constant.PRM_LANG_US.Equals(StringUtil.GetOsLanguage()) ? 8 : 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDPAdjustment2.Location = new System.Drawing.Point(0, 104);
                     this.lblDPAdjustment2.Size = new System.Drawing.Size(82, 16);
 
-                    this.lblDPAdjustment3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDPAdjustment3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDPAdjustment3.Location = new System.Drawing.Point(0, 128);
                     this.lblDPAdjustment3.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDPAdjustment4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDPAdjustment4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // Right alignment on the middle column keeps values of different lengths flush
                     // against the unit column that starts at x 168.
                     this.lblDPAdjustment4.Location = new System.Drawing.Point(80, 80);
                     this.lblDPAdjustment4.Size = new System.Drawing.Size(80, 16);
                     this.lblDPAdjustment4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblDPAdjustment5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDPAdjustment5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDPAdjustment5.Location = new System.Drawing.Point(80, 104);
                     this.lblDPAdjustment5.Size = new System.Drawing.Size(80, 16);
                     this.lblDPAdjustment5.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblDPAdjustment6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDPAdjustment6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDPAdjustment6.Location = new System.Drawing.Point(80, 128);
                     this.lblDPAdjustment6.Size = new System.Drawing.Size(80, 16);
                     this.lblDPAdjustment6.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblDPAdjustment7.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDPAdjustment7.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDPAdjustment7.Location = new System.Drawing.Point(168, 80);
                     this.lblDPAdjustment7.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDPAdjustment8.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDPAdjustment8.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDPAdjustment8.Location = new System.Drawing.Point(168, 104);
                     this.lblDPAdjustment8.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDPAdjustment9.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDPAdjustment9.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDPAdjustment9.Location = new System.Drawing.Point(168, 128);
                     this.lblDPAdjustment9.Size = new System.Drawing.Size(80, 16);
 
-                    this.btnComDPAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComDPAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // Three command buttons fill slots 0, 60 and 180 of the bottom row, and the
                     // 120 slot stays empty.
                     this.btnComDPAdjustment1.Location = new System.Drawing.Point(0, 172);
                     this.btnComDPAdjustment1.Size = new System.Drawing.Size(60, 24);
                     this.btnComDPAdjustment1.Click += new System.EventHandler(this.btnComDPAdjustment1_Click);
 
-                    this.btnComDPAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComDPAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComDPAdjustment2.Location = new System.Drawing.Point(60, 172);
                     this.btnComDPAdjustment2.Size = new System.Drawing.Size(60, 24);
                     this.btnComDPAdjustment2.Click += new System.EventHandler(this.btnComDPAdjustment2_Click);
 
-                    this.btnComDPAdjustment3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComDPAdjustment3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComDPAdjustment3.Location = new System.Drawing.Point(180, 172);
                     this.btnComDPAdjustment3.Size = new System.Drawing.Size(60, 24);
                     this.btnComDPAdjustment3.Click += new System.EventHandler(this.btnComDPAdjustment3_Click);
@@ -299,46 +299,46 @@ namespace Selrinia.SCT
                     this.pnlPPAdjustment.Controls.Add(this.btnComPPAdjustment4);
                     this.pnlPPAdjustment.Controls.Add(this.cmbPPAdjustment);
 
-                    this.btnPPAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnPPAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnPPAdjustment1.Location = new System.Drawing.Point(40, 5);
                     this.btnPPAdjustment1.Size = new System.Drawing.Size(168, 20);
                     this.btnPPAdjustment1.Click += new System.EventHandler(this.btnPPAdjustment1_Click);
 
-                    this.btnPPAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnPPAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnPPAdjustment2.Location = new System.Drawing.Point(40, 29);
                     this.btnPPAdjustment2.Size = new System.Drawing.Size(168, 20);
                     this.btnPPAdjustment2.Click += new System.EventHandler(this.btnPPAdjustment2_Click);
 
-                    this.lblPPAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPPAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPPAdjustment1.Location = new System.Drawing.Point(0, 80);
                     this.lblPPAdjustment1.Size = new System.Drawing.Size(80, 16);
 
                     // This label shrinks to 8 pt when the OS language matches the US constant, the
                     // same rule the other screens apply to their second- or third-row label.
-                    this.lblPPAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", Constant.PRM_LANG_US.Equals(StringUtil.GetOsLanguage()) ? 8 : 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPPAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", Constant.PRM_LANG_US.Equals(StringUtil.GetOsLanguage()) ? 8 : 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPPAdjustment2.Location = new System.Drawing.Point(0, 104);
                     this.lblPPAdjustment2.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblPPAdjustment3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPPAdjustment3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPPAdjustment3.Location = new System.Drawing.Point(0, 128);
                     this.lblPPAdjustment3.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblPPAdjustment4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPPAdjustment4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // The value label sits in the middle column of the third row, because the
                     // first two rows of that column hold the input text boxes.
                     this.lblPPAdjustment4.Location = new System.Drawing.Point(80, 128);
                     this.lblPPAdjustment4.Size = new System.Drawing.Size(80, 16);
                     this.lblPPAdjustment4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblPPAdjustment5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPPAdjustment5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPPAdjustment5.Location = new System.Drawing.Point(168, 104);
                     this.lblPPAdjustment5.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblPPAdjustment6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPPAdjustment6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPPAdjustment6.Location = new System.Drawing.Point(168, 128);
                     this.lblPPAdjustment6.Size = new System.Drawing.Size(80, 16);
 
-                    this.textBoxPPAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.textBoxPPAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // Each text box is 4 px above its row's label (y 76 against 80, and 100
                     // against 104). Its 20 px height then covers the label's 16 px row.
                     this.textBoxPPAdjustment1.Location = new System.Drawing.Point(80, 76);
@@ -352,7 +352,7 @@ namespace Selrinia.SCT
                     this.textBoxPPAdjustment1.LostFocus += new System.EventHandler(this.textBoxPPAdjustment1_LostFocus);
                     this.textBoxPPAdjustment1.GotFocus += new System.EventHandler(this.textBoxPPAdjustment1_GotFocus);
 
-                    this.textBoxPPAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.textBoxPPAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.textBoxPPAdjustment2.Location = new System.Drawing.Point(80, 100);
                     this.textBoxPPAdjustment2.Size = new System.Drawing.Size(80, 20);
                     this.textBoxPPAdjustment2.Text = "";
@@ -361,22 +361,22 @@ namespace Selrinia.SCT
                     this.textBoxPPAdjustment2.GotFocus += new System.EventHandler(this.textBoxPPAdjustment2_GotFocus);
 
                     // The four command buttons use every 60 px slot along the bottom row.
-                    this.btnComPPAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComPPAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComPPAdjustment1.Location = new System.Drawing.Point(0, 172);
                     this.btnComPPAdjustment1.Size = new System.Drawing.Size(60, 24);
                     this.btnComPPAdjustment1.Click += new System.EventHandler(this.btnComPPAdjustment1_Click);
 
-                    this.btnComPPAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComPPAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComPPAdjustment2.Location = new System.Drawing.Point(60, 172);
                     this.btnComPPAdjustment2.Size = new System.Drawing.Size(60, 24);
                     this.btnComPPAdjustment2.Click += new System.EventHandler(this.btnComPPAdjustment2_Click);
 
-                    this.btnComPPAdjustment3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComPPAdjustment3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComPPAdjustment3.Location = new System.Drawing.Point(120, 172);
                     this.btnComPPAdjustment3.Size = new System.Drawing.Size(60, 24);
                     this.btnComPPAdjustment3.Click += new System.EventHandler(this.btnComPPAdjustment3_Click);
 
-                    this.btnComPPAdjustment4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComPPAdjustment4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComPPAdjustment4.Location = new System.Drawing.Point(180, 172);
                     this.btnComPPAdjustment4.Size = new System.Drawing.Size(60, 24);
                     this.btnComPPAdjustment4.Click += new System.EventHandler(this.btnComPPAdjustment4_Click); 
@@ -386,11 +386,11 @@ namespace Selrinia.SCT
                     // non-Japanese entries fit in the 72 px width.
                     if (Constant.PRM_LANG_JP.Equals(StringUtil.GetOsLanguage()))
                     {
-                        this.cmbPPAdjustment.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                        this.cmbPPAdjustment.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     }
                     else
                     {
-                        this.cmbPPAdjustment.Font = new System.Drawing.Font("ＭＳ ゴシック", 7, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                        this.cmbPPAdjustment.Font = new System.Drawing.Font("ＭＳ ゴシック", 7, System.Drawing.FontStyle.Regular);
                     }
                     
                     // The combo box sits in the right column beside the first text box (y 76), 72
@@ -484,57 +484,57 @@ namespace Selrinia.SCT
                     this.pnlPTAdjustment.Controls.Add(this.btnComPTAdjustment4);
                     this.pnlPTAdjustment.Controls.Add(this.cmbPTAdjustment);
 
-                    this.btnPTAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnPTAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnPTAdjustment1.Location = new System.Drawing.Point(40, 5);
                     this.btnPTAdjustment1.Size = new System.Drawing.Size(168, 20);
                     this.btnPTAdjustment1.Click += new System.EventHandler(this.btnPTAdjustment1_Click);
 
-                    this.btnPTAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnPTAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnPTAdjustment2.Location = new System.Drawing.Point(40, 29);
                     this.btnPTAdjustment2.Size = new System.Drawing.Size(168, 20);
                     this.btnPTAdjustment2.Click += new System.EventHandler(this.btnPTAdjustment2_Click);
 
-                    this.lblPTAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPTAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPTAdjustment1.Location = new System.Drawing.Point(0, 80);
                     this.lblPTAdjustment1.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblPTAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPTAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPTAdjustment2.Location = new System.Drawing.Point(0, 104);
                     this.lblPTAdjustment2.Size = new System.Drawing.Size(80, 16);
 
                     // On this screen the font rule falls on the third label rather than the
                     // second, because the text boxes occupy rows 2 and 3 of the middle column.
-                    this.lblPTAdjustment3.Font = new System.Drawing.Font("ＭＳ ゴシック", Constant.PRM_LANG_US.Equals(StringUtil.GetOsLanguage()) ? 8 : 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPTAdjustment3.Font = new System.Drawing.Font("ＭＳ ゴシック", Constant.PRM_LANG_US.Equals(StringUtil.GetOsLanguage()) ? 8 : 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPTAdjustment3.Location = new System.Drawing.Point(0, 128);
                     this.lblPTAdjustment3.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblPTAdjustment4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPTAdjustment4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // This screen uses four label rows (y 80 to 152). The fourth row ends at y
                     // 168, just above the command row at 172.
                     this.lblPTAdjustment4.Location = new System.Drawing.Point(0, 152);
                     this.lblPTAdjustment4.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblPTAdjustment5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPTAdjustment5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPTAdjustment5.Location = new System.Drawing.Point(80, 80);
                     this.lblPTAdjustment5.Size = new System.Drawing.Size(80, 16);
                     this.lblPTAdjustment5.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblPTAdjustment6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPTAdjustment6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // The second middle-column label is on row 4. Rows 2 and 3 of that column are
                     // taken by the text boxes at y 100 and 124.
                     this.lblPTAdjustment6.Location = new System.Drawing.Point(80, 152);
                     this.lblPTAdjustment6.Size = new System.Drawing.Size(80, 16);
                     this.lblPTAdjustment6.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblPTAdjustment7.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPTAdjustment7.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPTAdjustment7.Location = new System.Drawing.Point(168, 128);
                     this.lblPTAdjustment7.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblPTAdjustment8.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPTAdjustment8.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPTAdjustment8.Location = new System.Drawing.Point(168, 152);
                     this.lblPTAdjustment8.Size = new System.Drawing.Size(80, 16);
 
-                    this.textBoxPTAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.textBoxPTAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // The text boxes sit on rows 2 and 3 (y 100 and 124), one row lower than on
                     // the P/P screen.
                     this.textBoxPTAdjustment1.Location = new System.Drawing.Point(80, 100);
@@ -544,7 +544,7 @@ namespace Selrinia.SCT
                     this.textBoxPTAdjustment1.LostFocus += new System.EventHandler(this.textBoxPTAdjustment1_LostFocus);
                     this.textBoxPTAdjustment1.GotFocus += new System.EventHandler(this.textBoxPTAdjustment1_GotFocus);
 
-                    this.textBoxPTAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.textBoxPTAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.textBoxPTAdjustment2.Location = new System.Drawing.Point(80, 124);
                     this.textBoxPTAdjustment2.Size = new System.Drawing.Size(80, 20);
                     this.textBoxPTAdjustment2.Text = "";
@@ -552,22 +552,22 @@ namespace Selrinia.SCT
                     this.textBoxPTAdjustment2.LostFocus += new System.EventHandler(this.textBoxPTAdjustment2_LostFocus);
                     this.textBoxPTAdjustment2.GotFocus += new System.EventHandler(this.textBoxPTAdjustment2_GotFocus);
 
-                    this.btnComPTAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComPTAdjustment1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComPTAdjustment1.Location = new System.Drawing.Point(0, 172);
                     this.btnComPTAdjustment1.Size = new System.Drawing.Size(60, 24);
                     this.btnComPTAdjustment1.Click += new System.EventHandler(this.btnComPTAdjustment1_Click);
 
-                    this.btnComPTAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComPTAdjustment2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComPTAdjustment2.Location = new System.Drawing.Point(60, 172);
                     this.btnComPTAdjustment2.Size = new System.Drawing.Size(60, 24);
                     this.btnComPTAdjustment2.Click += new System.EventHandler(this.btnComPTAdjustment2_Click);
 
-                    this.btnComPTAdjustment3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComPTAdjustment3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComPTAdjustment3.Location = new System.Drawing.Point(120, 172);
                     this.btnComPTAdjustment3.Size = new System.Drawing.Size(60, 24);
                     this.btnComPTAdjustment3.Click += new System.EventHandler(this.btnComPTAdjustment3_Click);
 
-                    this.btnComPTAdjustment4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComPTAdjustment4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComPTAdjustment4.Location = new System.Drawing.Point(180, 172);
                     this.btnComPTAdjustment4.Size = new System.Drawing.Size(60, 24);
                     this.btnComPTAdjustment4.Click += new System.EventHandler(this.btnComPTAdjustment4_Click); 
@@ -633,27 +633,27 @@ namespace Selrinia.SCT
                     this.pnlCalibration.Controls.Add(this.btnComCalibration1);
                     this.pnlCalibration.Controls.Add(this.btnComCalibration2);
                     
-                    this.btnCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnCalibration1.Location = new System.Drawing.Point(40, 5);
                     this.btnCalibration1.Size = new System.Drawing.Size(168, 20);
                     this.btnCalibration1.Click += new System.EventHandler(this.btnCalibration1_Click);
 
-                    this.btnCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnCalibration2.Location = new System.Drawing.Point(40, 29);
                     this.btnCalibration2.Size = new System.Drawing.Size(168, 20);
                     this.btnCalibration2.Click += new System.EventHandler(this.btnCalibration2_Click);
 
-                    this.btnCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnCalibration3.Location = new System.Drawing.Point(40, 53);
                     this.btnCalibration3.Size = new System.Drawing.Size(168, 20);
                     this.btnCalibration3.Click += new System.EventHandler(this.btnCalibration3_Click);
 
-                    this.btnComCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComCalibration1.Location = new System.Drawing.Point(0, 172);
                     this.btnComCalibration1.Size = new System.Drawing.Size(60, 24);
                     this.btnComCalibration1.Click += new System.EventHandler(this.btnComCalibration1_Click);
 
-                    this.btnComCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // This screen uses only slot 0 and slot 180 of the bottom row.
                     this.btnComCalibration2.Location = new System.Drawing.Point(180, 172);
                     this.btnComCalibration2.Size = new System.Drawing.Size(60, 24);
@@ -721,29 +721,29 @@ namespace Selrinia.SCT
                     this.pnlDPCalibration.Controls.Add(this.btnComDPCalibration2);
                     this.pnlDPCalibration.Controls.Add(this.btnComDPCalibration3);
 
-                    this.btnDPCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnDPCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnDPCalibration1.Location = new System.Drawing.Point(40, 5);
                     this.btnDPCalibration1.Size = new System.Drawing.Size(168, 20);
                     this.btnDPCalibration1.Click += new System.EventHandler(this.btnDPCalibration1_Click);
 
-                    this.btnDPCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnDPCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnDPCalibration2.Location = new System.Drawing.Point(40, 29);
                     this.btnDPCalibration2.Size = new System.Drawing.Size(168, 20);
                     this.btnDPCalibration2.Click += new System.EventHandler(this.btnDPCalibration2_Click);
 
-                    this.btnDPCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnDPCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnDPCalibration3.Location = new System.Drawing.Point(40, 53);
                     this.btnDPCalibration3.Size = new System.Drawing.Size(168, 20);
                     this.btnDPCalibration3.Click += new System.EventHandler(this.btnDPCalibration3_Click);
 
-                    this.btnDPCalibration4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnDPCalibration4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // The fourth screen button at y 77 fills the row that the adjustment screens
                     // leave for labels.
                     this.btnDPCalibration4.Location = new System.Drawing.Point(40, 77);
                     this.btnDPCalibration4.Size = new System.Drawing.Size(168, 20);
                     this.btnDPCalibration4.Click += new System.EventHandler(this.btnDPCalibration4_Click);
 
-                    this.lblDPCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDPCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // The grid rows are y 104, 128 and 152. The last row ends at 168, 4 px above
                     // the command row.
                     this.lblDPCalibration1.Location = new System.Drawing.Point(0, 104);
@@ -751,52 +751,52 @@ namespace Selrinia.SCT
 
                     // This label drops to 8 pt under the US language constant and is 82 px wide,
                     // the same treatment as on the DP adjustment screen.
-                    this.lblDPCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", Constant.PRM_LANG_US.Equals(StringUtil.GetOsLanguage()) ? 8 : 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDPCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", Constant.PRM_LANG_US.Equals(StringUtil.GetOsLanguage()) ? 8 : 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDPCalibration2.Location = new System.Drawing.Point(0, 128);
                     this.lblDPCalibration2.Size = new System.Drawing.Size(82, 16);
 
-                    this.lblDPCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDPCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDPCalibration3.Location = new System.Drawing.Point(0, 152);
                     this.lblDPCalibration3.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDPCalibration4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDPCalibration4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDPCalibration4.Location = new System.Drawing.Point(80, 104);
                     this.lblDPCalibration4.Size = new System.Drawing.Size(80, 16);
                     this.lblDPCalibration4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblDPCalibration5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDPCalibration5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDPCalibration5.Location = new System.Drawing.Point(80, 128);
                     this.lblDPCalibration5.Size = new System.Drawing.Size(80, 16);
                     this.lblDPCalibration5.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblDPCalibration6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDPCalibration6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDPCalibration6.Location = new System.Drawing.Point(80, 152);
                     this.lblDPCalibration6.Size = new System.Drawing.Size(80, 16);
                     this.lblDPCalibration6.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblDPCalibration7.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDPCalibration7.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDPCalibration7.Location = new System.Drawing.Point(168, 104);
                     this.lblDPCalibration7.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDPCalibration8.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDPCalibration8.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDPCalibration8.Location = new System.Drawing.Point(168, 128);
                     this.lblDPCalibration8.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDPCalibration9.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDPCalibration9.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDPCalibration9.Location = new System.Drawing.Point(168, 152);
                     this.lblDPCalibration9.Size = new System.Drawing.Size(80, 16);
 
-                    this.btnComDPCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComDPCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComDPCalibration1.Location = new System.Drawing.Point(0, 172);
                     this.btnComDPCalibration1.Size = new System.Drawing.Size(60, 24);
                     this.btnComDPCalibration1.Click += new System.EventHandler(this.btnComDPCalibration1_Click);
 
-                    this.btnComDPCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComDPCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComDPCalibration2.Location = new System.Drawing.Point(60, 172);
                     this.btnComDPCalibration2.Size = new System.Drawing.Size(60, 24);
                     this.btnComDPCalibration2.Click += new System.EventHandler(this.btnComDPCalibration2_Click);
 
-                    this.btnComDPCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComDPCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // Three command buttons fill slots 0, 60 and 180, and slot 120 stays empty.
                     this.btnComDPCalibration3.Location = new System.Drawing.Point(180, 172);
                     this.btnComDPCalibration3.Size = new System.Drawing.Size(60, 24);
@@ -877,79 +877,79 @@ namespace Selrinia.SCT
                     this.pnlPPCalibration.Controls.Add(this.btnComPPCalibration2);
                     this.pnlPPCalibration.Controls.Add(this.btnComPPCalibration3);
 
-                    this.btnPPCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnPPCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnPPCalibration1.Location = new System.Drawing.Point(40, 5);
                     this.btnPPCalibration1.Size = new System.Drawing.Size(168, 20);
                     this.btnPPCalibration1.Click += new System.EventHandler(this.btnPPCalibration1_Click);
 
-                    this.btnPPCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnPPCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnPPCalibration2.Location = new System.Drawing.Point(40, 29);
                     this.btnPPCalibration2.Size = new System.Drawing.Size(168, 20);
                     this.btnPPCalibration2.Click += new System.EventHandler(this.btnPPCalibration2_Click);
 
-                    this.btnPPCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnPPCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnPPCalibration3.Location = new System.Drawing.Point(40, 53);
                     this.btnPPCalibration3.Size = new System.Drawing.Size(168, 20);
                     this.btnPPCalibration3.Click += new System.EventHandler(this.btnPPCalibration3_Click);
 
-                    this.btnPPCalibration4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnPPCalibration4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnPPCalibration4.Location = new System.Drawing.Point(40, 77);
                     this.btnPPCalibration4.Size = new System.Drawing.Size(168, 20);
                     this.btnPPCalibration4.Click += new System.EventHandler(this.btnPPCalibration4_Click);
 
-                    this.lblPPCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPPCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // This uses the same grid as DP calibration (rows y 104, 128 and 152). Here
                     // the second label keeps the standard 80 px width.
                     this.lblPPCalibration1.Location = new System.Drawing.Point(0, 104);
                     this.lblPPCalibration1.Size = new System.Drawing.Size(80, 16);
 
                     // The 8 pt font is used only when the OS language matches the US constant.
-                    this.lblPPCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", Constant.PRM_LANG_US.Equals(StringUtil.GetOsLanguage()) ? 8 : 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPPCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", Constant.PRM_LANG_US.Equals(StringUtil.GetOsLanguage()) ? 8 : 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPPCalibration2.Location = new System.Drawing.Point(0, 128);
                     this.lblPPCalibration2.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblPPCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPPCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPPCalibration3.Location = new System.Drawing.Point(0, 152);
                     this.lblPPCalibration3.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblPPCalibration4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPPCalibration4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPPCalibration4.Location = new System.Drawing.Point(80, 104);
                     this.lblPPCalibration4.Size = new System.Drawing.Size(80, 16);
                     this.lblPPCalibration4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblPPCalibration5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPPCalibration5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPPCalibration5.Location = new System.Drawing.Point(80, 128);
                     this.lblPPCalibration5.Size = new System.Drawing.Size(80, 16);
                     this.lblPPCalibration5.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblPPCalibration6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPPCalibration6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPPCalibration6.Location = new System.Drawing.Point(80, 152);
                     this.lblPPCalibration6.Size = new System.Drawing.Size(80, 16);
                     this.lblPPCalibration6.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblPPCalibration7.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPPCalibration7.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPPCalibration7.Location = new System.Drawing.Point(168, 104);
                     this.lblPPCalibration7.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblPPCalibration8.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPPCalibration8.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPPCalibration8.Location = new System.Drawing.Point(168, 128);
                     this.lblPPCalibration8.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblPPCalibration9.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPPCalibration9.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPPCalibration9.Location = new System.Drawing.Point(168, 152);
                     this.lblPPCalibration9.Size = new System.Drawing.Size(80, 16);
 
-                    this.btnComPPCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComPPCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComPPCalibration1.Location = new System.Drawing.Point(0, 172);
                     this.btnComPPCalibration1.Size = new System.Drawing.Size(60, 24);
                     this.btnComPPCalibration1.Click += new System.EventHandler(this.btnComPPCalibration1_Click);
 
-                    this.btnComPPCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComPPCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComPPCalibration2.Location = new System.Drawing.Point(60, 172);
                     this.btnComPPCalibration2.Size = new System.Drawing.Size(60, 24);
                     this.btnComPPCalibration2.Click += new System.EventHandler(this.btnComPPCalibration2_Click);
 
-                    this.btnComPPCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComPPCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComPPCalibration3.Location = new System.Drawing.Point(180, 172);
                     this.btnComPPCalibration3.Size = new System.Drawing.Size(60, 24);
                     this.btnComPPCalibration3.Click += new System.EventHandler(this.btnComPPCalibration3_Click);
@@ -1032,86 +1032,86 @@ namespace Selrinia.SCT
                     this.pnlPTCalibration.Controls.Add(this.btnComPTCalibration2);
                     this.pnlPTCalibration.Controls.Add(this.btnComPTCalibration3);
 
-                    this.btnPTCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnPTCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnPTCalibration1.Location = new System.Drawing.Point(40, 5);
                     this.btnPTCalibration1.Size = new System.Drawing.Size(168, 20);
                     this.btnPTCalibration1.Click += new System.EventHandler(this.btnPTCalibration1_Click);
 
-                    this.btnPTCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnPTCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnPTCalibration2.Location = new System.Drawing.Point(40, 29);
                     this.btnPTCalibration2.Size = new System.Drawing.Size(168, 20);
                     this.btnPTCalibration2.Click += new System.EventHandler(this.btnPTCalibration2_Click);
 
-                    this.btnPTCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnPTCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnPTCalibration3.Location = new System.Drawing.Point(40, 53);
                     this.btnPTCalibration3.Size = new System.Drawing.Size(168, 20);
                     this.btnPTCalibration3.Click += new System.EventHandler(this.btnPTCalibration3_Click);
 
-                    this.lblPTCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPTCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // With only three screen buttons, the grid starts at y 80 and runs four rows
                     // down to 152.
                     this.lblPTCalibration1.Location = new System.Drawing.Point(0, 80);
                     this.lblPTCalibration1.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblPTCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPTCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPTCalibration2.Location = new System.Drawing.Point(0, 104);
                     this.lblPTCalibration2.Size = new System.Drawing.Size(80, 16);
 
                     // The third label is the one that gets the 8 pt US-language font on this
                     // screen.
-                    this.lblPTCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", Constant.PRM_LANG_US.Equals(StringUtil.GetOsLanguage()) ? 8 : 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPTCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", Constant.PRM_LANG_US.Equals(StringUtil.GetOsLanguage()) ? 8 : 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPTCalibration3.Location = new System.Drawing.Point(0, 128);
                     this.lblPTCalibration3.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblPTCalibration4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPTCalibration4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPTCalibration4.Location = new System.Drawing.Point(0, 152);
                     this.lblPTCalibration4.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblPTCalibration5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPTCalibration5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPTCalibration5.Location = new System.Drawing.Point(80, 80);
                     this.lblPTCalibration5.Size = new System.Drawing.Size(80, 16);
                     this.lblPTCalibration5.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblPTCalibration6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPTCalibration6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPTCalibration6.Location = new System.Drawing.Point(80, 104);
                     this.lblPTCalibration6.Size = new System.Drawing.Size(80, 16);
                     this.lblPTCalibration6.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblPTCalibration7.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPTCalibration7.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPTCalibration7.Location = new System.Drawing.Point(80, 128);
                     this.lblPTCalibration7.Size = new System.Drawing.Size(80, 16);
                     this.lblPTCalibration7.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblPTCalibration8.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPTCalibration8.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPTCalibration8.Location = new System.Drawing.Point(80, 152);
                     this.lblPTCalibration8.Size = new System.Drawing.Size(80, 16);
                     this.lblPTCalibration8.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblPTCalibration9.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPTCalibration9.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // The right column starts at row 2 (y 104), so row 1 has no label in that
                     // column.
                     this.lblPTCalibration9.Location = new System.Drawing.Point(168, 104);
                     this.lblPTCalibration9.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblPTCalibration10.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPTCalibration10.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPTCalibration10.Location = new System.Drawing.Point(168, 128);
                     this.lblPTCalibration10.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblPTCalibration11.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblPTCalibration11.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblPTCalibration11.Location = new System.Drawing.Point(168, 152);
                     this.lblPTCalibration11.Size = new System.Drawing.Size(80, 16);
 
-                    this.btnComPTCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComPTCalibration1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComPTCalibration1.Location = new System.Drawing.Point(0, 172);
                     this.btnComPTCalibration1.Size = new System.Drawing.Size(60, 24);
                     this.btnComPTCalibration1.Click += new System.EventHandler(this.btnComPTCalibration1_Click);
 
-                    this.btnComPTCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComPTCalibration2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComPTCalibration2.Location = new System.Drawing.Point(60, 172);
                     this.btnComPTCalibration2.Size = new System.Drawing.Size(60, 24);
                     this.btnComPTCalibration2.Click += new System.EventHandler(this.btnComPTCalibration2_Click);
 
-                    this.btnComPTCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComPTCalibration3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComPTCalibration3.Location = new System.Drawing.Point(180, 172);
                     this.btnComPTCalibration3.Size = new System.Drawing.Size(60, 24);
                     this.btnComPTCalibration3.Click += new System.EventHandler(this.btnComPTCalibration3_Click);
@@ -1205,37 +1205,37 @@ namespace Selrinia.SCT
                     this.pnlCompensate.Controls.Add(this.btnComCompensate3);
                     this.pnlCompensate.Controls.Add(this.btnComCompensate4);
 
-                    this.lblCompensate1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblCompensate1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // The first column has seven label rows, 24 px apart from y 8 to 152. The
                     // eighth label sits beside the last one in the middle column.
                     this.lblCompensate1.Location = new System.Drawing.Point(0, 8);
                     this.lblCompensate1.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblCompensate2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblCompensate2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblCompensate2.Location = new System.Drawing.Point(0, 32);
                     this.lblCompensate2.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblCompensate3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblCompensate3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblCompensate3.Location = new System.Drawing.Point(0, 56);
                     this.lblCompensate3.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblCompensate4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblCompensate4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblCompensate4.Location = new System.Drawing.Point(0, 80);
                     this.lblCompensate4.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblCompensate5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblCompensate5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblCompensate5.Location = new System.Drawing.Point(0, 104);
                     this.lblCompensate5.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblCompensate6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblCompensate6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblCompensate6.Location = new System.Drawing.Point(0, 128);
                     this.lblCompensate6.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblCompensate7.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblCompensate7.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblCompensate7.Location = new System.Drawing.Point(0, 152);
                     this.lblCompensate7.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblCompensate8.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblCompensate8.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblCompensate8.Location = new System.Drawing.Point(80, 152);
                     this.lblCompensate8.Size = new System.Drawing.Size(80, 16);
                     this.lblCompensate8.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1277,7 +1277,7 @@ namespace Selrinia.SCT
                     this.cmbCompensate6.Visible = true;
                     this.cmbCompensate6.SelectedIndexChanged += new System.EventHandler(this.cmbCompensate6_SelectedIndexChanged);
 
-                    this.textBoxCompensate1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.textBoxCompensate1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // The three text boxes share rows with combo boxes 4 to 6 (y 76, 100 and 124),
                     // so each numeric entry has a selector to its right.
                     this.textBoxCompensate1.Location = new System.Drawing.Point(80, 76);
@@ -1287,7 +1287,7 @@ namespace Selrinia.SCT
                     this.textBoxCompensate1.LostFocus += new System.EventHandler(this.textBoxCompensate1_LostFocus);
                     this.textBoxCompensate1.GotFocus += new System.EventHandler(this.textBoxCompensate1_GotFocus);
 
-                    this.textBoxCompensate2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.textBoxCompensate2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.textBoxCompensate2.Location = new System.Drawing.Point(80, 100);
                     this.textBoxCompensate2.Size = new System.Drawing.Size(80, 20);
                     this.textBoxCompensate2.Text = "";
@@ -1295,7 +1295,7 @@ namespace Selrinia.SCT
                     this.textBoxCompensate2.LostFocus += new System.EventHandler(this.textBoxCompensate2_LostFocus);
                     this.textBoxCompensate2.GotFocus += new System.EventHandler(this.textBoxCompensate2_GotFocus);
 
-                    this.textBoxCompensate3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.textBoxCompensate3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.textBoxCompensate3.Location = new System.Drawing.Point(80, 124);
                     this.textBoxCompensate3.Size = new System.Drawing.Size(80, 20);
                     this.textBoxCompensate3.Text = "";
@@ -1303,22 +1303,22 @@ namespace Selrinia.SCT
                     this.textBoxCompensate3.LostFocus += new System.EventHandler(this.textBoxCompensate3_LostFocus);
                     this.textBoxCompensate3.GotFocus += new System.EventHandler(this.textBoxCompensate3_GotFocus);
 
-                    this.btnComCompensate1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComCompensate1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComCompensate1.Location = new System.Drawing.Point(0, 172);
                     this.btnComCompensate1.Size = new System.Drawing.Size(60, 24);
                     this.btnComCompensate1.Click += new System.EventHandler(this.btnComCompensate1_Click);
 
-                    this.btnComCompensate2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComCompensate2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComCompensate2.Location = new System.Drawing.Point(60, 172);
                     this.btnComCompensate2.Size = new System.Drawing.Size(60, 24);
                     this.btnComCompensate2.Click += new System.EventHandler(this.btnComCompensate2_Click);
 
-                    this.btnComCompensate3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComCompensate3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComCompensate3.Location = new System.Drawing.Point(120, 172);
                     this.btnComCompensate3.Size = new System.Drawing.Size(60, 24);
                     this.btnComCompensate3.Click += new System.EventHandler(this.btnComCompensate3_Click);
 
-                    this.btnComCompensate4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComCompensate4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComCompensate4.Location = new System.Drawing.Point(180, 172);
                     this.btnComCompensate4.Size = new System.Drawing.Size(60, 24);
                     this.btnComCompensate4.Click += new System.EventHandler(this.btnComCompensate4_Click);
@@ -1427,25 +1427,25 @@ namespace Selrinia.SCT
                     this.lblUnitConf3.Size = new System.Drawing.Size(80, 16);
                     this.lblUnitConf3.Text = "label3";
 
-                    this.btnComUnitConf1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComUnitConf1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComUnitConf1.Location = new System.Drawing.Point(0, 172);
                     this.btnComUnitConf1.Size = new System.Drawing.Size(60, 24);
                     this.btnComUnitConf1.Text = "button1";
                     this.btnComUnitConf1.Click += new System.EventHandler(this.btnComUnitConf1_Click);
 
-                    this.btnComUnitConf2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComUnitConf2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComUnitConf2.Location = new System.Drawing.Point(60, 172);
                     this.btnComUnitConf2.Size = new System.Drawing.Size(60, 24);
                     this.btnComUnitConf2.Text = "button2";
                     this.btnComUnitConf2.Click += new System.EventHandler(this.btnComUnitConf2_Click);
 
-                    this.btnComUnitConf3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComUnitConf3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComUnitConf3.Location = new System.Drawing.Point(120, 172);
                     this.btnComUnitConf3.Size = new System.Drawing.Size(60, 24);
                     this.btnComUnitConf3.Text = "button3";
                     this.btnComUnitConf3.Click += new System.EventHandler(this.btnComUnitConf3_Click);
 
-                    this.btnComUnitConf4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComUnitConf4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComUnitConf4.Location = new System.Drawing.Point(180, 172);
                     this.btnComUnitConf4.Size = new System.Drawing.Size(60, 24);
                     this.btnComUnitConf4.Text = "button4";
@@ -1530,7 +1530,7 @@ namespace Selrinia.SCT
                     this.pnlDummyInput.Controls.Add(this.btnComDummyInput3);
                     this.pnlDummyInput.Controls.Add(this.btnComDummyInput4);
 
-                    this.btnDummyInput1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnDummyInput1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // The two screen buttons sit on their own row at y 144, below the value grid
                     // and above the command row at 172. The first is 80 px wide and the second 60
                     // px.
@@ -1538,62 +1538,62 @@ namespace Selrinia.SCT
                     this.btnDummyInput1.Size = new System.Drawing.Size(80, 24);
                     this.btnDummyInput1.Click += new System.EventHandler(this.btnDummyInput1_Click);
 
-                    this.btnDummyInput2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnDummyInput2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnDummyInput2.Location = new System.Drawing.Point(180, 144);
                     this.btnDummyInput2.Size = new System.Drawing.Size(60, 24);
                     this.btnDummyInput2.Click += new System.EventHandler(this.btnDummyInput2_Click);
 
-                    this.lblDummyInput1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDummyInput1.Location = new System.Drawing.Point(0, 8);
                     this.lblDummyInput1.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDummyInput2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDummyInput2.Location = new System.Drawing.Point(0, 32);
                     this.lblDummyInput2.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDummyInput3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDummyInput3.Location = new System.Drawing.Point(0, 56);
                     this.lblDummyInput3.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDummyInput4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDummyInput4.Location = new System.Drawing.Point(0, 80);
                     this.lblDummyInput4.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDummyInput5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDummyInput5.Location = new System.Drawing.Point(0, 104);
                     this.lblDummyInput5.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDummyInput6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // The middle-column labels begin at row 4 (y 80). Rows 1 to 3 of that column
                     // are taken by the text boxes.
                     this.lblDummyInput6.Location = new System.Drawing.Point(80, 80);
                     this.lblDummyInput6.Size = new System.Drawing.Size(80, 16);
                     this.lblDummyInput6.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblDummyInput7.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput7.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDummyInput7.Location = new System.Drawing.Point(80, 104);
                     this.lblDummyInput7.Size = new System.Drawing.Size(80, 16);
                     this.lblDummyInput7.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblDummyInput8.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput8.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDummyInput8.Location = new System.Drawing.Point(168, 8);
                     this.lblDummyInput8.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDummyInput9.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput9.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDummyInput9.Location = new System.Drawing.Point(168, 32);
                     this.lblDummyInput9.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDummyInput10.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput10.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDummyInput10.Location = new System.Drawing.Point(168, 56);
                     this.lblDummyInput10.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDummyInput11.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput11.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // The last right-column label is on row 5 (y 104), so row 4 of that column has
                     // no label.
                     this.lblDummyInput11.Location = new System.Drawing.Point(168, 104);
                     this.lblDummyInput11.Size = new System.Drawing.Size(80, 16);
 
-                    this.txtDummyInput1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.txtDummyInput1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // The entry boxes fill the middle column of rows 1 to 3 (y 4, 28 and 52), 4 px
                     // above the label rows.
                     this.txtDummyInput1.Location = new System.Drawing.Point(80, 4);
@@ -1603,7 +1603,7 @@ namespace Selrinia.SCT
                     this.txtDummyInput1.LostFocus += new System.EventHandler(this.txtDummyInput1_LostFocus);
                     this.txtDummyInput1.GotFocus += new System.EventHandler(this.txtDummyInput1_GotFocus);
 
-                    this.txtDummyInput2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.txtDummyInput2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.txtDummyInput2.Location = new System.Drawing.Point(80, 28);
                     this.txtDummyInput2.Size = new System.Drawing.Size(80, 20);
                     this.txtDummyInput2.Text = "";
@@ -1611,7 +1611,7 @@ namespace Selrinia.SCT
                     this.txtDummyInput2.LostFocus += new System.EventHandler(this.txtDummyInput2_LostFocus);
                     this.txtDummyInput2.GotFocus += new System.EventHandler(this.txtDummyInput2_GotFocus);
 
-                    this.txtDummyInput3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.txtDummyInput3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.txtDummyInput3.Location = new System.Drawing.Point(80, 52);
                     this.txtDummyInput3.Size = new System.Drawing.Size(80, 20);
                     this.txtDummyInput3.Text = "";
@@ -1619,22 +1619,22 @@ namespace Selrinia.SCT
                     this.txtDummyInput3.LostFocus += new System.EventHandler(this.txtDummyInput3_LostFocus);
                     this.txtDummyInput3.GotFocus += new System.EventHandler(this.txtDummyInput3_GotFocus);
 
-                    this.btnComDummyInput1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComDummyInput1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComDummyInput1.Location = new System.Drawing.Point(0, 172);
                     this.btnComDummyInput1.Size = new System.Drawing.Size(60, 24);
                     this.btnComDummyInput1.Click += new System.EventHandler(this.btnComDummyInput1_Click);
 
-                    this.btnComDummyInput2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComDummyInput2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComDummyInput2.Location = new System.Drawing.Point(60, 172);
                     this.btnComDummyInput2.Size = new System.Drawing.Size(60, 24);
                     this.btnComDummyInput2.Click += new System.EventHandler(this.btnComDummyInput2_Click);
 
-                    this.btnComDummyInput3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComDummyInput3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComDummyInput3.Location = new System.Drawing.Point(120, 172);
                     this.btnComDummyInput3.Size = new System.Drawing.Size(60, 24);
                     this.btnComDummyInput3.Click += new System.EventHandler(this.btnComDummyInput3_Click);
 
-                    this.btnComDummyInput4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComDummyInput4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComDummyInput4.Location = new System.Drawing.Point(180, 172);
                     this.btnComDummyInput4.Size = new System.Drawing.Size(60, 24);
                     this.btnComDummyInput4.Click += new System.EventHandler(this.btnComDummyInput4_Click);
@@ -1709,48 +1709,48 @@ namespace Selrinia.SCT
                     this.pnlDummyInput2.Controls.Add(this.lblDummyInput2_9);
                     this.pnlDummyInput2.Controls.Add(this.btnComDummyInput2_1);
 
-                    this.lblDummyInput2_1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput2_1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // The labels form a 3 × 3 grid at the top of the panel (rows y 8, 32 and 56).
                     // The middle column is right-aligned.
                     this.lblDummyInput2_1.Location = new System.Drawing.Point(0, 8);
                     this.lblDummyInput2_1.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDummyInput2_2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput2_2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDummyInput2_2.Location = new System.Drawing.Point(0, 32);
                     this.lblDummyInput2_2.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDummyInput2_3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput2_3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDummyInput2_3.Location = new System.Drawing.Point(0, 56);
                     this.lblDummyInput2_3.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDummyInput2_4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput2_4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDummyInput2_4.Location = new System.Drawing.Point(80, 8);
                     this.lblDummyInput2_4.Size = new System.Drawing.Size(80, 16);
                     this.lblDummyInput2_4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblDummyInput2_5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput2_5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDummyInput2_5.Location = new System.Drawing.Point(80, 32);
                     this.lblDummyInput2_5.Size = new System.Drawing.Size(80, 16);
                     this.lblDummyInput2_5.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblDummyInput2_6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput2_6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDummyInput2_6.Location = new System.Drawing.Point(80, 56);
                     this.lblDummyInput2_6.Size = new System.Drawing.Size(80, 16);
                     this.lblDummyInput2_6.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
-                    this.lblDummyInput2_7.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput2_7.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDummyInput2_7.Location = new System.Drawing.Point(168, 8);
                     this.lblDummyInput2_7.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDummyInput2_8.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput2_8.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDummyInput2_8.Location = new System.Drawing.Point(168, 32);
                     this.lblDummyInput2_8.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDummyInput2_9.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDummyInput2_9.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDummyInput2_9.Location = new System.Drawing.Point(168, 56);
                     this.lblDummyInput2_9.Size = new System.Drawing.Size(80, 16);
 
-                    this.btnComDummyInput2_1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComDummyInput2_1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // The only command button takes slot 0 of the bottom row.
                     this.btnComDummyInput2_1.Location = new System.Drawing.Point(0, 172);
                     this.btnComDummyInput2_1.Size = new System.Drawing.Size(60, 24);
@@ -1822,50 +1822,50 @@ namespace Selrinia.SCT
                     this.pnlDEOutputMode.Controls.Add(this.btnComDEOutputMode2);
                     this.pnlDEOutputMode.Controls.Add(this.btnComDEOutputMode3);
 
-                    this.btnDEOutputMode1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnDEOutputMode1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // The per-row buttons sit at the right edge (x 180, 60 px wide), one for each
                     // text box row (y 4, 28 and 52).
                     this.btnDEOutputMode1.Location = new System.Drawing.Point(180, 4);
                     this.btnDEOutputMode1.Size = new System.Drawing.Size(60, 20);
                     this.btnDEOutputMode1.Click += new System.EventHandler(this.btnDEOutputMode1_Click);
 
-                    this.btnDEOutputMode2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnDEOutputMode2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnDEOutputMode2.Location = new System.Drawing.Point(180, 28);
                     this.btnDEOutputMode2.Size = new System.Drawing.Size(60, 20);
                     this.btnDEOutputMode2.Click += new System.EventHandler(this.btnDEOutputMode2_Click);
 
-                    this.btnDEOutputMode3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnDEOutputMode3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnDEOutputMode3.Location = new System.Drawing.Point(180, 52);
                     this.btnDEOutputMode3.Size = new System.Drawing.Size(60, 20);
                     this.btnDEOutputMode3.Click += new System.EventHandler(this.btnDEOutputMode3_Click);
 
-                    this.lblDEOutputMode1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDEOutputMode1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDEOutputMode1.Location = new System.Drawing.Point(0, 8);
                     this.lblDEOutputMode1.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDEOutputMode2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDEOutputMode2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDEOutputMode2.Location = new System.Drawing.Point(0, 32);
                     this.lblDEOutputMode2.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDEOutputMode3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDEOutputMode3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDEOutputMode3.Location = new System.Drawing.Point(0, 56);
                     this.lblDEOutputMode3.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDEOutputMode4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDEOutputMode4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // These 16 px labels fill the gap between the text boxes, which end at x 160,
                     // and the buttons at x 180. They start at 164, leaving a 4 px margin.
                     this.lblDEOutputMode4.Location = new System.Drawing.Point(164, 8);
                     this.lblDEOutputMode4.Size = new System.Drawing.Size(16, 16);
 
-                    this.lblDEOutputMode5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDEOutputMode5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDEOutputMode5.Location = new System.Drawing.Point(164, 32);
                     this.lblDEOutputMode5.Size = new System.Drawing.Size(16, 16);
 
-                    this.lblDEOutputMode6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDEOutputMode6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDEOutputMode6.Location = new System.Drawing.Point(164, 56);
                     this.lblDEOutputMode6.Size = new System.Drawing.Size(16, 16);
 
-                    this.textBoxDEOutputMode1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.textBoxDEOutputMode1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.textBoxDEOutputMode1.Location = new System.Drawing.Point(80, 4);
                     this.textBoxDEOutputMode1.Size = new System.Drawing.Size(80, 20);
                     this.textBoxDEOutputMode1.Text = "";
@@ -1873,7 +1873,7 @@ namespace Selrinia.SCT
                     this.textBoxDEOutputMode1.LostFocus += new System.EventHandler(this.textBoxDEOutputMode1_LostFocus);
                     this.textBoxDEOutputMode1.GotFocus += new System.EventHandler(this.textBoxDEOutputMode1_GotFocus);
 
-                    this.textBoxDEOutputMode2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.textBoxDEOutputMode2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.textBoxDEOutputMode2.Location = new System.Drawing.Point(80, 28);
                     this.textBoxDEOutputMode2.Size = new System.Drawing.Size(80, 20);
                     this.textBoxDEOutputMode2.Text = "";
@@ -1881,7 +1881,7 @@ namespace Selrinia.SCT
                     this.textBoxDEOutputMode2.LostFocus += new System.EventHandler(this.textBoxDEOutputMode2_LostFocus);
                     this.textBoxDEOutputMode2.GotFocus += new System.EventHandler(this.textBoxDEOutputMode2_GotFocus);
 
-                    this.textBoxDEOutputMode3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.textBoxDEOutputMode3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.textBoxDEOutputMode3.Location = new System.Drawing.Point(80, 52);
                     this.textBoxDEOutputMode3.Size = new System.Drawing.Size(80, 20);
                     this.textBoxDEOutputMode3.Text = "";
@@ -1889,17 +1889,17 @@ namespace Selrinia.SCT
                     this.textBoxDEOutputMode3.LostFocus += new System.EventHandler(this.textBoxDEOutputMode3_LostFocus);
                     this.textBoxDEOutputMode3.GotFocus += new System.EventHandler(this.textBoxDEOutputMode3_GotFocus);
 
-                    this.btnComDEOutputMode1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComDEOutputMode1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComDEOutputMode1.Location = new System.Drawing.Point(0, 172);
                     this.btnComDEOutputMode1.Size = new System.Drawing.Size(60, 24);
                     this.btnComDEOutputMode1.Click += new System.EventHandler(this.btnComDEOutputMode1_Click);
 
-                    this.btnComDEOutputMode2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComDEOutputMode2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComDEOutputMode2.Location = new System.Drawing.Point(60, 172);
                     this.btnComDEOutputMode2.Size = new System.Drawing.Size(60, 24);
                     this.btnComDEOutputMode2.Click += new System.EventHandler(this.btnComDEOutputMode2_Click);
 
-                    this.btnComDEOutputMode3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComDEOutputMode3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // The command buttons use slots 0, 60 and 180, and slot 120 stays empty.
                     this.btnComDEOutputMode3.Location = new System.Drawing.Point(180, 172);
                     this.btnComDEOutputMode3.Size = new System.Drawing.Size(60, 24);
@@ -2003,29 +2003,29 @@ namespace Selrinia.SCT
                     this.pnlRange.Location = new System.Drawing.Point(0, 56);
                     this.pnlRange.Size = new System.Drawing.Size(240, 208);
 
-                    this.lblLeftRange1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblLeftRange1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblLeftRange1.Location = new System.Drawing.Point(0, 8);
                     this.lblLeftRange1.Size = new System.Drawing.Size(80, 16);
                     this.lblLeftRange1.Text = "label1";
                     
                     // This label is the one that gets the 8 pt font under the US language
                     // constant.
-                    this.lblLeftRange2.Font = new System.Drawing.Font("ＭＳ ゴシック", Constant.PRM_LANG_US.Equals(StringUtil.GetOsLanguage()) ? 8 : 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblLeftRange2.Font = new System.Drawing.Font("ＭＳ ゴシック", Constant.PRM_LANG_US.Equals(StringUtil.GetOsLanguage()) ? 8 : 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblLeftRange2.Location = new System.Drawing.Point(0, 32);
                     this.lblLeftRange2.Size = new System.Drawing.Size(80, 16);
                     this.lblLeftRange2.Text = "label2";
                     
-                    this.lblLeftRange3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblLeftRange3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblLeftRange3.Location = new System.Drawing.Point(0, 56);
                     this.lblLeftRange3.Size = new System.Drawing.Size(80, 16);
                     this.lblLeftRange3.Text = "label3";
                     
-                    this.lblLeftRange4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblLeftRange4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblLeftRange4.Location = new System.Drawing.Point(0, 80);
                     this.lblLeftRange4.Size = new System.Drawing.Size(80, 16);
                     this.lblLeftRange4.Text = "label4";
                     
-                    this.lblLeftRange5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblLeftRange5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblLeftRange5.Location = new System.Drawing.Point(0, 104);
                     this.lblLeftRange5.Size = new System.Drawing.Size(80, 16);
                     this.lblLeftRange5.Text = "label5";
@@ -2051,7 +2051,7 @@ namespace Selrinia.SCT
                     this.txtMidRange2.LostFocus += new System.EventHandler(this.textBoxRange2_LostFocus);
                     this.txtMidRange2.GotFocus += new System.EventHandler(this.textBoxRange2_GotFocus);
                     
-                    this.lblMidRange1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblMidRange1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // The middle-column labels start at row 3 (y 56), under the two text boxes,
                     // and are right-aligned.
                     this.lblMidRange1.Location = new System.Drawing.Point(80, 56);
@@ -2059,39 +2059,39 @@ namespace Selrinia.SCT
                     this.lblMidRange1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
                     this.lblMidRange1.Text = "label6";
                     
-                    this.lblMidRange2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblMidRange2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblMidRange2.Location = new System.Drawing.Point(80, 80);
                     this.lblMidRange2.Size = new System.Drawing.Size(80, 16);
                     this.lblMidRange2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
                     this.lblMidRange2.Text = "label7";
                     
-                    this.lblMidRange3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblMidRange3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblMidRange3.Location = new System.Drawing.Point(80, 104);
                     this.lblMidRange3.Size = new System.Drawing.Size(80, 16);
                     this.lblMidRange3.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
                     this.lblMidRange3.Text = "label8";
                     
-                    this.lblRightRange1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblRightRange1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblRightRange1.Location = new System.Drawing.Point(168, 8);
                     this.lblRightRange1.Size = new System.Drawing.Size(80, 16);
                     this.lblRightRange1.Text = "label9";
                     
-                    this.lblRightRange2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblRightRange2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblRightRange2.Location = new System.Drawing.Point(168, 32);
                     this.lblRightRange2.Size = new System.Drawing.Size(80, 16);
                     this.lblRightRange2.Text = "label10";
                     
-                    this.lblRightRange3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblRightRange3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblRightRange3.Location = new System.Drawing.Point(168, 56);
                     this.lblRightRange3.Size = new System.Drawing.Size(80, 16);
                     this.lblRightRange3.Text = "label11";
                     
-                    this.lblRightRange4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblRightRange4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblRightRange4.Location = new System.Drawing.Point(168, 80);
                     this.lblRightRange4.Size = new System.Drawing.Size(80, 16);
                     this.lblRightRange4.Text = "label12";
                     
-                    this.lblRightRange5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblRightRange5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblRightRange5.Location = new System.Drawing.Point(168, 104);
                     this.lblRightRange5.Size = new System.Drawing.Size(80, 16);
                     this.lblRightRange5.Text = "label13";
@@ -2102,25 +2102,25 @@ namespace Selrinia.SCT
                     this.cmbRightRange.Size = new System.Drawing.Size(72, 20);
                     this.cmbRightRange.SelectedIndexChanged += new System.EventHandler(this.cmbRange_SelectedIndexChanged);
 
-                    this.btnComRange1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComRange1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComRange1.Location = new System.Drawing.Point(0, 172);
                     this.btnComRange1.Size = new System.Drawing.Size(60, 24);
                     this.btnComRange1.Text = "button1";
                     this.btnComRange1.Click += new System.EventHandler(this.btnComRange1_Click);
 
-                    this.btnComRange2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComRange2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComRange2.Location = new System.Drawing.Point(60, 172);
                     this.btnComRange2.Size = new System.Drawing.Size(60, 24);
                     this.btnComRange2.Text = "button2";
                     this.btnComRange2.Click += new System.EventHandler(this.btnComRange2_Click);
 
-                    this.btnComRange3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComRange3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComRange3.Location = new System.Drawing.Point(120, 172);
                     this.btnComRange3.Size = new System.Drawing.Size(60, 24);
                     this.btnComRange3.Text = "button3";
                     this.btnComRange3.Click += new System.EventHandler(this.btnComRange3_Click);
 
-                    this.btnComRange4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComRange4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComRange4.Location = new System.Drawing.Point(180, 172);
                     this.btnComRange4.Size = new System.Drawing.Size(60, 24);
                     this.btnComRange4.Text = "button4";
@@ -2220,55 +2220,55 @@ namespace Selrinia.SCT
                     this.pnlDEConf.Controls.Add(this.btnComDEConf3);
                     this.pnlDEConf.Controls.Add(this.btnComDEConf4);
 
-                    this.lblDEConf1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDEConf1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // The labels on this screen start at x 8, not 0, to line up with combo boxes
                     // that start at x 96.
                     this.lblDEConf1.Location = new System.Drawing.Point(8, 8);
                     this.lblDEConf1.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDEConf2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDEConf2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDEConf2.Location = new System.Drawing.Point(8, 32);
                     this.lblDEConf2.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDEConf3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDEConf3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDEConf3.Location = new System.Drawing.Point(8, 56);
                     this.lblDEConf3.Size = new System.Drawing.Size(80, 16);
 
-                    this.lblDEConf4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDEConf4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDEConf4.Location = new System.Drawing.Point(8, 80);
                     // The fourth label spans almost the full width (230 px) on row 4, which has no
                     // other controls.
                     this.lblDEConf4.Size = new System.Drawing.Size(230, 16);
 
-                    this.lblDEConf5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDEConf5.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDEConf5.Location = new System.Drawing.Point(8, 104);
                     // Rows 5 to 7 form three narrow groups: a 32 px label at x 8, a 70 px control
                     // at x 50, and a 32 px label at x 128, followed by a 70 px combo box at x 170.
                     this.lblDEConf5.Size = new System.Drawing.Size(32, 16);
 
-                    this.lblDEConf6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDEConf6.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDEConf6.Location = new System.Drawing.Point(8, 128);
                     this.lblDEConf6.Size = new System.Drawing.Size(32, 16);
 
-                    this.lblDEConf7.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDEConf7.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDEConf7.Location = new System.Drawing.Point(8, 152);
                     this.lblDEConf7.Size = new System.Drawing.Size(32, 16);
 
-                    this.lblDEConf8.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDEConf8.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     // This label takes the x 50 slot on row 5. Combo boxes 4 and 5 take the same
                     // slot on rows 6 and 7.
                     this.lblDEConf8.Location = new System.Drawing.Point(50, 104);
                     this.lblDEConf8.Size = new System.Drawing.Size(70, 16);
 
-                    this.lblDEConf9.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDEConf9.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDEConf9.Location = new System.Drawing.Point(128, 104);
                     this.lblDEConf9.Size = new System.Drawing.Size(32, 16);
 
-                    this.lblDEConf10.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDEConf10.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDEConf10.Location = new System.Drawing.Point(128, 128);
                     this.lblDEConf10.Size = new System.Drawing.Size(32, 16);
 
-                    this.lblDEConf11.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.lblDEConf11.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.lblDEConf11.Location = new System.Drawing.Point(128, 152);
                     this.lblDEConf11.Size = new System.Drawing.Size(32, 16);
 
@@ -2308,22 +2308,22 @@ namespace Selrinia.SCT
                     this.cmbDEConf8.Size = new System.Drawing.Size(70, 21);
                     this.cmbDEConf8.SelectedIndexChanged += new System.EventHandler(this.cmbDEConf8_SelectedIndexChanged);
 
-                    this.btnComDEConf1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComDEConf1.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComDEConf1.Location = new System.Drawing.Point(0, 172);
                     this.btnComDEConf1.Size = new System.Drawing.Size(60, 24);
                     this.btnComDEConf1.Click += new System.EventHandler(this.btnComDEConf1_Click);
 
-                    this.btnComDEConf2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComDEConf2.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComDEConf2.Location = new System.Drawing.Point(60, 172);
                     this.btnComDEConf2.Size = new System.Drawing.Size(60, 24);
                     this.btnComDEConf2.Click += new System.EventHandler(this.btnComDEConf2_Click);
 
-                    this.btnComDEConf3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComDEConf3.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComDEConf3.Location = new System.Drawing.Point(120, 172);
                     this.btnComDEConf3.Size = new System.Drawing.Size(60, 24);
                     this.btnComDEConf3.Click += new System.EventHandler(this.btnComDEConf3_Click);
 
-                    this.btnComDEConf4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular);
+                    this.btnComDEConf4.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.75F, System.Drawing.FontStyle.Regular);
                     this.btnComDEConf4.Location = new System.Drawing.Point(180, 172);
                     this.btnComDEConf4.Size = new System.Drawing.Size(60, 24);
                     this.btnComDEConf4.Click += new System.EventHandler(this.btnComDEConf4_Click);
