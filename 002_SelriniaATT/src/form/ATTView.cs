@@ -169,11 +169,11 @@ namespace Selrinia.ATT.form {
 
         if (bsn_type_real == 0x00)
         {
-            temp = (String)res.GetString("10208");
+            temp = res.GetString("10208");
         }
         else if (bsn_type_real == 0x20)
         {
-            temp = (String)res.GetString("10310");
+            temp = res.GetString("10310");
         }
         else
         {
@@ -208,11 +208,11 @@ namespace Selrinia.ATT.form {
         // text from the row before.
         if (sqr == 1)
         {
-            temp = (String)res.GetString("10287");
+            temp = res.GetString("10287");
         }
         else if (sqr == 0)
         {
-            temp = (String)res.GetString("10288");
+            temp = res.GetString("10288");
         }
         
         viewList.Add(new ViewList(res.GetString("10316"), temp, "", false));
@@ -221,11 +221,11 @@ namespace Selrinia.ATT.form {
         dat = db.getTypeRange_FS();
         if (dat == 0)
         {
-            temp = (String)res.GetString("10261");
+            temp = res.GetString("10261");
         }
         else if (dat == 1)
         {
-            temp = (String)res.GetString("10262");
+            temp = res.GetString("10262");
         }
 
         viewList.Add(new ViewList(res.GetString("10301"), temp, "", false));
@@ -233,11 +233,11 @@ namespace Selrinia.ATT.form {
         dat = (db.sn & 0x80) >> 7;
         if (dat == 0)
         {
-            temp = (String)res.GetString("10279");
+            temp = res.GetString("10279");
         }
         else if (dat == 1)
         {
-            temp = (String)res.GetString("10280");
+            temp = res.GetString("10280");
         }
 
         viewList.Add(new ViewList(res.GetString("10346"), temp, "", false));
@@ -246,15 +246,15 @@ namespace Selrinia.ATT.form {
         // Any ft other than 0 or 1 falls to the third text.
         if (ft == 0)
         {
-            temp = (String)res.GetString("10296");
+            temp = res.GetString("10296");
         }
         else if (ft == 1)
         {
-            temp = (String)res.GetString("10297");
+            temp = res.GetString("10297");
         }
         else
         {
-            temp = (String)res.GetString("10298");
+            temp = res.GetString("10298");
         }
 
         viewList.Add(new ViewList(res.GetString("10302"), temp, "", false));
@@ -500,16 +500,16 @@ namespace Selrinia.ATT.form {
         {
             if (typeRange == 0)
             {
-                temp = (String)res.GetString("10261");
+                temp = res.GetString("10261");
             }
             else if (typeRange == 1)
             {
-                temp = (String)res.GetString("10262");
+                temp = res.GetString("10262");
             }
         }
         else if (mt_NB == 1)
         {
-            temp = (String)res.GetString("10263");
+            temp = res.GetString("10263");
         }
 
         return temp;

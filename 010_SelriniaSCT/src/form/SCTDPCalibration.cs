@@ -37,19 +37,19 @@ namespace Selrinia.SCT.form
 			System.Collections.ArrayList		al = new System.Collections.ArrayList();
 
 			// Display data
-			sc_.ButtonList[0] = new ColControl( true, true, 1, (string)rm_.GetString("20078"),		 0, null, false, "0", "", "", "", "", 0.0f );	// Input correction button
+			sc_.ButtonList[0] = new ColControl( true, true, 1, rm_.GetString("20078"),		 0, null, false, "0", "", "", "", "", 0.0f );	// Input correction button
 			// Button indexes 0 to 3 are the ones btnMenu_Click dispatches on, so their order must
 			// match its cases.
-			sc_.ButtonList[1] = new ColControl( true, true, 1, (string)rm_.GetString("20079"),		 0, null, false, "0", "", "", "", "", 0.0f );	// LRV input correction button
-			sc_.ButtonList[2] = new ColControl( true, true, 1, (string)rm_.GetString("20080"),		 0, null, false, "0", "", "", "", "", 0.0f );	// URV input correction button
-			sc_.ButtonList[3] = new ColControl( true, true, 1, (string)rm_.GetString("20081"),		 0, null, false, "0", "", "", "", "", 0.0f );	// Reset correction data
+			sc_.ButtonList[1] = new ColControl( true, true, 1, rm_.GetString("20079"),		 0, null, false, "0", "", "", "", "", 0.0f );	// LRV input correction button
+			sc_.ButtonList[2] = new ColControl( true, true, 1, rm_.GetString("20080"),		 0, null, false, "0", "", "", "", "", 0.0f );	// URV input correction button
+			sc_.ButtonList[3] = new ColControl( true, true, 1, rm_.GetString("20081"),		 0, null, false, "0", "", "", "", "", 0.0f );	// Reset correction data
 
 			// Label
-			sc_.LabelList[0] = new ColControl( true, true, 1, (string)rm_.GetString("20020"),		 0, null, false, "0", "", "", "", "", 0.0f );	// LRV
+			sc_.LabelList[0] = new ColControl( true, true, 1, rm_.GetString("20020"),		 0, null, false, "0", "", "", "", "", 0.0f );	// LRV
 			// LabelList 3 to 8 are filled by setData and read by writeLog by index; moving an
 			// entry changes both the screen and the log line.
-			sc_.LabelList[1] = new ColControl( true, true, 1, (string)rm_.GetString("20021"),		 0, null, false, "0", "", "", "", "", 0.0f );	// URV
-			sc_.LabelList[2] = new ColControl( true, true, 1, (string)rm_.GetString("20152"),		 0, null, false, "0", "", "", "", "", 0.0f );	// Output
+			sc_.LabelList[1] = new ColControl( true, true, 1, rm_.GetString("20021"),		 0, null, false, "0", "", "", "", "", 0.0f );	// URV
+			sc_.LabelList[2] = new ColControl( true, true, 1, rm_.GetString("20152"),		 0, null, false, "0", "", "", "", "", 0.0f );	// Output
 			// Value labels start empty and are filled only after a successful read in collectdata
 			// or reRead.
 			sc_.LabelList[3] = new ColControl( true, true, 1, "",									 0, null, false, "0", "", "", "", "", 0.0f );	// LRV value
@@ -57,16 +57,16 @@ namespace Selrinia.SCT.form
 			sc_.LabelList[5] = new ColControl( true, true, 1, "",									 0, null, false, "0", "", "", "", "", 0.0f );	// Output
 			sc_.LabelList[6] = new ColControl( true, true, 1, "",									 0, null, false, "0", "", "", "", "", 0.0f );	// Unit
 			sc_.LabelList[7] = new ColControl( true, true, 1, "",									 0, null, false, "0", "", "", "", "", 0.0f );	// Unit
-			sc_.LabelList[8] = new ColControl( true, true, 1, (string)rm_.GetString("10013"),		 0, null, false, "0", "", "", "", "", 0.0f );	// %
+			sc_.LabelList[8] = new ColControl( true, true, 1, rm_.GetString("10013"),		 0, null, false, "0", "", "", "", "", 0.0f );	// %
 
 			// Lower label (button)
-			sc_.CmdButtonList[0] = new ColControl( true, true, 1, (string)rm_.GetString("10038"),	 0, null, false, "0", "", "", "", "", 0.0f );	// Calibration mode end
+			sc_.CmdButtonList[0] = new ColControl( true, true, 1, rm_.GetString("10038"),	 0, null, false, "0", "", "", "", "", 0.0f );	// Calibration mode end
 			// CmdButtonList indexes are the ones btnCommand_Click switches on: 0 ends calibration
 			// mode and 1 rereads.
-			sc_.CmdButtonList[1] = new ColControl( true, true, 1, (string)rm_.GetString("10039"),	 0, null, false, "0", "", "", "", "", 0.0f );	// 再読み込み
+			sc_.CmdButtonList[1] = new ColControl( true, true, 1, rm_.GetString("10039"),	 0, null, false, "0", "", "", "", "", 0.0f );	// 再読み込み
 			// This button sits at index 2, while btnCommand_Click runs nonVol on index 3, so
 			// pressing it reaches no case.
-			sc_.CmdButtonList[2] = new ColControl( true, true, 1, (string)rm_.GetString("10041"),	 0, null, false, "0", "", "", "", "", 0.0f );	// Nonvol
+			sc_.CmdButtonList[2] = new ColControl( true, true, 1, rm_.GetString("10041"),	 0, null, false, "0", "", "", "", "", 0.0f );	// Nonvol
 
 			// Set the created control structure to arraylist
 			al.Add( sc_ );
@@ -212,7 +212,7 @@ namespace Selrinia.SCT.form
 			com_ = (SCTCommunication)comStack_;
 
 			// Correction of input
-			if( CommonCommand.QuestionMessage( (string)rm_.GetString("20101"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
+			if( CommonCommand.QuestionMessage( rm_.GetString("20101"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
 				log_.write_log( Title, rm_.GetString("20101") + ", " + rm_.GetString("10079") );		// Do you want to start the input correction? Yes"
 
 				// The 2 steps are the input read and the correction; when the deviation is out of
@@ -255,7 +255,7 @@ namespace Selrinia.SCT.form
 				if( ret && !okflg ){
 					// Out of range: the correction is still sent, but only once the user answers
 					// Yes to the deviation message.
-					if( CommonCommand.QuestionMessage( (string)rm_.GetString("10122"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
+					if( CommonCommand.QuestionMessage( rm_.GetString("10122"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
 						log_.write_log( Title, rm_.GetString("10122") + ", " + rm_.GetString("10079") );		// yes"
 
 						comStack_.showProgress( 1 );
@@ -278,7 +278,7 @@ namespace Selrinia.SCT.form
 
 				// Output reading
 				if( countok ){
-					if( CommonCommand.QuestionMessage( (string)rm_.GetString("20275"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
+					if( CommonCommand.QuestionMessage( rm_.GetString("20275"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
 						log_.write_log( Title, rm_.GetString("20275") + ", " + rm_.GetString("10079") );		// Do you want to read the output? Yes"
 
 						comStack_.showProgress( 1 );
@@ -323,7 +323,7 @@ namespace Selrinia.SCT.form
 			com_ = (SCTCommunication)comStack_;
 
 			// Correction of LRV (input)
-			if( CommonCommand.QuestionMessage( (string)rm_.GetString("20097"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
+			if( CommonCommand.QuestionMessage( rm_.GetString("20097"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
 				log_.write_log( Title, rm_.GetString("20097") + ", " + rm_.GetString("10079") );		// Do you want to start the LRV input correction? Yes"
 
 				comStack_.showProgress( 2 );
@@ -364,7 +364,7 @@ namespace Selrinia.SCT.form
 
 				// display the deviation width
 				if( ret && !okflg ){
-					if( CommonCommand.QuestionMessage( (string)rm_.GetString("10122"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
+					if( CommonCommand.QuestionMessage( rm_.GetString("10122"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
 						log_.write_log( Title, rm_.GetString("10122") + ", " + rm_.GetString("10079") );		// yes"
 
 						comStack_.showProgress( 1 );
@@ -387,7 +387,7 @@ namespace Selrinia.SCT.form
 				// Output reading
 				if( countok ){
 					// Do you want to read the output?
-					if( CommonCommand.QuestionMessage( (string)rm_.GetString("20275"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
+					if( CommonCommand.QuestionMessage( rm_.GetString("20275"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
 						log_.write_log( Title, rm_.GetString("20275") + ", " + rm_.GetString("10079") );		// Do you want to read the output? Yes"
 
 						comStack_.showProgress( 1 );
@@ -426,7 +426,7 @@ namespace Selrinia.SCT.form
 			com_ = (SCTCommunication)comStack_;
 
 			// Correction of URV (input)
-			if( CommonCommand.QuestionMessage( (string)rm_.GetString("20091"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
+			if( CommonCommand.QuestionMessage( rm_.GetString("20091"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
 				log_.write_log( Title, rm_.GetString("20091") + ", " + rm_.GetString("10079") );		// URV input correction start? Yes"
 
 				comStack_.showProgress( 1 );
@@ -443,7 +443,7 @@ namespace Selrinia.SCT.form
 					log_.write_log( Title, rm_.GetString("20094") );		// URV input correction completed
 
 					// Do you want to read the output?
-					if( CommonCommand.QuestionMessage( (string)rm_.GetString("20275"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
+					if( CommonCommand.QuestionMessage( rm_.GetString("20275"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
 						log_.write_log( Title, rm_.GetString("20275") + ", " + rm_.GetString("10079") );		// Do you want to read the output? Yes"
 
 						comStack_.showProgress( 1 );
@@ -482,7 +482,7 @@ namespace Selrinia.SCT.form
 			com_ = (SCTCommunication)comStack_;
 
 			// Reset of correction data
-			if( CommonCommand.QuestionMessage( (string)rm_.GetString("20087"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
+			if( CommonCommand.QuestionMessage( rm_.GetString("20087"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
 				log_.write_log( Title, rm_.GetString("20087") + ", " + rm_.GetString("10079") );		// Reset measurement data? yes"
 
 				comStack_.showProgress( 1 );
@@ -500,7 +500,7 @@ namespace Selrinia.SCT.form
 					log_.write_log( Title, rm_.GetString("20088") );		// Reset measurement data completed
 
 					// Do you want to read the output?
-					if( CommonCommand.QuestionMessage( (string)rm_.GetString("20275"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
+					if( CommonCommand.QuestionMessage( rm_.GetString("20275"), "", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes ){
 						log_.write_log( Title, rm_.GetString("20275") + ", " + rm_.GetString("10079") );		// Do you want to read the output? Yes"
 
 						comStack_.showProgress( 1 );
@@ -572,7 +572,7 @@ namespace Selrinia.SCT.form
 			db_ = (SCTDatabase)comStack_.db;
 
 			// Calibration mode cancel deterministic
-			if( CommonCommand.QuestionMessage( (string)rm_.GetString("20056"), "",
+			if( CommonCommand.QuestionMessage( rm_.GetString("20056"), "",
 				MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2
 				) == DialogResult.OK ){
 				log_.write_log( Title, rm_.GetString("20056") + ", " + rm_.GetString("10232") );		// Do you want to end the calibration mode? Yes"
@@ -606,7 +606,7 @@ namespace Selrinia.SCT.form
 						// BIT00 in the second status byte marks an unfinished calibration; the
 						// mode is still left, but ret 2 keeps the user on this screen.
 						if( ( db_.status2[1] & Constant.BIT00 ) == Constant.BIT00 ){
-							CommonCommand.InformationMessage( (string)rm_.GetString("20148"), "" );	// Calibration could not be done successfully.
+							CommonCommand.InformationMessage( rm_.GetString("20148"), "" );	// Calibration could not be done successfully.
 
 							log_.write_log( Title, rm_.GetString("20148") + ", " + rm_.GetString("10232") );		// Calibration could not be completed successfully. Set to Yes"
 
@@ -683,7 +683,7 @@ namespace Selrinia.SCT.form
 
 		private void backHome()
 		{
-			CommonCommand.InformationMessage( (string)rm_.GetString("20204"), "" );		// Unexpected communication error occurred. Please try again from the beginning.
+			CommonCommand.InformationMessage( rm_.GetString("20204"), "" );		// Unexpected communication error occurred. Please try again from the beginning.
 
 			log_.write_log( Title, rm_.GetString("20204") + ", " + rm_.GetString("10232") );			// Set to Unexpected communication error occurred. Try again from the beginning."
 		}

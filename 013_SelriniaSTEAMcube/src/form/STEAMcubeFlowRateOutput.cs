@@ -232,7 +232,7 @@ namespace Selrinia.STEAMcube.form
                             //10624 Data sending is complete
                             if (blnRet)
                             {
-                                CommonCommand.InformationMessage((string)rm_.GetString("10624"), "");
+                                CommonCommand.InformationMessage(rm_.GetString("10624"), "");
                                 log_.write_log(base.Title, rm_.GetString("10624"));
                                 writeLog();
                             }
