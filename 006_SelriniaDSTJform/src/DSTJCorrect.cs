@@ -107,7 +107,7 @@ namespace Selrinia.DSTJ.form
                         // readStatus.
                         byte statByte1_1 = status[1];
 
-                        int work1 = (int)0x08;
+                        int work1 = 0x08;
                         int ans1 = statByte1_1 & work1;
 
                         // Output-mode flag is set: clearing it changes what the device outputs, so
@@ -807,7 +807,7 @@ namespace Selrinia.DSTJ.form
             byte[] status = db.status;
             byte statByte1_1 = status[1];
 
-            int work1 = (int)0x08;
+            int work1 = 0x08;
             int ans1 = statByte1_1 & work1;
             if (ans1 == work1)
             {

@@ -3919,7 +3919,7 @@ public class SfnDatabase
 		// dedb maps register address to a boxed byte. Only the first address of each block is
 		// checked. If a later address in the block is missing, the indexer returns null and the
 		// unboxing cast throws.
-		if (dedb.ContainsKey((int)1)){
+		if (dedb.ContainsKey(1)){
 			sb = new StringBuilder();
 			// The id is the eight bytes at addresses 1 to 8, each taken as one character. The id
 			// setter then strips NUL characters, so padding does not shorten the comparison.
@@ -3931,7 +3931,7 @@ public class SfnDatabase
 		bool isLRVSet = false;
 		// Each FLP value takes three addresses: the exponent byte, then two mantissa bytes. For
 		// example, lrv uses 9, 10 and 11.
-		if (dedb.ContainsKey((int)9)){
+		if (dedb.ContainsKey(9)){
 			lrv.exp = (byte)dedb[9];
 			for(i=0;i<2;i++){
 				lrv.mant[i] = (byte)dedb[10+i];
@@ -3939,7 +3939,7 @@ public class SfnDatabase
 			isLRVSet = true;
 		}
 		bool isSpanSet = false;
-		if (dedb.ContainsKey((int)12)){
+		if (dedb.ContainsKey(12)){
 			span.exp = (byte)dedb[12];
 			for(i=0;i<2;i++){
 				span.mant[i] = (byte)dedb[13+i];
@@ -3951,16 +3951,16 @@ public class SfnDatabase
 		if (isLRVSet && isSpanSet){
 			lrv_span_readflg = true;
 		}
-		if (dedb.ContainsKey((int)15)){
+		if (dedb.ContainsKey(15)){
 			conf_damp= (byte)dedb[15];
 		}
-		if (dedb.ContainsKey((int)16)){
+		if (dedb.ContainsKey(16)){
 			sw_ver= (byte)dedb[16];
 		}
-		if (dedb.ContainsKey((int)17)){
+		if (dedb.ContainsKey(17)){
 			mx= (byte)dedb[17];
 		}
-		if (dedb.ContainsKey((int)18)){
+		if (dedb.ContainsKey(18)){
 			int i1;
 			StringBuilder s = new StringBuilder();
 			// The serial is bytes 18 to 20 read backwards, each written as two hex digits. For
@@ -3973,19 +3973,19 @@ public class SfnDatabase
 		}
 		// type_range must be known before address 50 is handled, because the URL branch below
 		// depends on it. Here it comes either from this same map or from an earlier call.
-		if (dedb.ContainsKey((int)21)){
+		if (dedb.ContainsKey(21)){
 			type_range = (byte)dedb[21];
 			type_range_readflg = true;
 		}
-		if (dedb.ContainsKey((int)48)){
+		if (dedb.ContainsKey(48)){
 			ft			=(byte)dedb[48];
 		}
-		if (dedb.ContainsKey((int)49)){
+		if (dedb.ContainsKey(49)){
 			ut			=(byte)dedb[49];
 			ut_readflg = true;
 		}
 
-		if (dedb.ContainsKey((int)50)){
+		if (dedb.ContainsKey(50)){
 			// Only type range "1F" takes URL from the device bytes. For every other range, URL is
 			// computed from the range code by get_URL.
 			if ("1F".Equals(getTypeRangeOfURL())) {
@@ -4003,25 +4003,25 @@ public class SfnDatabase
 		// In this common map, 53 and 56 are aux1 and aux2. setAVPDatabase reads the same addresses
 		// as input_zero and input_span, so the meaning of an address depends on which set method
 		// is called.
-		if (dedb.ContainsKey((int)53)){
+		if (dedb.ContainsKey(53)){
 			aux1.exp		=(byte)dedb[53];
 			for(i=0;i<2;i++){
 				aux1.mant[i]		=(byte)dedb[54+i];
 			}
 		}
-		if (dedb.ContainsKey((int)56)){
+		if (dedb.ContainsKey(56)){
 			aux2.exp		=(byte)dedb[56];
 			for(i=0;i<2;i++){
 				aux2.mant[i]		=(byte)dedb[57+i];
 			}
 		}
-		if (dedb.ContainsKey((int)59)){
+		if (dedb.ContainsKey(59)){
 			sn=(byte)dedb[59];
 		}
-		if (dedb.ContainsKey((int)60)){
+		if (dedb.ContainsKey(60)){
 			mt=(byte)dedb[60];
 		}
-		if (dedb.ContainsKey((int)61)){
+		if (dedb.ContainsKey(61)){
 			pv1_spn2.exp = (byte)dedb[61];
 			for(i=0;i<2;i++){
 				pv1_spn2.mant[i] = (byte)dedb[62+i];
@@ -4040,37 +4040,37 @@ public class SfnDatabase
 		// Addresses from 22 onward are device specific. Callers must pass the map to the set
 		// method for the connected device kind, because the same address holds different items on
 		// different kinds.
-		if (dedb.ContainsKey((int)22)){
+		if (dedb.ContainsKey(22)){
 			for(i=0;i<3;i++){
 				status[i] = (byte)dedb[22 + i];
 			}
 		}
-		if (dedb.ContainsKey((int)32)){
+		if (dedb.ContainsKey(32)){
 			de_conf1= (byte)dedb[32];
 		}
-		if (dedb.ContainsKey((int)33)){
+		if (dedb.ContainsKey(33)){
 			de_conf2= (byte)dedb[33];
 		}
-		if (dedb.ContainsKey((int)34)){
+		if (dedb.ContainsKey(34)){
 			de_conf3= (byte)dedb[34];
 		}
-		if (dedb.ContainsKey((int)35)){
+		if (dedb.ContainsKey(35)){
 			de_conf4= (byte)dedb[35];
 		}
-		if (dedb.ContainsKey((int)36)){
+		if (dedb.ContainsKey(36)){
 			de_conf5= (byte)dedb[36];
 		}
 		// input_zerospan_readflg is set only when zero (53) and span (56) both arrive in one call.
 		// Span alone leaves the flag unchanged.
 		bool isINZOSet = false;
-		if (dedb.ContainsKey((int)53)){
+		if (dedb.ContainsKey(53)){
 			input_zero.exp = (byte)dedb[53];
 			for(i=0;i<2;i++){
 				input_zero.mant[i] = (byte)dedb[54+i];
 			}
 			isINZOSet = true;
 		}
-		if (dedb.ContainsKey((int)56)){
+		if (dedb.ContainsKey(56)){
 			input_span.exp = (byte)dedb[56];
 			for(i=0;i<2;i++){
 				input_span.mant[i] = (byte)dedb[57+i];
@@ -4080,25 +4080,25 @@ public class SfnDatabase
 			}
 		}
 		// Each scratch block is eight consecutive addresses: 80, 88, 96 and 104.
-		if (dedb.ContainsKey((int)80)) {
+		if (dedb.ContainsKey(80)) {
 			for(i=0;i<8;i++){
 				scratch1[i] = (byte)dedb[80 + i];
 			}
 			scratch1_readflg = true;
 		}
-		if (dedb.ContainsKey((int)88)) {
+		if (dedb.ContainsKey(88)) {
 			for(i=0;i<8;i++){
 				scratch2[i] = (byte)dedb[88 + i];
 			}
 			scratch2_readflg = true;
 		}
-		if (dedb.ContainsKey((int)96)) {
+		if (dedb.ContainsKey(96)) {
 			for(i=0;i<8;i++){
 				scratch3[i] = (byte)dedb[96 + i];
 			}
 			scratch3_readflg = true;
 		}
-		if (dedb.ContainsKey((int)104)) {
+		if (dedb.ContainsKey(104)) {
 			for(i=0;i<8;i++){
 				scratch4[i] = (byte)dedb[104 + i];
 			}
@@ -4107,14 +4107,14 @@ public class SfnDatabase
 		// shut_lohi_readflg is set only when shut_lo (112) and shut_hi (115) are both present in
 		// the same map.
 		bool isSHUTLOSet = false;
-		if (dedb.ContainsKey((int)112)){
+		if (dedb.ContainsKey(112)){
 			shut_lo.exp = (byte)dedb[112];
 			for(i=0;i<2;i++){
 				shut_lo.mant[i] = (byte)dedb[113+i];
 			}
 			isSHUTLOSet = true;
 		}
-		if (dedb.ContainsKey((int)115)){
+		if (dedb.ContainsKey(115)){
 			shut_hi.exp = (byte)dedb[115];
 			for(i=0;i<2;i++){
 				shut_hi.mant[i] = (byte)dedb[116+i];
@@ -4125,73 +4125,73 @@ public class SfnDatabase
 		}
 		// limit_lo and limit_hi have no read flag. A caller cannot tell a value read from the
 		// device from the default.
-		if (dedb.ContainsKey((int)118)){
+		if (dedb.ContainsKey(118)){
 			limit_lo.exp = (byte)dedb[118];
 			for(i=0;i<2;i++){
 				limit_lo.mant[i] = (byte)dedb[119+i];
 			}
 		}
-		if (dedb.ContainsKey((int)121)){
+		if (dedb.ContainsKey(121)){
 			limit_hi.exp = (byte)dedb[121];
 			for(i=0;i<2;i++){
 				limit_hi.mant[i] =(byte) dedb[122+i];
 			}
 		}
-		if (dedb.ContainsKey((int)144)){
+		if (dedb.ContainsKey(144)){
 			p_a_action= (byte)dedb[144];
 		}
-		if (dedb.ContainsKey((int)145)){
+		if (dedb.ContainsKey(145)){
 			flow_chara= (byte)dedb[145];
 		}
-		if (dedb.ContainsKey((int)146)){
+		if (dedb.ContainsKey(146)){
 			valve_chara= (byte)dedb[146];
 		}
-		if (dedb.ContainsKey((int)147)){
+		if (dedb.ContainsKey(147)){
 			control_conf= (byte)dedb[147];
 		}
-		if (dedb.ContainsKey((int)148)){
+		if (dedb.ContainsKey(148)){
 			gpid_kp.exp = (byte)dedb[148];
 			for(i=0;i<2;i++){
 				gpid_kp.mant[i] = (byte)dedb[149+i];
 			}
 			gpid_kp_readflg = true;
 		}
-		if (dedb.ContainsKey((int)151)){
+		if (dedb.ContainsKey(151)){
 			gpid_ti.exp = (byte)dedb[151];
 			for(i=0;i<2;i++){
 				gpid_ti.mant[i] = (byte)dedb[152+i];
 			}
 			gpid_ti_readflg = true;
 		}
-		if (dedb.ContainsKey((int)154)){
+		if (dedb.ContainsKey(154)){
 			gpid_kd.exp = (byte)dedb[154];
 			for(i=0;i<2;i++){
 				gpid_kd.mant[i] = (byte)dedb[155+i];
 			}
 			gpid_kd_readflg = true;
 		}
-		if (dedb.ContainsKey((int)157)){
+		if (dedb.ContainsKey(157)){
 			gpid_gpe.exp = (byte)dedb[157];
 			for(i=0;i<2;i++){
 				gpid_gpe.mant[i] = (byte)dedb[158+i];
 			}
 			gpid_gpe_readflg = true;
 		}
-		if (dedb.ContainsKey((int)160)){
+		if (dedb.ContainsKey(160)){
 			gpid_gkp.exp = (byte)dedb[160];
 			for(i=0;i<2;i++){
 				gpid_gkp.mant[i] = (byte)dedb[161+i];
 			}
 			gpid_gkp_readflg = true;
 		}
-		if (dedb.ContainsKey((int)163)){
+		if (dedb.ContainsKey(163)){
 			gpid_gti.exp = (byte)dedb[163];
 			for(i=0;i<2;i++){
 				gpid_gti.mant[i] = (byte)dedb[164+i];
 			}
 			gpid_gti_readflg = true;
 		}
-		if (dedb.ContainsKey((int)166)){
+		if (dedb.ContainsKey(166)){
 			gpid_gkd.exp = (byte)dedb[166];
 			for(i=0;i<2;i++){
 				gpid_gkd.mant[i] = (byte)dedb[167+i];
@@ -4199,10 +4199,10 @@ public class SfnDatabase
 			gpid_gkd_readflg = true;
 		}
 		// gs and cs sit at the same addresses, 254 and 255, for every device kind.
-		if (dedb.ContainsKey((int)254)){
+		if (dedb.ContainsKey(254)){
 			gs=(byte)dedb[254];
 		}
-		if (dedb.ContainsKey((int)255)){
+		if (dedb.ContainsKey(255)){
 			cs=(byte)dedb[255];
 		}
 	}
@@ -4210,96 +4210,96 @@ public class SfnDatabase
 	public void setSCTDatabase(Hashtable dedb)
 	{
 		int i;
-		if (dedb.ContainsKey((int)22)){
+		if (dedb.ContainsKey(22)){
 			for(i=0;i<3;i++){
 				status[i] = (byte)dedb[22 + i];
 			}
 		}
-		if (dedb.ContainsKey((int)25)){
+		if (dedb.ContainsKey(25)){
 			eu = (byte)dedb[25];
 			eu_readflg = true;
 		}
-		if (dedb.ContainsKey((int)26)){
+		if (dedb.ContainsKey(26)){
 			eulo.exp = (byte)dedb[26];
 			for(i=0;i<2;i++){
 				eulo.mant[i] = (byte)dedb[27+i];
 			}
 		}
-		if (dedb.ContainsKey((int)29)){
+		if (dedb.ContainsKey(29)){
 			eyhi.exp = (byte)dedb[29];
 			for(i=0;i<2;i++){
 				eyhi.mant[i] = (byte)dedb[30+i];
 			}
 		}
-		if (dedb.ContainsKey((int)32)){
+		if (dedb.ContainsKey(32)){
 			de_conf1= (byte)dedb[32];
 		}
-		if (dedb.ContainsKey((int)33)){
+		if (dedb.ContainsKey(33)){
 			de_conf2= (byte)dedb[33];
 		}
-		if (dedb.ContainsKey((int)34)){
+		if (dedb.ContainsKey(34)){
 			de_conf3= (byte)dedb[34];
 		}
-		if (dedb.ContainsKey((int)35)){
+		if (dedb.ContainsKey(35)){
 			de_conf4= (byte)dedb[35];
 		}
-		if (dedb.ContainsKey((int)36)){
+		if (dedb.ContainsKey(36)){
 			de_conf5= (byte)dedb[36];
 		}
 		// status2 and status3 are three bytes each, at 38 to 40 and 41 to 43.
-		if (dedb.ContainsKey((int)38)){
+		if (dedb.ContainsKey(38)){
 			for(i=0;i<3;i++){
 				status2[i] = (byte)dedb[38 + i];
 			}
 			status2_readflg = true;
 		}
-		if (dedb.ContainsKey((int)41)){
+		if (dedb.ContainsKey(41)){
 			for(i=0;i<3;i++){
 				status3[i] = (byte)dedb[41 + i];
 			}
 			status3_readflg = true;
 		}
-		if (dedb.ContainsKey((int)64)) {
+		if (dedb.ContainsKey(64)) {
 			height.exp=(byte)dedb[64];
 			for (i = 0; i < 2; i++) {
 				height.mant[i] = (byte)dedb[65 + i];
 			}
 		}
-		if (dedb.ContainsKey((int)67)) {
+		if (dedb.ContainsKey(67)) {
 			lfcm=(byte)dedb[67];
 			lfcm_readflg = true;
 		}
-		if (dedb.ContainsKey((int)68)) {
+		if (dedb.ContainsKey(68)) {
 			lfcv.exp=(byte)dedb[68];
 			for (i = 0; i < 2; i++) { 
 				lfcv.mant[i] =(byte) dedb[69 + i];
 			}
 		}
 		// lfc_aux_value starts as four 0xFF bytes and keeps them until address 71 is read.
-		if (dedb.ContainsKey((int)71)) {
+		if (dedb.ContainsKey(71)) {
 			for(i=0;i<4;i++){
 				lfc_aux_value[i] = (byte)dedb[71 + i];
 			}
 		}
-		if (dedb.ContainsKey((int)80)) {
+		if (dedb.ContainsKey(80)) {
 			for(i=0;i<8;i++){
 				scratch1[i] = (byte)dedb[80 + i];
 			}
 			scratch1_readflg = true;
 		}
-		if (dedb.ContainsKey((int)88)) {
+		if (dedb.ContainsKey(88)) {
 			for(i=0;i<8;i++){
 				scratch2[i] = (byte)dedb[88 + i];
 			}
 			scratch2_readflg = true;
 		}
-		if (dedb.ContainsKey((int)96)) {
+		if (dedb.ContainsKey(96)) {
 			for(i=0;i<8;i++){
 				scratch3[i] = (byte)dedb[96 + i];
 			}
 			scratch3_readflg = true;
 		}
-		if (dedb.ContainsKey((int)104)) {
+		if (dedb.ContainsKey(104)) {
 			for(i=0;i<8;i++){
 				scratch4[i] = (byte)dedb[104 + i];
 			}
@@ -4307,166 +4307,166 @@ public class SfnDatabase
 		}
 		// On SCT, addresses 128 onward hold the pp_ and pt_ items. Other kinds use the same
 		// addresses for different fields.
-		if (dedb.ContainsKey((int)128)) {
+		if (dedb.ContainsKey(128)) {
 			pp_tr = (byte)dedb[128];
 			pp_tr_readflg = true;
 		}
-		if (dedb.ContainsKey((int)129)) {
+		if (dedb.ContainsKey(129)) {
 			pp_ref.exp = (byte)dedb[129];
 			for (i = 0; i < 2; i++) {
 				pp_ref.mant[i] = (byte)dedb[130 + i];
 			}
 			pp_ref_readflg = true;
 		}
-		if (dedb.ContainsKey((int)132)){
+		if (dedb.ContainsKey(132)){
 			pp_elv.exp = (byte)dedb[132];
 			for(i=0;i<2;i++){
 				pp_elv.mant[i] = (byte)dedb[133+i];
 			}
 			pp_elv_readflg = true;
 		}
-		if (dedb.ContainsKey((int)144)) {
+		if (dedb.ContainsKey(144)) {
 			gas_type= (byte)dedb[144];
 			gas_type_readflg = true;
 		}
-		if (dedb.ContainsKey((int)145)){
+		if (dedb.ContainsKey(145)){
 			gas_para1.exp = (byte)dedb[145];
 			for(i=0;i<2;i++){
 				gas_para1.mant[i] = (byte)dedb[146+i];
 			}
 			gas_para1_readflg = true;
 		}
-		if (dedb.ContainsKey((int)148)){
+		if (dedb.ContainsKey(148)){
 			gas_para2.exp = (byte)dedb[148];
 			for(i=0;i<2;i++){
 				gas_para2.mant[i] = (byte)dedb[149+i];
 			}
 			gas_para2_readflg = true;
 		}
-		if (dedb.ContainsKey((int)151)){
+		if (dedb.ContainsKey(151)){
 			gas_para3.exp = (byte)dedb[151];
 			for(i=0;i<2;i++){
 				gas_para3.mant[i] = (byte)dedb[152+i];
 			}
 			gas_para3_readflg = true;
 		}
-		if (dedb.ContainsKey((int)160)){
+		if (dedb.ContainsKey(160)){
 			pt_sv= (byte)dedb[160];
 			pt_sv_readflg= true;
 		}
-		if (dedb.ContainsKey((int)161)){
+		if (dedb.ContainsKey(161)){
 			pt_ms= (byte)dedb[161];
 			pt_ms_readflg= true;
 		}
-		if (dedb.ContainsKey((int)162)){
+		if (dedb.ContainsKey(162)){
 			pt_serial.exp = (byte)dedb[162];
 			for(i=0;i<2;i++){
 				pt_serial.mant[i] = (byte)dedb[163+i];
 			}
 			pt_serial_readflg = true;
 		}
-		if (dedb.ContainsKey((int)165)){
+		if (dedb.ContainsKey(165)){
 			pt_tr= (byte)dedb[165];
 			pt_tr_readflg = true;
 		}
-		if (dedb.ContainsKey((int)166)){
+		if (dedb.ContainsKey(166)){
 			pt_ref.exp = (byte)dedb[166];
 			for(i=0;i<2;i++){
 				pt_ref.mant[i] = (byte)dedb[167+i];
 			}
 			pt_ref_readflg = true;
 		}
-		if (dedb.ContainsKey((int)169)){
+		if (dedb.ContainsKey(169)){
 			pt_elv.exp = (byte)dedb[169];
 			for(i=0;i<2;i++){
 				pt_elv.mant[i] = (byte)dedb[170+i];
 			}
 			pt_elv_readflg = true;
 		}
-		if (dedb.ContainsKey((int)172)){
+		if (dedb.ContainsKey(172)){
 			pt_sn= (byte)dedb[172];
 			pt_sn_readflg= true;
 		}
-		if (dedb.ContainsKey((int)203)){
+		if (dedb.ContainsKey(203)){
 			pp_srl.exp = (byte)dedb[203];
 			for(i=0;i<2;i++){
 				pp_srl.mant[i] = (byte)dedb[204+i];
 			}
 			pp_srl_readflg = true;
 		}
-		if (dedb.ContainsKey((int)206)){
+		if (dedb.ContainsKey(206)){
 			pt_aux3.exp = (byte)dedb[206];
 			for(i=0;i<2;i++){
 				pt_aux3.mant[i] = (byte)dedb[207+i];
 			}
 			pt_aux3_readflg = true;
 		}
-		if (dedb.ContainsKey((int)212)){
+		if (dedb.ContainsKey(212)){
 			pp_lrl.exp = (byte)dedb[212];
 			for(i=0;i<2;i++){
 				pp_lrl.mant[i] = (byte)dedb[213+i];
 			}
 			pp_lrl_readflg = true;
 		}
-		if (dedb.ContainsKey((int)215)){
+		if (dedb.ContainsKey(215)){
 			pt_lrl.exp = (byte)dedb[215];
 			for(i=0;i<2;i++){
 				pt_lrl.mant[i] = (byte)dedb[216+i];
 			}
 			pt_lrl_readflg = true;
 		}
-		if (dedb.ContainsKey((int)221)){
+		if (dedb.ContainsKey(221)){
 			pp_unit= (byte)dedb[221];
 			pp_unit_readflg= true;
 		}
-		if (dedb.ContainsKey((int)222)){
+		if (dedb.ContainsKey(222)){
 			pt_unit= (byte)dedb[222];
 			pt_unit_readflg= true;
 		}
-		if (dedb.ContainsKey((int)224)){
+		if (dedb.ContainsKey(224)){
 			pp_cd= (byte)dedb[224];
 			pp_cd_readflg= true;
 		}
-		if (dedb.ContainsKey((int)225)){
+		if (dedb.ContainsKey(225)){
 			pt_cd= (byte)dedb[225];
 			pt_cd_readflg= true;
 		}
-		if (dedb.ContainsKey((int)227)){
+		if (dedb.ContainsKey(227)){
 			pp_lrv.exp = (byte)dedb[227];
 			for(i=0;i<2;i++){
 				pp_lrv.mant[i] = (byte)dedb[228+i];
 			}
 			pp_lrv_readflg = true;
 		}
-		if (dedb.ContainsKey((int)230)){
+		if (dedb.ContainsKey(230)){
 			pt_lrv.exp = (byte)dedb[230];
 			for(i=0;i<2;i++){
 				pt_lrv.mant[i] = (byte)dedb[231+i];
 			}
 			pt_lrv_readflg = true;
 		}
-		if (dedb.ContainsKey((int)236)){
+		if (dedb.ContainsKey(236)){
 			pp_span.exp = (byte)dedb[236];
 			for(i=0;i<2;i++){
 				pp_span.mant[i] = (byte)dedb[237+i];
 			}
 			pp_span_readflg = true;
 		}
-		if (dedb.ContainsKey((int)239)){
+		if (dedb.ContainsKey(239)){
 			pt_span.exp = (byte)dedb[239];
 			for(i=0;i<2;i++){
 				pt_span.mant[i] = (byte)dedb[240+i];
 			}
 			pt_span_readflg = true;
 		}
-		if (dedb.ContainsKey((int)245)){
+		if (dedb.ContainsKey(245)){
 			pp_url.exp = (byte)dedb[245];
 			for(i=0;i<2;i++){
 				pp_url.mant[i] = (byte)dedb[246+i];
 			}
 			pp_url_readflg = true;
 		}
-		if (dedb.ContainsKey((int)248)){
+		if (dedb.ContainsKey(248)){
 			pt_url.exp = (byte)dedb[248];
 			for(i=0;i<2;i++){
 				pt_url.mant[i] = (byte)dedb[249+i];
@@ -4474,10 +4474,10 @@ public class SfnDatabase
 			pt_url_readflg = true;
 		}
 
-		if (dedb.ContainsKey((int)254)){
+		if (dedb.ContainsKey(254)){
 			gs=(byte)dedb[254];
 		}
-		if (dedb.ContainsKey((int)255)){
+		if (dedb.ContainsKey(255)){
 			cs=(byte)dedb[255];
 		}
 	}
@@ -4485,103 +4485,103 @@ public class SfnDatabase
 	public void setDSTJDatabase(Hashtable dedb)
 	{
 		int i;
-		if (dedb.ContainsKey((int)22)){
+		if (dedb.ContainsKey(22)){
 			for(i=0;i<3;i++){
 				status[i] = (byte)dedb[22 + i];
 			}
 		}
-		if (dedb.ContainsKey((int)25)){
+		if (dedb.ContainsKey(25)){
 			eu = (byte)dedb[25];
 			eu_readflg = true;
 		}
-		if (dedb.ContainsKey((int)26)){
+		if (dedb.ContainsKey(26)){
 			eulo.exp = (byte)dedb[26];
 			for(i=0;i<2;i++){
 				eulo.mant[i] = (byte)dedb[27+i];
 			}
 		}
-		if (dedb.ContainsKey((int)29)){
+		if (dedb.ContainsKey(29)){
 			eyhi.exp = (byte)dedb[29];
 			for(i=0;i<2;i++){
 				eyhi.mant[i] = (byte)dedb[30+i];
 			}
 		}
-		if (dedb.ContainsKey((int)32)){
+		if (dedb.ContainsKey(32)){
 			de_conf1= (byte)dedb[32];
 		}
-		if (dedb.ContainsKey((int)33)){
+		if (dedb.ContainsKey(33)){
 			de_conf2= (byte)dedb[33];
 		}
-		if (dedb.ContainsKey((int)34)){
+		if (dedb.ContainsKey(34)){
 			de_conf3= (byte)dedb[34];
 		}
-		if (dedb.ContainsKey((int)35)){
+		if (dedb.ContainsKey(35)){
 			de_conf4= (byte)dedb[35];
 		}
-		if (dedb.ContainsKey((int)36)){
+		if (dedb.ContainsKey(36)){
 			de_conf5= (byte)dedb[36];
 		}
-		if (dedb.ContainsKey((int)37)){
+		if (dedb.ContainsKey(37)){
 			exp_trn_type= (byte)dedb[37];
 		}
 
-		if (dedb.ContainsKey((int)64)) {
+		if (dedb.ContainsKey(64)) {
 			height.exp=(byte)dedb[64];
 			for (i = 0; i < 2; i++) {
 				height.mant[i] = (byte)dedb[65 + i];
 			}
 		}
-		if (dedb.ContainsKey((int)67)) {
+		if (dedb.ContainsKey(67)) {
 			lfcm=(byte)dedb[67];
 			lfcm_readflg = true;
 		}
-		if (dedb.ContainsKey((int)68)) {
+		if (dedb.ContainsKey(68)) {
 			lfcv.exp=(byte)dedb[68];
 			for (i = 0; i < 2; i++) { 
 				lfcv.mant[i] =(byte) dedb[69 + i];
 			}
 		}
-		if (dedb.ContainsKey((int)71)) {
+		if (dedb.ContainsKey(71)) {
 			for(i=0;i<4;i++){
 				lfc_aux_value[i] = (byte)dedb[71 + i];
 			}
 		}
-		if (dedb.ContainsKey((int)80)) {
+		if (dedb.ContainsKey(80)) {
 			for(i=0;i<8;i++){
 				scratch1[i] = (byte)dedb[80 + i];
 			}
 			scratch1_readflg = true;
 		}
-		if (dedb.ContainsKey((int)88)) {
+		if (dedb.ContainsKey(88)) {
 			for(i=0;i<8;i++){
 				scratch2[i] = (byte)dedb[88 + i];
 			}
 			scratch2_readflg = true;
 		}
-		if (dedb.ContainsKey((int)96)) {
+		if (dedb.ContainsKey(96)) {
 			for(i=0;i<8;i++){
 				scratch3[i] = (byte)dedb[96 + i];
 			}
 			scratch3_readflg = true;
 		}
-		if (dedb.ContainsKey((int)104)) {
+		if (dedb.ContainsKey(104)) {
 			for(i=0;i<8;i++){
 				scratch4[i] = (byte)dedb[104 + i];
 			}
 			scratch4_readflg = true;
 		}
-		if (dedb.ContainsKey((int)195)){
+		if (dedb.ContainsKey(195)){
 			pv1damping.exp = (byte)dedb[195];
 			for(i=0;i<2;i++){
 				pv1damping.mant[i] = (byte)dedb[196+i];
 			}
 		}
 
-		if (dedb.ContainsKey((int)254)){
+		if (dedb.ContainsKey(254)){
 			gs=(byte)dedb[254];
 		}
 
-		if (dedb.ContainsKey((int)255)){
+		if (dedb.ContainsKey(255)){
 			cs=(byte)dedb[255];
 		}
 	}
@@ -4589,74 +4589,74 @@ public class SfnDatabase
 	{
 		int i;
 
-		if (dedb.ContainsKey((int)22)){
+		if (dedb.ContainsKey(22)){
 			for(i=0;i<3;i++){
 				status[i] = (byte)dedb[22 + i];
 			}
 		}
-		if (dedb.ContainsKey((int)32)){
+		if (dedb.ContainsKey(32)){
 			de_conf1= (byte)dedb[32];
 		}
-		if (dedb.ContainsKey((int)33)){
+		if (dedb.ContainsKey(33)){
 			de_conf2= (byte)dedb[33];
 		}
-		if (dedb.ContainsKey((int)34)){
+		if (dedb.ContainsKey(34)){
 			de_conf3= (byte)dedb[34];
 		}
-		if (dedb.ContainsKey((int)35)){
+		if (dedb.ContainsKey(35)){
 			de_conf4= (byte)dedb[35];
 		}
-		if (dedb.ContainsKey((int)36)){
+		if (dedb.ContainsKey(36)){
 			de_conf5= (byte)dedb[36];
 		}
-		if (dedb.ContainsKey((int)80)) {
+		if (dedb.ContainsKey(80)) {
 			for(i=0;i<8;i++){
 				scratch1[i] = (byte)dedb[80 + i];
 			}
 			scratch1_readflg = true;
 		}
-		if (dedb.ContainsKey((int)88)) {
+		if (dedb.ContainsKey(88)) {
 			for(i=0;i<8;i++){
 				scratch2[i] = (byte)dedb[88 + i];
 			}
 			scratch2_readflg = true;
 		}
-		if (dedb.ContainsKey((int)96)) {
+		if (dedb.ContainsKey(96)) {
 			for(i=0;i<8;i++){
 				scratch3[i] = (byte)dedb[96 + i];
 			}
 			scratch3_readflg = true;
 		}
-		if (dedb.ContainsKey((int)104)) {
+		if (dedb.ContainsKey(104)) {
 			for(i=0;i<8;i++){
 				scratch4[i] = (byte)dedb[104 + i];
 			}
 			scratch4_readflg = true;
 		}
 		// On ATT, address 115 is ecjt. On MAGNEW it is hw_conf, and on AVP it is shut_hi.
-		if (dedb.ContainsKey((int)115)){
+		if (dedb.ContainsKey(115)){
 			ecjt.exp = (byte)dedb[115];
 			for(i=0;i<2;i++){
 				ecjt.mant[i] = (byte)dedb[116+i];
 			}
 		}
-		if (dedb.ContainsKey((int)118)){
+		if (dedb.ContainsKey(118)){
 			pv_highest.exp = (byte)dedb[118];
 			for(i=0;i<2;i++){
 				pv_highest.mant[i] = (byte)dedb[119+i];
 			}
 		}
-		if (dedb.ContainsKey((int)121)){
+		if (dedb.ContainsKey(121)){
 			pv_lowest.exp = (byte)dedb[121];
 			for(i=0;i<2;i++){
 				pv_lowest.mant[i] = (byte)dedb[122+i];
 			}
 		}
 
-		if (dedb.ContainsKey((int)254)){
+		if (dedb.ContainsKey(254)){
 			gs=(byte)dedb[254];
 		}
-		if (dedb.ContainsKey((int)255)){
+		if (dedb.ContainsKey(255)){
 			cs=(byte)dedb[255];
 		}
 
@@ -4665,101 +4665,101 @@ public class SfnDatabase
 	{
 		int i;
 
-		if (dedb.ContainsKey((int)22)){
+		if (dedb.ContainsKey(22)){
 			for(i=0;i<3;i++){
 				status[i] = (byte)dedb[22 + i];
 			}
 		}
-		if (dedb.ContainsKey((int)25)){
+		if (dedb.ContainsKey(25)){
 			eu = (byte)dedb[25];
 			eu_readflg = true;
 		}
-		if (dedb.ContainsKey((int)26)){
+		if (dedb.ContainsKey(26)){
 			eulo.exp = (byte)dedb[26];
 			for(i=0;i<2;i++){
 				eulo.mant[i] = (byte)dedb[27+i];
 			}
 		}
-		if (dedb.ContainsKey((int)29)){
+		if (dedb.ContainsKey(29)){
 			eyhi.exp = (byte)dedb[29];
 			for(i=0;i<2;i++){
 				eyhi.mant[i] = (byte)dedb[30+i];
 			}
 		}
-		if (dedb.ContainsKey((int)32)){
+		if (dedb.ContainsKey(32)){
 			de_conf1= (byte)dedb[32];
 		}
-		if (dedb.ContainsKey((int)33)){
+		if (dedb.ContainsKey(33)){
 			de_conf2= (byte)dedb[33];
 		}
-		if (dedb.ContainsKey((int)34)){
+		if (dedb.ContainsKey(34)){
 			de_conf3= (byte)dedb[34];
 		}
-		if (dedb.ContainsKey((int)35)){
+		if (dedb.ContainsKey(35)){
 			de_conf4= (byte)dedb[35];
 		}
-		if (dedb.ContainsKey((int)36)){
+		if (dedb.ContainsKey(36)){
 			de_conf5= (byte)dedb[36];
 		}
-		if (dedb.ContainsKey((int)37)){
+		if (dedb.ContainsKey(37)){
 			exp_trn_type= (byte)dedb[37];
 		}
-		if (dedb.ContainsKey((int)64)) {
+		if (dedb.ContainsKey(64)) {
 			height.exp=(byte)dedb[64];
 			for (i = 0; i < 2; i++) {
 				height.mant[i] = (byte)dedb[65 + i];
 			}
 		}
-		if (dedb.ContainsKey((int)67)) {
+		if (dedb.ContainsKey(67)) {
 			lfcm=(byte)dedb[67];
 			lfcm_readflg = true;
 		}
-		if (dedb.ContainsKey((int)68)) {
+		if (dedb.ContainsKey(68)) {
 			lfcv.exp=(byte)dedb[68];
 			for (i = 0; i < 2; i++) { 
 				lfcv.mant[i] =(byte) dedb[69 + i];
 			}
 		}
-		if (dedb.ContainsKey((int)71)) {
+		if (dedb.ContainsKey(71)) {
 			for(i=0;i<4;i++){
 				lfc_aux_value[i] = (byte)dedb[71 + i];
 			}
 		}
-		if (dedb.ContainsKey((int)80)) {
+		if (dedb.ContainsKey(80)) {
 			for(i=0;i<8;i++){
 				scratch1[i] = (byte)dedb[80 + i];
 			}
 			scratch1_readflg = true;
 		}
-		if (dedb.ContainsKey((int)88)) {
+		if (dedb.ContainsKey(88)) {
 			for(i=0;i<8;i++){
 				scratch2[i] = (byte)dedb[88 + i];
 			}
 			scratch2_readflg = true;
 		}
-		if (dedb.ContainsKey((int)96)) {
+		if (dedb.ContainsKey(96)) {
 			for(i=0;i<8;i++){
 				scratch3[i] = (byte)dedb[96 + i];
 			}
 			scratch3_readflg = true;
 		}
-		if (dedb.ContainsKey((int)104)) {
+		if (dedb.ContainsKey(104)) {
 			for(i=0;i<8;i++){
 				scratch4[i] = (byte)dedb[104 + i];
 			}
 			scratch4_readflg = true;
 		}
-		if (dedb.ContainsKey((int)195)){
+		if (dedb.ContainsKey(195)){
 			pv1damping.exp = (byte)dedb[195];
 			for(i=0;i<2;i++){
 				pv1damping.mant[i] = (byte)dedb[196+i];
 			}
 		}
 
-		if (dedb.ContainsKey((int)254)){
+		if (dedb.ContainsKey(254)){
 			gs=(byte)dedb[254];
 		}
-		if (dedb.ContainsKey((int)255)){
+		if (dedb.ContainsKey(255)){
 			cs=(byte)dedb[255];
 		}
 	}
@@ -4767,202 +4767,202 @@ public class SfnDatabase
 	{
 		int i;
 
-		if (dedb.ContainsKey((int)22)){
+		if (dedb.ContainsKey(22)){
 			for(i=0;i<3;i++){
 				status[i] = (byte)dedb[22 + i];
 			}
 		}
 		// On MAGNEW, address 25 is an FLP value stored in sv, not the single eu byte used by the
 		// other transmitters.
-		if (dedb.ContainsKey((int)25)){
+		if (dedb.ContainsKey(25)){
 			sv.exp = (byte)dedb[25];
 			for(i=0;i<2;i++){
 				sv.mant[i] = (byte)dedb[26+i];
 			}
 			sv_readflg = true;
 		}
-		if (dedb.ContainsKey((int)32)){
+		if (dedb.ContainsKey(32)){
 			de_conf1= (byte)dedb[32];
 		}
-		if (dedb.ContainsKey((int)33)){
+		if (dedb.ContainsKey(33)){
 			de_conf2= (byte)dedb[33];
 		}
-		if (dedb.ContainsKey((int)34)){
+		if (dedb.ContainsKey(34)){
 			de_conf3= (byte)dedb[34];
 		}
-		if (dedb.ContainsKey((int)35)){
+		if (dedb.ContainsKey(35)){
 			de_conf4= (byte)dedb[35];
 		}
-		if (dedb.ContainsKey((int)36)){
+		if (dedb.ContainsKey(36)){
 			de_conf5= (byte)dedb[36];
 		}
-		if (dedb.ContainsKey((int)80)) {
+		if (dedb.ContainsKey(80)) {
 			for(i=0;i<8;i++){
 				scratch1[i] = (byte)dedb[80 + i];
 			}
 			scratch1_readflg = true;
 		}
-		if (dedb.ContainsKey((int)88)) {
+		if (dedb.ContainsKey(88)) {
 			for(i=0;i<8;i++){
 				scratch2[i] = (byte)dedb[88 + i];
 			}
 			scratch2_readflg = true;
 		}
-		if (dedb.ContainsKey((int)96)) {
+		if (dedb.ContainsKey(96)) {
 			for(i=0;i<8;i++){
 				scratch3[i] = (byte)dedb[96 + i];
 			}
 			scratch3_readflg = true;
 		}
-		if (dedb.ContainsKey((int)104)) {
+		if (dedb.ContainsKey(104)) {
 			for(i=0;i<8;i++){
 				scratch4[i] = (byte)dedb[104 + i];
 			}
 			scratch4_readflg = true;
 		}
 		// hi_limit2 and lo_limit2 are single bytes here, not three-byte FLP values.
-		if (dedb.ContainsKey((int)112)){
+		if (dedb.ContainsKey(112)){
 			hi_limit2 = (byte)dedb[112];
 			hi_limit2_readflg = true;
 		}
-		if (dedb.ContainsKey((int)113)){
+		if (dedb.ContainsKey(113)){
 			lo_limit2 = (byte)dedb[113];
 			lo_limit2_readflg = true;
 		}
-		if (dedb.ContainsKey((int)114)) {
+		if (dedb.ContainsKey(114)) {
 			io_range = (byte)dedb[114];
 			io_range_readflg = true;
 		}
-		if (dedb.ContainsKey((int)115)) {
+		if (dedb.ContainsKey(115)) {
 			hw_conf = (byte)dedb[115];
 			hw_conf_readflg = true;
 		}
-		if (dedb.ContainsKey((int)116)) {
+		if (dedb.ContainsKey(116)) {
 			for(i=0;i<8;i++){
 				err_hist[i] = (byte)dedb[116 + i];
 			}
 			err_hist_readflg = true;
 		}
-		if (dedb.ContainsKey((int)124)) {
+		if (dedb.ContainsKey(124)) {
 			for(i=0;i<2;i++){
 				ex_totalizer[i] = (byte)dedb[124 + i];
 			}
 			ex_totalizer_readflg = true;
 		}
-		if (dedb.ContainsKey((int)126)) {
+		if (dedb.ContainsKey(126)) {
 			for(i=0;i<2;i++){
 				ex_pr_cnt[i] = (byte)dedb[126 + i];
 			}
 			ex_pr_cnt_readflg = true;
 		}
-		if (dedb.ContainsKey((int)128)) {
+		if (dedb.ContainsKey(128)) {
 			for(i=0;i<5;i++){
 				total_restart[i] = (byte)dedb[128 + i];
 			}
 			total_restart_readflg = true;
 		}
-		if (dedb.ContainsKey((int)144)) {
+		if (dedb.ContainsKey(144)) {
 			dio_status = (byte)dedb[144];
 			dio_status_readflg = true;
 		}
-		if (dedb.ContainsKey((int)145)) {
+		if (dedb.ContainsKey(145)) {
 			unit = (byte)dedb[145];
 			unit_readflg = true;
 		}
 		// This overwrites span from address 146 and does not touch lrv_span_readflg. Whichever of
 		// setDatabase and this method runs last decides span.
-		if (dedb.ContainsKey((int)146)){
+		if (dedb.ContainsKey(146)){
 			span.exp = (byte)dedb[146];
 			for (i = 0; i < 2; i++) {
 				span.mant[i] = (byte)dedb[147 + i];
 			}
 		}
-		if (dedb.ContainsKey((int)149)){
+		if (dedb.ContainsKey(149)){
 			span2.exp = (byte)dedb[149];
 			for (i = 0; i < 2; i++) {
 				span2.mant[i] = (byte)dedb[150 + i];
 			}
 			span2_readflg = true;
 		}
-		if (dedb.ContainsKey((int)152)) {
+		if (dedb.ContainsKey(152)) {
 			for(i=0;i<3;i++){
 				func_set[i] = (byte)dedb[152 + i];
 			}
 			func_set_readflg = true;
 		}
-		if (dedb.ContainsKey((int)155)) {
+		if (dedb.ContainsKey(155)) {
 			for(i=0;i<3;i++){
 				pr_cnt[i] = (byte)dedb[155 + i];
 			}
 			pr_cnt_readflg = true;
 		}
-		if (dedb.ContainsKey((int)158)) {
+		if (dedb.ContainsKey(158)) {
 			for(i=0;i<6;i++){
 				pulse_conf[i] = (byte)dedb[158 + i];
 			}
 			pulse_conf_readflg = true;
 		}
-		if (dedb.ContainsKey((int)164)){
+		if (dedb.ContainsKey(164)){
 			totalizer1.exp = (byte)dedb[164];
 			for (i = 0; i < 2; i++) {
 				totalizer1.mant[i] = (byte)dedb[165 + i];
 			}
 			totalizer1_readflg = true;
 		}
-		if (dedb.ContainsKey((int)167)) {
+		if (dedb.ContainsKey(167)) {
 			for(i=0;i<3;i++){
 				totalizer2[i] = (byte)dedb[167 + i];
 			}
 			totalizer2_readflg = true;
 		}
-		if (dedb.ContainsKey((int)170)) {
+		if (dedb.ContainsKey(170)) {
 			for(i=0;i<4;i++){
 				pulse_output[i] = (byte)dedb[170 + i];
 			}
 			pulse_output_readflg = true;
 		}
-		if (dedb.ContainsKey((int)174)) {
+		if (dedb.ContainsKey(174)) {
 			for(i=0;i<5;i++){
 				detector[i] = (byte)dedb[174 + i];
 			}
 			detector_readflg = true;
 		}
-		if (dedb.ContainsKey((int)179)) {
+		if (dedb.ContainsKey(179)) {
 			for(i=0;i<5;i++){
 				alarm_conf[i] = (byte)dedb[179 + i];
 			}
 			alarm_conf_readflg = true;
 		}
-		if (dedb.ContainsKey((int)184)) {
+		if (dedb.ContainsKey(184)) {
 			fs_dir = (byte)dedb[184];
 			fs_dir_readflg = true;
 		}
-		if (dedb.ContainsKey((int)185)){
+		if (dedb.ContainsKey(185)){
 			sg.exp = (byte)dedb[185];
 			for (i = 0; i < 2; i++) {
 				sg.mant[i] = (byte)dedb[186 + i];
 			}
 			sg_readflg = true;
 		}
-		if (dedb.ContainsKey((int)188)) {
+		if (dedb.ContainsKey(188)) {
 			p_eu = (byte)dedb[188];
 			p_eu_readflg = true;
 		}
-		if (dedb.ContainsKey((int)189)){
+		if (dedb.ContainsKey(189)){
 			coef.exp = (byte)dedb[189];
 			for (i = 0; i < 2; i++) {
 				coef.mant[i] = (byte)dedb[190 + i];
 			}
 			coef_readflg = true;
 		}
-		if (dedb.ContainsKey((int)192)){
+		if (dedb.ContainsKey(192)){
 			real_pulse_width.exp = (byte)dedb[192];
 			for (i = 0; i < 2; i++) {
 				real_pulse_width.mant[i] = (byte)dedb[193 + i];
 			}
 			real_pulse_width_readflg = true;
 		}
-		if (dedb.ContainsKey((int)195)){
+		if (dedb.ContainsKey(195)){
 			real_damp.exp = (byte)dedb[195];
 			for (i = 0; i < 2; i++) {
 				real_damp.mant[i] = (byte)dedb[196 + i];
@@ -4970,10 +4970,10 @@ public class SfnDatabase
 			real_damp_readflg = true;
 		}
 
-		if (dedb.ContainsKey((int)254)){
+		if (dedb.ContainsKey(254)){
 			gs=(byte)dedb[254];
 		}
-		if (dedb.ContainsKey((int)255)){
+		if (dedb.ContainsKey(255)){
 			cs=(byte)dedb[255];
 		}
 	}
@@ -4982,101 +4982,101 @@ public class SfnDatabase
 	{
 		int i;
 
-		if (dedb.ContainsKey((int)22)){
+		if (dedb.ContainsKey(22)){
 			for(i=0;i<3;i++){
 				status[i] = (byte)dedb[22 + i];
 			}
 		}
-		if (dedb.ContainsKey((int)25)){
+		if (dedb.ContainsKey(25)){
 			eu = (byte)dedb[25];
 			eu_readflg = true;
 		}
-		if (dedb.ContainsKey((int)26)){
+		if (dedb.ContainsKey(26)){
 			eulo.exp = (byte)dedb[26];
 			for(i=0;i<2;i++){
 				eulo.mant[i] = (byte)dedb[27+i];
 			}
 		}
-		if (dedb.ContainsKey((int)29)){
+		if (dedb.ContainsKey(29)){
 			eyhi.exp = (byte)dedb[29];
 			for(i=0;i<2;i++){
 				eyhi.mant[i] = (byte)dedb[30+i];
 			}
 		}
-		if (dedb.ContainsKey((int)32)){
+		if (dedb.ContainsKey(32)){
 			de_conf1= (byte)dedb[32];
 		}
-		if (dedb.ContainsKey((int)33)){
+		if (dedb.ContainsKey(33)){
 			de_conf2= (byte)dedb[33];
 		}
-		if (dedb.ContainsKey((int)34)){
+		if (dedb.ContainsKey(34)){
 			de_conf3= (byte)dedb[34];
 		}
-		if (dedb.ContainsKey((int)35)){
+		if (dedb.ContainsKey(35)){
 			de_conf4= (byte)dedb[35];
 		}
-		if (dedb.ContainsKey((int)36)){
+		if (dedb.ContainsKey(36)){
 			de_conf5= (byte)dedb[36];
 		}
-		if (dedb.ContainsKey((int)37)){
+		if (dedb.ContainsKey(37)){
 			exp_trn_type= (byte)dedb[37];
 		}
-		if (dedb.ContainsKey((int)64)) {
+		if (dedb.ContainsKey(64)) {
 			height.exp=(byte)dedb[64];
 			for (i = 0; i < 2; i++) {
 				height.mant[i] = (byte)dedb[65 + i];
 			}
 		}
-		if (dedb.ContainsKey((int)67)) {
+		if (dedb.ContainsKey(67)) {
 			lfcm=(byte)dedb[67];
 			lfcm_readflg = true;
 		}
-		if (dedb.ContainsKey((int)68)) {
+		if (dedb.ContainsKey(68)) {
 			lfcv.exp=(byte)dedb[68];
 			for (i = 0; i < 2; i++) { 
 				lfcv.mant[i] =(byte) dedb[69 + i];
 			}
 		}
-		if (dedb.ContainsKey((int)71)) {
+		if (dedb.ContainsKey(71)) {
 			for(i=0;i<4;i++){
 				lfc_aux_value[i] = (byte)dedb[71 + i];
 			}
 		}
-		if (dedb.ContainsKey((int)80)) {
+		if (dedb.ContainsKey(80)) {
 			for(i=0;i<8;i++){
 				scratch1[i] = (byte)dedb[80 + i];
 			}
 			scratch1_readflg = true;
 		}
-		if (dedb.ContainsKey((int)88)) {
+		if (dedb.ContainsKey(88)) {
 			for(i=0;i<8;i++){
 				scratch2[i] = (byte)dedb[88 + i];
 			}
 			scratch2_readflg = true;
 		}
-		if (dedb.ContainsKey((int)96)) {
+		if (dedb.ContainsKey(96)) {
 			for(i=0;i<8;i++){
 				scratch3[i] = (byte)dedb[96 + i];
 			}
 			scratch3_readflg = true;
 		}
-		if (dedb.ContainsKey((int)104)) {
+		if (dedb.ContainsKey(104)) {
 			for(i=0;i<8;i++){
 				scratch4[i] = (byte)dedb[104 + i];
 			}
 			scratch4_readflg = true;
 		}
-		if (dedb.ContainsKey((int)195)){
+		if (dedb.ContainsKey(195)){
 			pv1damping.exp = (byte)dedb[195];
 			for(i=0;i<2;i++){
 				pv1damping.mant[i] = (byte)dedb[196+i];
 			}
 		}
 
-		if (dedb.ContainsKey((int)254)){
+		if (dedb.ContainsKey(254)){
 			gs=(byte)dedb[254];
 		}
-		if (dedb.ContainsKey((int)255)){
+		if (dedb.ContainsKey(255)){
 			cs=(byte)dedb[255];
 		}
 	}

@@ -354,7 +354,7 @@ namespace Selrinia.AVP.form
 				byte big_code_status = all[1];
 
 				// 自動制御フェイルチェック
-				int  code = (int)0x10;
+				int  code = 0x10;
 				int  and16 = (int)big_code_status & code;
 				// The fixed output mode is cleared only when this bit is set and the user
 				// confirms. Declining leaves the device as it is and returns false.

@@ -79,7 +79,7 @@ namespace Selrinia.STEAMcube.form
 			
 			// メイン機能
 			sc_.LabelList[0] = new STEAMcubeForm.ColControl(true, true,
-				(int)0, rm_.GetString( "10467" ), (int)0, (string[])null, false, "0",
+				0, rm_.GetString( "10467" ), 0, (string[])null, false, "0",
 				"", "", "", "", (float)0.0);
 			
 			// メイン機能リスト
@@ -88,11 +88,11 @@ namespace Selrinia.STEAMcube.form
 			// Item 0 is the main-function pull-down. Its choices come from the session combo list,
 			// so a Listindex on it is a position in that list, not a device code.
 			sc_.PullDownList[0] = new STEAMcubeForm.ColControl(true, true,
-				(int)0, "",  (int)0, cell, false, "0", "", "", "", "", (float)0.0);
+				0, "",  0, cell, false, "0", "", "", "", "", (float)0.0);
 
 			// サブ機能
 			sc_.LabelList[1] = new STEAMcubeForm.ColControl(true, true,
-				(int)0, rm_.GetString( "10468" ), (int)0, (string[])null, false, "0",
+				0, rm_.GetString( "10468" ), 0, (string[])null, false, "0",
 				"", "", "", "", (float)0.0);
 			
 			// サブ機能リスト
@@ -101,24 +101,24 @@ namespace Selrinia.STEAMcube.form
 			// Item 1 is the sub-function pull-down. Its Listindex is likewise a position in the
 			// sub combo list.
 			sc_.PullDownList[1] = new STEAMcubeForm.ColControl(true, true,
-				(int)0, "",  (int)0, cell1, false, "0", "", "", "", "", (float)0.0);
+				0, "",  0, cell1, false, "0", "", "", "", "", (float)0.0);
 
 			// Command buttons 0 to 3 map to the cases in btnCommand_Click: back, reload, send and
 			// power-on reset. Keep the order in step with that switch.
 			sc_.CmdButtonList[0] = new STEAMcubeForm.ColControl(true, true,
-				(int)1, rm_.GetString( "10038" ), (int)0, (string[])null, 
+				1, rm_.GetString( "10038" ), 0, (string[])null, 
 				false, "0", "", "", "", "", (float)0.0);
 
 			sc_.CmdButtonList[1] = new STEAMcubeForm.ColControl(true, true,
-				(int)1, rm_.GetString( "10039" ),  (int)0, (string[])null,
+				1, rm_.GetString( "10039" ),  0, (string[])null,
 				false, "0", "", "", "", "", (float)0.0);
 
 			sc_.CmdButtonList[2] = new STEAMcubeForm.ColControl(true, true,
-				(int)1, rm_.GetString( "10040" ),  (int)0, (string[])null,
+				1, rm_.GetString( "10040" ),  0, (string[])null,
 				false, "0", "", "", "", "", (float)0.0);
 
 			sc_.CmdButtonList[3] = new STEAMcubeForm.ColControl(true, true,
-				(int)1, rm_.GetString( "10041" ), (int)0, (string[])null, 
+				1, rm_.GetString( "10041" ), 0, (string[])null, 
 				false, "0", "", "", "", "", (float)0.0);
 
 			// 画面項目情報登録

@@ -92,7 +92,7 @@ namespace Selrinia.STEAMcube.form
 				// Eight rows of 4 labels each gives 32 labels. All start with the first flag false
 				// and empty text.
 				sc.LabelList[i] = new STEAMcubeForm.ColControl(false, true, 
-					(int) 0, "", (int) 0, (string[]) null, 
+					0, "", 0, (string[]) null, 
 					false, "1", "", "",
 					"", "", (float) 0.0);
 			}
@@ -107,7 +107,7 @@ namespace Selrinia.STEAMcube.form
 			{
 				// Eight rows of 2 combo boxes each gives 16, with no list items yet.
 				sc.PullDownList[i] = new STEAMcubeForm.ColControl(false, true,
-					(int) 0, "", (int) 0, (string[]) null, 
+					0, "", 0, (string[]) null, 
 					false, "1", "", "",
 					"", "", (float) 0.0);
 			}
@@ -123,7 +123,7 @@ namespace Selrinia.STEAMcube.form
 				// One text box per row gives 8. Text boxes differ from labels and combos only in
 				// the third argument, 2.
 				sc.TextBoxList[i] = new STEAMcubeForm.ColControl(false, true,
-					(int) 2, "", (int) 0, (string[]) null, 
+					2, "", 0, (string[]) null, 
 					false, "1", "", "",
 					"", "", (float) 0.0);
 			}
@@ -135,7 +135,7 @@ namespace Selrinia.STEAMcube.form
 			{
 				// Two buttons per page, independent of the eight-row layout.
 				sc.ButtonList[i] = new STEAMcubeForm.ColControl(false, true,
-					(int) 0, "", (int) 0, (string[]) null, 
+					0, "", 0, (string[]) null, 
 					false, "1", "", "",
 					"", "", (float) 0.0);
 			}
