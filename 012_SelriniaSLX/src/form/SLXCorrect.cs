@@ -90,11 +90,11 @@ namespace Selrinia.SLX.form
 				// Only when the gravity error bit is set is the status read to check whether the
 				// output is held in a fixed mode; without that bit the read values are shown as
 				// they are.
-				if((db.gs & (int)SLXConstant.SLX_GRAVITY_ERROR) == (int)SLXConstant.SLX_GRAVITY_ERROR){
+				if((db.gs & SLXConstant.SLX_GRAVITY_ERROR) == SLXConstant.SLX_GRAVITY_ERROR){
 					if(comStack_.readStatus(true, 1, out errCode)){
 						byte[] Status = db.status;
-						byte OutputMode = Status[(int)SLXConstant.SLX_STATUS_OFFSET];
-						int bit = (int)SLXConstant.PRM_BIT4;
+						byte OutputMode = Status[SLXConstant.SLX_STATUS_OFFSET];
+						int bit = SLXConstant.PRM_BIT4;
 						// Bit 4 of the status byte at SLX_STATUS_OFFSET marks the held output
 						// mode; checkBack uses the same test.
 						if((OutputMode & (int)bit) == (int)bit){
@@ -164,7 +164,7 @@ namespace Selrinia.SLX.form
 					}
 				}
 				else{
-					btnCommand_Click((int)SLXConstant.BTN_COMMAND_RETURN);
+					btnCommand_Click(SLXConstant.BTN_COMMAND_RETURN);
 				}
 			
 			return ret;
@@ -273,7 +273,7 @@ namespace Selrinia.SLX.form
 				null                     		// プルダウンリスト
 				);
 			//表の表示フィールドをセット
-			label[(int)SLXConstant.COL_LB1]		=	// 現在値
+			label[SLXConstant.COL_LB1]		=	// 現在値
 				new ColControl(
 				rm.GetString("10008"),	// ラベル文言
 				"",							// データ仮名入力規制
@@ -282,7 +282,7 @@ namespace Selrinia.SLX.form
 				0,							// データ文言表示位置 該当しない場合は0
 				null							// 該当しない場合はnull
 				);
-			label[(int)SLXConstant.COL_NUM]		=	// 現在値の値
+			label[SLXConstant.COL_NUM]		=	// 現在値の値
 				new ColControl(
 				"",						// 該当しない場合は""
 				"",						// 該当しない場合は""
@@ -291,7 +291,7 @@ namespace Selrinia.SLX.form
 				0,							// 該当しない場合は0
 				null					// 該当しない場合はnull
 				);
-			label[(int)SLXConstant.COL_LB3]		=	// 入力値
+			label[SLXConstant.COL_LB3]		=	// 入力値
 				new ColControl(
 				rm.GetString("10013"),	// ラベル文言
 				"",							// データ仮名入力規制
@@ -300,7 +300,7 @@ namespace Selrinia.SLX.form
 				0,							// データ文言表示位置 該当しない場合は0
 				null							// 該当しない場合はnull
 				);
-			label[(int)SLXConstant.COL_LB2]		=	// 単位
+			label[SLXConstant.COL_LB2]		=	// 単位
 				new ColControl(
 				rm.GetString("10009"),	// ラベル文言
 				"",							// データ仮名入力規制
@@ -309,7 +309,7 @@ namespace Selrinia.SLX.form
 				0,							// データ文言表示位置 該当しない場合は0
 				null							// 該当しない場合はnull
 				);
-			label[(int)SLXConstant.COL_UINPUT1]		=	// 入力値の値
+			label[SLXConstant.COL_UINPUT1]		=	// 入力値の値
 				new ColControl(
 				"",						// 該当しない場合は""
 				"",						// 該当しない場合は""
@@ -318,7 +318,7 @@ namespace Selrinia.SLX.form
 				0,							// 該当しない場合は0
 				null					// 該当しない場合はnull
 				);
-			label[(int)SLXConstant.FIXED_UNIT]	=	// 単位
+			label[SLXConstant.FIXED_UNIT]	=	// 単位
 				new ColControl(
 				"",						// 該当しない場合は""
 				"",						// 該当しない場合は""
@@ -337,7 +337,7 @@ namespace Selrinia.SLX.form
 				dispUnit[i] = ((Unit)units[i]).selriniaName;
 			}
 			// 単位
-			pullDown[(int)SLXConstant.INDEX_UNIT] =
+			pullDown[SLXConstant.INDEX_UNIT] =
 				new ColControl(
 				"",						// 該当しない場合は""
 				"",						// 該当しない場合は""
@@ -352,11 +352,11 @@ namespace Selrinia.SLX.form
 			// shown as plain text. On other systems the pull-down is shown and the fixed label is
 			// hidden.
 			if(Constant.PRM_LANG_JP.Equals(StringUtil.GetOsLanguage())){
-				pullDown[(int)SLXConstant.INDEX_UNIT].Visible = false;
-				label[(int)SLXConstant.FIXED_UNIT].Caption = nowUnit;
+				pullDown[SLXConstant.INDEX_UNIT].Visible = false;
+				label[SLXConstant.FIXED_UNIT].Caption = nowUnit;
 			}
 			else{
-				label[(int)SLXConstant.FIXED_UNIT].Visible = false;
+				label[SLXConstant.FIXED_UNIT].Visible = false;
 			}
 			return true;
 		}
@@ -369,22 +369,22 @@ namespace Selrinia.SLX.form
 			int ret = 0;
 			switch(index){
 				// LRV調整
-				case (int)SLXConstant.BTN_ALL:
+				case SLXConstant.BTN_ALL:
 					btnMenuClick1();
 					break;
 				// URV調整
-				case (int)SLXConstant.BTN_ALL + 1:
+				case SLXConstant.BTN_ALL + 1:
 					btnMenuClick2();
 					break;
 				// 基準調整
-				case (int)SLXConstant.BTN_ALL + 2:
+				case SLXConstant.BTN_ALL + 2:
 					btnMenuClick3();
 					// 2 is returned for the calibration wizard button, unlike the 0 returned for
 					// the other buttons.
 					ret = 2;
 					break;
                 // サポート
-                case (int)SLXConstant.BTN_ALL + 3:
+                case SLXConstant.BTN_ALL + 3:
                     btnMenuClick4();
                     break;
 			}
@@ -399,15 +399,15 @@ namespace Selrinia.SLX.form
 			int		ret = index;
 			switch(ret){
 				// H/W　メニューへ戻る
-				case (int)SLXConstant.BTN_COMMAND_RETURN:
+				case SLXConstant.BTN_COMMAND_RETURN:
 					base.prevMenu();
-					return (int)SLXConstant.BTN_COMMAND_RETURN;
+					return SLXConstant.BTN_COMMAND_RETURN;
 				// 読込
-				case (int)SLXConstant.BTN_COMMAND_AUTOSET:
+				case SLXConstant.BTN_COMMAND_AUTOSET:
 					collectdata5();
 					break;
 			}
-			return (int)SLXConstant.BTN_DEFAULT;
+			return SLXConstant.BTN_DEFAULT;
 		}
 		/// <summary>
 		/// プルダウンリスト選択処理
@@ -416,14 +416,14 @@ namespace Selrinia.SLX.form
 		{
 			// The display is redrawn with the new unit before that unit is stored in the session
 			// and the database.
-			DataSet(Output, Input, pullDown[(int)SLXConstant.INDEX_UNIT].Listindex);
+			DataSet(Output, Input, pullDown[SLXConstant.INDEX_UNIT].Listindex);
 			SLXDatabase db = (SLXDatabase)comStack_.db;
 			SessionContext session = app_.getSession();
 			ArrayList units = (ArrayList)app_.getAttribute(Constant.APPLICATION_UNITS);
-			Unit choice_units = (Unit) units[pullDown[(int)SLXConstant.INDEX_UNIT].Listindex];
+			Unit choice_units = (Unit) units[pullDown[SLXConstant.INDEX_UNIT].Listindex];
 			session.setAttribute(Constant.SESSION_CURRENT_UNIT,choice_units);
-			db.Unit = pullDown[(int)SLXConstant.INDEX_UNIT].Listindex;
-			return (int)SLXConstant.BTN_DEFAULT;
+			db.Unit = pullDown[SLXConstant.INDEX_UNIT].Listindex;
+			return SLXConstant.BTN_DEFAULT;
 		}
 		/// <summary>
 		/// ボタン機能１
@@ -643,12 +643,12 @@ namespace Selrinia.SLX.form
 			// Values beyond ±199.97 are shown as the overflow marker instead of the number; for
 			// example, 200.0 is displayed as OVER_FLOW.
 			if(-199.97 <= dOutput && 199.97 >= dOutput){
-				label[(int)SLXConstant.COL_NUM].Caption = sOutput;
+				label[SLXConstant.COL_NUM].Caption = sOutput;
 			}
 			else{
-				label[(int)SLXConstant.COL_NUM].Caption = Constant.OVER_FLOW;
+				label[SLXConstant.COL_NUM].Caption = Constant.OVER_FLOW;
 			}
-			label[(int)SLXConstant.COL_UINPUT1].Caption = db.getInput(selectIndex, inp);
+			label[SLXConstant.COL_UINPUT1].Caption = db.getInput(selectIndex, inp);
 			// GCOM単位変換前出力ログと比較するために変換前ログ出力(記述場所注意！)
 			if(unitChgFlg == false){
 				this.write_log();
@@ -674,15 +674,15 @@ namespace Selrinia.SLX.form
 				Title,
 				rm.GetString("10008")			// "現在値"
 				+" "
-				+label[(int)SLXConstant.COL_NUM].Caption
+				+label[SLXConstant.COL_NUM].Caption
 				+" "
 				+rm.GetString("10013")		// "入力値"
 				+", "
 				+rm.GetString("10009")			// "単位"
 				+" "
-				+label[(int)SLXConstant.COL_UINPUT1].Caption
+				+label[SLXConstant.COL_UINPUT1].Caption
 				+" "
-				+pullDown[(int)SLXConstant.INDEX_UNIT].ListItem[pullDown[(int)SLXConstant.INDEX_UNIT].Listindex]
+				+pullDown[SLXConstant.INDEX_UNIT].ListItem[pullDown[SLXConstant.INDEX_UNIT].Listindex]
 				
 				);
 		}
@@ -705,8 +705,8 @@ namespace Selrinia.SLX.form
 			SLXDatabase db = (SLXDatabase)comStack_.db;
 			bool ret = true;
 			byte[] Status = db.status;
-			byte OutputMode = Status[(int)SLXConstant.SLX_STATUS_OFFSET];
-			int bit = (int)SLXConstant.PRM_BIT4;
+			byte OutputMode = Status[SLXConstant.SLX_STATUS_OFFSET];
+			int bit = SLXConstant.PRM_BIT4;
 			// The hold is cleared only when bit 4 is set and the operator agrees. A decline still
 			// returns true, so navigation goes ahead either way.
 			if((OutputMode & (int)bit) == (int)bit){
@@ -737,21 +737,21 @@ namespace Selrinia.SLX.form
 		/// プルダウンリストの値を変更
 		/// </summary>
 		/// <param name="index">プルダウンリストID</param>
-		public override int selectChange(int index){return (int)SLXConstant.BTN_DEFAULT;}
+		public override int selectChange(int index){return SLXConstant.BTN_DEFAULT;}
 		/// <summary>
 		/// 白色ボタン処理（画面左上）
 		/// </summary>
 		/// <param name="index">ボタンID</param>
 		public override int btnHome_Click(int index)
 		{
-			int ret = (int)SLXConstant.BTN_DEFAULT;
+			int ret = SLXConstant.BTN_DEFAULT;
 			switch(index){
-				case (int)SLXConstant.BTN_HOME:
-					ret = (int)SLXConstant.BTN_HOME;
+				case SLXConstant.BTN_HOME:
+					ret = SLXConstant.BTN_HOME;
 					break;
-				case (int)SLXConstant.BTN_HIST:
+				case SLXConstant.BTN_HIST:
 					checkBack();	// REV.1.05よりReverse解除をチェックするように変更
-					ret = (int)SLXConstant.BTN_HOME;
+					ret = SLXConstant.BTN_HOME;
 					break;
 			}
 			return ret;
@@ -760,18 +760,18 @@ namespace Selrinia.SLX.form
 		/// 白色ボタン処理（画面上）
 		/// </summary>
 		/// <param name="index">ボタンID</param>
-		public override int btnSetting_Click(int index){return (int)SLXConstant.BTN_DEFAULT;}
+		public override int btnSetting_Click(int index){return SLXConstant.BTN_DEFAULT;}
 		/// <summary>
 		/// 白色ボタン処理（画面上）
 		/// </summary>
 		/// <param name="index">ボタンID</param>
-		public override int btnSummary_Click(int index){return (int)SLXConstant.BTN_DEFAULT;}
+		public override int btnSummary_Click(int index){return SLXConstant.BTN_DEFAULT;}
 	
 		/// <summary>
 		/// 白色ボタン処理（画面上）
 		/// </summary>
 		/// <param name="index">ボタンID</param>
-		public override int btnView_Click(int index){return (int)SLXConstant.BTN_DEFAULT;}
+		public override int btnView_Click(int index){return SLXConstant.BTN_DEFAULT;}
 
 	}
 	#endregion

@@ -148,8 +148,8 @@ namespace Selrinia.SLX.form
 				);
 
 			// 説明文表示
-			if(btnIndex == (int)SLXConstant.BTN_ALL){
-				label[(int)SLXConstant.COL_LB5]		=	// 説明文
+			if(btnIndex == SLXConstant.BTN_ALL){
+				label[SLXConstant.COL_LB5]		=	// 説明文
 					new ColControl(
 					rm.GetString("10139"),	// ラベル文言
 					"",							// データ仮名入力規制
@@ -159,8 +159,8 @@ namespace Selrinia.SLX.form
 					null							// 該当しない場合はnull
 				);
 			}
-			else if(btnIndex == (int)SLXConstant.BTN_ALL + 1){
-				label[(int)SLXConstant.COL_LB5]		=	// 説明文
+			else if(btnIndex == SLXConstant.BTN_ALL + 1){
+				label[SLXConstant.COL_LB5]		=	// 説明文
 					new ColControl(
 					rm.GetString("10140"),	// ラベル文言
 					"",							// データ仮名入力規制
@@ -180,9 +180,9 @@ namespace Selrinia.SLX.form
 		/// <param name="index">ボタンID</param>
 		public override int btnMenu_Click(int index)
 		{
-			int ret = (int)SLXConstant.BTN_DEFAULT;
+			int ret = SLXConstant.BTN_DEFAULT;
 			switch(index){
-				case (int)SLXConstant.BTN_ALL:
+				case SLXConstant.BTN_ALL:
 					// 本当に設定しますか？
 					if(CommonCommand.QuestionMessage(rm.GetString("10338"), "", MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1) == DialogResult.OK){
 						//設定開始ログ
@@ -190,35 +190,35 @@ namespace Selrinia.SLX.form
 						// The adjustment view opens only if the device accepted the zero output
 						// mode; if the command fails, the screen stays on the mode selection.
 						if(this.setOutMode(SLXConstant.SLX_ZEROADJUST)){
-							this.designDisplay2((int)SLXConstant.BTN_ALL);
+							this.designDisplay2(SLXConstant.BTN_ALL);
 						}
 					}
 					else{
 						log.write_log(Title, rm.GetString("10338") + ", " + rm.GetString("10175"));
 					}
 					break;
-				case (int)SLXConstant.BTN_ALL + 1:
+				case SLXConstant.BTN_ALL + 1:
 					// 本当に設定しますか？
 					if(CommonCommand.QuestionMessage(rm.GetString("10339"), "", MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1) == DialogResult.OK){
 						//設定開始ログ
 						log.write_log(Title, rm.GetString("10339") + ", " + rm.GetString("10232"));
 						// Same as the zero case, but with the span output mode.
 						if(this.setOutMode(SLXConstant.SLX_SPANADJUST)){
-							this.designDisplay2((int)SLXConstant.BTN_ALL + 1);
+							this.designDisplay2(SLXConstant.BTN_ALL + 1);
 						}
 					}
 					else{
 						log.write_log(Title, rm.GetString("10339") + ", " + rm.GetString("10175"));
 					}
 					break;
-				case (int)SLXConstant.CORR_BTN_INCR:
+				case SLXConstant.CORR_BTN_INCR:
 					this.fnc_inc();
 					break;
-				case (int)SLXConstant.CORR_BTN_DECR:
+				case SLXConstant.CORR_BTN_DECR:
 					this.fnc_dec();
 					break;
 			}
-			return (int)SLXConstant.BTN_DEFAULT;
+			return SLXConstant.BTN_DEFAULT;
 		}
 
 		/// <summary>
@@ -227,14 +227,14 @@ namespace Selrinia.SLX.form
 		/// <param name="index">ボタンID</param>
 		public override int btnCommand_Click(int index)
 		{
-			int		ret = (int)SLXConstant.BTN_DEFAULT;
+			int		ret = SLXConstant.BTN_DEFAULT;
 			switch(index){
 				// H/W　メニューへ戻る
-				case (int)SLXConstant.BTN_COMMAND_RETURN:
+				case SLXConstant.BTN_COMMAND_RETURN:
 					// 機能選択中
 					if(base.topButton[0].Visible){
 						base.prevMenu();
-						ret = (int)SLXConstant.BTN_COMMAND_RETURN;
+						ret = SLXConstant.BTN_COMMAND_RETURN;
 					}
 					// 本当に終了しますか？
 					else{
@@ -245,7 +245,7 @@ namespace Selrinia.SLX.form
 							// the next screen only when the clear succeeds.
 							this.prevMenu2();
 							if(outModeCleared){
-								ret = (int)SLXConstant.BTN_COMMAND_RETURN;
+								ret = SLXConstant.BTN_COMMAND_RETURN;
 							}
 						}
 						else{
@@ -253,11 +253,11 @@ namespace Selrinia.SLX.form
 						}
 					}
 					break;
-				case (int)SLXConstant.BTN_COMMAND_AUTOSET:
+				case SLXConstant.BTN_COMMAND_AUTOSET:
 					break;
-				case (int)SLXConstant.BTN_COMMAND_SELECT:
+				case SLXConstant.BTN_COMMAND_SELECT:
 					break;
-				case (int)SLXConstant.BTN_COMMAND_DETAIL:
+				case SLXConstant.BTN_COMMAND_DETAIL:
 					break;
 			}
 			return ret;
@@ -267,7 +267,7 @@ namespace Selrinia.SLX.form
 		/// </summary>
 		public override int selectChange()
 		{
-			return (int)SLXConstant.BTN_DEFAULT;
+			return SLXConstant.BTN_DEFAULT;
 		}
 		/// <summary>
 		/// 前画面へ戻る
@@ -387,17 +387,17 @@ namespace Selrinia.SLX.form
 		/// プルダウンリストの値を変更
 		/// </summary>
 		/// <param name="index">プルダウンリストID</param>
-		public override int selectChange(int index){return (int)SLXConstant.BTN_DEFAULT;}
+		public override int selectChange(int index){return SLXConstant.BTN_DEFAULT;}
 		/// <summary>
 		/// 白色ボタン処理（画面左上）
 		/// </summary>
 		/// <param name="index">ボタンID</param>
 		public override int btnHome_Click(int index)
 		{
-			int ret = (int)SLXConstant.BTN_DEFAULT;
+			int ret = SLXConstant.BTN_DEFAULT;
 			// Leaving through the history button during an adjustment requires confirmation; on OK
 			// the output mode is cleared and navigation continues.
-			if(index == (int)SLXConstant.BTN_HIST && !base.topButton[0].Visible){
+			if(index == SLXConstant.BTN_HIST && !base.topButton[0].Visible){
 				if(CommonCommand.QuestionMessage(rm.GetString("10340"), "", MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1) == DialogResult.OK){
 					// 	終了動作ログ
 					log.write_log(Title, rm.GetString("10340") + ", " + rm.GetString("10232"));
@@ -417,18 +417,18 @@ namespace Selrinia.SLX.form
 		/// 白色ボタン処理（画面上）
 		/// </summary>
 		/// <param name="index">ボタンID</param>
-		public override int btnSetting_Click(int index){return (int)SLXConstant.BTN_DEFAULT;}
+		public override int btnSetting_Click(int index){return SLXConstant.BTN_DEFAULT;}
 		/// <summary>
 		/// 白色ボタン処理（画面上）
 		/// </summary>
 		/// <param name="index">ボタンID</param>
-		public override int btnSummary_Click(int index){return (int)SLXConstant.BTN_DEFAULT;}
+		public override int btnSummary_Click(int index){return SLXConstant.BTN_DEFAULT;}
 	
 		/// <summary>
 		/// 白色ボタン処理（画面上）
 		/// </summary>
 		/// <param name="index">ボタンID</param>
-		public override int btnView_Click(int index){return (int)SLXConstant.BTN_DEFAULT;}
+		public override int btnView_Click(int index){return SLXConstant.BTN_DEFAULT;}
 	}
 	#endregion
 }
