@@ -280,7 +280,7 @@ namespace Selrinia.GTX
             {
                 // Two hex characters give one byte. For example, "3A" becomes 0x3A, which is 58.
                 this.db_.gs = Convert.ToByte(rxmsg.RxMsg.ToString(16, 2), 16);
-                flp.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
+                flp.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
                 flp.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(20, 4));
                 // Narrowing to float can lose precision against the double that FLP computes.
                 output = (float)flp.FLP2Double();
@@ -308,7 +308,7 @@ namespace Selrinia.GTX
                 // This marks the cached lfcm as valid, so callers can tell a real value from the
                 // default.
                 this.db_.lfcm_readflg = true;
-                this.db_.lfcv.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(20, 2));
+                this.db_.lfcv.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(20, 2));
                 this.db_.lfcv.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(22, 4));
                 // Eight hex characters decode to the 4 auxiliary bytes, which are stored as a raw
                 // array.
@@ -407,9 +407,9 @@ namespace Selrinia.GTX
                     // The serial number stays as its six hex characters, so it is not converted to
                     // bytes.
                     this.db_.serial_no = rxmsg.RxMsg.ToString(20, 6);
-                    this.db_.lrv.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(26, 2));
+                    this.db_.lrv.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(26, 2));
                     this.db_.lrv.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(28, 4));
-                    this.db_.span.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(32, 2));
+                    this.db_.span.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(32, 2));
                     this.db_.span.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(34, 4));
                     this.db_.conf_damp = Convert.ToByte(rxmsg.RxMsg.ToString(38, 2), 16);
                     // The tag is 8 bytes at 40-55, and each byte is mapped directly to a char. For
@@ -425,9 +425,9 @@ namespace Selrinia.GTX
                 else
                 {
                     this.db_.gs = Convert.ToByte(rxmsg.RxMsg.ToString(16, 2), 16);
-                    this.db_.lrv.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
+                    this.db_.lrv.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
                     this.db_.lrv.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(20, 4));
-                    this.db_.span.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(24, 2));
+                    this.db_.span.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(24, 2));
                     this.db_.span.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(26, 4));
                     this.db_.cs = Convert.ToByte(rxmsg.RxMsg.ToString(30, 2), 16);
                 }
@@ -455,9 +455,9 @@ namespace Selrinia.GTX
                     this.db_.gs = Convert.ToByte(rxmsg.RxMsg.ToString(16, 2), 16);
                     this.db_.type_range = Convert.ToByte(rxmsg.RxMsg.ToString(18, 2), 16);
                     this.db_.serial_no = rxmsg.RxMsg.ToString(20, 6);
-                    this.db_.lrv.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(26, 2));
+                    this.db_.lrv.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(26, 2));
                     this.db_.lrv.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(28, 4));
-                    this.db_.span.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(32, 2));
+                    this.db_.span.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(32, 2));
                     this.db_.span.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(34, 4));
                     this.db_.conf_damp = Convert.ToByte(rxmsg.RxMsg.ToString(38, 2), 16);
                     StringBuilder sb = new StringBuilder();
@@ -471,9 +471,9 @@ namespace Selrinia.GTX
                 else
                 {
                     this.db_.gs = Convert.ToByte(rxmsg.RxMsg.ToString(16, 2), 16);
-                    this.db_.lrv.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
+                    this.db_.lrv.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
                     this.db_.lrv.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(20, 4));
-                    this.db_.span.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(24, 2));
+                    this.db_.span.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(24, 2));
                     this.db_.span.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(26, 4));
                     this.db_.cs = Convert.ToByte(rxmsg.RxMsg.ToString(30, 2), 16);
                 }
@@ -520,11 +520,11 @@ namespace Selrinia.GTX
                 this.db_.gs = Convert.ToByte(rxmsg.RxMsg.ToString(16, 2), 16);
                 this.db_.eu = Convert.ToByte(rxmsg.RxMsg.ToString(18, 2), 16);
                 this.db_.eu_readflg = true;
-                this.db_.eulo.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(20, 2));
+                this.db_.eulo.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(20, 2));
                 this.db_.eulo.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(22, 4));
                 // The high limit is stored in the field named eyhi, and write_eu writes the same
                 // field.
-                this.db_.eyhi.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(26, 2));
+                this.db_.eyhi.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(26, 2));
                 this.db_.eyhi.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(28, 4));
                 this.db_.cs = Convert.ToByte(rxmsg.RxMsg.ToString(32, 2), 16);
             }
@@ -642,17 +642,17 @@ namespace Selrinia.GTX
             if (ret)
             {
                 this.db_.gs = Convert.ToByte(rxmsg.RxMsg.ToString(16, 2), 16);
-                flp.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
+                flp.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
                 flp.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(20, 4));
                 lo = (float)flp.FLP2Double();
-                this.db_.output_limit_lo.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
+                this.db_.output_limit_lo.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
                 this.db_.output_limit_lo.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(20, 4));
                 // The same flp object is reused for the high limit. This is fine because lo has
                 // already been converted to a float.
-                flp.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(24, 2));
+                flp.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(24, 2));
                 flp.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(26, 4));
                 hi = (float)flp.FLP2Double();
-                this.db_.output_limit_hi.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(24, 2));
+                this.db_.output_limit_hi.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(24, 2));
                 this.db_.output_limit_hi.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(26, 4));
                 this.db_.cs = Convert.ToByte(rxmsg.RxMsg.ToString(30, 2), 16);
                 this.db_.output_limit_readflg = true;
@@ -721,7 +721,7 @@ namespace Selrinia.GTX
             if (ret)
             {
                 this.db_.gs = Convert.ToByte(rxmsg.RxMsg.ToString(16, 2), 16);
-                this.db_.height.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
+                this.db_.height.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
                 this.db_.height.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(20, 4));
                 this.db_.cs = Convert.ToByte(rxmsg.RxMsg.ToString(24, 2), 16);
             }
@@ -795,22 +795,22 @@ namespace Selrinia.GTX
             if (ret)
             {
                 this.db_.gs = Convert.ToByte(rxmsg.RxMsg.ToString(16, 2), 16);
-                flpP5.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
+                flpP5.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
                 flpP5.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(20, 4));
                 p5 = flpP5;
-                flpP4.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(24, 2));
+                flpP4.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(24, 2));
                 flpP4.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(26, 4));
                 p4 = flpP4;
-                flpP3.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(30, 2));
+                flpP3.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(30, 2));
                 flpP3.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(32, 4));
                 p3 = flpP3;
-                flpP2.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(36, 2));
+                flpP2.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(36, 2));
                 flpP2.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(38, 4));
                 p2 = flpP2;
-                flpP1.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(42, 2));
+                flpP1.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(42, 2));
                 flpP1.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(44, 4));
                 p1 = flpP1;
-                flpZero.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(48, 2));
+                flpZero.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(48, 2));
                 flpZero.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(50, 4));
                 curZero = (float)flpZero.FLP2Double();
                 // The zero count is a single byte, so it ranges from 0 to 255.
@@ -926,7 +926,7 @@ namespace Selrinia.GTX
             if (ret)
             {
                 this.db_.gs = Convert.ToByte(rxmsg.RxMsg.ToString(16, 2), 16);
-                flp.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
+                flp.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
                 flp.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(20, 4));
                 curZero = (float)flp.FLP2Double();
                 this.db_.cs = Convert.ToByte(rxmsg.RxMsg.ToString(24, 2), 16);
@@ -954,7 +954,7 @@ namespace Selrinia.GTX
             if (ret)
             {
                 this.db_.gs = Convert.ToByte(rxmsg.RxMsg.ToString(16, 2), 16);
-                flpP1.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
+                flpP1.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
                 flpP1.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(20, 4));
                 p1 = flpP1;
                 this.db_.cs = Convert.ToByte(rxmsg.RxMsg.ToString(24, 2), 16);
@@ -977,7 +977,7 @@ namespace Selrinia.GTX
             if (ret)
             {
                 this.db_.gs = Convert.ToByte(rxmsg.RxMsg.ToString(16, 2), 16);
-                flpP2.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
+                flpP2.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
                 flpP2.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(20, 4));
                 p2 = flpP2;
                 this.db_.cs = Convert.ToByte(rxmsg.RxMsg.ToString(24, 2), 16);
@@ -1000,7 +1000,7 @@ namespace Selrinia.GTX
             if (ret)
             {
                 this.db_.gs = Convert.ToByte(rxmsg.RxMsg.ToString(16, 2), 16);
-                flpP3.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
+                flpP3.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
                 flpP3.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(20, 4));
                 p3 = flpP3;
                 this.db_.cs = Convert.ToByte(rxmsg.RxMsg.ToString(24, 2), 16);
@@ -1023,7 +1023,7 @@ namespace Selrinia.GTX
             if (ret)
             {
                 this.db_.gs = Convert.ToByte(rxmsg.RxMsg.ToString(16, 2), 16);
-                flpP4.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
+                flpP4.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
                 flpP4.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(20, 4));
                 p4 = flpP4;
                 this.db_.cs = Convert.ToByte(rxmsg.RxMsg.ToString(24, 2), 16);
@@ -1046,7 +1046,7 @@ namespace Selrinia.GTX
             if (ret)
             {
                 this.db_.gs = Convert.ToByte(rxmsg.RxMsg.ToString(16, 2), 16);
-                flpP5.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
+                flpP5.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(18, 2));
                 flpP5.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(20, 4));
                 p5 = flpP5;
                 this.db_.cs = Convert.ToByte(rxmsg.RxMsg.ToString(24, 2), 16);
@@ -1075,9 +1075,9 @@ namespace Selrinia.GTX
                 this.db_.meter_mod = Convert.ToByte(rxmsg.RxMsg.ToString(18, 2), 16);
                 this.db_.meter_sqr = Convert.ToByte(rxmsg.RxMsg.ToString(20, 2), 16);
                 this.db_.meter_eu = Convert.ToByte(rxmsg.RxMsg.ToString(22, 2), 16);
-                this.db_.meter_eulo.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(24, 2));
+                this.db_.meter_eulo.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(24, 2));
                 this.db_.meter_eulo.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(26, 4));
-                this.db_.meter_euhi.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(30, 2));
+                this.db_.meter_euhi.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(30, 2));
                 this.db_.meter_euhi.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(32, 4));
                 this.db_.meter_idx = Convert.ToByte(rxmsg.RxMsg.ToString(36, 2), 16);
                 this.db_.meter_config_readflg = true;
@@ -1127,14 +1127,14 @@ namespace Selrinia.GTX
             {
                 this.db_.gs = Convert.ToByte(rxmsg.RxMsg.ToString(16, 2), 16);
                 this.db_.alm_pcnf = Convert.ToByte(rxmsg.RxMsg.ToString(18, 2), 16);
-                this.db_.alm_pvlo.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(20, 2));
+                this.db_.alm_pvlo.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(20, 2));
                 this.db_.alm_pvlo.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(22, 4));
-                this.db_.alm_pvhi.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(26, 2));
+                this.db_.alm_pvhi.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(26, 2));
                 this.db_.alm_pvhi.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(28, 4));
                 this.db_.alm_tcnf = Convert.ToByte(rxmsg.RxMsg.ToString(32, 2), 16);
-                this.db_.alm_tmplo.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(34, 2));
+                this.db_.alm_tmplo.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(34, 2));
                 this.db_.alm_tmplo.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(36, 4));
-                this.db_.alm_tmphi.exp = (Byte)sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(40, 2));
+                this.db_.alm_tmphi.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(40, 2));
                 this.db_.alm_tmphi.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(42, 4));
                 this.db_.alarm_config_readflg = true;
                 this.db_.cs = Convert.ToByte(rxmsg.RxMsg.ToString(46, 2), 16);

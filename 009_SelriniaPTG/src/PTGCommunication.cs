@@ -221,7 +221,7 @@ namespace Selrinia.PTG
 				// The reply is parsed with RLF offsets for the value, so the exponent comes from
 				// 18 and a 4-character mantissa from 20, while gs and cs use RSV offsets.
 				db_.gs	    = Convert.ToByte( rxmsg.RxMsg.ToString(RSV_IDX_GS, 2), 16 );
-				val.exp     = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RLF_IDX_LFCM, 2) );
+				val.exp     = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RLF_IDX_LFCM, 2) );
 				val.mant    = sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RLF_IDX_LFCV, 4) );
 				// Only the converted float is returned; unlike the other readers, nothing of this
 				// value is stored in db_.
@@ -247,7 +247,7 @@ namespace Selrinia.PTG
 				// Marks the cached cutoff mode as valid so callers can tell a read value from an
 				// unset default.
 				db_.lfcm_readflg    = true;
-				db_.lfcv.exp        = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RLF_IDX_LFCV, 2) );
+				db_.lfcv.exp        = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RLF_IDX_LFCV, 2) );
 				db_.lfcv.mant       = sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RLF_IDX_LFCV + 2, 4) );
 				// Eight hex characters become the four auxiliary bytes that writeLowflowCutoff
 				// later sends back at cmd[6..9].
@@ -337,10 +337,10 @@ namespace Selrinia.PTG
 					// The serial number is kept as the raw 6-character hex text, not converted to
 					// bytes.
 					db_.serial_no	    = rxmsg.RxMsg.ToString(SLRV_IDX_ANA_SERIAL_NO, 6);
-					db_.lrv.exp	    = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(SLRV_IDX_ANA_LRV, 2) );
+					db_.lrv.exp	    = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(SLRV_IDX_ANA_LRV, 2) );
 					db_.lrv.mant	    = sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(SLRV_IDX_ANA_LRV + 2, 4) );
 
-					db_.span.exp	    = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(SLRV_IDX_ANA_SPAN, 2) );
+					db_.span.exp	    = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(SLRV_IDX_ANA_SPAN, 2) );
 					db_.span.mant	    = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(SLRV_IDX_ANA_SPAN + 2, 4));
 					db_.conf_damp	    = Convert.ToByte( rxmsg.RxMsg.ToString(SLRV_IDX_ANA_CONF_DAMP, 2    ), 16 );
 
@@ -358,9 +358,9 @@ namespace Selrinia.PTG
 					db_.cs		   = Convert.ToByte( rxmsg.RxMsg.ToString(SLRV_IDX_ANA_CS   , 2     ), 16 );
 				}else{
 					db_.gs	= Convert.ToByte( rxmsg.RxMsg.ToString(SLRV_IDX_DE_GS, 2), 16 );
-					db_.lrv.exp	= (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(SLRV_IDX_DE_LRV, 2) );
+					db_.lrv.exp	= sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(SLRV_IDX_DE_LRV, 2) );
 					db_.lrv.mant	= sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(SLRV_IDX_DE_LRV + 2, 4) );
-					db_.span.exp	= (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(SLRV_IDX_DE_SPAN, 2) );
+					db_.span.exp	= sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(SLRV_IDX_DE_SPAN, 2) );
 					db_.span.mant	= sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(SLRV_IDX_DE_SPAN + 2, 4));
 
 					db_.cs		= Convert.ToByte( rxmsg.RxMsg.ToString(SLRV_IDX_DE_CS   , 2     ), 16 );
@@ -386,10 +386,10 @@ namespace Selrinia.PTG
 					db_.gs		   = Convert.ToByte( rxmsg.RxMsg.ToString(SLRV_IDX_ANA_GS, 2), 16 );
 					db_.type_range       = Convert.ToByte( rxmsg.RxMsg.ToString(SLRV_IDX_ANA_TYPE_RANGE, 2), 16 );
 					db_.serial_no	    = rxmsg.RxMsg.ToString(SLRV_IDX_ANA_SERIAL_NO, 6);
-					db_.lrv.exp	    = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(SLRV_IDX_ANA_LRV, 2) );
+					db_.lrv.exp	    = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(SLRV_IDX_ANA_LRV, 2) );
 					db_.lrv.mant	    = sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(SLRV_IDX_ANA_LRV + 2, 4) );
 
-					db_.span.exp	    = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(SLRV_IDX_ANA_SPAN, 2) );
+					db_.span.exp	    = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(SLRV_IDX_ANA_SPAN, 2) );
 					db_.span.mant	    = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(SLRV_IDX_ANA_SPAN + 2, 4));
 					db_.conf_damp	    = Convert.ToByte( rxmsg.RxMsg.ToString(SLRV_IDX_ANA_CONF_DAMP, 2    ), 16 );
 
@@ -405,9 +405,9 @@ namespace Selrinia.PTG
 					db_.cs		   = Convert.ToByte( rxmsg.RxMsg.ToString(SLRV_IDX_ANA_CS   , 2     ), 16 );
 				}else{
 					db_.gs	= Convert.ToByte( rxmsg.RxMsg.ToString(SLRV_IDX_DE_GS, 2), 16 );
-					db_.lrv.exp	= (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(SLRV_IDX_DE_LRV, 2) );
+					db_.lrv.exp	= sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(SLRV_IDX_DE_LRV, 2) );
 					db_.lrv.mant	= sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(SLRV_IDX_DE_LRV + 2, 4) );
-					db_.span.exp	= (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(SLRV_IDX_DE_SPAN, 2) );
+					db_.span.exp	= sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(SLRV_IDX_DE_SPAN, 2) );
 					db_.span.mant	= sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(SLRV_IDX_DE_SPAN + 2, 4));
 
 					db_.cs		= Convert.ToByte( rxmsg.RxMsg.ToString(SLRV_IDX_DE_CS, 2     ), 16 );
@@ -460,9 +460,9 @@ namespace Selrinia.PTG
 				db_.eu_readflg	= true;
 				// Offsets step by 2 for the unit, then 6 per value: unit at 18, low at 20, high at
 				// 26, checksum at 32.
-				db_.eulo.exp	= (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 2, 2) );
+				db_.eulo.exp	= sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 2, 2) );
 				db_.eulo.mant	= sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 4, 4) );
-				db_.eyhi.exp	= (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 8, 2) );
+				db_.eyhi.exp	= sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 8, 2) );
 				db_.eyhi.mant	= sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 10, 4) );
 				db_.cs		= Convert.ToByte( rxmsg.RxMsg.ToString(RDU_IDX_CS, 2), 16 );
 			}
@@ -584,19 +584,19 @@ namespace Selrinia.PTG
 			if( status_flag == true)
 			{
 				db_.gs              = Convert.ToByte( rxmsg.RxMsg.ToString(RSTR_IDX_GS, 2), 16 );
-				val.exp             = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST, 2) );
+				val.exp             = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST, 2) );
 				val.mant            = sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 2, 4) );
 				lo		    = (float)val.FLP2Double();
 				// The same characters are parsed a second time so db_ keeps the raw FLP while the
 				// caller gets a float.
-				db_.output_limit_lo.exp  = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST, 2) );
+				db_.output_limit_lo.exp  = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST, 2) );
 				db_.output_limit_lo.mant = sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 2, 4) );
 
 
-				val.exp	            = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 6, 2) );
+				val.exp	            = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 6, 2) );
 				val.mant	    = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(RSTR_IDX_ST + 8, 4));
 				hi		    = (float)val.FLP2Double();
-				db_.output_limit_hi.exp  = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 6 , 2) );
+				db_.output_limit_hi.exp  = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 6 , 2) );
 				db_.output_limit_hi.mant = sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 8, 4) );
 
 				db_.cs		    = Convert.ToByte( rxmsg.RxMsg.ToString(ROL_IDX_CS, 2), 16 );
@@ -665,7 +665,7 @@ namespace Selrinia.PTG
 			bool status_flag = comm_exec(cmd, out status);
 			if( status_flag == true ){
 				db_.gs	        = Convert.ToByte( rxmsg.RxMsg.ToString(RHT_IDX_GS, 2), 16 );
-				db_.height.exp	= (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RHT_IDX_HE, 2) );
+				db_.height.exp	= sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RHT_IDX_HE, 2) );
 				db_.height.mant	= sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RHT_IDX_HE + 2, 4) );
 				db_.cs	        = Convert.ToByte( rxmsg.RxMsg.ToString(RHT_IDX_CS, 2), 16 );
 			}
@@ -741,22 +741,22 @@ namespace Selrinia.PTG
 				db_.gs	    = Convert.ToByte( rxmsg.RxMsg.ToString(RSTR_IDX_GS, 2), 16 );
 				// P5 and P4 are read through RSTR offsets 18 and 24, which equal RZCD_IDX_P5 and
 				// RZCD_IDX_P4.
-				t_p5.exp    = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST, 2) );
+				t_p5.exp    = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST, 2) );
 				t_p5.mant   = sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 2, 4) );
 				p5          = t_p5;
-				t_p4.exp    = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 6, 2) );
+				t_p4.exp    = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 6, 2) );
 				t_p4.mant   = sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 8, 4) );
 				p4          = t_p4;
-				t_p3.exp    = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RZCD_IDX_P3, 2) );
+				t_p3.exp    = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RZCD_IDX_P3, 2) );
 				t_p3.mant   = sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RZCD_IDX_P3 + 2, 4) );
 				p3          = t_p3;
-				t_p2.exp    = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RZCD_IDX_P2, 2) );
+				t_p2.exp    = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RZCD_IDX_P2, 2) );
 				t_p2.mant   = sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RZCD_IDX_P2 + 2, 4) );
 				p2          = t_p2;
-				t_p1.exp    = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RZCD_IDX_P1, 2) );
+				t_p1.exp    = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RZCD_IDX_P1, 2) );
 				t_p1.mant   = sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RZCD_IDX_P1 + 2, 4) );
 				p1          = t_p1;
-				work_flp.exp  = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RZCD_IDX_CZE, 2) );
+				work_flp.exp  = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RZCD_IDX_CZE, 2) );
 				work_flp.mant = sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RZCD_IDX_CZE + 2, 4) );
 				curZero       = (float)work_flp.FLP2Double();
 				// The count is one byte, so zeroCnt ranges from 0 to 255.
@@ -872,7 +872,7 @@ namespace Selrinia.PTG
 			bool status_flag = comm_exec(cmd, out status);
 			if(status_flag == true){
 				db_.gs	        = Convert.ToByte( rxmsg.RxMsg.ToString(RE0_IDX_GS, 2), 16 );
-				work_flp.exp    = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RE0_IDX_ZE, 2) );
+				work_flp.exp    = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RE0_IDX_ZE, 2) );
 				work_flp.mant   = sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RE0_IDX_ZE + 2, 4) );
 				curZero         = (float)work_flp.FLP2Double();
 				db_.cs	        = Convert.ToByte( rxmsg.RxMsg.ToString(RE0_IDX_CS, 2), 16 );
@@ -896,7 +896,7 @@ namespace Selrinia.PTG
 			bool status_flag = comm_exec(cmd, out status);
 			if(status_flag == true){
 				db_.gs	  = Convert.ToByte( rxmsg.RxMsg.ToString(RSTR_IDX_GS, 2), 16 );
-				work_flp.exp     = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST, 2) );
+				work_flp.exp     = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST, 2) );
 				work_flp.mant    = sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 2, 4) );
 				p1     = work_flp;
 				db_.cs	  = Convert.ToByte( rxmsg.RxMsg.ToString(RE0_IDX_CS, 2), 16 );
@@ -916,7 +916,7 @@ namespace Selrinia.PTG
 			bool status_flag = comm_exec(cmd, out status);
 			if(status_flag == true){
 				db_.gs	  = Convert.ToByte( rxmsg.RxMsg.ToString(RSTR_IDX_GS, 2), 16 );
-				work_flp.exp     = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST, 2) );
+				work_flp.exp     = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST, 2) );
 				work_flp.mant    = sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 2, 4) );
 				p2     = work_flp;
 				db_.cs	  = Convert.ToByte( rxmsg.RxMsg.ToString(RE0_IDX_CS, 2), 16 );
@@ -936,7 +936,7 @@ namespace Selrinia.PTG
 			bool status_flag = comm_exec(cmd, out status);
 			if(status_flag == true){
 				db_.gs	  = Convert.ToByte( rxmsg.RxMsg.ToString(RSTR_IDX_GS, 2), 16 );
-				work_flp.exp     = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST, 2) );
+				work_flp.exp     = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST, 2) );
 				work_flp.mant    = sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 2, 4) );
 				p3     = work_flp;
 				db_.cs	  = Convert.ToByte( rxmsg.RxMsg.ToString(RE0_IDX_CS, 2), 16 );
@@ -956,7 +956,7 @@ namespace Selrinia.PTG
 			bool status_flag = comm_exec(cmd, out status);
 			if(status_flag == true){
 				db_.gs	  = Convert.ToByte( rxmsg.RxMsg.ToString(RSTR_IDX_GS, 2), 16 );
-				work_flp.exp     = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST, 2) );
+				work_flp.exp     = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST, 2) );
 				work_flp.mant    = sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 2, 4) );
 				p4     = work_flp;
 				db_.cs	  = Convert.ToByte( rxmsg.RxMsg.ToString(RE0_IDX_CS, 2), 16 );
@@ -976,7 +976,7 @@ namespace Selrinia.PTG
 			bool status_flag = comm_exec(cmd, out status);
 			if(status_flag == true){
 				db_.gs	  = Convert.ToByte( rxmsg.RxMsg.ToString(RSTR_IDX_GS, 2), 16 );
-				work_flp.exp     = (byte)sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST, 2) );
+				work_flp.exp     = sfncomm.ConvertStrToBytesNum( rxmsg.RxMsg.ToString(RSTR_IDX_ST, 2) );
 				work_flp.mant    = sfncomm.ConvertStrToBytesNums( rxmsg.RxMsg.ToString(RSTR_IDX_ST + 2, 4) );
 				p5     = work_flp;
 				db_.cs	  = Convert.ToByte( rxmsg.RxMsg.ToString(RE0_IDX_CS, 2), 16 );

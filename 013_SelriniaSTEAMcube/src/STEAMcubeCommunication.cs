@@ -457,7 +457,7 @@ namespace Selrinia.STEAMcube {
 			tx.cmd[0]=(byte)0xB1;
 			tx.cmd[1]=(byte)0x0C;
 			tx.cmd[2]=lfcm;
-			tx.cmd[3]=(byte)flp.exp;
+			tx.cmd[3]=flp.exp;
 			for (int i=0;i<2;i++){
 				tx.cmd[4+i] = flp.mant[i];
 			}
@@ -493,11 +493,11 @@ namespace Selrinia.STEAMcube {
 			tx.cmd[0]=(byte)0xB1;
 			tx.cmd[1]=(byte)0x4E;
 			tx.cmd[2]=eu;
-			tx.cmd[3]=(byte)flp.exp;
+			tx.cmd[3]=flp.exp;
 			for (int i=0;i<2;i++){
 				tx.cmd[4+i] = flp.mant[i];
 			}
-			tx.cmd[6]=(byte)flp2.exp;
+			tx.cmd[6]=flp2.exp;
 			for (int i=0;i<2;i++){
 				tx.cmd[7+i] = flp2.mant[i];
 			}
@@ -555,11 +555,11 @@ namespace Selrinia.STEAMcube {
 			flp2.Double2FLP (hi);
 			tx.cmd[0]=(byte)0xB1;
 			tx.cmd[1]=(byte)0x0E;
-			tx.cmd[2]=(byte)flp.exp;
+			tx.cmd[2]=flp.exp;
 			for (int i=0;i<2;i++){
 				tx.cmd[3+i] = flp.mant[i];
 			}
-			tx.cmd[5]=(byte)flp2.exp;
+			tx.cmd[5]=flp2.exp;
 			for (int i=0;i<2;i++){
 				tx.cmd[6+i] = flp2.mant[i];
 			}
@@ -613,7 +613,7 @@ namespace Selrinia.STEAMcube {
 			FLP flp = new FLP();
 			flp.Double2FLP (he);
 			tx.cmd[0]=(byte)0xE9;
-			tx.cmd[1]=(byte)flp.exp;
+			tx.cmd[1]=flp.exp;
 			for (int i=0;i<2;i++){
 				tx.cmd[2+i] = flp.mant[i];
 			}
@@ -1436,7 +1436,7 @@ namespace Selrinia.STEAMcube {
 			tx.cmd[1]=(byte)0x0D;
 			FLP flp = new FLP();
 			flp.Double2FLP (height);
-			tx.cmd[2]=(byte)flp.exp;
+			tx.cmd[2]=flp.exp;
 			for (int i=0;i<2;i++) tx.cmd[3+i] = flp.mant[i];
 			// SIZE_4+1 is 5: B1 0D, exponent, 2 mantissa bytes.
 			tx.length=SIZE_4+1;
@@ -1458,9 +1458,9 @@ namespace Selrinia.STEAMcube {
 			FLP flp2 = new FLP();
 			flp.Double2FLP (feulo);
 			flp2.Double2FLP (feuhi);
-			tx.cmd[3]=(byte)flp.exp;
+			tx.cmd[3]=flp.exp;
 			for (int i=0;i<2;i++) tx.cmd[4+i] = flp.mant[i];
-			tx.cmd[6]=(byte)flp2.exp;
+			tx.cmd[6]=flp2.exp;
 			for (int i=0;i<2;i++) tx.cmd[7+i] = flp2.mant[i];
 			tx.length=9;
 			Boolean ret = comm_exec (tx, out status);
@@ -1524,11 +1524,11 @@ namespace Selrinia.STEAMcube {
 			FLP flp2 = new FLP();
 			flp.Double2FLP (pp_lrv);
 			flp2.Double2FLP (pp_span);
-			tx.cmd[2]=(byte)flp.exp;
+			tx.cmd[2]=flp.exp;
 			for (int i=0;i<2;i++){
 				tx.cmd[3+i] = flp.mant[i];
 			}
-			tx.cmd[5]=(byte)flp2.exp;
+			tx.cmd[5]=flp2.exp;
 			for (int i=0;i<2;i++){
 				tx.cmd[6+i] = flp2.mant[i];
 			}
@@ -1553,11 +1553,11 @@ namespace Selrinia.STEAMcube {
 			FLP flp2 = new FLP();
 			flp.Double2FLP (pt_lrv);
 			flp2.Double2FLP (pt_span);
-			tx.cmd[2]=(byte)flp.exp;
+			tx.cmd[2]=flp.exp;
 			for (int i=0;i<2;i++){
 				tx.cmd[3+i] = flp.mant[i];
 			}
-			tx.cmd[5]=(byte)flp2.exp;
+			tx.cmd[5]=flp2.exp;
 			for (int i=0;i<2;i++){
 				tx.cmd[6+i] = flp2.mant[i];
 			}
@@ -1601,9 +1601,9 @@ namespace Selrinia.STEAMcube {
 			FLP flp2 = new FLP();
 			flp.Double2FLP (pulse_weight);
 			flp2.Double2FLP (pulse_width);
-			tx.cmd[3]=(byte)flp.exp;
+			tx.cmd[3]=flp.exp;
 			for (int i=0;i<2;i++) tx.cmd[4+i] = flp.mant[i];
-			tx.cmd[6]=(byte)flp2.exp;
+			tx.cmd[6]=flp2.exp;
 			for (int i=0;i<2;i++) tx.cmd[7+i] = flp2.mant[i];
 			tx.length=9;
 			Boolean ret = comm_exec (tx, out status);
@@ -1647,7 +1647,7 @@ namespace Selrinia.STEAMcube {
 			tx.cmd[2]=temp_correct;
 			FLP flp = new FLP();
 			flp.Double2FLP (temp_correct_value);
-			tx.cmd[3]=(byte)flp.exp;
+			tx.cmd[3]=flp.exp;
 			for (int i=0;i<2;i++) tx.cmd[4+i] = flp.mant[i];
 			// 5+1 is 6: command, subcommand, flag, exponent, 2 mantissa bytes.
 			tx.length=5+1;
@@ -1897,7 +1897,7 @@ namespace Selrinia.STEAMcube {
 			tx.cmd[2]=(byte)0x00;
 			FLP flp = new FLP();
 			flp.Double2FLP(output);
-			tx.cmd[3]=(byte)flp.exp;
+			tx.cmd[3]=flp.exp;
 			for (int i=0;i<2;i++) tx.cmd[4+i] = flp.mant[i];
 			tx.length=6;
 			Boolean ret = comm_exec (tx, out status);
@@ -1915,7 +1915,7 @@ namespace Selrinia.STEAMcube {
 			FLP flp = new FLP();
 			flp.Double2FLP(dum_dp_input);
 			tx.cmd[0]=(byte)0x76;
-			tx.cmd[1]=(byte)flp.exp;
+			tx.cmd[1]=flp.exp;
 			for (int i=0;i<2;i++) tx.cmd[SIZE_2+i] = flp.mant[i];
 			tx.length=4;
 			Boolean ret = comm_exec (tx, out status);
@@ -1934,7 +1934,7 @@ namespace Selrinia.STEAMcube {
 			flp.Double2FLP(dum_pp_input);
 			tx.cmd[0]=(byte)0xB6;
 			tx.cmd[1]=(byte)0x47;
-			tx.cmd[2]=(byte)flp.exp;
+			tx.cmd[2]=flp.exp;
 			for (int i=0;i<2;i++) tx.cmd[3+i] = flp.mant[i];
 			tx.cmd[5]=(byte)0x00;
 			tx.length=6;
