@@ -522,7 +522,7 @@ namespace Selrinia.Comm.SELRINIA
             {
                 // getGrossStatus is used as an index into imageList1, so every value it can return
                 // needs a matching image.
-                pictureBox1.Image = imageList1.Images[(int)action_.ComStack.db.getGrossStatus()];
+                pictureBox1.Image = imageList1.Images[action_.ComStack.db.getGrossStatus()];
                 LogOut logout = LogOut.GetInstance();
                 // The logout singleton keeps the same status so later log lines carry it.
                 logout.Status = (int)action_.ComStack.db.gs;
@@ -559,7 +559,7 @@ namespace Selrinia.Comm.SELRINIA
             }
             else
             {
-                pictureBox1.Image = imageList1.Images[(int)action_.ComStack.db.getGrossStatus()];
+                pictureBox1.Image = imageList1.Images[action_.ComStack.db.getGrossStatus()];
                 LogOut logout = LogOut.GetInstance();
                 logout.Status = (int)action_.ComStack.db.gs;
             }
@@ -595,7 +595,7 @@ namespace Selrinia.Comm.SELRINIA
             }
             else
             {
-                pictureBox1.Image = imageList1.Images[(int)action_.ComStack.db.getGrossStatus()];
+                pictureBox1.Image = imageList1.Images[action_.ComStack.db.getGrossStatus()];
                 LogOut logout = LogOut.GetInstance();
                 logout.Status = (int)action_.ComStack.db.gs;
             }
@@ -631,7 +631,7 @@ namespace Selrinia.Comm.SELRINIA
             }
             else
             {
-                pictureBox1.Image = imageList1.Images[(int)action_.ComStack.db.getGrossStatus()];
+                pictureBox1.Image = imageList1.Images[action_.ComStack.db.getGrossStatus()];
                 LogOut logout = LogOut.GetInstance();
                 logout.Status = (int)action_.ComStack.db.gs;
             }
@@ -667,7 +667,7 @@ namespace Selrinia.Comm.SELRINIA
             }
             else
             {
-                pictureBox1.Image = imageList1.Images[(int)action_.ComStack.db.getGrossStatus()];
+                pictureBox1.Image = imageList1.Images[action_.ComStack.db.getGrossStatus()];
                 LogOut logout = LogOut.GetInstance();
                 logout.Status = (int)action_.ComStack.db.gs;
             }
@@ -703,7 +703,7 @@ namespace Selrinia.Comm.SELRINIA
             }
             else
             {
-                pictureBox1.Image = imageList1.Images[(int)action_.ComStack.db.getGrossStatus()];
+                pictureBox1.Image = imageList1.Images[action_.ComStack.db.getGrossStatus()];
                 LogOut logout = LogOut.GetInstance();
                 logout.Status = (int)action_.ComStack.db.gs;
             }
@@ -739,7 +739,7 @@ namespace Selrinia.Comm.SELRINIA
 			}
 			else
 			{
-				pictureBox1.Image = imageList1.Images[(int)action_.ComStack.db.getGrossStatus()];
+				pictureBox1.Image = imageList1.Images[action_.ComStack.db.getGrossStatus()];
 				LogOut logout = LogOut.GetInstance();
 				logout.Status = (int)action_.ComStack.db.gs;
 			}
@@ -775,7 +775,7 @@ namespace Selrinia.Comm.SELRINIA
             }
             else
             {
-                pictureBox1.Image = imageList1.Images[(int)action_.ComStack.db.getGrossStatus()];
+                pictureBox1.Image = imageList1.Images[action_.ComStack.db.getGrossStatus()];
                 LogOut logout = LogOut.GetInstance();
                 logout.Status = (int)action_.ComStack.db.gs;
             }
@@ -811,7 +811,7 @@ namespace Selrinia.Comm.SELRINIA
             }
             else
             {
-                pictureBox1.Image = imageList1.Images[(int)action_.ComStack.db.getGrossStatus()];
+                pictureBox1.Image = imageList1.Images[action_.ComStack.db.getGrossStatus()];
                 LogOut logout = LogOut.GetInstance();
                 logout.Status = (int)action_.ComStack.db.gs;
             }
@@ -847,7 +847,7 @@ namespace Selrinia.Comm.SELRINIA
             }
             else
             {
-                pictureBox1.Image = imageList1.Images[(int)action_.ComStack.db.getGrossStatus()];
+                pictureBox1.Image = imageList1.Images[action_.ComStack.db.getGrossStatus()];
                 LogOut logout = LogOut.GetInstance();
                 logout.Status = (int)action_.ComStack.db.gs;
             }

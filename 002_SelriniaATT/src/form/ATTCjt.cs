@@ -398,13 +398,13 @@ namespace Selrinia.ATT.form
             {
                 s1 = db.getTemp(pullDown[2].ListItem[db.UnitSV],ot);
                 label[7].Caption = s1;
-                write_log(rm.GetString("10279") + ", " + rm.GetString("10277") + ":" + (string)s1 + " " + pullDown[2].ListItem[pullDown[2].Listindex]);
+                write_log(rm.GetString("10279") + ", " + rm.GetString("10277") + ":" + s1 + " " + pullDown[2].ListItem[pullDown[2].Listindex]);
             }
             else if (selectIndex == 1)
             {
                 s2 = db.getTemp(pullDown[2].ListItem[db.UnitSV],ot);
                 textBox[6].Value = s2;
-                write_log(rm.GetString("10280") + ", " + rm.GetString("20105") + ":" + (string)s2 + " " + pullDown[9].ListItem[db.UnitSV]);
+                write_log(rm.GetString("10280") + ", " + rm.GetString("20105") + ":" + s2 + " " + pullDown[9].ListItem[db.UnitSV]);
             }
         }
 
@@ -429,7 +429,7 @@ namespace Selrinia.ATT.form
 
                 if (logFlg)
                 {
-                    write_log(rm.GetString("10279") + ", " + rm.GetString("10277") + ":" + (string)s1 + " " + pullDown[2].ListItem[pullDown[2].Listindex]);
+                    write_log(rm.GetString("10279") + ", " + rm.GetString("10277") + ":" + s1 + " " + pullDown[2].ListItem[pullDown[2].Listindex]);
                 }
             }
             else if (selectIndex == 1)
@@ -450,7 +450,7 @@ namespace Selrinia.ATT.form
 
                 if (logFlg)
                 {
-                    write_log(rm.GetString("10280") + ", " + rm.GetString("20105") + ":" + (string)s2 + " " + pullDown[9].ListItem[db.UnitSV]);
+                    write_log(rm.GetString("10280") + ", " + rm.GetString("20105") + ":" + s2 + " " + pullDown[9].ListItem[db.UnitSV]);
                 }
             }
 

@@ -1315,14 +1315,14 @@ namespace Selrinia.Comm.SFCabst.com
                 }
                 else
                 {
-                    db_.gs = (byte)Convert.ToByte(rxmsg.RxMsg.ToString(RBD_IDX_GS, SIZE_GS), 16);
-                    db_.type_range = (byte)Convert.ToByte(rxmsg.RxMsg.ToString(RBD_IDX_TYPE_RANGE, SIZE_TYPE_RANGE), 16);
+                    db_.gs = Convert.ToByte(rxmsg.RxMsg.ToString(RBD_IDX_GS, SIZE_GS), 16);
+                    db_.type_range = Convert.ToByte(rxmsg.RxMsg.ToString(RBD_IDX_TYPE_RANGE, SIZE_TYPE_RANGE), 16);
                     db_.serial_no = rxmsg.RxMsg.ToString(RBD_IDX_SERIAL_NO, SIZE_SERIAL_NO);
                     db_.lrv.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(RBD_IDX_LRV, SIZE_FLP_EXP));
                     db_.lrv.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(RBD_IDX_LRV + 2, SIZE_FLP_MANT));
                     db_.span.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(RBD_IDX_SPAN, SIZE_FLP_EXP));
                     db_.span.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(RBD_IDX_SPAN + 2, SIZE_FLP_MANT));
-                    db_.conf_damp = (byte)Convert.ToByte(rxmsg.RxMsg.ToString(RBD_IDX_CONF_DAMP, SIZE_CONF_DAMP), 16);
+                    db_.conf_damp = Convert.ToByte(rxmsg.RxMsg.ToString(RBD_IDX_CONF_DAMP, SIZE_CONF_DAMP), 16);
                     StringBuilder buf = new StringBuilder();
                     // The tag is 8 characters, each sent as two hex digits. Trailing spaces are
                     // trimmed off.
@@ -1331,9 +1331,9 @@ namespace Selrinia.Comm.SFCabst.com
                         buf.Append((char)Convert.ToByte(rxmsg.RxMsg.ToString(RBD_IDX_TAG + (i * 2), 2), 16));
                     }
                     db_.id = buf.ToString().TrimEnd();
-                    db_.sw_ver = (byte)Convert.ToByte(rxmsg.RxMsg.ToString(RBD_IDX_SW_VER, SIZE_SW_VER), 16);
-                    db_.mx = (byte)Convert.ToByte(rxmsg.RxMsg.ToString(RDB_IDX_MX, SIZE_MX), 16);
-                    db_.cs = (byte)Convert.ToByte(rxmsg.RxMsg.ToString(RBD_IDX_CS, SIZE_CS), 16);
+                    db_.sw_ver = Convert.ToByte(rxmsg.RxMsg.ToString(RBD_IDX_SW_VER, SIZE_SW_VER), 16);
+                    db_.mx = Convert.ToByte(rxmsg.RxMsg.ToString(RDB_IDX_MX, SIZE_MX), 16);
+                    db_.cs = Convert.ToByte(rxmsg.RxMsg.ToString(RBD_IDX_CS, SIZE_CS), 16);
 
                     db_.lrv_span_readflg = true;
                     db_.type_range_readflg = true;
@@ -1373,9 +1373,9 @@ namespace Selrinia.Comm.SFCabst.com
                 }
                 else
                 {
-                    db_.gs = (byte)Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_GS, SIZE_GS), 16);
-                    db_.ft = (byte)Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_FT, SIZE_FT), 16);
-                    db_.ut = (byte)Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_UT, SIZE_UT), 16);
+                    db_.gs = Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_GS, SIZE_GS), 16);
+                    db_.ft = Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_FT, SIZE_FT), 16);
+                    db_.ut = Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_UT, SIZE_UT), 16);
                     db_.ut_readflg = true;
                     // URL is taken from the reply only when getTypeRangeOfURL returns "1F".
                     // Otherwise it is rebuilt from db_.get_URL(). That depends on type_range, so the
@@ -1397,11 +1397,11 @@ namespace Selrinia.Comm.SFCabst.com
                     db_.aux2.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(RAD_IDX_LRL, SIZE_FLP_EXP));
                     db_.aux2.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(RAD_IDX_LRL + 2, SIZE_FLP_MANT));
 
-                    db_.sn = (byte)Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_SN, SIZE_SN), 16);
-                    db_.mt = (byte)Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_MT, SIZE_MT), 16);
+                    db_.sn = Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_SN, SIZE_SN), 16);
+                    db_.mt = Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_MT, SIZE_MT), 16);
                     db_.pv1_spn2.exp = sfncomm.ConvertStrToBytesNum(rxmsg.RxMsg.ToString(RAD_IDX_PV1, SIZE_FLP_EXP));
                     db_.pv1_spn2.mant = sfncomm.ConvertStrToBytesNums(rxmsg.RxMsg.ToString(RAD_IDX_PV1 + 2, SIZE_FLP_MANT));
-                    db_.cs = (byte)Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_CS, SIZE_CS), 16);
+                    db_.cs = Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_CS, SIZE_CS), 16);
                 }
             }
 
@@ -1429,8 +1429,8 @@ namespace Selrinia.Comm.SFCabst.com
             {
                 // The reply to this command is parsed using the alternate-database GS and CS
                 // positions.
-                db_.gs = (byte)Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_GS, SIZE_GS), 16);
-                db_.cs = (byte)Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_CS, SIZE_CS), 16);
+                db_.gs = Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_GS, SIZE_GS), 16);
+                db_.cs = Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_CS, SIZE_CS), 16);
             }
 
             return result;
@@ -1456,8 +1456,8 @@ namespace Selrinia.Comm.SFCabst.com
 
             if (result == true)
             {
-                db_.gs = (byte)Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_GS, SIZE_GS), 16);
-                db_.cs = (byte)Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_CS, SIZE_CS), 16);
+                db_.gs = Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_GS, SIZE_GS), 16);
+                db_.cs = Convert.ToByte(rxmsg.RxMsg.ToString(RAD_IDX_CS, SIZE_CS), 16);
             }
 
             return result;

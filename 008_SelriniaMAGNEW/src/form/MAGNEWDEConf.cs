@@ -338,7 +338,7 @@ namespace Selrinia.MAGNEW.form
                 log_.write_log(title_, rm_.GetString("10078") + ", " + rm_.GetString("10079"));
                 // The three list indexes are packed into one byte by the database; they are passed
                 // in the order FS mode, decimal point, PV output.
-                byte btout = db_.getDEConf1((int)pullDown[3].Listindex, (int)pullDown[4].Listindex, (int)pullDown[5].Listindex);
+                byte btout = db_.getDEConf1(pullDown[3].Listindex, pullDown[4].Listindex, pullDown[5].Listindex);
 				comStack_.showProgress(1);
                 ulong result;
                 if (com_.write_de_conf(1, btout, out result))
@@ -349,9 +349,9 @@ namespace Selrinia.MAGNEW.form
                 // The saved selection is updated after the dialog is accepted even if the write
                 // fails, so a failed send is no longer seen as an unsaved change.
                 cmbSelect_ = new int[]{
-									(int)pullDown[3].Listindex,
-									(int)pullDown[4].Listindex,
-									(int)pullDown[5].Listindex
+									pullDown[3].Listindex,
+									pullDown[4].Listindex,
+									pullDown[5].Listindex
 									};
             }
             else
@@ -374,9 +374,9 @@ namespace Selrinia.MAGNEW.form
             // This snapshot is the baseline checkChange compares with; it has to be taken after
             // the lists are set from the database.
             cmbSelect_ = new int[]{ 
-									(int)pullDown[3].Listindex, 
-									(int)pullDown[4].Listindex,
-									(int)pullDown[5].Listindex
+									pullDown[3].Listindex, 
+									pullDown[4].Listindex,
+									pullDown[5].Listindex
 								  };
         }
 
@@ -398,9 +398,9 @@ namespace Selrinia.MAGNEW.form
 			// Each item is read at the current Listindex, so every pull-down must have a valid
 			// selection before this call.
 			log_.write_log(title_, 
-                label[10].Caption + " " + subMode[(int)pullDown[3].Listindex].ToString() +				    // データ範囲モード
-                ", " + label[11].Caption + " " + pullDown[4].ListItem[(int)pullDown[4].Listindex].ToString() +	// 小数点位置
-                ", " + label[12].Caption + " " + pullDown[5].ListItem[(int)pullDown[5].Listindex].ToString()	// PV出力
+                label[10].Caption + " " + subMode[pullDown[3].Listindex].ToString() +				    // データ範囲モード
+                ", " + label[11].Caption + " " + pullDown[4].ListItem[pullDown[4].Listindex].ToString() +	// 小数点位置
+                ", " + label[12].Caption + " " + pullDown[5].ListItem[pullDown[5].Listindex].ToString()	// PV出力
                 );
         }
 		

@@ -500,7 +500,7 @@ namespace Selrinia.MAGNEW.form
             byte fcolMask; // f列用マスク値
             if (deviceType == 1)
             {
-                detVal[3] = db_.getComboCode(MAGNEWConstant.APPLICATION_TYPE, (int)sc_.PullDownList[1].Listindex);
+                detVal[3] = db_.getComboCode(MAGNEWConstant.APPLICATION_TYPE, sc_.PullDownList[1].Listindex);
 			} 
             else
             {
@@ -525,7 +525,7 @@ namespace Selrinia.MAGNEW.form
 			detVal[3] = (byte)(detVal[3] + fcolMask);
 			
 			// 呼び径
-            detVal[4] = db_.getComboCode(MAGNEWConstant.APPLICATION_DIAMETER, (int)sc_.PullDownList[0].Listindex);
+            detVal[4] = db_.getComboCode(MAGNEWConstant.APPLICATION_DIAMETER, sc_.PullDownList[0].Listindex);
             return detVal;
 		}
 
@@ -662,7 +662,7 @@ namespace Selrinia.MAGNEW.form
         private void writeLog()
         {
             string strLog = "";
-            string strItem1 = sc_.LabelList[0].Value + " " + sc_.PullDownList[0].ListItem[(int)sc_.PullDownList[0].Listindex];
+            string strItem1 = sc_.LabelList[0].Value + " " + sc_.PullDownList[0].ListItem[sc_.PullDownList[0].Listindex];
 			string strItem2 = "";
 			int deviceType = db_.DeviceType;
 			if(deviceType == 0)
@@ -672,7 +672,7 @@ namespace Selrinia.MAGNEW.form
 			}
 			else
 			{
-				strItem2 = ", " + sc_.LabelList[1].Value + " " + sc_.PullDownList[1].ListItem[(int)sc_.PullDownList[1].Listindex];
+				strItem2 = ", " + sc_.LabelList[1].Value + " " + sc_.PullDownList[1].ListItem[sc_.PullDownList[1].Listindex];
 			}
             string strItem3 = ", " + sc_.LabelList[2].Value + " " + sc_.TextBoxList[2].Value.Trim();
 			string strItem4 = "";
@@ -789,12 +789,12 @@ namespace Selrinia.MAGNEW.form
         /// </summary>
         private void setLocalDBData()
         {
-			localNomDiaIndex_ = (int)sc_.PullDownList[0].Listindex;
+			localNomDiaIndex_ = sc_.PullDownList[0].Listindex;
 			if (db_.DeviceType == 1)
             {
 				// For device types other than 1 the type index is not saved and stays at its
 				// earlier value.
-				localTypeIndex_ = (int)sc_.PullDownList[1].Listindex;
+				localTypeIndex_ = sc_.PullDownList[1].Listindex;
 			}
             localDetectorFactor_ = sc_.TextBoxList[2].Value;
 			localDummy_ = sc_.TextBoxList[3].Value;

@@ -1425,7 +1425,7 @@ namespace Selrinia.Comm.SELRINIA
 						if( CommonCommand.QuestionMessage(staticValue + this.txtOutput.Text + dynamicValue , 
 							"", MessageBoxDefaultButton.Button2 ) == DialogResult.Yes )
 						{
-							log.write_log((string)this.lblText.Text, staticValue + this.txtOutput.Text + dynamicValue +", " 
+							log.write_log(this.lblText.Text, staticValue + this.txtOutput.Text + dynamicValue +", " 
 								+ rm.GetString("00002") );
 							
 							DialogResult = DialogResult.OK;
@@ -1436,7 +1436,7 @@ namespace Selrinia.Comm.SELRINIA
 						}
 						else
 						{
-							log.write_log((string)this.lblText.Text, staticValue + this.txtOutput.Text + dynamicValue +", " 
+							log.write_log(this.lblText.Text, staticValue + this.txtOutput.Text + dynamicValue +", " 
 								+ rm.GetString("00003") );
 							this.txtOutput.Text = "";
 						}
@@ -1455,7 +1455,7 @@ namespace Selrinia.Comm.SELRINIA
 							log2 = rm.GetString("00265");
 							if( CommonCommand.QuestionMessage(cms, "",MessageBoxDefaultButton.Button2 ) == DialogResult.Yes )
 							{
-								log.write_log((string)this.lblText.Text, cms + ", " 
+								log.write_log(this.lblText.Text, cms + ", " 
 									+ rm.GetString("00002") );
 							
 								DialogResult = DialogResult.OK;
@@ -1466,7 +1466,7 @@ namespace Selrinia.Comm.SELRINIA
 							}
 							else
 							{
-								log.write_log((string)this.lblText.Text, cms + ", " 
+								log.write_log(this.lblText.Text, cms + ", " 
 									+ rm.GetString("00003") );
 								CommonCommand.InformationMessage( log2, "");
 								return; 
@@ -1478,7 +1478,7 @@ namespace Selrinia.Comm.SELRINIA
 							log2 = rm.GetString("00266");
 							if( CommonCommand.QuestionMessage(cms, "",MessageBoxDefaultButton.Button2 ) == DialogResult.Yes )
 							{
-								log.write_log((string)this.lblText.Text, cms + ", " 
+								log.write_log(this.lblText.Text, cms + ", " 
 									+ rm.GetString("00002") );
 							
 								DialogResult = DialogResult.OK;
@@ -1489,7 +1489,7 @@ namespace Selrinia.Comm.SELRINIA
 							}
 							else
 							{
-								log.write_log((string)this.lblText.Text, cms + ", " 
+								log.write_log(this.lblText.Text, cms + ", " 
 									+ rm.GetString("00003") );
 								CommonCommand.InformationMessage( log2, "");
 								return;	
