@@ -103,8 +103,7 @@ namespace Selrinia.DSTJ.form
         /// <returns>画面遷移リターン値[0:画面遷移なし 1:ウインドウ遷移 2:ダイアログ表示]</returns>
         public override int rightCombobox_Change( int index )
         {
-            int ret = 0;
-            return ret;
+            return 0;
         }
 
         //=============================================

@@ -166,8 +166,7 @@ namespace Selrinia.PTG
 
         public override HighPressForm getHighPressForm()
         {
-            HighPressForm hpf = null;
-            return hpf;
+            return null;
         }
 
         public override WizardController getWizard()

@@ -399,8 +399,7 @@ namespace Selrinia.STEAMcube
 		/// <returns>発信器の種類文字列</returns>
 		public string getTypeName()
 		{	
-			string pressTypeName = "";
-			return pressTypeName;
+			return "";
 		}
 		/// <summary>
 		/// DE表示出刃力切換え機能（analog or FS）の有無を返します。

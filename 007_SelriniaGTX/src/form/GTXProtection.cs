@@ -97,8 +97,7 @@ namespace Selrinia.GTX.form
 		//値が変更したら
 		public override int selectChange(int index) 
 		{
-			int sts = 0;
-			return sts;
+			return 0;
 		}
 
 		// メニューボタンクリック時の処理

@@ -737,8 +737,7 @@ namespace Selrinia.MAGNEW.form
         //**************************************************
         public override int btnMenu_Click(int index)
         {
-            int ret = 0;
-            return ret;
+            return 0;
         }
 
         //**************************************************

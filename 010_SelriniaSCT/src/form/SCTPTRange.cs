@@ -107,8 +107,7 @@ namespace Selrinia.SCT.form
 		//*********************************************************
 		public override  int btnMenu_Click(int index)
 		{
-			int iRet = 0;
-			return iRet;
+			return 0;
 		}
 
 		//*********************************************************

@@ -153,8 +153,7 @@ namespace Selrinia.SLX.form
 		/// <returns>設定処理に成功・失敗</returns>
 		public override int btnMenu_Click(int index)
 		{
-			int ret = 0;
-			return ret;
+			return 0;
 		}
 
 		/// <summary>
@@ -213,8 +212,7 @@ namespace Selrinia.SLX.form
 		/// <returns>設定処理に成功・失敗</returns>
 		public override int selectChange(int index)
 		{
-			int ret = 0;
-			return ret;
+			return 0;
 		}
 
 		/// <summary>

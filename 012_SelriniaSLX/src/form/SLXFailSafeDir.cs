@@ -396,8 +396,7 @@ namespace Selrinia.SLX.form
 		/// <returns>どのボタンが押されたのか</returns>
 		public override int checkBack()
 		{
-			int ret = 0;
-			return ret;
+			return 0;
 		}
 
 		#endregion

@@ -386,8 +386,7 @@ namespace Selrinia.SLX.form
 
 		public override int checkBack()
 		{
-			int rtn = 0;
-			return rtn;
+			return 0;
 		}
 
 		#region private method

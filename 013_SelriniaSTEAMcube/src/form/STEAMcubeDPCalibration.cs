@@ -41,8 +41,7 @@ namespace Selrinia.STEAMcube.form {
 
         /* display screen */
         public override bool show() {
-            bool result = false;
-            return result;
+            return false;
         }
         public override bool designDisplay() {
             bool result = true;
