@@ -255,7 +255,7 @@ namespace Selrinia.Comm.SELRINIA
                     SeparateSetting action = (SeparateSetting)action_;
                     // On model 8, screens with either of these two titles keep their label fonts
                     // as they are.
-                    if (Util.getModel() == 8)
+                    if (Util.getModel() == (int)Util.DEVICE_KIND.SLX)
                     {
                         if (action.Title.Equals(resMng.GetString("10001")) || action.Title.Equals(resMng.GetString("10063")))
                         {
@@ -265,7 +265,7 @@ namespace Selrinia.Comm.SELRINIA
                     }
                 }
                 // On model 2 the speed label keeps its font for every screen.
-                if (Util.getModel() == 2)
+                if (Util.getModel() == (int)Util.DEVICE_KIND.AVP)
                 {//0002923:グラフ表示方法恒久対応
                     speedType = false;
                 }
@@ -1250,7 +1250,7 @@ namespace Selrinia.Comm.SELRINIA
                                 break;
                         }
                     }
-                    else if (Util.getModel() == 9)
+                    else if (Util.getModel() == (int)Util.DEVICE_KIND.STEAMcube)
                     {
                         if (v_titl.Equals(resMng2.GetString("10404")))
                         {

@@ -920,7 +920,7 @@ namespace Selrinia.Comm.SELRINIA
 
 			string modi = app_rm.GetString("10066");
 			if(
-				(Selrinia.Comm.SFCabst.Util.getModel() == 9)&&
+				(Selrinia.Comm.SFCabst.Util.getModel() == (int)Selrinia.Comm.SFCabst.Util.DEVICE_KIND.STEAMcube)&&
 				(app_rm.GetString("10437").Equals(lblText.Text))
 				)
 			{
@@ -930,7 +930,7 @@ namespace Selrinia.Comm.SELRINIA
 				modi = app_rm.GetString("10437");
 			}
 			// Model 7 takes its limits from the device database and replaces any limits set above.
-			if(Selrinia.Comm.SFCabst.Util.getModel() == 7)
+			if(Selrinia.Comm.SFCabst.Util.getModel() == (int)Selrinia.Comm.SFCabst.Util.DEVICE_KIND.GTX)
 			{
 				getGTXOutputMinMax(out kagenti, out zyougenti);
 			}

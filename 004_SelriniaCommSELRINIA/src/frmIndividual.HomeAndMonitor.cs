@@ -781,7 +781,7 @@ namespace Selrinia.Comm.SELRINIA
 
             // The wizard opens only for model 7; data is collected again unless the wizard is
             // cancelled, and it is disposed in both cases.
-            if (rtn_code == (int)ButtonRtnCode.showWizard && Util.getModel() == 7)
+            if (rtn_code == (int)ButtonRtnCode.showWizard && Util.getModel() == (int)Util.DEVICE_KIND.GTX)
             {
                 frmWizard wizard = new frmWizard(act);
                 if (wizard.ShowDialog() != DialogResult.Cancel)

@@ -180,7 +180,7 @@ namespace Selrinia.Comm.SELRINIA
 		{
 			// Only model 2 offers monitor/setting mode selection; other models hide these
 			// controls.
-			if(Util.getModel() == 2)
+			if(Util.getModel() == (int)Util.DEVICE_KIND.AVP)
 			{
 				ResourceManager mgr = (ResourceManager)app_.getAttribute(Constant.APPLICATION_SELRINIA_RESMNG);
 				LogOut log = LogOut.GetInstance();
@@ -429,7 +429,7 @@ namespace Selrinia.Comm.SELRINIA
 
 				// Model 9 resets every label font; label 0 on screen 10437 in Japanese shrinks to
 				// 7.75 to fit.
-				if(Util.getModel() == 9) 
+				if(Util.getModel() == (int)Util.DEVICE_KIND.STEAMcube) 
 				{
 					float fontsize = 9F;
 
@@ -654,13 +654,13 @@ namespace Selrinia.Comm.SELRINIA
 
 				if( devMgr.GetString("10063").Equals(action_.Title) ) { leftLabel_[i].Width = 90; }			//端子設定(ウォッシュ)
 
-				if((Util.getModel() == 8) &&										// 0010872: 変更要求
+				if((Util.getModel() == (int)Util.DEVICE_KIND.SLX) &&										// 0010872: 変更要求
 					(action_.Title.Equals(devMgr.GetString("10001"))))											// センサ・アーム設定
 				{	
 					leftLabel_[i].Width = 100;
 				}
 
-				if((Util.getModel() == 9) &&											// 0011406: シェア不備
+				if((Util.getModel() == (int)Util.DEVICE_KIND.STEAMcube) &&											// 0011406: シェア不備
 					(action_.Title.Equals(devMgr.GetString("10429"))))											// パラメータ個別設定
 				{	
 					leftLabel_[i].Width = 90;

@@ -973,7 +973,7 @@ namespace Selrinia.Comm.SELRINIA
                 if (kakouMinDisp.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     // Model 8 keeps this value in label 9. Other models keep it in label 5.
-                    if (Util.getModel() == 8)
+                    if (Util.getModel() == (int)Util.DEVICE_KIND.SLX)
                     {
                         correct.label[9].Caption = kakouMinDisp.inputValue;
                     }
@@ -993,7 +993,7 @@ namespace Selrinia.Comm.SELRINIA
                 // The pad is disposed whether or not OK was pressed.
                 kakouMinDisp.Dispose();
             }
-            else if (correct.topButton[2].Caption.Equals(device.GetString("10443")) && Util.getModel() == 8)
+            else if (correct.topButton[2].Caption.Equals(device.GetString("10443")) && Util.getModel() == (int)Util.DEVICE_KIND.SLX)
             {
                 int cancelFlg = correct.btnMenu_Click(3);		// ３：ボタン３押下時
                 // Only result 2 opens the wizard. Other results change nothing on screen.

@@ -575,7 +575,7 @@ namespace Selrinia.Comm.SELRINIA
 						String stl = str[2];
 						// On model 8 the decision uses the first stored caption instead of the
 						// third.
-						if(Util.getModel() == 8)
+						if(Util.getModel() == (int)Util.DEVICE_KIND.SLX)
 						{
 							stl = str[0];
 						}

@@ -1504,7 +1504,7 @@ namespace Selrinia.Comm.SELRINIA
 						}
 						return;
 					}
-					else if( adjustment != null &&  adjustment.Equals(d_rm.GetString("10437")) && Util.getModel() == 9 )
+					else if( adjustment != null &&  adjustment.Equals(d_rm.GetString("10437")) && Util.getModel() == (int)Util.DEVICE_KIND.STEAMcube )
 					{
 						setSTEAMcubeInputData();
 					}
