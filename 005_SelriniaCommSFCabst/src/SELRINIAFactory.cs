@@ -204,31 +204,31 @@ namespace Selrinia.Comm.SFCabst
 		private static void setDeviceDEdb()
 		{
 			int hdvType = Util.getModel();
-			if (hdvType == 5)
+			if (hdvType == (int)Util.DEVICE_KIND.MAGNEW)
 			{
 				com_.db.setMAGNEWDatabase(com_.DEdb);
 			}
-			else if (hdvType == 4)
+			else if (hdvType == (int)Util.DEVICE_KIND.SCT)
 			{
 				com_.db.setSCTDatabase(com_.DEdb);
 			}
-			else if (hdvType == 2)
+			else if (hdvType == (int)Util.DEVICE_KIND.AVP)
 			{
 				com_.db.setAVPDatabase(com_.DEdb);
 			}
-			else if (hdvType == 0)
+			else if (hdvType == (int)Util.DEVICE_KIND.DSTJ)
 			{
 				com_.db.setDSTJDatabase(com_.DEdb);
 			}
-			else if (hdvType == 1)
+			else if (hdvType == (int)Util.DEVICE_KIND.ATT)
 			{
 				com_.db.setATTDatabase(com_.DEdb);
 			}
-			else if (hdvType == 3)
+			else if (hdvType == (int)Util.DEVICE_KIND.PTG)
 			{
 				com_.db.setPTGDatabase(com_.DEdb);
 			}
-			else if (hdvType == 6)
+			else if (hdvType == (int)Util.DEVICE_KIND.ALTJ)
 			{
 				com_.db.setALTJDatabase(com_.DEdb);
 			}
