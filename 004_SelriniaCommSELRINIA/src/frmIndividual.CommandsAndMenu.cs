@@ -266,7 +266,7 @@ namespace Selrinia.Comm.SELRINIA
                 }
                 // On model 2 the speed label keeps its font for every screen.
                 if (Util.getModel() == (int)Util.DEVICE_KIND.AVP)
-                {//0002923:グラフ表示方法恒久対応
+                {//グラフ表示方法恒久対応
                     speedType = false;
                 }
             }

@@ -67,7 +67,7 @@ namespace Selrinia.Comm.SELRINIA
 			{
 				case NextDisplayForm.nextSeparateSetting :
 				case NextDisplayForm.nextSummary :
-				case NextDisplayForm.SEGMENT_FORM:						//0005949: SWA00006983 
+				case NextDisplayForm.SEGMENT_FORM:
 					initializeSetting(nextDisplay);
 					break;
 				case NextDisplayForm.nextDeviceForm :
@@ -114,7 +114,7 @@ namespace Selrinia.Comm.SELRINIA
 					{
 						case NextDisplayForm.nextSeparateSetting :
 						case NextDisplayForm.nextSummary :
-						case NextDisplayForm.SEGMENT_FORM:				//0005949: SWA00006983 
+						case NextDisplayForm.SEGMENT_FORM:
 							dispData();
 							break;
 						case NextDisplayForm.nextView :
@@ -433,7 +433,6 @@ namespace Selrinia.Comm.SELRINIA
 				{
 					float fontsize = 9F;
 
-					// 0011406: シェア不備
 					if( (i     == 0) && 
 						(devMgr.GetString("10437").Equals(action_.Title)) && 
 						(Constant.PRM_LANG_JP.Equals(StringUtil.GetOsLanguage()))) 
@@ -654,13 +653,13 @@ namespace Selrinia.Comm.SELRINIA
 
 				if( devMgr.GetString("10063").Equals(action_.Title) ) { leftLabel_[i].Width = 90; }			//端子設定(ウォッシュ)
 
-				if((Util.getModel() == (int)Util.DEVICE_KIND.SLX) &&										// 0010872: 変更要求
+				if((Util.getModel() == (int)Util.DEVICE_KIND.SLX) &&
 					(action_.Title.Equals(devMgr.GetString("10001"))))											// センサ・アーム設定
 				{	
 					leftLabel_[i].Width = 100;
 				}
 
-				if((Util.getModel() == (int)Util.DEVICE_KIND.STEAMcube) &&											// 0011406: シェア不備
+				if((Util.getModel() == (int)Util.DEVICE_KIND.STEAMcube) &&
 					(action_.Title.Equals(devMgr.GetString("10429"))))											// パラメータ個別設定
 				{	
 					leftLabel_[i].Width = 90;
