@@ -242,14 +242,14 @@ namespace Selrinia.GTX.form
                     WizardComboForm eu = new WizardComboForm(rm.GetString("10244"), rm.GetString("10147"), "", "");
                     WizardComboForm euHi = new WizardComboForm(rm.GetString("10244"), rm.GetString("10148"), "", "");
                     WizardComboForm euLo = new WizardComboForm(rm.GetString("10244"), rm.GetString("10149"), "", "");
-                    WizardComboForm eposse = new WizardComboForm(rm.GetString("10244"), rm.GetString("10407"), "", "");
+                    WizardComboForm exponent = new WizardComboForm(rm.GetString("10244"), rm.GetString("10407"), "", "");
 
                     ArrayList formList = new ArrayList();
                     formList.Add(unit);
                     formList.Add(eu);
                     formList.Add(euHi);
                     formList.Add(euLo);
-                    formList.Add(eposse);
+                    formList.Add(exponent);
 
                     WizardComboFormList list = new WizardComboFormList(formList);
 
@@ -262,14 +262,14 @@ namespace Selrinia.GTX.form
                 WizardComboForm eu = new WizardComboForm(rm.GetString("10244"), rm.GetString("10147"), "", "");
                 WizardComboForm euHi = new WizardComboForm(rm.GetString("10244"), rm.GetString("10148"), "", "");
                 WizardComboForm euLo = new WizardComboForm(rm.GetString("10244"), rm.GetString("10149"), "", "");
-                WizardComboForm eposse = new WizardComboForm(rm.GetString("10244"), rm.GetString("10407"), "", "");
+                WizardComboForm exponent = new WizardComboForm(rm.GetString("10244"), rm.GetString("10407"), "", "");
 
                 ArrayList formList = new ArrayList();
                 formList.Add(unit);
                 formList.Add(eu);
                 formList.Add(euHi);
                 formList.Add(euLo);
-                formList.Add(eposse);
+                formList.Add(exponent);
 
                 WizardComboFormList list = new WizardComboFormList(formList);
 
@@ -303,14 +303,14 @@ namespace Selrinia.GTX.form
             WizardComboForm eu = new WizardComboForm(rm.GetString("10244"), rm.GetString("10147"), "", "");
             WizardComboForm euHi = new WizardComboForm(rm.GetString("10244"), rm.GetString("10148"), "", "");
             WizardComboForm euLo = new WizardComboForm(rm.GetString("10244"), rm.GetString("10149"), "", "");
-            WizardComboForm eposse = new WizardComboForm(rm.GetString("10244"), rm.GetString("10407"), "", "");
+            WizardComboForm exponent = new WizardComboForm(rm.GetString("10244"), rm.GetString("10407"), "", "");
 
             ArrayList formList = new ArrayList();
             formList.Add(unit);
             formList.Add(eu);
             formList.Add(euHi);
             formList.Add(euLo);
-            formList.Add(eposse);
+            formList.Add(exponent);
 
             WizardComboFormList list = new WizardComboFormList(formList);
 
@@ -333,14 +333,14 @@ namespace Selrinia.GTX.form
                 WizardComboForm eu = new WizardComboForm(rm.GetString("10244"), rm.GetString("10147"), "", "");
                 WizardComboForm euHi = new WizardComboForm(rm.GetString("10244"), rm.GetString("10148"), "", "");
                 WizardComboForm euLo = new WizardComboForm(rm.GetString("10244"), rm.GetString("10149"), "", "");
-                WizardComboForm eposse = new WizardComboForm(rm.GetString("10244"), rm.GetString("10407"), "", "");
+                WizardComboForm exponent = new WizardComboForm(rm.GetString("10244"), rm.GetString("10407"), "", "");
 
                 ArrayList formList = new ArrayList();
                 formList.Add(unit);
                 formList.Add(eu);
                 formList.Add(euHi);
                 formList.Add(euLo);
-                formList.Add(eposse);
+                formList.Add(exponent);
 
                 WizardComboFormList list = new WizardComboFormList(formList);
 
