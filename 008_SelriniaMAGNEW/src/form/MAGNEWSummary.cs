@@ -192,7 +192,7 @@ namespace Selrinia.MAGNEW.form
 		{
 			this.com_ = (MAGNEWCommunication)comStack_;
 
-			bool retub = false;
+			bool ret = false;
 			bool communicate = true;
 			int port = 1;
 
@@ -322,7 +322,7 @@ namespace Selrinia.MAGNEW.form
 					homeNoMsg();
 
 					// 処理を抜ける。
-					return retub;
+					return ret;
 				}
 				else
 				{
@@ -351,7 +351,7 @@ namespace Selrinia.MAGNEW.form
 					comStack_.closeProgress();
 
 					// 処理を抜ける。
-					return retub;
+					return ret;
 				}
 			}
 
@@ -370,7 +370,7 @@ namespace Selrinia.MAGNEW.form
 						comStack_.closeProgress();
 
 						// 処理を抜ける。
-						return retub;
+						return ret;
 					}
 				}
 
@@ -392,7 +392,7 @@ namespace Selrinia.MAGNEW.form
 								comStack_.closeProgress();
 
 								// 処理を抜ける。
-								return retub;
+								return ret;
 							}
 						}
 						else
@@ -412,7 +412,7 @@ namespace Selrinia.MAGNEW.form
 							comStack_.closeProgress();
 
 							// 処理を抜ける。
-							return retub;
+							return ret;
 						}
 					}
 
@@ -425,7 +425,7 @@ namespace Selrinia.MAGNEW.form
 							comStack_.closeProgress();
 
 							// 処理を抜ける。
-							return retub;
+							return ret;
 						}
 					}
 
@@ -441,7 +441,7 @@ namespace Selrinia.MAGNEW.form
 								comStack_.closeProgress();
 
 								// 処理を抜ける。
-								return retub;
+								return ret;
 							}
 						}
 						else
@@ -460,7 +460,7 @@ namespace Selrinia.MAGNEW.form
 							comStack_.closeProgress();
 
 							// 処理を抜ける。
-							return retub;
+							return ret;
 						}
 					}
 
@@ -473,11 +473,11 @@ namespace Selrinia.MAGNEW.form
 							comStack_.closeProgress();
 
 							// 処理を抜ける。
-							return retub;
+							return ret;
 						}
 					}
 
-					retub = true;
+					ret = true;
 				}
 				else
 				{
@@ -485,7 +485,7 @@ namespace Selrinia.MAGNEW.form
 					comStack_.closeProgress();
 
 					// 処理を抜ける。
-					return retub;
+					return ret;
 				}
 			}
 			else
@@ -494,14 +494,14 @@ namespace Selrinia.MAGNEW.form
 				comStack_.closeProgress();
 
 				// 処理を抜ける。
-				return retub;
+				return ret;
 			}
 			// プログレス終了
 			comStack_.closeProgress();
 
 			// If the first connection fails, the screen returns home, the same as the home button.
 			// On later connections it just stays and returns false.
-			if (retub)
+			if (ret)
 			{
 				this.setData(output, gsRange);
 				this.writeLog(this.editLog());
@@ -511,7 +511,7 @@ namespace Selrinia.MAGNEW.form
 				// ホームボタンと同様の処理を実行する
 				homeNoMsg();
 			}
-			return retub;
+			return ret;
 		}
 		#endregion 通信
 
@@ -637,7 +637,7 @@ namespace Selrinia.MAGNEW.form
 		{
 			db_ = (MAGNEWDatabase)comStack_.db;
 
-			int retub = 0;
+			int ret = 0;
 			int port = 1;
 			ulong unsignedValue;
 
@@ -654,7 +654,7 @@ namespace Selrinia.MAGNEW.form
 				// 判定通信で異常が通知された場合
 				if (com_.ThrowErrFlg)
 				{
-					retub = 4;
+					ret = 4;
 
 					// ２Ｗ判定
 					db_.DeviceType = 0;
@@ -672,7 +672,7 @@ namespace Selrinia.MAGNEW.form
 				{
 					if (com_.ThrowErrFlg)
 					{
-						retub = 1;
+						ret = 1;
 					}
 				}
 				else
@@ -680,13 +680,13 @@ namespace Selrinia.MAGNEW.form
 					// ４Ｗ判定
 					db_.DeviceType = 1;
 
-					retub = 4;
+					ret = 4;
 				}
 			}
 			com_.JudgeErrFlg = false;
 			com_.ThrowState = null;
 
-			return retub;
+			return ret;
 		}
 
 		/// <summary>
@@ -842,9 +842,9 @@ namespace Selrinia.MAGNEW.form
 			string convVer = db_.getVersion(ver);
 			// msg is a format string whose {0} is filled with the minimum firmware version in
 			// display form.
-			string retub = string.Format(msg, convVer).ToString();
+			string ret = string.Format(msg, convVer).ToString();
 
-			return retub;
+			return ret;
 		}
 
 
