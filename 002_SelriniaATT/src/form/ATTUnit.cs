@@ -77,10 +77,10 @@ namespace Selrinia.ATT.form
         /// <returns></returns>
         public override string GetMenuText()
         {
-            System.Resources.ResourceManager rsco =
+            System.Resources.ResourceManager rm =
                 (System.Resources.ResourceManager)
                     app_.getAttribute(Constant.APPLICATION_DEVICE_RESMNG);
-            return rsco.GetString("10002");
+            return rm.GetString("10002");
         }
 
         /// <summary>
