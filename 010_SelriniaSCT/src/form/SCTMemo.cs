@@ -302,7 +302,7 @@ namespace Selrinia.SCT.form
         {
             SCTDatabase db = (SCTDatabase)comStack_.db;
 
-            string dad = "";
+            string memo1 = "";
             string msg = "";
             // Only the second half of each memo is right-trimmed before joining, so trailing
             // spaces in the first pad are kept and a full-length first half stays exactly 8
@@ -324,12 +324,12 @@ namespace Selrinia.SCT.form
             }
 
 
-            dad = db.getScratch1() + sS2;
+            memo1 = db.getScratch1() + sS2;
             msg = db.getScratch3() + sS4;
 
             // Unlike checkChange, NUL characters are not removed here, so pad data containing NUL
             // would make the screen look changed when compared.
-            textBox[4].Value = dad.TrimEnd();
+            textBox[4].Value = memo1.TrimEnd();
             textBox[5].Value = msg.TrimEnd();
 
             WriteLog();
@@ -345,7 +345,7 @@ namespace Selrinia.SCT.form
 
             SCTDatabase db = (SCTDatabase)comStack_.db;
 
-            string dad = "";
+            string memo1 = "";
             string msg = "";
             string sS2 = db.getScratch2().TrimEnd();
             string sS4 = db.getScratch4().TrimEnd();
@@ -361,17 +361,17 @@ namespace Selrinia.SCT.form
             }
 
 
-            dad = db.getScratch1() + sS2;
+            memo1 = db.getScratch1() + sS2;
             msg = db.getScratch3() + sS4;
 
             // NUL characters are removed before comparing, so pads padded with NUL compare equal
             // to the trimmed text shown on screen.
-            dad = dad.Replace("\0", "").TrimEnd();
+            memo1 = memo1.Replace("\0", "").TrimEnd();
             msg = msg.Replace("\0", "").TrimEnd();
 
             // Returns false only when both memos match the text boxes exactly; case matters,
             // because the boxes are upper-cased only when written.
-            if (dad == null || dad.Equals(textBox[4].Value))
+            if (memo1 == null || memo1.Equals(textBox[4].Value))
             {
                 if (msg == null || msg.Equals(textBox[5].Value))
                 {
