@@ -437,11 +437,11 @@ namespace Selrinia.ALTJ.form
 						// database units at entry.
 						if (beforLenUnit_ != db_.UnitLen)
 						{
-								ChgUnitFlg = true;
+								ChgLenUnitFlg = true;
 						}
 						if (beforUnit_ != db_.Unit)
 						{
-								ChgLenUnitFlg = true;
+								ChgUnitFlg = true;
 						}
 						return false;
 				}
