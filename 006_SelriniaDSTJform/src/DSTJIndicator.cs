@@ -51,7 +51,7 @@ namespace Selrinia.DSTJ.form
             this.setTitle( 3, this.rm.GetString("10148"));
             this.setTitle( 4, this.rm.GetString("10149"));
 
-            // Row 5 is the only row with a right-side combo. rightButton_Click expects the same
+            // Row 5 is the only row with a right-side button. rightButton_Click expects the same
             // index 5.
             this.createRows( 5," ", RowSetting.ColControl.DataType.label, RowSetting.ColControl.DataType.button
 
