@@ -683,6 +683,30 @@ namespace Selrinia.Tests
             }, individual => Assert.IsType<SCTConf>(Field<FormBase>(individual, "action_")));
         }
 
+        /// <summary>Adjustment, PP and PT: a Read that gets another unit but no second status keeps the unit shown, so Send writes the range unchanged.</summary>
+        [Fact]
+        public void AdjustmentReadFailingAtTheStatusKeepsTheUnitSendWrites()
+        {
+            InSCTDialog(9, dialog =>
+            {
+                SCTDatabase db = (SCTDatabase)dialog.Action.ComStack.db;
+                string device = Environment.GetEnvironmentVariable("STUB_DEVICE");
+                // The transmitter answers the Read with units 05 (mmAq) and 01 (degF) and no second status (B0 46).
+                File.WriteAllLines(device + ".read", File.ReadAllLines(device).Where(line => !line.StartsWith("R B046"))
+                    .Select(line => line.Replace("R F04D 000300", "R F04D 000500").Replace("R F04E 000000", "R F04E 000100")));
+                foreach (string page in new[] { "PP", "PT" })
+                {
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(dialog, page == "PP" ? "btnAdjustment2" : "btnAdjustment3"), DialogResult.Yes);
+                    Environment.SetEnvironmentVariable("STUB_DEVICE", device + ".read");
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(dialog, "btnCom" + page + "Adjustment2"), DialogResult.OK);
+                    Environment.SetEnvironmentVariable("STUB_DEVICE", device);
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(dialog, "btnCom" + page + "Adjustment3"), DialogResult.Yes);
+                    Assert.Equal(page == "PP" ? 0.5 : 0.2, (page == "PP" ? db.pp_span : db.pt_span).FLP2Double(), 3);
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(dialog, "btnCom" + page + "Adjustment1"), DialogResult.OK);
+                }
+            });
+        }
+
         /// <summary>Calibration, PP Calibration (Yes: the transmitter is in PP calibration); Back asks to end it: No stays, Yes ends it and leaves.</summary>
         [Fact]
         public void PPCalibrationBackEndsTheModeOnYesAndStaysOnNo()

@@ -532,19 +532,18 @@ namespace Selrinia.SCT.form
             com_ = (SCTCommunication)comStack_;
             comStack_.showProgress(4);
             // The range, output, unit and status are read in this order. The unit index is stored
-            // before the status read, so a failed status read still leaves db_.Unit_PP and
-            // curPPUnitIndex_ updated while the screen is not refreshed.
+            // only after the status read, so a failed read leaves db_.Unit_PP and curPPUnitIndex_
+            // in step with the screen, which is not refreshed.
             if (com_.read_pp_lrvspan(true, 1, out resultCode))
             { 
                 if (com_.readOutput(1, out resultCode, out val))
                 {
                     if (com_.read_pp_unit(true, 1, out resultCode))
                     {
-                        db_.Unit_PP = db_.getCodeToIndex_PP();
-                        curPPUnitIndex_ = db_.Unit_PP;
-
                         if (com_.read_second_status(true, 1, out resultCode))
                         {
+                            db_.Unit_PP = db_.getCodeToIndex_PP();
+                            curPPUnitIndex_ = db_.Unit_PP;
                             ot_ = val;
                             isRet = true;
                         }
