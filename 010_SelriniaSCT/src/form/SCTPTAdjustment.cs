@@ -659,14 +659,13 @@ namespace Selrinia.SCT.form
                     // ＰＴ１００単位読み出し
                     if (com_.read_pt_unit(true, 1, out kind))
                     {
-                        // The unit code just read is mapped to a drop-down index. The screen
-                        // follows the device's unit even if the user had picked another.
-                        db_.Unit_PT = db_.getCodeToIndex_PT();
-                        this.curPTUnitIndex_ = db_.Unit_PT;
-
                         // セカンドステータス読み出し 
                         if (com_.read_second_status(true, 1, out kind))
                         {
+                            // The unit code just read is mapped to a drop-down index. The screen
+                            // follows the device's unit even if the user had picked another.
+                            db_.Unit_PT = db_.getCodeToIndex_PT();
+                            this.curPTUnitIndex_ = db_.Unit_PT;
                             this.ot_ = o_t;
                             flag = true;
                         }
