@@ -159,6 +159,7 @@ namespace Selrinia.MAGNEW.form
 					// Gain Correct Mode : Clear
 					int ret2 = 0;
 					bool sleep = false;
+					int retry = 0;
 					if (result)
 					{
 						// R310は、Gaincalib後、Clear前に少し待ち時間を設ける
@@ -171,11 +172,10 @@ namespace Selrinia.MAGNEW.form
 							ret2 = this.clearGainCorrMode(sleep);
 							// Every try after the first waits 5 seconds before the clear, because
 							// a clear sent too soon after the calibration can fail. The loop
-							// repeats only while the result is 2 (out of calibration range), so a
-							// device that stays out of range keeps this loop running with no upper
-							// bound.
+							// repeats while the result is 2 (out of calibration range), at most 3
+							// tries; a device still out of range then gets the error message.
 							sleep = true;
-						} while(ret2 == 2);
+						} while(ret2 == 2 && ++retry < 3);
 					}
 
 					// 実行中メッセージクローズ
@@ -191,7 +191,7 @@ namespace Selrinia.MAGNEW.form
 							log.write_log(this.Title, dispMessage[3] + ", " + rm_.GetString("10232"));
 						}
 					}
-					else if (ret2 == 1)
+					else if (ret2 == 1 || ret2 == 2)
 					{
 						// 異常終了：Gain Calibration
 						CommonCommand.ErrorMessage(dispMessage[4], "");
