@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Resources;
+using System.Threading;
+using Selrinia.Comm.Datalink.SFNComm;
 using System.Windows.Forms;
 using Selrinia.Comm.SFCabst;
 using Selrinia.Comm.SFCabst.com;
@@ -81,6 +83,49 @@ namespace Selrinia.Tests
             }, DialogResult.OK);
             Assert.True(written && read);
             Assert.Equal("PT-7", com.db.id);
+        }
+
+        [Fact]
+        public void FaultInTheReceiveLoopIsReportedAndReceivingGoesOn()
+        {
+            // A handler that throws on the first reply stands for a fault inside the receive loop.
+            string data = Path.Combine(Path.GetTempPath(), "stub-fault-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(data, "R 0A1B 00C0FFEE\n");
+            string before = Environment.GetEnvironmentVariable("STUB_DEVICE");
+            Environment.SetEnvironmentVariable("STUB_DEVICE", data);
+            SfnComm comm = new SfnComm();
+            List<int> results = new List<int>();
+            SemaphoreSlim replies = new SemaphoreSlim(0);
+            comm.RxComplete += delegate(object sender, RxCompleteEventArgs e)
+            {
+                results.Add(e.RxResult);
+                replies.Release();
+                if (results.Count == 1) throw new InvalidOperationException();
+            };
+            SfnComm.SFNTXCMD tx = new SfnComm.SFNTXCMD();
+            tx.length = 2;
+            tx.cmd[0] = 0x0A;
+            tx.cmd[1] = 0x1B;
+            try
+            {
+                Assert.True(comm.rs232c.Open());
+                comm.StartSFN();
+                comm.TimeOut = 5;
+                comm.SendTime = DateTime.Now;
+                comm.CommInit(tx);
+                Assert.True(replies.Wait(5000) && replies.Wait(5000));
+                comm.SendTime = DateTime.Now;
+                comm.CommInit(tx);
+                Assert.True(replies.Wait(5000));
+            }
+            finally
+            {
+                comm.CloseSFN();
+                comm.rs232c.Close();
+                Environment.SetEnvironmentVariable("STUB_DEVICE", before);
+                File.Delete(data);
+            }
+            Assert.Equal(new[] { SfnComm.SFNConstants.SFN_COMM_SUCCESS, SfnComm.SFNConstants.SFN_COMM_FAILUER, SfnComm.SFNConstants.SFN_COMM_SUCCESS }, results);
         }
     }
 }

@@ -376,17 +376,20 @@ namespace Selrinia.Comm.Datalink.SFNComm
             catch (Exception e)
             {
                 this.PrintError(e.ToString());
+                // The reply under way ends as a failure, so the waiting caller is released.
+                this.m_sendtime = System.DateTime.MinValue;
+                this.m_rxresult = SFNConstants.SFN_COMM_FAILUER;
+                this.OnComplete(new RxCompleteEventArgs(m_rxresult, m_xmode, m_rxstatus, m_rxmsgsize, m_rxmsg));
             }
             finally
             {
-                // When the thread ends, an exit by exception only disables receiving through
-                // StopSFN, and the thread is recreated on the next StartSFN. A requested close
-                // re-arms the finish flag.
+                // When the thread ends, an exit by exception starts a new thread through
+                // StartSFN, so receiving goes on. A requested close re-arms the finish flag.
                 this.rxThread = null;
 
                 if (this.rxThreadFinished == false)
                 {
-                    this.StopSFN();
+                    this.StartSFN();
                 }
                 else
                 {
