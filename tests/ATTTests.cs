@@ -537,6 +537,63 @@ namespace Selrinia.Tests
             });
         }
 
+        private static int LogLines()
+        {
+            using (System.IO.FileStream log = new System.IO.FileStream(LogOut.GetInstance().Path, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
+            {
+                return new System.IO.StreamReader(log).ReadToEnd().Split('\n').Length;
+            }
+        }
+
+        [Fact]
+        public void AfterTheUnitChoiceOnlyTheUsersUnitChangeIsLogged()
+        {
+            TestSupport.Connect("ATT");
+            TestSupport.OnUiThread(() =>
+            {
+                Hashtable parameters = (Hashtable)Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().getAttribute(Constant.APPLICATION_SYSPRM);
+                string before = (string)parameters[Constant.SYSPRM_UNIT_ATT];
+                parameters[Constant.SYSPRM_UNIT_ATT] = "0";
+                string worker = "u" + System.Guid.NewGuid().ToString("N").Substring(0, 6);          // a log file of its own
+                Form home = TestSupport.OpenHome();
+                try
+                {
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(home, "btnStart"), dialog =>
+                    {
+                        if (dialog.GetType().Name != "frmUser") return DialogResult.Yes;
+                        Field<TextBox>(dialog, "txtUser").Text = worker;
+                        return DialogResult.OK;
+                    });
+                    Form individual = Field<Form>(home, "frm_");
+                    MenuItem device = Field<MenuItem>(Field<object>(individual, "menuBase_"), "mnDevice");
+                    // The summary that Start opens, then the monitor: Aux, the unit dialog's OK, the screen
+                    // regains focus and refills both unit lists; then the user picks the input's other unit.
+                    for (int page = 0; page < 2; page++)
+                    {
+                        if (page == 1) TestSupport.MenuItem(individual, 4);
+                        TestSupport.AnswerDialogs(() => device.PerformClick(), dialog =>
+                        {
+                            TestSupport.Click(dialog, "btnOk");
+                            return DialogResult.OK;
+                        });
+                        int lines = LogLines();
+                        individual.GetType().GetMethod("OnGotFocus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(individual, new object[] { System.EventArgs.Empty });
+                        Assert.Equal(lines, LogLines());
+                        ComboBox input = Field<ComboBox[]>(individual, "rightCombo_")[1];
+                        input.SelectedIndex = 1 - input.SelectedIndex;                                    // degC, K
+                        Assert.Equal(lines + 1, LogLines());
+                    }
+                    TestSupport.AnswerDialogs(() => TestSupport.Click(individual, "btnHome"), DialogResult.Yes);
+                }
+                finally
+                {
+                    Selrinia.Comm.SFCabst.SystemParameter.GetInstance().writeUnitProperty(before, 2);
+                    parameters[Constant.SYSPRM_UNIT_ATT] = before;
+                    if (Session == null) Selrinia.Comm.SFCabst.ApplicationContext.GetInstance().startSession();
+                }
+            });
+        }
+
         [Fact]
         public void FromStartEveryButtonOfTheThreeMenusOpensThePageItsCaptionNames()
         {

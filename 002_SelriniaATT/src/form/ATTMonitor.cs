@@ -27,7 +27,7 @@ namespace Selrinia.ATT.form
 		private bool collectFlg = false;
 		private bool abortFlg = false;
 		/// <summary>
-		/// Set by show so the combo change raised while filling the lists does not write a log
+		/// Set by show so the combo changes raised while filling the lists do not write a log
 		/// line.
 		/// </summary>
 		private bool unitChgFlg = false;
@@ -260,11 +260,14 @@ namespace Selrinia.ATT.form
 			}
 			if (!unitChgFlg)
 			{
-				// A log line is written only for a change made by the user, then the flag is
-				// cleared for the next change.
+				// A log line is written only for a change made by the user. show refills row 1
+				// and then row 4, so the flag is cleared only by row 4's change.
 				writeLog();
 			}
-			unitChgFlg = false;
+			if (index == 4)
+			{
+				unitChgFlg = false;
+			}
 			return 0;
 		}
 		#endregion
