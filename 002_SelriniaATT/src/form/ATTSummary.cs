@@ -186,7 +186,10 @@ namespace Selrinia.ATT.form
 			{
 				writeLog();
 			}
-			unitChgFlg = false;
+			if(index == 4)
+			{
+				unitChgFlg = false;
+			}
 			return 0;
 		}
 
