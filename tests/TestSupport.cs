@@ -111,7 +111,8 @@ namespace Selrinia.Tests
                     seen.Add(form);
                     FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     texts.Add(message != null ? (string)message.GetValue(form) : form.Text);
-                    form.DialogResult = answer(form);
+                    DialogResult given = answer(form);
+                    if (given != DialogResult.None) form.DialogResult = given;      // None leaves a result another handler gave
                 }
             };
             timer.Start();
