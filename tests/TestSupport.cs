@@ -95,6 +95,8 @@ namespace Selrinia.Tests
             return texts;
         }
 
+        private static readonly FieldInfo ShownRaised = typeof(Form).GetField("shown_raised", BindingFlags.NonPublic | BindingFlags.Instance);
+
         private static void Answer(Action action, Func<Form, DialogResult> answer, List<string> texts)
         {
             HashSet<Form> seen = new HashSet<Form>();
@@ -104,7 +106,9 @@ namespace Selrinia.Tests
             {
                 foreach (Form form in new List<Form>(OpenForms()))
                 {
-                    if (!form.Modal || !form.Visible || seen.Contains(form))
+                    // A dialog is answered once its Load has ended (Shown raised): a Load that reads the device
+                    // shows the dialog while it is still filling it.
+                    if (!form.Modal || !form.Visible || seen.Contains(form) || !(bool)ShownRaised.GetValue(form))
                     {
                         continue;
                     }
